@@ -1,0 +1,57 @@
+using System;
+using MySql.Data.MySqlClient;
+using System.Windows.Forms;
+
+// vp
+/// <summary>
+/// Sema kontiranja Interne Prijemnice
+/// </summary>
+
+namespace RMPCSharpMySql.Veleprodaja.Kontiranje
+{
+    public class InternePrijemnice : RMPCSharpMySql.Kontiranje.OsnovnaForma
+    {
+        private System.ComponentModel.IContainer components;
+
+        public InternePrijemnice(string opis, UInt64 sifraMagacina, UInt64 sifraMagacina2, string ConnectionString) : base(opis, sifraMagacina, sifraMagacina2, ConnectionString)
+        {
+            InitializeComponent();
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        /// <summary>
+        /// Nothing is set on the rows, so all twenty keep the base form's labels, defaults and
+        /// visibility. Only the combo binding, size and titles change.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.panel1.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // comboBox1
+            // 
+            this.comboBox1.DisplayMember = "Naziv";
+            this.comboBox1.ValueMember = "idSifrarnik";
+            // 
+            // KontiranjeInternePrijemnice
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(475, 630);
+            this.Name = "KontiranjeInternePrijemnice";
+            this.NaslovProzora = "Šema kontiranja VP interne prijemnice";
+            this.Text = "Šema kontiranja VP interne prijemnice";
+            this.panel1.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+    }
+}
