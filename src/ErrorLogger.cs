@@ -36,7 +36,7 @@ namespace RMPCSharpMySql
 		            }
 
 		            MojDnevnik.Source = ImePrograma;
-		            MojDnevnik.MaximumKilobytes = 4096;
+		            try { MojDnevnik.MaximumKilobytes = 4096; } catch (NotSupportedException) { }
 		            MojDnevnik.WriteEntry(Stavka, TipDogadjaja);
 		            Odgovor = true;
 	            }

@@ -13,7 +13,7 @@ namespace RMPCSharpMySql
         public ModulRMP[] MoguciTipoviMagacina;
 
         public PodaciPrograma(string imePrograma, string nazivForme, string demoKljuc, string opisPrograma,
-            ModulRMP[] moguciTipoviMagacina)
+            params ModulRMP[] moguciTipoviMagacina)
         {
             ImePrograma = imePrograma;
             NazivForme = nazivForme;

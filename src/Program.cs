@@ -6,14 +6,11 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using RMPCSharpMySql.NorrevexUtil;
 using RMPCSharpMySql.NorrevexUtil.Podesavanja;
-using RMPCSharpMySql.NorrevexUtil.Podesavanja.Repromaterijal;
-using RMPCSharpMySql.NorrevexUtil.Podesavanja.RMP;
 using MySql.Data.MySqlClient;
 using System.IO;
 
 using System.Diagnostics;
 using System.Threading;
-using RMPCSharpMySql.NorrevexUtil.Slanja_email_poruka;
 
 namespace RMPCSharpMySql
 {

@@ -179,7 +179,7 @@ Cancel = zatvori program", "Obaveštenje...", MessageBoxButtons.OKCancel, Messag
                     // Without upgrade permission, licensing data is set before the version check
                     // dialog opens.
                     if (!Settings.Default.Dozvoljena_nadogradnja)
-                        Licenciranje.kljuc.namestiPodatke(ConnectionString, Program.TipPrograma, 0);
+                        NorrevexUtil.Licenciranje.kljuc.namestiPodatke(ConnectionString, Program.TipPrograma, 0);
                     ProveraVerzijePrograma proveraVerzije = new ProveraVerzijePrograma(Program.ImeRadnogPrograma) { ConnectionString = ConnectionString };
                     if (f != null)
                         f.Hide();

@@ -1,9 +1,3 @@
-using RMPCSharpMySql.DavanjeDozvola;
-using RMPCSharpMySql.DBKontrolMagacin;
-using RMPCSharpMySql.InicijalizacijaIKonekcija;
-using RMPCSharpMySql.KontrolerSkriptova;
-using RMPCSharpMySql.PosebniPodaci;
-using RMPCSharpMySql.SkriptoviZaPPMP.PPMPSkriptovi;
 using System;
 using System.Collections.Generic;
 using System.Runtime.ExceptionServices;

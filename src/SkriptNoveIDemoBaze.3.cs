@@ -1465,7 +1465,7 @@ set @case_upita = replace(@case_upita, '_PS_', @poljo_stopa_1);
 
 
   select Vrednost into @duzina_analitike from (
-  select Vrednost from `{0}`.podesavanja where Naziv = 'Duzina analitike poslovnih partnera' limit 1
+  (select Vrednost from `{0}`.podesavanja where Naziv = 'Duzina analitike poslovnih partnera' limit 1)
   union
   select 3 as Vrednost) a limit 1;
 
@@ -1753,7 +1753,7 @@ set @case_upita = replace(@case_upita, '_PS_' collate utf8_unicode_ci, @poljo_st
 
 
   select Vrednost into @duzina_analitike from (
-  select Vrednost from `{0}`.podesavanja where Naziv = 'Duzina analitike poslovnih partnera' limit 1
+  (select Vrednost from `{0}`.podesavanja where Naziv = 'Duzina analitike poslovnih partnera' limit 1)
   union
   select 3 as Vrednost) a limit 1;
 
