@@ -12,5 +12,7 @@ if [ ! -d "$DIR/mysql" ]; then
 fi
 mariadbd --no-defaults --user=mysql --datadir="$DIR" --socket="$DIR.sock" --port=3306 --bind-address=127.0.0.1 \
   --lower-case-table-names=1 --character-set-server=utf8 --collation-server=utf8_unicode_ci >>"$DIR.log" 2>&1 &
-for i in $(seq 60); do ping && exit 0; sleep 1; done
-cat "$DIR.log"; exit 1
+for i in $(seq 60); do ping && break; sleep 1; done
+ping || { cat "$DIR.log"; exit 1; }
+# A new data directory has anonymous accounts, which would let any user name in.
+mariadb --no-defaults --protocol=tcp -h127.0.0.1 -P3306 -uroot -e "DELETE FROM mysql.global_priv WHERE User = ''; FLUSH PRIVILEGES;"
