@@ -3,17 +3,26 @@ using System.Data;
 namespace RMPCSharpMySql.NorrevexUtil.Stampe
 {
     /// <summary>
-    /// The data that prints and the shared screens work on.
+    /// The data that prints and the shared screens work on. Each table takes its columns from the
+    /// query its table adapter fills it with.
     /// </summary>
     public partial class DataSetCRStampe : DataSet
     {
         public DataSetCRStampe()
         {
             DataSetName = "DataSetCRStampe";
+            Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi });
         }
 
+        public readonly FirmeDataTable Firme = new FirmeDataTable();
+        public readonly DataTable tip_obracuna = new DataTable("tip_obracuna");
+        public readonly DataTable grupa_tipa_troska = new DataTable("grupa_tipa_troska");
+        public readonly DataTable PDV = new DataTable("PDV");
+        public readonly DataTable kontni_plan = new DataTable("kontni_plan");
+        public readonly DataTable doprinosi = new DataTable("doprinosi");
+
         /// <summary>
-        /// Firms as norrevex_schema.baze holds them; filled with that table's columns.
+        /// Firms as norrevex_schema.baze holds them.
         /// </summary>
         public class FirmeDataTable : DataTable
         {
