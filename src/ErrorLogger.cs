@@ -104,20 +104,30 @@ namespace RMPCSharpMySql
 
         public static bool PosaljiEventLog(string putanje, string zahvalnica, bool ugradjeniNalog)
         {
-            // odg is never set, so every PosaljiEventLog overload returns false whatever the user
-            // does in the form.
             bool odg = false;
             SlanjeMaila frm = new SlanjeMaila(putanje, "EventLog", "Zahvaljujemo Vam se što ste poslali podatke o grešci programa.  Trudićemo se da greška bude ispravljena u najkraćem roku.", Program.ConnectionString, Program.Korisnik, Program.ImeRadnogPrograma, Program.TipPrograma, false)
                                      { ToTextBox = { Text = Program.EventLogEMailDramina },  BodyTextBox = { Text = "Lista događaja koji su uslovili grešku" } };
-            frm.ShowDialog();
+            odg = frm.ShowDialog() == DialogResult.OK;
             frm.Dispose();
             
             return odg;
         }
 
+        /// <summary>
+        /// Where the system has no advapi32 (Mono), the log's entries are written out as text.
+        /// </summary>
+        static bool KopirajDnevnik(string ImeDnevnika, string datoteka)
+        {
+            using (StreamWriter sw = new StreamWriter(datoteka))
+                foreach (EventLogEntry stavka in new EventLog(ImeDnevnika).Entries)
+                    sw.WriteLine("{0:yyyy-MM-dd HH:mm:ss} {1} {2}{3}{4}{3}", stavka.TimeGenerated, stavka.EntryType, stavka.Source, Environment.NewLine, stavka.Message);
+            return true;
+        }
+
         public static string SnimiEventLog()
         {
-            IntPtr EventLog = OpenEventLog(null, "NorrevexLog");
+            IntPtr EventLog = IntPtr.Zero;
+            try { EventLog = OpenEventLog(null, "NorrevexLog"); } catch (DllNotFoundException) { }
             // Fixed name, so each backup replaces the previous one in the temp folder.
             string destFileName = Path.GetTempPath() + "NorrevexLog.evt";
             try
@@ -126,15 +136,15 @@ namespace RMPCSharpMySql
                 {
                     File.Delete(destFileName);
                 }
-                if (File.Exists(destFileName.Replace(".evt", ".zip")))
+                if (File.Exists(destFileName.Replace(".evt", ".gz")))
                 {
-                    File.Delete(destFileName.Replace(".evt", ".zip"));
+                    File.Delete(destFileName.Replace(".evt", ".gz"));
                 }
             }
             catch { }
             // BackupEventLog fails if the target file already exists, which is why both old files
             // are deleted first; a failed delete is swallowed and shows up here as a null result.
-            if (BackupEventLog(EventLog, destFileName))
+            if (EventLog != IntPtr.Zero ? BackupEventLog(EventLog, destFileName) : KopirajDnevnik("NorrevexLog", destFileName))
             {
                 FileStream FS = new FileStream(destFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                 MemoryStream MS = new MemoryStream();
@@ -150,7 +160,7 @@ namespace RMPCSharpMySql
                 }
                 MS.Position = 0;
                 
-                string destFileName1 = destFileName.Replace(".evt", ".zip");    
+                string destFileName1 = destFileName.Replace(".evt", ".gz");    
                 
                 // OpenOrCreate does not truncate, so writing over a leftover longer file would
                 // keep its tail; the delete above is what prevents that.

@@ -4,6 +4,10 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using RMPCSharpMySql.NorrevexUtil;
 using RMPCSharpMySql.NorrevexUtil.Podesavanja;
+using RMPCSharpMySql.NorrevexUtil.Sifrarnici.Porez_i_doprinosi;
+using RMPCSharpMySql.NorrevexUtil.Stampe;
+using RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters;
+using RMPCSharpMySql.Likvidatura;
 
 namespace RMPCSharpMySql
 {
@@ -19,6 +23,8 @@ namespace RMPCSharpMySql
         private ToolStripMenuItem programToolStripMenuItem;
         private ToolStripMenuItem datumKnjizenjaToolStripMenuItem;
         private ToolStripMenuItem podesavanjaToolStripMenuItem;
+        private ToolStripMenuItem matricniStampacToolStripMenuItem;
+        private ToolStripMenuItem dnevnikGresakaToolStripMenuItem;
         private ToolStripMenuItem izlazToolStripMenuItem;
         private StatusStrip statusStrip1;
         private ToolStripStatusLabel toolStripStatusLabel1;
@@ -80,11 +86,12 @@ namespace RMPCSharpMySql
                 Program.FirmaJeU_PDVu = Program.BezbedanBool(firma["PDV"], true);
 
                 // A MySQL account that has no operator row yet gets one; the first one gets full rights.
-                MySqlCommand com = new MySqlCommand(@"INSERT INTO norrevex_schema.korisnici (Ime, Prava)
-                    SELECT ?ime, IF(EXISTS(SELECT 1 FROM norrevex_schema.korisnici), 2, 1) FROM DUAL
+                MySqlCommand com = new MySqlCommand(@"INSERT INTO norrevex_schema.korisnici (Ime, Sifra, Prava)
+                    SELECT ?ime, ?sifra, IF(EXISTS(SELECT 1 FROM norrevex_schema.korisnici), 2, 1) FROM DUAL
                     WHERE NOT EXISTS(SELECT 1 FROM norrevex_schema.korisnici WHERE Ime = ?ime);
                     SELECT idKorisnik FROM norrevex_schema.korisnici WHERE Ime = ?ime;", conn);
                 com.Parameters.AddWithValue("?ime", csb.UserID);
+                com.Parameters.AddWithValue("?sifra", csb.Password);
                 Program.idKorisnik = Convert.ToUInt32(com.ExecuteScalar());
 
                 com = new MySqlCommand("SELECT Naziv, Adresa, Mesto, Tip FROM magacin WHERE idMagacin = ?id", conn);
@@ -130,6 +137,59 @@ namespace RMPCSharpMySql
         /// </summary>
         private void PodesiMeni()
         {
+            DodajStavku("Šifrarnici", "Kontni plan - računi za virmane", ModulRMP.Finansijsko, null, () => Otvori(new SifrarniciKontoPlanZaVirmane()));
+            DodajStavku("Šifrarnici", "Doprinosi na teret radnika", ModulRMP.Plate, null, () => Otvori(new Na_teret_radnika(Program.ConnectionString, false)));
+            DodajStavku("Šifrarnici", "Porez na zarade", ModulRMP.Plate, null, () => Otvori(new Porez(Program.ConnectionString, false)));
+            DodajStavku("Izveštaji", "Dnevnik blagajne", ModulRMP.Finansijsko, null, () => new Finansijsko.Izvestaji.Dnevnik_blagajne().Stampaj());
+            DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
+        }
+
+        /// <summary>
+        /// A new row of the firm's cost types, filled in Unos_tipa_troska and saved here.
+        /// </summary>
+        private void NoviTipTroska()
+        {
+            DataSetCRStampe ds = new DataSetCRStampe();
+            tipovi_troskaTableAdapter ta = new tipovi_troskaTableAdapter();
+            ta.Fill(ds.tipovi_troska);
+            DataRowView red = ds.tipovi_troska.DefaultView.AddNew();
+            red["idTipovi_troska"] = 0u;
+            using (Unos_tipa_troska forma = new Unos_tipa_troska() { Podaci = red })
+            {
+                if (forma.ShowDialog(this) == DialogResult.OK)
+                {
+                    red.EndEdit();
+                    ta.Update(ds.tipovi_troska);
+                }
+                else
+                    red.CancelEdit();
+            }
+        }
+
+        /// <summary>
+        /// Adds a screen to the menu named meni when the edition has the module and, where
+        /// zaMagacin is given, the chosen warehouse is of that type.
+        /// </summary>
+        private void DodajStavku(string meni, string tekst, ModulRMP modul, Func<bool> zaMagacin, Action otvori)
+        {
+            if (!Program.DaLiMozeModul(modul.ToString()) || (zaMagacin != null && !zaMagacin()))
+                return;
+            ToolStripMenuItem glavna = null;
+            foreach (ToolStripItem stavka in menuStrip1.Items)
+                if (stavka.Text == meni)
+                    glavna = (ToolStripMenuItem)stavka;
+            if (glavna == null)
+                menuStrip1.Items.Insert(menuStrip1.Items.Count, glavna = new ToolStripMenuItem(meni));
+            glavna.DropDownItems.Add(tekst, null, (s, e) => otvori());
+        }
+
+        /// <summary>
+        /// Shows a screen inside the main window.
+        /// </summary>
+        private void Otvori(Form forma)
+        {
+            forma.MdiParent = this;
+            forma.Show();
         }
 
         private void OsveziNaslov()
@@ -169,6 +229,8 @@ namespace RMPCSharpMySql
             programToolStripMenuItem = new ToolStripMenuItem();
             datumKnjizenjaToolStripMenuItem = new ToolStripMenuItem();
             podesavanjaToolStripMenuItem = new ToolStripMenuItem();
+            matricniStampacToolStripMenuItem = new ToolStripMenuItem();
+            dnevnikGresakaToolStripMenuItem = new ToolStripMenuItem();
             izlazToolStripMenuItem = new ToolStripMenuItem();
             statusStrip1 = new StatusStrip();
             toolStripStatusLabel1 = new ToolStripStatusLabel();
@@ -183,7 +245,7 @@ namespace RMPCSharpMySql
             //
             // programToolStripMenuItem
             //
-            programToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { datumKnjizenjaToolStripMenuItem, podesavanjaToolStripMenuItem, new ToolStripSeparator(), izlazToolStripMenuItem });
+            programToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { datumKnjizenjaToolStripMenuItem, podesavanjaToolStripMenuItem, matricniStampacToolStripMenuItem, dnevnikGresakaToolStripMenuItem, new ToolStripSeparator(), izlazToolStripMenuItem });
             programToolStripMenuItem.Name = "programToolStripMenuItem";
             programToolStripMenuItem.Text = "&Program";
             datumKnjizenjaToolStripMenuItem.Name = "datumKnjizenjaToolStripMenuItem";
@@ -192,6 +254,12 @@ namespace RMPCSharpMySql
             podesavanjaToolStripMenuItem.Name = "podesavanjaToolStripMenuItem";
             podesavanjaToolStripMenuItem.Text = "P&odešavanja...";
             podesavanjaToolStripMenuItem.Click += podesavanjaToolStripMenuItem_Click;
+            matricniStampacToolStripMenuItem.Name = "matricniStampacToolStripMenuItem";
+            matricniStampacToolStripMenuItem.Text = "&Matrični štampač...";
+            matricniStampacToolStripMenuItem.Click += (s, e) => { using (StampaMatricniDijalog d = new StampaMatricniDijalog(true)) d.ShowDialog(this); };
+            dnevnikGresakaToolStripMenuItem.Name = "dnevnikGresakaToolStripMenuItem";
+            dnevnikGresakaToolStripMenuItem.Text = "Pošalji dnevnik &grešaka...";
+            dnevnikGresakaToolStripMenuItem.Click += (s, e) => ErrorLogger.PosaljiEventLog();
             izlazToolStripMenuItem.Name = "izlazToolStripMenuItem";
             izlazToolStripMenuItem.Text = "&Izlaz";
             izlazToolStripMenuItem.Click += izlazToolStripMenuItem_Click;

@@ -64,35 +64,43 @@ namespace RMPCSharpMySql
             }
         }
 
+        /// <summary>
+        /// Sends the message through the SMTP server of the program's settings.
+        /// </summary>
+        internal void Posalji()
+        {
+            string server = Convert.ToString(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Slanje maila - SMTP server", "localhost"));
+            int port = Convert.ToInt32(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Slanje maila - SMTP port", 25));
+            string posiljalac = Convert.ToString(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Slanje maila - posiljalac", "rmp@localhost"));
+
+            using (MailMessage poruka = new MailMessage())
+            {
+                poruka.From = new MailAddress(posiljalac);
+                foreach (string adresa in ToTextBox.Text.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    if (adresa.Trim().Length > 0)
+                        poruka.To.Add(adresa.Trim());
+                }
+                poruka.Subject = SubjectTextBox.Text;
+                poruka.Body = BodyTextBox.Text;
+                foreach (string putanja in prilozi)
+                {
+                    if (File.Exists(putanja))
+                        poruka.Attachments.Add(new Attachment(putanja));
+                }
+                using (SmtpClient smtp = new SmtpClient(server, port))
+                {
+                    smtp.Send(poruka);
+                }
+            }
+        }
+
         private void buttonPosalji_Click(object sender, EventArgs e)
         {
             try
             {
-                string server = Convert.ToString(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Slanje maila - SMTP server", "localhost"));
-                int port = Convert.ToInt32(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Slanje maila - SMTP port", 25));
-                string posiljalac = Convert.ToString(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Slanje maila - posiljalac", "rmp@localhost"));
-
                 Cursor = Cursors.WaitCursor;
-                using (MailMessage poruka = new MailMessage())
-                {
-                    poruka.From = new MailAddress(posiljalac);
-                    foreach (string adresa in ToTextBox.Text.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
-                    {
-                        if (adresa.Trim().Length > 0)
-                            poruka.To.Add(adresa.Trim());
-                    }
-                    poruka.Subject = SubjectTextBox.Text;
-                    poruka.Body = BodyTextBox.Text;
-                    foreach (string putanja in prilozi)
-                    {
-                        if (File.Exists(putanja))
-                            poruka.Attachments.Add(new Attachment(putanja));
-                    }
-                    using (SmtpClient smtp = new SmtpClient(server, port))
-                    {
-                        smtp.Send(poruka);
-                    }
-                }
+                Posalji();
                 Cursor = Cursors.Default;
 
                 MessageBox.Show(string.IsNullOrEmpty(zahvalnica) ? "Poruka je poslata." : zahvalnica, Text,

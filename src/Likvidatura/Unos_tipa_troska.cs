@@ -51,8 +51,9 @@ namespace RMPCSharpMySql.Likvidatura
         {
             if (Unos_novog)
             {
-                // For a new record, this preselects the PDV row whose idPDV is 3.
-                comboBox3.SelectedValue = 3;
+                // For a new record, this preselects the PDV row whose idPDV is 3 (unsigned, as the
+                // column: Mono matches the value's type exactly).
+                comboBox3.SelectedValue = 3u;
                 checkBox1.Checked       = false;
                 richTextBox1.Text       = string.Empty;
                 Ponudi_naziv();

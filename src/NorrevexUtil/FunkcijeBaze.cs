@@ -16,5 +16,104 @@ namespace RMPCSharpMySql.NorrevexUtil
         {
             return new List<string>() { Environment.MachineName };
         }
+
+        /// <summary>
+        /// Asks for the login of an account that may manage MySQL accounts (root by default) on
+        /// the server of connStr. On OK connStr carries that login and keeps its other settings.
+        /// </summary>
+        public static System.Windows.Forms.DialogResult NovaBazaTraziPodatke(ref string connStr)
+        {
+            MySql.Data.MySqlClient.MySqlConnectionStringBuilder csb = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(connStr);
+            using (Login login = new Login("administrator servera"))
+            {
+                login.SamoTrebajuPodaci = true;
+                login.ServerTextBox.Text = csb.Server;
+                login.KorisnikTextBox.Text = "root";
+                System.Windows.Forms.DialogResult rezultat = login.ShowDialog();
+                if (rezultat == System.Windows.Forms.DialogResult.OK)
+                {
+                    MySql.Data.MySqlClient.MySqlConnectionStringBuilder prijava = login.ConnectionStringBuilder;
+                    csb.Server = prijava.Server;
+                    csb.UserID = prijava.UserID;
+                    csb.Password = prijava.Password;
+                    connStr = csb.ConnectionString;
+                }
+                return rezultat;
+            }
+        }
+
+        /// <summary>
+        /// Creates operator ime: the MySQL account ime@'%' with password sifra and all rights on
+        /// the program's databases (norrevex_schema and the firms of norrevex_schema.baze; a
+        /// privileged operator, prava 1, manages operators and firms, so he gets all rights with
+        /// grant option), and its norrevex_schema.korisnici row. conn must be a login that may
+        /// create accounts. An empty name or an existing operator is refused. tiho: show no
+        /// message.
+        /// </summary>
+        public static bool KreirajNovogKorisnika(string conn, string ime, string sifra, int prava, bool tiho)
+        {
+            ime = (ime ?? string.Empty).Trim();
+            string greska = null;
+            if (ime.Length == 0)
+            {
+                greska = "Unesite ime operatera.";
+            }
+            else
+            {
+                try
+                {
+                    using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(conn))
+                    {
+                        veza.Open();
+                        MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand("SELECT COUNT(*) FROM `norrevex_schema`.korisnici WHERE Ime = ?Ime", veza);
+                        com.Parameters.AddWithValue("?Ime", ime);
+                        if (Convert.ToInt32(com.ExecuteScalar()) > 0)
+                        {
+                            greska = "Operater '" + ime + "' već postoji.";
+                        }
+                        else
+                        {
+                            // The connector reads "?Ime@" as one parameter name, so the account goes in escaped.
+                            string nalog = "'" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(ime) + "'@'%'";
+                            System.Text.StringBuilder upit = new System.Text.StringBuilder("CREATE USER " + nalog + " IDENTIFIED BY ?Sifra;");
+                            if (prava == 1)
+                            {
+                                upit.Append("GRANT ALL PRIVILEGES ON *.* TO " + nalog + " WITH GRANT OPTION;");
+                            }
+                            else
+                            {
+                                System.Data.DataTable baze = new System.Data.DataTable();
+                                new MySql.Data.MySqlClient.MySqlDataAdapter("SELECT NazivBaze FROM `norrevex_schema`.baze", veza).Fill(baze);
+                                upit.Append("GRANT ALL PRIVILEGES ON `norrevex_schema`.* TO " + nalog + ";");
+                                foreach (System.Data.DataRow baza in baze.Rows)
+                                {
+                                    upit.Append("GRANT ALL PRIVILEGES ON `" + baza["NazivBaze"].ToString().Replace("`", "``") + "`.* TO " + nalog + ";");
+                                }
+                            }
+                            upit.Append("INSERT INTO `norrevex_schema`.korisnici (Ime, Sifra, Prava) VALUES (?Ime, ?Sifra, ?Prava);");
+                            com = new MySql.Data.MySqlClient.MySqlCommand(upit.ToString(), veza);
+                            com.Parameters.AddWithValue("?Ime", ime);
+                            com.Parameters.AddWithValue("?Sifra", sifra ?? string.Empty);
+                            com.Parameters.AddWithValue("?Prava", prava);
+                            com.ExecuteNonQuery();
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    greska = "Nisam uspeo kreirati operatera '" + ime + "':" + Environment.NewLine + ex.Message;
+                    ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
+                }
+            }
+            if (greska == null)
+            {
+                return true;
+            }
+            if (!tiho)
+            {
+                System.Windows.Forms.MessageBox.Show(greska, "Upozorenje", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+            }
+            return false;
+        }
     }
 }

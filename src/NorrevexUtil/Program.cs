@@ -29,6 +29,123 @@ namespace RMPCSharpMySql.NorrevexUtil
         public static DateTime DatumKnjizenja { get { return RMPCSharpMySql.Program.DatumKnjizenja; } set { RMPCSharpMySql.Program.DatumKnjizenja = value; } }
         public static Podesavanja.Podesavanja_programa podaciNovo { get { return RMPCSharpMySql.Program.podaciNovo; } }
 
+        #region Stampe
+
+        /// <summary>
+        /// A user's own layout of a print (the setting "Korisnicki obrasci" lists their names) is
+        /// kept in norrevex_schema.stampa: dokument = the report's name, xml = the .rpt file. Writes
+        /// it to a new temporary file, which the caller deletes, and returns the path; string.Empty
+        /// when no layout of that name can be read (the caller's Load then fails and says so).
+        /// </summary>
+        public static string IzvuciRPTIzBaze(string imePrograma, string imeRpt, string connStr)
+        {
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(connStr))
+                {
+                    conn.Open();
+                    MySqlCommand komanda = new MySqlCommand("SELECT xml FROM norrevex_schema.stampa WHERE dokument = ?dokument ORDER BY idDokumenta DESC LIMIT 1", conn);
+                    komanda.Parameters.AddWithValue("?dokument", imeRpt);
+                    byte[] obrazac = komanda.ExecuteScalar() as byte[];
+                    if (obrazac == null || obrazac.Length == 0)
+                        return string.Empty;
+                    string putanja = System.IO.Path.Combine(System.IO.Path.GetTempPath(), string.Format("{0}_{1}_{2:N}.rpt", imePrograma, imeRpt, Guid.NewGuid()));
+                    System.IO.File.WriteAllBytes(putanja, obrazac);
+                    return putanja;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.WriteToLog(ex, imePrograma, "Korisnicki obrazac " + imeRpt);
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// The firm's data for the left header of prints, from the session firm's row of
+        /// norrevex_schema.baze (RMPCSharpMySql.Program.TabelaPodatkeFirme). Indexes: 0 name,
+        /// 1 address, 2 PIB, 3 registration number, 4 taxpayer code, 5 capital (baze keeps none, so
+        /// empty), 6 bank accounts, 7 seat, 8 activity code, 18-21 phone, fax, e-mail, web; the
+        /// others are empty. Never null.
+        /// </summary>
+        public static object[] levoPodaciKorisnika
+        {
+            get
+            {
+                object[] podaci = new object[22];
+                for (int i = 0; i < podaci.Length; i++)
+                    podaci[i] = string.Empty;
+                if (RMPCSharpMySql.Program.TabelaPodatkeFirme.Rows.Count == 0)
+                    return podaci;
+                System.Data.DataRow firma = RMPCSharpMySql.Program.TabelaPodatkeFirme.Rows[0];
+                string[] kolone = { "NazivFirme", "Adresa", "PIB_JMBG", "MaticniBroj", "SifraPoreskogObveznika", null, "BrojZiroRacuna", "Sediste", "SifraDelatnosti" };
+                for (int i = 0; i < kolone.Length; i++)
+                    if (kolone[i] != null)
+                        podaci[i] = firma[kolone[i]].ToString();
+                string[] kontakt = { "Telefon", "Fax", "Email", "web" };
+                for (int i = 0; i < kontakt.Length; i++)
+                    podaci[18 + i] = firma[kontakt[i]].ToString();
+                return podaci;
+            }
+        }
+
+        /// <summary>
+        /// The firm's logo (norrevex_schema.baze.Slika), or null.
+        /// </summary>
+        public static byte[] levoPodaciKorisnikaLogo
+        {
+            get
+            {
+                return RMPCSharpMySql.Program.TabelaPodatkeFirme.Rows.Count == 0 ? null
+                    : RMPCSharpMySql.Program.TabelaPodatkeFirme.Rows[0]["Slika"] as byte[];
+            }
+        }
+
+        private static readonly string[] jedinice = { "", "jedan", "dva", "tri", "četiri", "pet", "šest", "sedam", "osam", "devet",
+            "deset", "jedanaest", "dvanaest", "trinaest", "četrnaest", "petnaest", "šesnaest", "sedamnaest", "osamnaest", "devetnaest" };
+        private static readonly string[] desetice = { "", "", "dvadeset", "trideset", "četrdeset", "pedeset", "šezdeset", "sedamdeset", "osamdeset", "devedeset" };
+        private static readonly string[] stotine = { "", "sto", "dvesta", "trista", "četiristo", "petsto", "šeststo", "sedamsto", "osamsto", "devetsto" };
+
+        /// <summary>
+        /// An amount in Serbian words, written together as on payment orders, with the para as
+        /// a fraction: 1234.56 gives "hiljadudvestatridesetčetiri i 56/100", -5 "minus pet i 00/100".
+        /// </summary>
+        public static string BrojUSlovo_bez_slovima(decimal iznos)
+        {
+            decimal apsolutno = Math.Round(Math.Abs(iznos), 2, MidpointRounding.AwayFromZero);
+            long celi = (long)Math.Truncate(apsolutno);
+            int para = (int)((apsolutno - celi) * 100);
+            string slovima = celi == 0 ? "nula"
+                : Grupa(celi / 1000000000 % 1000, "milijarda", "milijarde", "milijardi", true)
+                  + Grupa(celi / 1000000 % 1000, "milion", "miliona", "miliona", false)
+                  + (celi / 1000 % 1000 == 1 ? "hiljadu" : Grupa(celi / 1000 % 1000, "hiljada", "hiljade", "hiljada", true))
+                  + Grupa(celi % 1000, "", "", "", false);
+            return (iznos < 0 ? "minus " : string.Empty) + slovima + string.Format(" i {0:00}/100", para);
+        }
+
+        /// <summary>
+        /// Three digits in words and the unit after them in the form the number takes (1, 2-4,
+        /// other); zenski gives the feminine "jedna", "dve" of thousands and billions.
+        /// </summary>
+        private static string Grupa(long broj, string jedan, string dvaDoCetiri, string ostalo, bool zenski)
+        {
+            if (broj == 0)
+                return string.Empty;
+            int desetica = (int)(broj % 100);
+            int jedinica = desetica < 20 ? desetica : desetica % 10;
+            string reci = stotine[broj / 100] + (desetica < 20 ? string.Empty : desetice[desetica / 10]);
+            if (zenski && jedinica == 1)
+                reci += "jedna";
+            else if (zenski && jedinica == 2)
+                reci += "dve";
+            else
+                reci += jedinice[jedinica];
+            if (desetica >= 11 && desetica <= 14)
+                return reci + ostalo;
+            return reci + (jedinica == 1 ? jedan : jedinica >= 2 && jedinica <= 4 ? dvaDoCetiri : ostalo);
+        }
+        #endregion
+
         #region Licenciranje
 
         /// <summary>

@@ -178,7 +178,9 @@ namespace RMPCSharpMySql.NorrevexUtil
             }
             if (radioButtonStampac.Checked)
             {
-                lptport = comboBoxStampac.GetItemText(comboBoxStampac.SelectedItem);
+                // The items are strings; Convert keeps an empty list from throwing (Mono's
+                // GetItemText(null) throws where .NET gives "").
+                lptport = Convert.ToString(comboBoxStampac.SelectedItem);
             }
             if (radioButtonDatoteka.Checked)
             {
@@ -194,6 +196,10 @@ namespace RMPCSharpMySql.NorrevexUtil
         {
             comboBoxStampac.Items.Clear();
 
+            // Without WMI (Mono throws NotImplementedException) the list stays empty instead of
+            // aborting Load before the saved choice is shown.
+            try
+            {
             using (ManagementClass MgmtStampac = new ManagementClass("win32_printer"))
             {
                 foreach (ManagementObject baza in MgmtStampac.GetInstances())
@@ -214,6 +220,8 @@ namespace RMPCSharpMySql.NorrevexUtil
                     }
                 }
             }
+            }
+            catch (Exception) { }
 
             // Preselects the first entry so a printer destination is not saved with an empty
             // selection while printers exist.
@@ -246,9 +254,9 @@ namespace RMPCSharpMySql.NorrevexUtil
                 }
             }
 
-            // Runs on every close that is not cancelled, whether OK or Odustani; a failed delete
+            // Only a confirmed print (OK) clears the old file; Odustani keeps it. A failed delete
             // is ignored.
-            if (!e.Cancel && radioButtonDatoteka.Checked)   // brisanje datoteke samo ako je zadato da se štampa u datoteku i ako nije prekinuto zatvaranje
+            if (!e.Cancel && DialogResult == DialogResult.OK && radioButtonDatoteka.Checked)   // brisanje datoteke samo ako je zadato da se štampa u datoteku i ako nije prekinuto zatvaranje
             {
                 if (File.Exists(textBoxDatoteka.Text))
                 {
@@ -264,7 +272,7 @@ namespace RMPCSharpMySql.NorrevexUtil
         private void ZapamtiPodesavanje()
         {
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(string.Format("{0} - Vrsta", nazivPodesavanjaURegistry), Convert.ToInt32(groupBoxDestinacija.Tag));
-            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(string.Format("{0} - Stampac", nazivPodesavanjaURegistry), comboBoxStampac.GetItemText(comboBoxStampac.SelectedItem));
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(string.Format("{0} - Stampac", nazivPodesavanjaURegistry), Convert.ToString(comboBoxStampac.SelectedItem));
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(string.Format("{0} - Datoteka", nazivPodesavanjaURegistry), textBoxDatoteka.Text);
         }
 

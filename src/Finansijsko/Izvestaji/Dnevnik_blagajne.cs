@@ -10,18 +10,46 @@ namespace RMPCSharpMySql.Finansijsko.Izvestaji
 {
     public class Dnevnik_blagajne
     {
+        private bool cr_iz_baze;
+        private CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt;
+        private string fajl_za_rad;
+
         public Dnevnik_blagajne()
         {
         }
 
         public void Stampaj()
         {
+            RMPCSharpMySql.NorrevexUtil.Stampe.crStampa crf = Pripremi();
+            if (crf == null)
+                return;
+            crf.ShowDialog();
+            crf.Dispose();
+
+
+            // Only a layout loaded from the database owns a temporary file that needs deleting.
+            if (cr_iz_baze)
+            {
+                if (File.Exists(fajl_za_rad))
+                {
+                    File.Delete(fajl_za_rad);
+                }
+                cryRpt.Dispose();
+            }
+
+        }
+
+        /// <summary>
+        /// Builds the print and its preview window, not yet shown; null when the user's layout
+        /// cannot be opened (the user has been told).
+        /// </summary>
+        internal RMPCSharpMySql.NorrevexUtil.Stampe.crStampa Pripremi()
+        {
             decimal saldo = 0;
             string datum = string.Empty;
-            bool cr_iz_baze = false;
+            cr_iz_baze = false;
             List<string> lm = new List<string>();
-            CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt;
-            string fajl_za_rad = string.Empty;
+            fajl_za_rad = string.Empty;
             string ime_crystal_stampe = string.Empty;
 
             cryRpt = new RMPCSharpMySql.Finansijsko.Stampe.Dnevnik_blagajne();
@@ -52,7 +80,7 @@ namespace RMPCSharpMySql.Finansijsko.Izvestaji
                     {
                         File.Delete(fajl_za_rad);
                     }
-                    return;
+                    return null;
                 }
             }
 
@@ -108,20 +136,7 @@ namespace RMPCSharpMySql.Finansijsko.Izvestaji
             crf.Text = "Štampa dnevnika blagajne";
             crf.crystalReportViewer1.Zoom(1);
             crf.crystalReportViewer1.DisplayGroupTree = true;
-            crf.ShowDialog();
-            crf.Dispose();
-
-
-            // Only a layout loaded from the database owns a temporary file that needs deleting.
-            if (cr_iz_baze)
-            {
-                if (File.Exists(fajl_za_rad))
-                {
-                    File.Delete(fajl_za_rad);
-                }
-                cryRpt.Dispose();
-            }
-
+            return crf;
         }
     }
 }

@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using DEVZEC_kontrole;
 using RMPCSharpMySql.NorrevexUtil.Stampe;
-using RMPCSharpMySql.NorrevexUtil.Stampe.Parametri_za_stampe;
-using RMPCSharpMySql.PopUp_Prozori;
 
 namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
 {

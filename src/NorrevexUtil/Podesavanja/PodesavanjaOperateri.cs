@@ -79,8 +79,10 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                 )
                 , conn);
 
+            // The rights choose the command below, so they are read here already.
+            trenutniKorisnikJePrivilegovan = new Privilegije(ConnectionString, RMPCSharpMySql.Program.Korisnik).IscitajPrava().Equals(1);
             MySqlCommand command = null;
-            if (Korisnik.Equals("root", StringComparison.Ordinal))
+            if (Korisnik.Equals("root", StringComparison.Ordinal) || trenutniKorisnikJePrivilegovan)
             {
                 command = new MySqlCommand(
                     "SET PASSWORD FOR ?Korisnik=PASSWORD(?Sifra);"+
@@ -114,7 +116,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                 try
                 {
                     if (
-                        (AdapterTabeleKorisnika.UpdateCommand.Connection.ConnectionString.Contains("User Id=root") == false) 
+                        (AdapterTabeleKorisnika.UpdateCommand.Connection.ConnectionString.IndexOf("User Id=root", StringComparison.OrdinalIgnoreCase) < 0) 
                         && (FunkcijeBaze.NovaBazaTraziPodatke(ref ConnectionString) != DialogResult.OK))
                     {
                         TabelaKorisnika.RejectChanges();
@@ -140,7 +142,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                     ErrorLogger.WriteToLog(exc, Program.ImeRadnogPrograma);
                 }
             }
-            if (dataGridView1.Columns["Privilegovan"] != null && (e.ColumnIndex == (dataGridView1.Columns["Privilegovan"].Index)))
+            if (dataGridView1.Columns["TipKorisnika"] != null && (e.ColumnIndex == (dataGridView1.Columns["TipKorisnika"].Index)))
             {
                 try
                 {
@@ -172,9 +174,9 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                     if (MessageBox.Show(string.Format("Da li želite obrisati operatera '{0}'?", OperaterKojiSeBrise), "Obaveštenje...", MessageBoxButtons.YesNo, MessageBoxIcon.Question).Equals(DialogResult.Yes))
                     {
                         string OperaterZaUpit = MySqlHelper.EscapeString(OperaterKojiSeBrise);
-                        MySqlCommand myCom = new MySqlCommand("DROP USER '" + OperaterZaUpit + "'@'localhost'; " +
-                            "DROP USER '" + OperaterZaUpit + "'@'127.0.0.1'; " +
-                            "DROP USER '" + OperaterZaUpit + "'@'%';" +
+                        MySqlCommand myCom = new MySqlCommand("DROP USER IF EXISTS '" + OperaterZaUpit + "'@'localhost'; " +
+                            "DROP USER IF EXISTS '" + OperaterZaUpit + "'@'127.0.0.1'; " +
+                            "DROP USER IF EXISTS '" + OperaterZaUpit + "'@'%';" +
                             "DELETE FROM `norrevex_schema`.korisnici where Ime='" + OperaterZaUpit + "'", conn);
                         try
                         {
@@ -207,7 +209,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if ((AdapterTabeleKorisnika.UpdateCommand.Connection.ConnectionString.Contains("User Id=root") == false) && (FunkcijeBaze.NovaBazaTraziPodatke(ref ConnectionString) != DialogResult.OK))
+            if ((AdapterTabeleKorisnika.UpdateCommand.Connection.ConnectionString.IndexOf("User Id=root", StringComparison.OrdinalIgnoreCase) < 0) && (FunkcijeBaze.NovaBazaTraziPodatke(ref ConnectionString) != DialogResult.OK))
             {
                 return;
             }

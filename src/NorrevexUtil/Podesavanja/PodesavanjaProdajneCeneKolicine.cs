@@ -209,15 +209,18 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
 
         private void Odustani_Click(object sender, EventArgs e)
         {
-            // This may save if the user confirms, and the form closes either way.
-            DaLiImaIzmena();
-            GlavnaFormaPodesavanja.Close();
+            // This may save if the user confirms; "go back" keeps the form open.
+            if (DaLiImaIzmena())
+            {
+                GlavnaFormaPodesavanja.Close();
+            }
         }
 
         /// <summary>
         /// Provera da li je bilo promena u podacima od strane korisnika i da li postoji nesnimljeno podesavanje
+        /// Returns false when the user chose to go back to the settings.
         /// </summary>
-        private void DaLiImaIzmena()
+        private bool DaLiImaIzmena()
         {
             // The Apply button's Enabled state is the unsaved-changes flag. PromenaVrednosti sets
             // it and SnimiPodesavanja clears it.
@@ -228,13 +231,14 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                 // Retry, and any result other than OK, leave the settings unsaved.
                 if (dr == DialogResult.Retry)
                 {
-                    return;
+                    return false;
                 }
                 if (dr == DialogResult.OK)
                 {
                     SnimiPodesavanja();
                 }
             }
+            return true;
         }
 
         /// <summary>

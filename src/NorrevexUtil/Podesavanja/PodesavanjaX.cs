@@ -32,6 +32,11 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
             this.ImePrograma = ImePrograma;
             this.TipPrograma = TipPrograma;
             InitializeComponent();
+            // Each page saves itself with its own buttons too; Plate and "Prodajne cene i
+            // količine" close this dialog from theirs.
+            stranice.Add("Operateri", () => new PodesavanjaOperateri(ConnectionString, Korisnik));
+            stranice.Add("Prodajne cene i količine", () => new PodesavanjaProdajneCeneKolicine(this, ConnectionString, Korisnik));
+            stranice.Add("Plate", () => new Plate(this));
             listBoxStranice.Items.AddRange(new List<string>(stranice.Keys).ToArray());
         }
 

@@ -11,7 +11,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public DataSetCRStampe()
         {
             DataSetName = "DataSetCRStampe";
-            Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi });
+            Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni });
         }
 
         public readonly FirmeDataTable Firme = new FirmeDataTable();
@@ -20,6 +20,9 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable PDV = new DataTable("PDV");
         public readonly DataTable kontni_plan = new DataTable("kontni_plan");
         public readonly DataTable doprinosi = new DataTable("doprinosi");
+        public readonly DataTable tipovi_troska = new DataTable("tipovi_troska");
+        public readonly DataTable Dnevnik_blagajne = new DataTable("Dnevnik_blagajne");
+        public readonly DataTable Stampa_naloga_blagajni = new DataTable("Stampa_naloga_blagajni");
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.

@@ -19,9 +19,14 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
 
         public bool ClearBeforeFill { get; set; }
 
+        /// <summary>
+        /// The connection the adapter uses; the program's connection when not set.
+        /// </summary>
+        public string Konekcija { get; set; }
+
         protected MySqlDataAdapter Adapter(string tekstUpita)
         {
-            return new MySqlDataAdapter(tekstUpita, RMPCSharpMySql.Program.ConnectionString);
+            return new MySqlDataAdapter(tekstUpita, Konekcija ?? RMPCSharpMySql.Program.ConnectionString);
         }
 
         protected int Fill(DataTable tabela, string tekstUpita, params MySqlParameter[] parametri)
@@ -31,7 +36,23 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
             MySqlDataAdapter adapter = Adapter(tekstUpita);
             adapter.SelectCommand.Parameters.AddRange(parametri);
             adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-            return adapter.Fill(tabela);
+            if (tabela.Rows.Count > 0)
+                return adapter.Fill(tabela);
+            // An empty table gets its first row alone, then the rest in bulk. A list bound while
+            // empty sits at position -1; .NET moves it to the first row on the bulk load's reset,
+            // Mono only when a single row is added.
+            DataTable ucitano = tabela.Clone();
+            int broj = adapter.Fill(ucitano);
+            tabela.Merge(ucitano.Clone(), false, MissingSchemaAction.AddWithKey);
+            if (broj > 0)
+            {
+                tabela.ImportRow(ucitano.Rows[0]);
+                tabela.BeginLoadData();
+                for (int i = 1; i < ucitano.Rows.Count; i++)
+                    tabela.ImportRow(ucitano.Rows[i]);
+                tabela.EndLoadData();
+            }
+            return broj;
         }
 
         public virtual int Fill(DataTable tabela)
@@ -50,4 +71,183 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     public class tip_obracunaTableAdapter : TableAdapterOsnova { public tip_obracunaTableAdapter() : base("SELECT * FROM norrevex_schema.tip_obracuna ORDER BY Redosled") { } }
     public class PDVTableAdapter : TableAdapterOsnova { public PDVTableAdapter() : base("SELECT *, CONCAT(Naziv, ' ', Procenat, '%') AS Naziv_Procenat FROM pdv") { } }
     public class kontni_planTableAdapter : TableAdapterOsnova { public kontni_planTableAdapter() : base("SELECT Konto, Opis, CONCAT(Konto, ' ', Opis) AS Konto_Opis FROM kontni_plan ORDER BY Konto") { } }
+    // The cost-type groups are the firm's groups (grupe); tipovi_troska.idGrupa holds idGrupe.
+    public class grupa_tipa_troskaTableAdapter : TableAdapterOsnova { public grupa_tipa_troskaTableAdapter() : base("SELECT idGrupe AS idGrupa_tipa_troska, Naziv AS Opis FROM grupe ORDER BY Naziv") { } }
+    public class CenovnikTableAdapter : TableAdapterOsnova { public CenovnikTableAdapter() : base("SELECT * FROM `Cenovnik`") { } }
+    public class doprinos_na_teretTableAdapter : TableAdapterOsnova { public doprinos_na_teretTableAdapter() : base("SELECT * FROM norrevex_schema.doprinos_na_teret") { } }
+    public class doprinos_nazivTableAdapter : TableAdapterOsnova { public doprinos_nazivTableAdapter() : base("SELECT * FROM norrevex_schema.doprinos_naziv") { } }
+    public class doprinos_u_koristTableAdapter : TableAdapterOsnova { public doprinos_u_koristTableAdapter() : base("SELECT * FROM norrevex_schema.doprinos_u_korist") { } }
+    public class doprinosiTableAdapter : TableAdapterOsnova
+    {
+        // The firm's contributions with their name and payer. The payer ids follow plate_procenti:
+        // 3 is the wage tax; the worker's share is 1 plus PIO by the firm's form (7 and founders'
+        // 6 for a company, else 4).
+        private const string upitSaNazivom = "SELECT d.*, n.Naziv AS Naziv, t.`Na teret 2` AS `Na teret` FROM doprinosi d"
+            + " LEFT JOIN norrevex_schema.doprinos_naziv n ON n.idDoprinos_naziv = d.idDoprinos_naziv"
+            + " LEFT JOIN norrevex_schema.doprinos_na_teret t ON t.idDoprinos_na_teret = d.idDoprinos_na_teret ";
+
+        public doprinosiTableAdapter() : base("SELECT * FROM doprinosi") { }
+
+        public int Fill_Porez(DataTable tabela)
+        {
+            return Fill(tabela, upitSaNazivom + "WHERE d.idDoprinos_na_teret = 3 ORDER BY d.Redosled, d.idDoprinosi");
+        }
+
+        public int Fill_Na_teret_radnika(DataTable tabela)
+        {
+            return Fill(tabela, upitSaNazivom + "JOIN norrevex_schema.baze f ON f.nazivbaze = DATABASE()"
+                + " WHERE d.idDoprinos_na_teret IN (1, IF(f.idOblik_organizovanosti = 2, 7, 4), IF(f.idOblik_organizovanosti = 2, 6, 4))"
+                + " ORDER BY d.Redosled, d.idDoprinosi");
+        }
+    }
+    public class FirmeTableAdapter : TableAdapterOsnova { public FirmeTableAdapter() : base("SELECT * FROM norrevex_schema.baze") { } }
+    public class fkir_fkpr_tip_operacijeTableAdapter : TableAdapterOsnova { public fkir_fkpr_tip_operacijeTableAdapter() : base("SELECT * FROM norrevex_schema.fkir_fkpr_tip_operacije") { } }
+    public class fkir_operacijeTableAdapter : TableAdapterOsnova { public fkir_operacijeTableAdapter() : base("SELECT * FROM fkir_operacije") { } }
+    public class fkirTableAdapter : TableAdapterOsnova { public fkirTableAdapter() : base("SELECT * FROM fkir") { } }
+    public class fkpr_operacijeTableAdapter : TableAdapterOsnova { public fkpr_operacijeTableAdapter() : base("SELECT * FROM fkpr_operacije") { } }
+    public class fkprTableAdapter : TableAdapterOsnova { public fkprTableAdapter() : base("SELECT * FROM fkpr") { } }
+    public class grupeTableAdapter : TableAdapterOsnova { public grupeTableAdapter() : base("SELECT * FROM grupe") { } }
+    public class JedinicaMereTableAdapter : TableAdapterOsnova { public JedinicaMereTableAdapter() : base("SELECT * FROM jedinicamere") { } }
+    public class konobar_kontrolni_kodoviTableAdapter : TableAdapterOsnova { public konobar_kontrolni_kodoviTableAdapter() : base("SELECT * FROM konobar_kontrolni_kodovi") { } }
+    public class Konobar_porudzbenicaTableAdapter : TableAdapterOsnova { public Konobar_porudzbenicaTableAdapter() : base("SELECT * FROM `Konobar porudzbenica`") { } }
+    public class Konobar_stavke_porudzbeniceTableAdapter : TableAdapterOsnova { public Konobar_stavke_porudzbeniceTableAdapter() : base("SELECT * FROM `Konobar stavke porudzbenice`") { } }
+    public class korisniciTableAdapter : TableAdapterOsnova { public korisniciTableAdapter() : base("SELECT * FROM norrevex_schema.korisnici") { } }
+    public class MagacinTableAdapter : TableAdapterOsnova { public MagacinTableAdapter() : base("SELECT * FROM magacin") { } }
+    public class meseciTableAdapter : TableAdapterOsnova { public meseciTableAdapter() : base("SELECT * FROM meseci") { } }
+    public class obracuniTableAdapter : TableAdapterOsnova { public obracuniTableAdapter() : base("SELECT * FROM obracuni") { } }
+    public class podesavanjaNaNivouFirmeOsnovnoTableAdapter : TableAdapterOsnova { public podesavanjaNaNivouFirmeOsnovnoTableAdapter() : base("SELECT * FROM `Podesavanja` WHERE idKorisnik IS NULL") { } }
+    public class podesavanjaNaNivouFirmeTableAdapter : TableAdapterOsnova { public podesavanjaNaNivouFirmeTableAdapter() : base("SELECT * FROM `Podesavanja`") { } }
+    public class podesavanjaNaNivouProgramaOsnovnoTableAdapter : TableAdapterOsnova { public podesavanjaNaNivouProgramaOsnovnoTableAdapter() : base("SELECT * FROM norrevex_schema.`Podesavanja` WHERE idKorisnik IS NULL") { } }
+    public class podesavanjaNaNivouProgramaTableAdapter : TableAdapterOsnova { public podesavanjaNaNivouProgramaTableAdapter() : base("SELECT * FROM norrevex_schema.`Podesavanja`") { } }
+    public class podesavanjaProgramaTableAdapter : TableAdapterOsnova { public podesavanjaProgramaTableAdapter() : base("SELECT * FROM norrevex_schema.`Podesavanja`") { } }
+    public class PopisRobeStavkeTableAdapter : TableAdapterOsnova { public PopisRobeStavkeTableAdapter() : base("SELECT * FROM `PopisRobeStavke`") { } }
+    public class PopisRobeZaglavljeTableAdapter : TableAdapterOsnova { public PopisRobeZaglavljeTableAdapter() : base("SELECT * FROM `PopisRobeZaglavlje`") { } }
+    public class PoslovniPartnerTableAdapter : TableAdapterOsnova { public PoslovniPartnerTableAdapter() : base("SELECT * FROM poslovnipartner") { } }
+    public class prijava_odjava_radnikaTableAdapter : TableAdapterOsnova { public prijava_odjava_radnikaTableAdapter() : base("SELECT * FROM prijava_odjava_radnika") { } }
+    public class radniciTableAdapter : TableAdapterOsnova { public radniciTableAdapter() : base("SELECT * FROM radnici") { } }
+    public class RadniNaloziTableAdapter : TableAdapterOsnova { public RadniNaloziTableAdapter() : base("SELECT * FROM radninalozi") { } }
+    public class RobaTableAdapter : TableAdapterOsnova { public RobaTableAdapter() : base("SELECT * FROM roba") { } }
+    public class sabloni_virmanaTableAdapter : TableAdapterOsnova { public sabloni_virmanaTableAdapter() : base("SELECT * FROM norrevex_schema.sabloni_virmana") { } }
+    public class sati_radaTableAdapter : TableAdapterOsnova { public sati_radaTableAdapter() : base("SELECT * FROM sati_rada") { } }
+    public class sati_radne_organizacijeTableAdapter : TableAdapterOsnova { public sati_radne_organizacijeTableAdapter() : base("SELECT * FROM sati_radne_organizacije") { } }
+    public class sifrarnikdokumentaTableAdapter : TableAdapterOsnova { public sifrarnikdokumentaTableAdapter() : base("SELECT * FROM sifrarnikdokumenta") { } }
+    public class StavkeRadnihNalogaTableAdapter : TableAdapterOsnova { public StavkeRadnihNalogaTableAdapter() : base("SELECT * FROM stavkeradnihnaloga") { } }
+    public class tekuciracunTableAdapter : TableAdapterOsnova { public tekuciracunTableAdapter() : base("SELECT * FROM tekuciracun") { } }
+    public class tipovi_troskaTableAdapter : TableAdapterOsnova { public tipovi_troskaTableAdapter() : base("SELECT * FROM tipovi_troska") { } }
+    public class usaglasavanje_kepuTableAdapter : TableAdapterOsnova { public usaglasavanje_kepuTableAdapter() : base("SELECT * FROM usaglasavanje_kepu") { } }
+    public class Veza_cenovnika_i_robeTableAdapter : TableAdapterOsnova { public Veza_cenovnika_i_robeTableAdapter() : base("SELECT * FROM `Veza cenovnika i robe`") { } }
+    public class vlasnik_programaTableAdapter : TableAdapterOsnova { public vlasnik_programaTableAdapter() : base("SELECT * FROM norrevex_schema.firma") { } }
+    public class zaglavljeTableAdapter : TableAdapterOsnova { public zaglavljeTableAdapter() : base("SELECT * FROM zaglavlje") { } }
+    public class zaokruzenjeTableAdapter : TableAdapterOsnova { public zaokruzenjeTableAdapter() : base("SELECT * FROM norrevex_schema.zaokruzenje") { } }
+    public class zaradeTableAdapter : TableAdapterOsnova { public zaradeTableAdapter() : base("SELECT * FROM zarade") { } }
+    public class Dnevnik_blagajneTableAdapter : TableAdapterOsnova { public Dnevnik_blagajneTableAdapter() : base("CALL Dnevnik_blagajne(?idMagacina)") { } public int Fill(DataTable tabela, uint idMagacina) { return Fill(tabela, "CALL Dnevnik_blagajne(?idMagacina)", new MySqlParameter("?idMagacina", idMagacina)); } }
+    public class Stampa_naloga_blagajniTableAdapter : TableAdapterOsnova { public Stampa_naloga_blagajniTableAdapter() : base("CALL Stampa_naloga_blagajni(?opisi, ?idMagacin, ?idZaglavlje)") { } public int Fill(DataTable tabela, string opisi, uint idMagacin, string idZaglavlje) { return Fill(tabela, "CALL Stampa_naloga_blagajni(?opisi, ?idMagacin, ?idZaglavlje)", new MySqlParameter("?opisi", opisi), new MySqlParameter("?idMagacin", idMagacin), new MySqlParameter("?idZaglavlje", idZaglavlje)); } }
+
+    /// <summary>
+    /// Writes the changes of a DataSetCRStampe through the adapters it is given: each adapter
+    /// property that is set writes the data set's table of the same name (the property's name
+    /// without "TableAdapter").
+    /// </summary>
+    public class TableAdapterManager : System.ComponentModel.Component
+    {
+        public enum UpdateOrderOption
+        {
+            InsertUpdateDelete = 0,
+            UpdateInsertDelete = 1
+        }
+
+        /// <summary>
+        /// Kept for the designer code: each table is written whole, its rows in their order.
+        /// </summary>
+        public UpdateOrderOption UpdateOrder { get; set; }
+
+        /// <summary>
+        /// When set, a failed UpdateAll puts the data set back as it was before the call.
+        /// </summary>
+        public bool BackupDataSetBeforeUpdate { get; set; }
+
+        public CenovnikTableAdapter CenovnikTableAdapter { get; set; }
+        public doprinos_na_teretTableAdapter doprinos_na_teretTableAdapter { get; set; }
+        public doprinos_nazivTableAdapter doprinos_nazivTableAdapter { get; set; }
+        public doprinos_u_koristTableAdapter doprinos_u_koristTableAdapter { get; set; }
+        public doprinosiTableAdapter doprinosiTableAdapter { get; set; }
+        public FirmeTableAdapter FirmeTableAdapter { get; set; }
+        public fkirTableAdapter fkirTableAdapter { get; set; }
+        public fkir_fkpr_tip_operacijeTableAdapter fkir_fkpr_tip_operacijeTableAdapter { get; set; }
+        public fkir_operacijeTableAdapter fkir_operacijeTableAdapter { get; set; }
+        public fkprTableAdapter fkprTableAdapter { get; set; }
+        public fkpr_operacijeTableAdapter fkpr_operacijeTableAdapter { get; set; }
+        public grupeTableAdapter grupeTableAdapter { get; set; }
+        public JedinicaMereTableAdapter JedinicaMereTableAdapter { get; set; }
+        public konobar_kontrolni_kodoviTableAdapter konobar_kontrolni_kodoviTableAdapter { get; set; }
+        public Konobar_porudzbenicaTableAdapter Konobar_porudzbenicaTableAdapter { get; set; }
+        public Konobar_stavke_porudzbeniceTableAdapter Konobar_stavke_porudzbeniceTableAdapter { get; set; }
+        public korisniciTableAdapter korisniciTableAdapter { get; set; }
+        public MagacinTableAdapter MagacinTableAdapter { get; set; }
+        public meseciTableAdapter meseciTableAdapter { get; set; }
+        public obracuniTableAdapter obracuniTableAdapter { get; set; }
+        public PDVTableAdapter PDVTableAdapter { get; set; }
+        public podesavanjaNaNivouFirmeTableAdapter podesavanjaNaNivouFirmeTableAdapter { get; set; }
+        public podesavanjaNaNivouFirmeOsnovnoTableAdapter podesavanjaNaNivouFirmeOsnovnoTableAdapter { get; set; }
+        public podesavanjaNaNivouProgramaTableAdapter podesavanjaNaNivouProgramaTableAdapter { get; set; }
+        public podesavanjaNaNivouProgramaOsnovnoTableAdapter podesavanjaNaNivouProgramaOsnovnoTableAdapter { get; set; }
+        public podesavanjaProgramaTableAdapter podesavanjaProgramaTableAdapter { get; set; }
+        public PopisRobeStavkeTableAdapter PopisRobeStavkeTableAdapter { get; set; }
+        public PopisRobeZaglavljeTableAdapter PopisRobeZaglavljeTableAdapter { get; set; }
+        public PoslovniPartnerTableAdapter PoslovniPartnerTableAdapter { get; set; }
+        public prijava_odjava_radnikaTableAdapter prijava_odjava_radnikaTableAdapter { get; set; }
+        public radniciTableAdapter radniciTableAdapter { get; set; }
+        public RadniNaloziTableAdapter RadniNaloziTableAdapter { get; set; }
+        public RobaTableAdapter RobaTableAdapter { get; set; }
+        public sabloni_virmanaTableAdapter sabloni_virmanaTableAdapter { get; set; }
+        public sati_radaTableAdapter sati_radaTableAdapter { get; set; }
+        public sati_radne_organizacijeTableAdapter sati_radne_organizacijeTableAdapter { get; set; }
+        public sifrarnikdokumentaTableAdapter sifrarnikdokumentaTableAdapter { get; set; }
+        public StavkeRadnihNalogaTableAdapter StavkeRadnihNalogaTableAdapter { get; set; }
+        public tekuciracunTableAdapter tekuciracunTableAdapter { get; set; }
+        public tip_obracunaTableAdapter tip_obracunaTableAdapter { get; set; }
+        public tipovi_troskaTableAdapter tipovi_troskaTableAdapter { get; set; }
+        public usaglasavanje_kepuTableAdapter usaglasavanje_kepuTableAdapter { get; set; }
+        public Veza_cenovnika_i_robeTableAdapter Veza_cenovnika_i_robeTableAdapter { get; set; }
+        public vlasnik_programaTableAdapter vlasnik_programaTableAdapter { get; set; }
+        public zaglavljeTableAdapter zaglavljeTableAdapter { get; set; }
+        public zaokruzenjeTableAdapter zaokruzenjeTableAdapter { get; set; }
+        public zaradeTableAdapter zaradeTableAdapter { get; set; }
+
+        /// <summary>
+        /// Writes the changes of every table that has an adapter set; returns the number of rows
+        /// written.
+        /// </summary>
+        public virtual int UpdateAll(DataSetCRStampe dataSet)
+        {
+            if (dataSet == null)
+                throw new System.ArgumentNullException("dataSet");
+            if (!dataSet.HasChanges())
+                return 0;
+            DataSet kopija = BackupDataSetBeforeUpdate ? dataSet.Copy() : null;
+            int ukupno = 0;
+            try
+            {
+                foreach (System.Reflection.PropertyInfo svojstvo in GetType().GetProperties())
+                {
+                    if (!typeof(TableAdapterOsnova).IsAssignableFrom(svojstvo.PropertyType) || !svojstvo.Name.EndsWith("TableAdapter"))
+                        continue;
+                    TableAdapterOsnova adapter = (TableAdapterOsnova)svojstvo.GetValue(this, null);
+                    string tabela = svojstvo.Name.Substring(0, svojstvo.Name.Length - "TableAdapter".Length);
+                    if (adapter != null && dataSet.Tables.Contains(tabela))
+                        ukupno += adapter.Update(dataSet.Tables[tabela]);
+                }
+            }
+            catch
+            {
+                if (kopija != null)
+                {
+                    dataSet.Clear();
+                    dataSet.Merge(kopija);
+                }
+                throw;
+            }
+            return ukupno;
+        }
+    }
 }

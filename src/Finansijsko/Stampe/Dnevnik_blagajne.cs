@@ -1,0 +1,169 @@
+namespace RMPCSharpMySql.Finansijsko.Stampe {
+    using System.ComponentModel;
+    using CrystalDecisions.CrystalReports.Engine;
+    using CrystalDecisions.Shared;
+    
+    
+    /// <summary>
+    /// Cash book of a warehouse (tables Dnevnik_blagajne and Stampa_naloga_blagajni), grouped by
+    /// day.
+    /// </summary>
+    public class Dnevnik_blagajne : ReportClass {
+        
+        public Dnevnik_blagajne() {
+        }
+        
+        public override string ResourceName {
+            get {
+                return "Dnevnik_blagajne.rpt";
+            }
+            set {
+            }
+        }
+        
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+        
+        public override string FullResourceName {
+            get {
+                return "RMPCSharpMySql.Finansijsko.Stampe.Dnevnik_blagajne.rpt";
+            }
+            set {
+            }
+        }
+        
+        /// <summary>
+        /// Sections by position: report header, page header, the day's group header (carried balance
+        /// and its date), details, the day's group footer (closing balance in words), report footer,
+        /// page footer.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section1 {
+            get {
+                return this.ReportDefinition.Sections[0];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section2 {
+            get {
+                return this.ReportDefinition.Sections[1];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section GroupHeaderSection1 {
+            get {
+                return this.ReportDefinition.Sections[2];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section3 {
+            get {
+                return this.ReportDefinition.Sections[3];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section GroupFooterSection1 {
+            get {
+                return this.ReportDefinition.Sections[4];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section4 {
+            get {
+                return this.ReportDefinition.Sections[5];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section5 {
+            get {
+                return this.ReportDefinition.Sections[6];
+            }
+        }
+        
+        /// <summary>
+        /// Parameters by position. The firm's header (levo*), the page-number format and the
+        /// copyright year are set by crStampa.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_levoObveznik {
+            get {
+                return this.DataDefinition.ParameterFields[0];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_levoSediste {
+            get {
+                return this.DataDefinition.ParameterFields[1];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_levoSifraPoreskogObveznika {
+            get {
+                return this.DataDefinition.ParameterFields[2];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_levoSifraDelatnosti {
+            get {
+                return this.DataDefinition.ParameterFields[3];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_levoPIB {
+            get {
+                return this.DataDefinition.ParameterFields[4];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_levoAdresa {
+            get {
+                return this.DataDefinition.ParameterFields[5];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_FormatBrojStrane {
+            get {
+                return this.DataDefinition.ParameterFields[6];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.Shared.IParameterField Parameter_NorrevexCopyrightGodina {
+            get {
+                return this.DataDefinition.ParameterFields[7];
+            }
+        }
+    }
+}

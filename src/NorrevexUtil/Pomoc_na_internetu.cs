@@ -1,0 +1,23 @@
+namespace RMPCSharpMySql.NorrevexUtil.Pomoc_na_internetu
+{
+    /// <summary>
+    /// Help pages on the vendor's site, nested as the screens' namespaces.
+    /// </summary>
+    public static class NorrevexUtil
+    {
+        public static class Sifrarnici
+        {
+            public static class Porez_i_doprinosi
+            {
+                private static string Stranica(string naziv)
+                {
+                    return "http://" + global::RMPCSharpMySql.Program.URLDramina + "/pomoc/sifrarnici/porez_i_doprinosi/" + naziv + ".html";
+                }
+
+                public static string Na_teret_radnika { get { return Stranica("na_teret_radnika"); } }
+
+                public static string Porez { get { return Stranica("porez"); } }
+            }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+namespace RMPCSharpMySql.Stampe {
+    using System.ComponentModel;
+    using CrystalDecisions.CrystalReports.Engine;
+    using CrystalDecisions.Shared;
+    
+    
+    /// <summary>
+    /// Invoice without discount, for a non-VAT payer.
+    /// </summary>
+    public class StampaKalkulacijaFakturaBezRabataNEPDV : ReportClass {
+        
+        public StampaKalkulacijaFakturaBezRabataNEPDV() {
+        }
+        
+        public override string ResourceName {
+            get {
+                return "StampaKalkulacijaFakturaBezRabataNEPDV.rpt";
+            }
+            set {
+            }
+        }
+        
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+        
+        public override string FullResourceName {
+            get {
+                return "RMPCSharpMySql.Stampe.StampaKalkulacijaFakturaBezRabataNEPDV.rpt";
+            }
+            set {
+            }
+        }
+        
+        /// <summary>
+        /// Sections by position: report header, page header, details, report footer, page footer.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section1 {
+            get {
+                return this.ReportDefinition.Sections[0];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section2 {
+            get {
+                return this.ReportDefinition.Sections[1];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section3 {
+            get {
+                return this.ReportDefinition.Sections[2];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section4 {
+            get {
+                return this.ReportDefinition.Sections[3];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section5 {
+            get {
+                return this.ReportDefinition.Sections[4];
+            }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+namespace RMPCSharpMySql.Stampe {
+    using System.ComponentModel;
+    using CrystalDecisions.CrystalReports.Engine;
+    using CrystalDecisions.Shared;
+    
+    
+    /// <summary>
+    /// Subreport: recapitulation of the advances settled on an invoice.
+    /// </summary>
+    public class SubreportRekapitulacijaAvansa : ReportClass {
+        
+        public SubreportRekapitulacijaAvansa() {
+        }
+        
+        public override string ResourceName {
+            get {
+                return "SubreportRekapitulacijaAvansa.rpt";
+            }
+            set {
+            }
+        }
+        
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+        
+        public override string FullResourceName {
+            get {
+                return "RMPCSharpMySql.Stampe.SubreportRekapitulacijaAvansa.rpt";
+            }
+            set {
+            }
+        }
+        
+        /// <summary>
+        /// Sections by position: report header, page header, details, report footer, page footer.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section1 {
+            get {
+                return this.ReportDefinition.Sections[0];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section2 {
+            get {
+                return this.ReportDefinition.Sections[1];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section3 {
+            get {
+                return this.ReportDefinition.Sections[2];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section4 {
+            get {
+                return this.ReportDefinition.Sections[3];
+            }
+        }
+        
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CrystalDecisions.CrystalReports.Engine.Section Section5 {
+            get {
+                return this.ReportDefinition.Sections[4];
+            }
+        }
+    }
+}
