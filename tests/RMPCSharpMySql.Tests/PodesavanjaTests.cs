@@ -16,12 +16,12 @@ namespace RMPCSharpMySql.Tests
         private readonly System.Collections.Generic.List<string> operateri = new System.Collections.Generic.List<string>();
 
         /// <summary>
-        /// The MySQL accounts outlive the test databases, so they go after each test.
+        /// The test's operators go after it: their MySQL accounts and their rows.
         /// </summary>
         public void Dispose()
         {
             foreach (string ime in operateri)
-                Baza.Izvrsi("DROP USER IF EXISTS '" + ime + "'@'%'");
+                Baza.Izvrsi("DROP USER IF EXISTS '" + ime + "'@'%'; DELETE FROM norrevex_schema.korisnici WHERE Ime = '" + ime + "'");
         }
 
         private static T Kontrola<T>(Control c, string ime) where T : Control
