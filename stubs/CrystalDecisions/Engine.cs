@@ -23,6 +23,7 @@ namespace CrystalDecisions.CrystalReports.Engine
     {
         private DataDefinition dataDefinition;
         private ReportDefinition reportDefinition;
+        private Subreports subreports;
 
         public ReportDocument()
         {
@@ -49,6 +50,15 @@ namespace CrystalDecisions.CrystalReports.Engine
                 }
                 return dataDefinition;
             }
+        }
+
+        /// <summary>
+        /// The layout's subreports by position. The layout is absent here, so a subreport is made
+        /// on first use of its index and then kept, with its own data source and parameters.
+        /// </summary>
+        public Subreports Subreports
+        {
+            get { return subreports ?? (subreports = new Subreports()); }
         }
 
         public ReportDefinition ReportDefinition
@@ -180,6 +190,32 @@ namespace CrystalDecisions.CrystalReports.Engine
             {
                 parametri.Probing = sekcije.Probing = false;
             }
+        }
+    }
+
+    public class Subreports : IEnumerable
+    {
+        private readonly List<ReportDocument> lista = new List<ReportDocument>();
+
+        internal Subreports()
+        {
+        }
+
+        public ReportDocument this[int index]
+        {
+            get
+            {
+                if (index < 0)
+                    throw new ArgumentOutOfRangeException("index");
+                while (lista.Count <= index)
+                    lista.Add(new ReportDocument());
+                return lista[index];
+            }
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return lista.GetEnumerator();
         }
     }
 
