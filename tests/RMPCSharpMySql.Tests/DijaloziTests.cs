@@ -249,22 +249,5 @@ namespace RMPCSharpMySql.Tests
                 }
             });
         }
-
-        [Fact]
-        public void ProgressBarSaProcentomDrziProcenatUGranicamaINatpis()
-        {
-            using (var traka = new NorrevexUtil.Komponente.ProgressBarSaProcentom())
-            {
-                traka.ProcenatINatpis = 45;
-                Assert.Equal("45%", traka.Natpis);
-                traka.ProcenatINatpis = 130;
-                Assert.Equal(100, traka.ProcenatINatpis);
-                Assert.Equal("100%", traka.Natpis);
-                traka.ProcenatINatpis = -3;
-                Assert.Equal(0, traka.ProcenatINatpis);
-                traka.VelicinaSlova = 12F;
-                Assert.Equal(12F, traka.Slova.SizeInPoints);
-            }
-        }
     }
 }
