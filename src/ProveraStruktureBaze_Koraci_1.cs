@@ -104,9 +104,8 @@ namespace RMPCSharpMySql
         /// </summary>
         private string SkriptTabele(string baza, string tabela, string fragment)
         {
-            if (PostojiTabela(baza, tabela))
-                return null;
-            return "USE " + ImeUNavodnicima(baza) + ";\r\n" + string.Format(fragment, ImeUNavodnicima(baza) + ".") + "\r\n";
+            string skript = KreirajTabeluK2(baza, tabela, fragment);
+            return skript == null ? null : "USE " + ImeUNavodnicima(baza) + ";\r\n" + skript + "\r\n";
         }
 
         /// <summary>
@@ -142,7 +141,7 @@ namespace RMPCSharpMySql
                         tekst = skript(baza);
                         if (string.IsNullOrEmpty(tekst))
                             continue;
-                        ErrorLogger.WriteToEventLog("Izmena strukture baze, " + opis + "  Baza: " + baza + "  Server: " + conn.DataSource, NorrevexUtil.Program.ImeRadnogPrograma, EventLogEntryType.Information, "NorrevexLog");
+                        Zabelezi(opis, baza);
                         if (vrednosti.Length == 0)
                             new MySqlScript(conn, tekst).Execute();
                         else
@@ -176,14 +175,6 @@ namespace RMPCSharpMySql
                     conn.Close();
             }
             return vratiTrue;
-        }
-
-        /// <summary>
-        /// IzvrsiKorak with values bound as ?p0, ?p1, ...
-        /// </summary>
-        private bool IzvrsiKorakSaVrednostima(decimal Verzija_promene, string opis, Func<string, string> skript, params object[] vrednosti)
-        {
-            return IzvrsiKorakNaBazama(Verzija_promene > 0.0m && Verzija_iz_baze >= Verzija_promene, opis, ListaBaza, skript, vrednosti);
         }
 
         /// <summary>
@@ -354,7 +345,7 @@ namespace RMPCSharpMySql
 
         private bool ProveriIDObracunskeJedinice(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "dodavanje obracunskih jedinica", baza => BezProvereKljuceva(
+            return IzvrsiKorak(Verzija_promene, "dodavanje obracunskih jedinica", baza => BezProvereKljuceva(
                 SkriptTabele(baza, "ObracunskeJedinice", SkriptNoveIDemoBaze.strObracunskeJedinice)
                 + SkriptKolone(baza, "zaglavlje", "idObracunskeJedinice", "INTEGER(10) UNSIGNED DEFAULT 1 NOT NULL")));
         }
@@ -373,7 +364,7 @@ namespace RMPCSharpMySql
 
         private bool ProveriTipRobe(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "dodavanje tipova robe", baza => BezProvereKljuceva(
+            return IzvrsiKorak(Verzija_promene, "dodavanje tipova robe", baza => BezProvereKljuceva(
                 SkriptTabele(baza, "TipRobe", SkriptNoveIDemoBaze.strTipRobe)
                 + SkriptKolone(baza, "roba", "idTipRobe", "INTEGER(10) UNSIGNED DEFAULT 1")));
         }
@@ -395,7 +386,7 @@ namespace RMPCSharpMySql
 
         private bool ProveriTabeluKontiranjeDokumenata(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "kreiranje tabele KontiranjeDokumenata", baza =>
+            return IzvrsiKorak(Verzija_promene, "kreiranje tabele KontiranjeDokumenata", baza =>
                 BezProvereKljuceva(SkriptTabele(baza, "KontiranjeDokumenata", SkriptNoveIDemoBaze.strKontiranjeDokumenata)));
         }
 
@@ -428,7 +419,7 @@ namespace RMPCSharpMySql
         private bool ProveriDuzinuKonta(decimal Verzija_promene)
         {
             const string kraca = "CHARACTER_MAXIMUM_LENGTH < 12";
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "produzenje kolona Konto na 12 znakova", baza => BezProvereKljuceva(
+            return IzvrsiKorak(Verzija_promene, "produzenje kolona Konto na 12 znakova", baza => BezProvereKljuceva(
                 SkriptIzmeneKolone(baza, "Analitike", "Konto", "VARCHAR(12) COLLATE utf8_unicode_ci NOT NULL", kraca)
                 + SkriptIzmeneKolone(baza, "KontniPlan", "Konto", "VARCHAR(12) COLLATE utf8_unicode_ci NOT NULL", kraca)
                 + SkriptIzmeneKolone(baza, "promene", "Konto", "VARCHAR(12) COLLATE utf8_unicode_ci NOT NULL DEFAULT ''", kraca, "UPDATE {0}.`promene` SET Konto = ?p0 WHERE Konto IS NULL;")
@@ -494,7 +485,7 @@ namespace RMPCSharpMySql
         private bool PromeniUUTF8(decimal Verzija_promene)
         {
             const string utf8 = "('utf8_unicode_ci', 'utf8mb3_unicode_ci')";
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "prebacivanje u utf8", baza =>
+            return IzvrsiKorak(Verzija_promene, "prebacivanje u utf8", baza =>
             {
                 StringBuilder sb = new StringBuilder();
                 if (ProcitajListu("SELECT SCHEMA_NAME FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = ?p0 AND DEFAULT_COLLATION_NAME NOT IN " + utf8, baza).Count > 0)
@@ -547,7 +538,7 @@ namespace RMPCSharpMySql
         private bool IspraviKolonuidZaglavlje(decimal Verzija_promene)
         {
             const string nijeUnsignedInt = "DATA_TYPE <> 'int' OR COLUMN_TYPE NOT LIKE '%unsigned%'";
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "ispravka kolone idZaglavlje", baza => BezProvereKljuceva(
+            return IzvrsiKorak(Verzija_promene, "ispravka kolone idZaglavlje", baza => BezProvereKljuceva(
                 SkriptIzmeneKolone(baza, "zaglavlje", "idZaglavlje", "int(10) unsigned NOT NULL auto_increment", nijeUnsignedInt)
                 + SkriptIzmeneKolone(baza, "stavke", "idZaglavlje", "int(10) unsigned NOT NULL", nijeUnsignedInt)
                 + SkriptIzmeneKolone(baza, "temp", "idZaglavlje", "int(10) unsigned NOT NULL default '0'", nijeUnsignedInt)
@@ -587,7 +578,7 @@ namespace RMPCSharpMySql
         /// </summary>
         private bool ProveriKolonuKontoUPromeni(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "ispravka kolona Konto i ProtivKonto u promene", baza =>
+            return IzvrsiKorak(Verzija_promene, "ispravka kolona Konto i ProtivKonto u promene", baza =>
                 SkriptIzmeneKolone(baza, "promene", "Konto", "VARCHAR(12) COLLATE utf8_unicode_ci NOT NULL DEFAULT ''", "IS_NULLABLE = 'YES' OR COLUMN_DEFAULT IS NULL",
                     "UPDATE {0}.`promene` SET Konto = ?p0 WHERE Konto IS NULL;")
                 + SkriptKolone(baza, "promene", "ProtivKonto", "VARCHAR(12)"), string.Empty);
@@ -599,7 +590,7 @@ namespace RMPCSharpMySql
         /// </summary>
         private bool IzbaceniKonacniZaPrimljeneAvanseIzVPKalkulacije(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "brisanje kontiranja primljenih avansa iz VP kalkulacije", baza =>
+            return IzvrsiKorak(Verzija_promene, "brisanje kontiranja primljenih avansa iz VP kalkulacije", baza =>
                 !PostojiKolona(baza, "KontiranjeDokumenata", "Opis") ? null
                 : "DELETE kd FROM " + ImeUNavodnicima(baza) + ".`KontiranjeDokumenata` kd JOIN " + ImeUNavodnicima(baza) + ".`magacin` m ON m.idMagacin = kd.idMagacin WHERE m.Tip = 1 AND kd.Opis = ?p0 AND kd.OpisPromene LIKE ?p1;",
                 "U", "%primljen%avans%");
@@ -611,7 +602,7 @@ namespace RMPCSharpMySql
         /// </summary>
         private bool AzuriranjeIdDokumentaUKontiranjeDokumenata(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "azuriranje idDokumenta u KontiranjeDokumenata", baza =>
+            return IzvrsiKorak(Verzija_promene, "azuriranje idDokumenta u KontiranjeDokumenata", baza =>
                 !PostojiKolona(baza, "KontiranjeDokumenata", "Opis") || !PostojiTabela(NAZIV_NORREVEX_SEME, "TipoviDokumenata") ? null
                 : "UPDATE " + ImeUNavodnicima(baza) + ".`KontiranjeDokumenata` kd JOIN `norrevex_schema`.`TipoviDokumenata` t ON BINARY t.OpisIzZaglavlje = BINARY kd.Opis SET kd.idDokumenta = t.IdDokumenta WHERE kd.Opis <> ?p0;",
                 string.Empty);
@@ -632,7 +623,7 @@ namespace RMPCSharpMySql
 
         private bool ProveriKolonuIdAvansUZaglavljeITabeluStavkeAvansa(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "dodavanje kolone idAvans u zaglavlje i tabele stavkeavansa", baza => BezProvereKljuceva(
+            return IzvrsiKorak(Verzija_promene, "dodavanje kolone idAvans u zaglavlje i tabele stavkeavansa", baza => BezProvereKljuceva(
                 SkriptKolone(baza, "zaglavlje", "idAvans", "INTEGER(10) UNSIGNED NOT NULL DEFAULT 0")
                 + SkriptTabele(baza, "stavkeavansa", SkriptNoveIDemoBaze.strStavkeAvansa)));
         }
@@ -645,7 +636,7 @@ namespace RMPCSharpMySql
 
         private bool ProveriTabeluVezaAvansa(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "kreiranje tabele vezaavansa", baza =>
+            return IzvrsiKorak(Verzija_promene, "kreiranje tabele vezaavansa", baza =>
                 BezProvereKljuceva(SkriptTabele(baza, "vezaavansa", SkriptNoveIDemoBaze.strVezaAvansa)));
         }
 
@@ -660,7 +651,7 @@ namespace RMPCSharpMySql
         /// </summary>
         private bool IzbrisiPrazneStavkeKnjizenja(decimal Verzija_promene)
         {
-            return IzvrsiKorakSaVrednostima(Verzija_promene, "brisanje praznih stavki knjizenja", baza =>
+            return IzvrsiKorak(Verzija_promene, "brisanje praznih stavki knjizenja", baza =>
                 !PostojiTabela(baza, "promene") ? null
                 : "DELETE FROM " + ImeUNavodnicima(baza) + ".`promene` WHERE (Konto IS NULL OR TRIM(Konto) = ?p0) AND COALESCE(Duguje, 0) = 0 AND COALESCE(Potrazuje, 0) = 0;",
                 string.Empty);

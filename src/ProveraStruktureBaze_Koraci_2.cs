@@ -192,7 +192,7 @@ namespace RMPCSharpMySql
                     "BrojRacuna", "VARCHAR(255) DEFAULT ''",
                     "DatumPriUvozu", "DATETIME",
                     "PDVNeOdbiti", "DECIMAL(18,2) DEFAULT '0.00'")
-                + DodajIndeksK2(baza, "promene", "BrojRacuna", "`BrojRacuna`"));
+                + SkriptIndeksa(baza, "promene", "BrojRacuna", "`BrojRacuna`"));
         }
 
         private bool KASASaStaroNaNovo(decimal Verzija_promene)
@@ -475,7 +475,7 @@ UPDATE {0}`KasaStavke` SET VremeNaplate = VremeKreiranja WHERE VremeNaplate = ''
             {
                 if (!PostojiTabela(baza, "fkir"))
                     return null;
-                ZabeleziK2(opis, baza);
+                Zabelezi(opis, baza);
                 IzvrsiK2(string.Format(@"UPDATE {0}`fkir` SET Opis = REPLACE(Opis, 'od 18%', CONCAT('od ', ?Visi, '%')) WHERE Opis LIKE '%od 18\%%';
 UPDATE {0}`fkir` SET Opis = REPLACE(Opis, 'od 8%', 'od 10%') WHERE Opis LIKE '%od 8\%%';", PrefiksK2(baza)),
                     "?Visi", SkriptNoveIDemoBaze._visi_procenat_po_danu);
@@ -555,7 +555,7 @@ UPDATE {0}`fkir` SET Opis = REPLACE(Opis, 'od 8%', 'od 10%') WHERE Opis LIKE '%o
                 string skript = TabeleIKoloneBezKorakaK2(baza);
                 if (!string.IsNullOrEmpty(skript))
                 {
-                    ZabeleziK2("tabele i kolone bez posebnog koraka", baza);
+                    Zabelezi("tabele i kolone bez posebnog koraka", baza);
                     new MySqlScript(conn, skript).Execute();
                 }
                 if (!SkriptNoveIDemoBaze.IzvrsiSkriptovePoFirmi(conn, baza))
@@ -576,14 +576,14 @@ UPDATE {0}`fkir` SET Opis = REPLACE(Opis, 'od 8%', 'od 10%') WHERE Opis LIKE '%o
                 string skript = DodajKoloneK2("norrevex_schema", "baze", "Verzija", "VARCHAR(10) DEFAULT ''");
                 if (skript != null)
                 {
-                    ZabeleziK2(opis, baza);
+                    Zabelezi(opis, baza);
                     new MySqlScript(conn, skript).Execute();
                 }
                 if (IzvrsiK2(@"INSERT INTO `norrevex_schema`.`baze` (NazivBaze, Verzija)
 SELECT ?baza, NULL FROM DUAL
   WHERE EXISTS (SELECT 1 FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = ?baza)
     AND NOT EXISTS (SELECT 1 FROM `norrevex_schema`.`baze` WHERE NazivBaze = ?baza)", "?baza", baza) > 0)
-                    ZabeleziK2(opis, baza);
+                    Zabelezi(opis, baza);
                 return null;
             });
         }
@@ -595,7 +595,7 @@ SELECT ?baza, NULL FROM DUAL
         /// </summary>
         private static string PrefiksK2(string baza)
         {
-            return "`" + baza.Replace("`", "``") + "`.";
+            return ImeUNavodnicima(baza) + ".";
         }
 
         /// <summary>
@@ -607,28 +607,16 @@ SELECT ?baza, NULL FROM DUAL
         }
 
         /// <summary>
-        /// One ALTER TABLE adding the missing ones of the columns given as name, definition pairs.
+        /// ADD COLUMN for the missing ones of the columns given as name, definition pairs.
         /// Null when none is missing, or when the table is missing: its creation script already
         /// has them all.
         /// </summary>
         private string DodajKoloneK2(string baza, string tabela, params string[] koloneIDefinicije)
         {
-            if (!PostojiTabela(baza, tabela))
-                return null;
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i + 1 < koloneIDefinicije.Length; i += 2)
-                if (!PostojiKolona(baza, tabela, koloneIDefinicije[i]))
-                    sb.Append(sb.Length == 0 ? string.Empty : ", ").Append("ADD COLUMN `" + koloneIDefinicije[i] + "` " + koloneIDefinicije[i + 1]);
-            return sb.Length == 0 ? null : "ALTER TABLE " + PrefiksK2(baza) + "`" + tabela + "` " + sb + ";\r\n";
-        }
-
-        private string DodajIndeksK2(string baza, string tabela, string indeks, string kolone)
-        {
-            if (!PostojiTabela(baza, tabela)
-                || Convert.ToInt32(KomandaK2("SELECT COUNT(*) FROM information_schema.STATISTICS WHERE TABLE_SCHEMA = ?baza AND TABLE_NAME = ?tabela AND INDEX_NAME = ?indeks",
-                    "?baza", baza, "?tabela", tabela, "?indeks", indeks).ExecuteScalar()) > 0)
-                return null;
-            return "ALTER TABLE " + PrefiksK2(baza) + "`" + tabela + "` ADD KEY `" + indeks + "` (" + kolone + ");\r\n";
+                sb.Append(SkriptKolone(baza, tabela, koloneIDefinicije[i], koloneIDefinicije[i + 1]));
+            return sb.Length == 0 ? null : sb.ToString();
         }
 
         /// <summary>
@@ -669,14 +657,6 @@ SELECT ?baza, NULL FROM DUAL
         }
 
         /// <summary>
-        /// The log entry IzvrsiKorak writes, for changes a step makes itself.
-        /// </summary>
-        private void ZabeleziK2(string opis, string baza)
-        {
-            ErrorLogger.WriteToEventLog("Izmena strukture baze, " + opis + "  Baza: " + baza + "  Server: " + conn.DataSource, NorrevexUtil.Program.ImeRadnogPrograma, EventLogEntryType.Information, "NorrevexLog");
-        }
-
-        /// <summary>
         /// Copies into an empty Prihodi or Rashodi the documents kept in zaglavlje under the
         /// letter that the posting types give them ('r' for income, 'w' for expenses). Returns
         /// null, for IzvrsiKorak.
@@ -686,7 +666,7 @@ SELECT ?baza, NULL FROM DUAL
             if (!PostojiTabela(baza, tabela)
                 || Convert.ToInt32(KomandaK2("SELECT EXISTS (SELECT 1 FROM " + PrefiksK2(baza) + "`" + tabela + "`)").ExecuteScalar()) > 0)
                 return null;
-            ZabeleziK2(opis, baza);
+            Zabelezi(opis, baza);
             IzvrsiK2(string.Format(@"INSERT INTO {0}`{1}` (idPoslovniPartner, {2}, PK1, DatumKnjizenja, BrojDokumenta, DatumDokumenta, {3}, Status, idMagacin, idObracunskeJedinice, idKorisnik, idTipPrometa, idAvans, KEPU)
 SELECT z.idPoslovniPartner, z.BrojKalkulacijeFakture, COALESCE(z.PK1, 0), z.DatumKnjizenja, COALESCE(z.BrojDokumenta, ''), z.DatumDokumenta, COALESCE(z.Iznos, 0.00), z.Status, z.idMagacin, z.idObracunskeJedinice, z.idKorisnik, z.idTipPrometa, z.idAvans, COALESCE(z.Kepu, 0)
   FROM {0}`zaglavlje` z
@@ -731,7 +711,7 @@ SELECT ?idDokumenta, ?idSifrarnik, m.idMagacin, ?OpisPromene, ?KontoDuguje, ?Kon
                 if (!izbor(dokument, redosled))
                     continue;
                 if (!zabelezeno)
-                    ZabeleziK2(opis, baza);
+                    Zabelezi(opis, baza);
                 zabelezeno = true;
                 IzvrsiK2(sql, "?idDokumenta", dokument, "?idSifrarnik", int.Parse(red.Groups[2].Value), "?OpisPromene", red.Groups[3].Value,
                     "?KontoDuguje", red.Groups[4].Value, "?KontoPotrazuje", red.Groups[5].Value, "?Opis", red.Groups[6].Value,

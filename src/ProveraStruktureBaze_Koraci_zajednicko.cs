@@ -50,46 +50,21 @@ namespace RMPCSharpMySql
 
         /// <summary>
         /// Runs one version-gated step on every database of ListaBaza. skript gives the script for
-        /// a database, or null or empty when that database needs nothing. A failure is logged and
-        /// makes the step return false; the other databases still get their script.
+        /// a database, or null or empty when that database needs nothing; vrednosti are bound as
+        /// ?p0, ?p1, ... A failure is logged and makes the step return false; the other databases
+        /// still get their script.
         /// </summary>
-        private bool IzvrsiKorak(decimal Verzija_promene, string opis, Func<string, string> skript)
+        private bool IzvrsiKorak(decimal Verzija_promene, string opis, Func<string, string> skript, params object[] vrednosti)
         {
-            if (Verzija_promene > 0.0m && Verzija_iz_baze >= Verzija_promene)
-                return true;
-            bool vratiTrue = true;
-            try
-            {
-                if (conn.State == ConnectionState.Closed)
-                    conn.Open();
-                foreach (string baza in ListaBaza())
-                {
-                    try
-                    {
-                        string tekst = skript(baza);
-                        if (string.IsNullOrEmpty(tekst))
-                            continue;
-                        ErrorLogger.WriteToEventLog("Izmena strukture baze, " + opis + "  Baza: " + baza + "  Server: " + conn.DataSource, NorrevexUtil.Program.ImeRadnogPrograma, EventLogEntryType.Information, "NorrevexLog");
-                        new MySqlScript(conn, tekst).Execute();
-                    }
-                    catch (Exception ex)
-                    {
-                        vratiTrue = false;
-                        ErrorLogger.WriteToLog(ex, NorrevexUtil.Program.ImeRadnogPrograma, opis + " - " + baza);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                vratiTrue = false;
-                ErrorLogger.WriteToLog(ex, NorrevexUtil.Program.ImeRadnogPrograma, opis);
-            }
-            finally
-            {
-                if (conn.State != ConnectionState.Closed)
-                    conn.Close();
-            }
-            return vratiTrue;
+            return IzvrsiKorakNaBazama(Verzija_promene > 0.0m && Verzija_iz_baze >= Verzija_promene, opis, ListaBaza, skript, vrednosti);
+        }
+
+        /// <summary>
+        /// The log entry of a change to a database's structure.
+        /// </summary>
+        private void Zabelezi(string opis, string baza)
+        {
+            ErrorLogger.WriteToEventLog("Izmena strukture baze, " + opis + "  Baza: " + baza + "  Server: " + conn.DataSource, NorrevexUtil.Program.ImeRadnogPrograma, EventLogEntryType.Information, "NorrevexLog");
         }
     }
 }
