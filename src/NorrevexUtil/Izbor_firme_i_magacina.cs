@@ -20,7 +20,7 @@ namespace RMPCSharpMySql.NorrevexUtil
         /// still exist are listed. An empty NazivFirme falls back to NazivBaze, so NazivBaze "abc"
         /// in year 7 is shown as "abc, 7". Verzija is read later by ProveriVerzijuIzabraneBaze.
         /// </summary>
-        private readonly string strUpitFirmiInicijalno =
+        internal const string strUpitFirmiInicijalno =
             @"SELECT 
     NazivBaze, 
     CONCAT(IF(NazivFirme = '', NazivBaze, NazivFirme), ', ', GodinaPoslovanja) AS NazivFirmeSaGodinom, 

@@ -113,8 +113,7 @@ namespace RMPCSharpMySql.NorrevexUtil
                 mscsb = ConnectionStringBuilder;
                 GlavnaForma.PripremiServer(mscsb.ConnectionString);
                 TabelaFirmi.Clear();
-                new MySqlDataAdapter(@"SELECT NazivBaze, CONCAT(IF(COALESCE(NazivFirme, '') = '', NazivBaze, NazivFirme), ', ', GodinaPoslovanja) AS NazivFirmeSaGodinom
-                    FROM norrevex_schema.baze WHERE COALESCE(Vidljiva, 0) = 1 AND norrevex_schema.postoji_baza(NazivBaze) ORDER BY 2", mscsb.ConnectionString).Fill(TabelaFirmi);
+                new MySqlDataAdapter(string.Format(Izbor_firme_i_magacina.strUpitFirmiInicijalno, string.Empty), mscsb.ConnectionString).Fill(TabelaFirmi);
                 comboBoxFirma.DataSource = null;
                 comboBoxFirma.DisplayMember = "NazivFirmeSaGodinom";
                 comboBoxFirma.ValueMember = "NazivBaze";
