@@ -42,7 +42,6 @@ namespace RMPCSharpMySql.Properties
         public bool KreirajDemoBazu
         {
             get { return (bool)this["KreirajDemoBazu"]; }
-            set { this["KreirajDemoBazu"] = value; }
         }
     }
 }
