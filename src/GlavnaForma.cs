@@ -141,6 +141,7 @@ namespace RMPCSharpMySql
             DodajStavku("Šifrarnici", "Doprinosi na teret radnika", ModulRMP.Plate, null, () => Otvori(new Na_teret_radnika(Program.ConnectionString, false)));
             DodajStavku("Šifrarnici", "Porez na zarade", ModulRMP.Plate, null, () => Otvori(new Porez(Program.ConnectionString, false)));
             DodajStavku("Izveštaji", "Dnevnik blagajne", ModulRMP.Finansijsko, null, () => new Finansijsko.Izvestaji.Dnevnik_blagajne().Stampaj());
+            DodajStavku("Finansijsko", "Nalozi za knjiženje", ModulRMP.Finansijsko, null, () => Otvori(new Nalog()));
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
         }
 

@@ -123,7 +123,7 @@ namespace RMPCSharpMySql
             bindingNavigator1.BindingSource = PovezivanjeTabeleNaloga;
 
             mscb = new MySqlCommandBuilder(AdapterTabeleNaloga);
-            MySqlCommand tmp = mscb.GetInsertCommand().Clone();
+            MySqlCommand tmp = (MySqlCommand)mscb.GetInsertCommand().Clone();
             tmp.CommandText += ";SELECT LAST_INSERT_ID() AS `idPromene`;";
             tmp.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
             AdapterTabeleNaloga.InsertCommand = tmp;

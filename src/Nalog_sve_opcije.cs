@@ -10,10 +10,8 @@ using System.Data.OleDb;
 using MySql.Data.MySqlClient;
 
 using System.Xml;
-using NorrevexMySql.Data;
 
 
-using RMPCSharpMySql.NorrevexUtil.Sifrarnici.Temeljnice;
 
 #endregion
 

@@ -74,6 +74,46 @@ namespace RMPCSharpMySql
             tabelaKontnogPlana = (DataTable)e.Result;
             dataGridViewKontniPlan.DataSource = tabelaKontnogPlana;
             buttonSnimi.Enabled = true;
+            if (!string.IsNullOrEmpty(trazeno))
+            {
+                foreach (DataGridViewRow red in dataGridViewKontniPlan.Rows)
+                {
+                    if (red.Cells["Konto"].Value.ToString().StartsWith(trazeno))
+                    {
+                        dataGridViewKontniPlan.CurrentCell = red.Cells["Konto"];
+                        break;
+                    }
+                }
+            }
+        }
+
+        private string trazeno;
+
+        /// <summary>
+        /// Once the list is loaded, puts the cursor on the first account that starts with tekst.
+        /// </summary>
+        public void PretraziPoAutomatski(string tekst)
+        {
+            trazeno = tekst;
+        }
+
+        /// <summary>
+        /// Shown as a dialog, the list is a choice: a double click or Enter on an account returns
+        /// it with OK.
+        /// </summary>
+        private void dataGridViewKontniPlan_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (Modal && e.RowIndex >= 0)
+                DialogResult = DialogResult.OK;
+        }
+
+        private void dataGridViewKontniPlan_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (Modal && e.KeyCode == Keys.Enter && dataGridViewKontniPlan.CurrentRow != null)
+            {
+                e.Handled = true;
+                DialogResult = DialogResult.OK;
+            }
         }
 
         /// <summary>
@@ -114,7 +154,7 @@ namespace RMPCSharpMySql
 
         private IContainer components = null;
         private BackgroundWorker backgroundWorker1;
-        protected DataGridView dataGridViewKontniPlan;
+        protected internal DataGridView dataGridViewKontniPlan;
         private DataGridViewTextBoxColumn Konto;
         private DataGridViewTextBoxColumn Naziv;
         private DataGridViewTextBoxColumn Racun;
@@ -160,6 +200,8 @@ namespace RMPCSharpMySql
             dataGridViewKontniPlan.Name = "dataGridViewKontniPlan";
             dataGridViewKontniPlan.Size = new Size(600, 380);
             dataGridViewKontniPlan.TabIndex = 0;
+            dataGridViewKontniPlan.CellDoubleClick += new DataGridViewCellEventHandler(dataGridViewKontniPlan_CellDoubleClick);
+            dataGridViewKontniPlan.KeyDown += new KeyEventHandler(dataGridViewKontniPlan_KeyDown);
 
             // Konto
             Konto.DataPropertyName = "Konto";

@@ -115,5 +115,27 @@ namespace RMPCSharpMySql.NorrevexUtil
             }
             return false;
         }
+
+        /// <summary>
+        /// Only the digits of tekst, in their order.
+        /// </summary>
+        public static string OstaviSamoCifre(string tekst)
+        {
+            System.Text.StringBuilder cifre = new System.Text.StringBuilder();
+            foreach (char c in tekst ?? string.Empty)
+                if (c >= '0' && c <= '9')
+                    cifre.Append(c);
+            return cifre.ToString();
+        }
+
+        /// <summary>
+        /// The text with the Serbian Latin letters written without their marks: č, ć to c, š to s,
+        /// ž to z, đ to dj (upper case alike).
+        /// </summary>
+        public static string PretvoriSlovaSaNaglascima(string tekst)
+        {
+            return (tekst ?? string.Empty).Replace('č', 'c').Replace('ć', 'c').Replace('š', 's').Replace('ž', 'z').Replace("đ", "dj")
+                .Replace('Č', 'C').Replace('Ć', 'C').Replace('Š', 'S').Replace('Ž', 'Z').Replace("Đ", "Dj");
+        }
     }
 }

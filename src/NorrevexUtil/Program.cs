@@ -29,6 +29,30 @@ namespace RMPCSharpMySql.NorrevexUtil
         public static DateTime DatumKnjizenja { get { return RMPCSharpMySql.Program.DatumKnjizenja; } set { RMPCSharpMySql.Program.DatumKnjizenja = value; } }
         public static Podesavanja.Podesavanja_programa podaciNovo { get { return RMPCSharpMySql.Program.podaciNovo; } }
 
+        /// <summary>
+        /// The next free number of kolona in tabela that starts with prefiks: prefiks and a
+        /// four-digit sequence after the highest one there, prefiks0001 for the first;
+        /// "-prekoracenje-" when the sequence is used up.
+        /// </summary>
+        public static string prviSlobodanBroj(string tabela, string kolona, string prefiks, MySqlConnection conn)
+        {
+            MySqlCommand komanda = new MySqlCommand(string.Format("SELECT MAX(CAST(SUBSTRING(`{1}`, ?duzina + 1) AS UNSIGNED)) FROM `{0}` WHERE `{1}` LIKE ?prefiks AND LENGTH(`{1}`) = ?duzina + 4",
+                tabela.Replace("`", "``"), kolona.Replace("`", "``")), conn);
+            komanda.Parameters.AddWithValue("?duzina", prefiks.Length);
+            komanda.Parameters.AddWithValue("?prefiks", prefiks + "%");
+            try
+            {
+                conn.Open();
+                object najveci = komanda.ExecuteScalar();
+                long sledeci = (najveci == null || najveci is DBNull ? 0 : Convert.ToInt64(najveci)) + 1;
+                return sledeci > 9999 ? "-prekoracenje-" : prefiks + sledeci.ToString("0000");
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
+
         #region Stampe
 
         /// <summary>

@@ -1,11 +1,11 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
+namespace RMPCSharpMySql
 {
     /// <summary>
     /// Asks whether unsaved changes are to be saved: "Da" returns OK, "Vrati se" Retry (back to
-    /// editing) and "Ne" No.
+    /// editing) and "Ne" Cancel (discard).
     /// </summary>
     public class PotvrdaSnimanjaPodataka : Form
     {
@@ -55,7 +55,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
             //
             // buttonNe
             //
-            buttonNe.DialogResult = DialogResult.No;
+            buttonNe.DialogResult = DialogResult.Cancel;
             buttonNe.Location = new Point(114, 60);
             buttonNe.Name = "buttonNe";
             buttonNe.Size = new Size(95, 25);

@@ -12,6 +12,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         {
             DataSetName = "DataSetCRStampe";
             Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni });
+            Tables.AddRange(new DataTable[] { uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta });
         }
 
         public readonly FirmeDataTable Firme = new FirmeDataTable();
@@ -23,6 +24,9 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable tipovi_troska = new DataTable("tipovi_troska");
         public readonly DataTable Dnevnik_blagajne = new DataTable("Dnevnik_blagajne");
         public readonly DataTable Stampa_naloga_blagajni = new DataTable("Stampa_naloga_blagajni");
+        public readonly DataTable uvoz_izvoda_TR = new DataTable("uvoz_izvoda_TR");
+        public readonly DataTable PoslovniPartner = new DataTable("PoslovniPartner");
+        public readonly DataTable sifrarnikdokumenta = new DataTable("sifrarnikdokumenta");
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.

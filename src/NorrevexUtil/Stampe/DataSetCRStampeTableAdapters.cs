@@ -130,7 +130,12 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     public class sabloni_virmanaTableAdapter : TableAdapterOsnova { public sabloni_virmanaTableAdapter() : base("SELECT * FROM norrevex_schema.sabloni_virmana") { } }
     public class sati_radaTableAdapter : TableAdapterOsnova { public sati_radaTableAdapter() : base("SELECT * FROM sati_rada") { } }
     public class sati_radne_organizacijeTableAdapter : TableAdapterOsnova { public sati_radne_organizacijeTableAdapter() : base("SELECT * FROM sati_radne_organizacije") { } }
-    public class sifrarnikdokumentaTableAdapter : TableAdapterOsnova { public sifrarnikdokumentaTableAdapter() : base("SELECT * FROM sifrarnikdokumenta") { } }
+    public class sifrarnikdokumentaTableAdapter : TableAdapterOsnova
+    {
+        public sifrarnikdokumentaTableAdapter() : base("SELECT * FROM sifrarnikdokumenta") { }
+        public MySqlConnection Connection { get { return new MySqlConnection(Konekcija ?? RMPCSharpMySql.Program.ConnectionString); } }
+        public int Update(DataSetCRStampe dataSet) { return Update(dataSet.sifrarnikdokumenta); }
+    }
     public class StavkeRadnihNalogaTableAdapter : TableAdapterOsnova { public StavkeRadnihNalogaTableAdapter() : base("SELECT * FROM stavkeradnihnaloga") { } }
     public class tekuciracunTableAdapter : TableAdapterOsnova { public tekuciracunTableAdapter() : base("SELECT * FROM tekuciracun") { } }
     public class tipovi_troskaTableAdapter : TableAdapterOsnova { public tipovi_troskaTableAdapter() : base("SELECT * FROM tipovi_troska") { } }
@@ -142,6 +147,43 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     public class zaradeTableAdapter : TableAdapterOsnova { public zaradeTableAdapter() : base("SELECT * FROM zarade") { } }
     public class Dnevnik_blagajneTableAdapter : TableAdapterOsnova { public Dnevnik_blagajneTableAdapter() : base("CALL Dnevnik_blagajne(?idMagacina)") { } public int Fill(DataTable tabela, uint idMagacina) { return Fill(tabela, "CALL Dnevnik_blagajne(?idMagacina)", new MySqlParameter("?idMagacina", idMagacina)); } }
     public class Stampa_naloga_blagajniTableAdapter : TableAdapterOsnova { public Stampa_naloga_blagajniTableAdapter() : base("CALL Stampa_naloga_blagajni(?opisi, ?idMagacin, ?idZaglavlje)") { } public int Fill(DataTable tabela, string opisi, uint idMagacin, string idZaglavlje) { return Fill(tabela, "CALL Stampa_naloga_blagajni(?opisi, ?idMagacin, ?idZaglavlje)", new MySqlParameter("?opisi", opisi), new MySqlParameter("?idMagacin", idMagacin), new MySqlParameter("?idZaglavlje", idZaglavlje)); } }
+    // A bank account of a statement line (18 digits, as 3-13-2 without the dashes) and the account
+    // it is posted to: the firm's accounts with their bank account (KontniPlan.Racun), and the
+    // partners' bank accounts as "dp" and the partner's analytic after 204/435.
+    public class uvoz_izvoda_TRTableAdapter : TableAdapterOsnova
+    {
+        private const string racun = "IF({0} LIKE '%-%-%', CONCAT(SUBSTRING_INDEX({0}, '-', 1), LPAD(SUBSTRING_INDEX(SUBSTRING_INDEX({0}, '-', 2), '-', -1), 13, '0'), SUBSTRING_INDEX({0}, '-', -1)), REPLACE({0}, '-', ''))";
+        public uvoz_izvoda_TRTableAdapter() : base(null) { }
+        public int Fill(DataTable tabela, string baza)
+        {
+            string b = "`" + baza.Replace("`", "``") + "`";
+            return Fill(tabela, "SELECT " + string.Format(racun, "k.Racun") + " AS BrojTekucegRacuna, k.Konto FROM " + b + ".KontniPlan k WHERE COALESCE(k.Racun, '') <> ''"
+                + " UNION ALL SELECT " + string.Format(racun, "t.BrojTekucegRacuna") + ", CONCAT('dp', REPEAT('0', GREATEST(?analitika - 3, 0)), LPAD(t.idPoslovniPartner, ?dopuna, '0'))"
+                + " FROM " + b + ".tekuciracun t WHERE COALESCE(t.BrojTekucegRacuna, '') <> ''",
+                new MySqlParameter("?analitika", RMPCSharpMySql.Program.DuzinaAnalitikePoslovnihPartnera), new MySqlParameter("?dopuna", Promenljive.Duzina_dopunjavanja_sifre_u_kontu));
+        }
+    }
+
+    /// <summary>
+    /// Statements that fill no table.
+    /// </summary>
+    public class UpitiTableAdapter : System.ComponentModel.Component
+    {
+        /// <summary>
+        /// Moves the unposted lines of order stari_broj into order novi_broj; returns their count.
+        /// </summary>
+        public int Spajanje_naloga(string novi_broj, string stari_broj)
+        {
+            using (MySqlConnection conn = new MySqlConnection(RMPCSharpMySql.Program.ConnectionString))
+            {
+                MySqlCommand komanda = new MySqlCommand("UPDATE Promene SET BrojNaloga = ?novi WHERE BrojNaloga = ?stari AND COALESCE(Rasknjizen, 0) = 0", conn);
+                komanda.Parameters.AddWithValue("?novi", novi_broj);
+                komanda.Parameters.AddWithValue("?stari", stari_broj);
+                conn.Open();
+                return komanda.ExecuteNonQuery();
+            }
+        }
+    }
 
     /// <summary>
     /// Writes the changes of a DataSetCRStampe through the adapters it is given: each adapter
