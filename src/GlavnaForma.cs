@@ -142,6 +142,7 @@ namespace RMPCSharpMySql
             DodajStavku("Šifrarnici", "Porez na zarade", ModulRMP.Plate, null, () => Otvori(new Porez(Program.ConnectionString, false)));
             DodajStavku("Izveštaji", "Dnevnik blagajne", ModulRMP.Finansijsko, null, () => new Finansijsko.Izvestaji.Dnevnik_blagajne().Stampaj());
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
+            DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Text.RegularExpressions;
+using RMPCSharpMySql.NorrevexUtil.Podesavanja;
 
 namespace RMPCSharpMySql.Ugostitelj {
     public partial class LDPU : Form {

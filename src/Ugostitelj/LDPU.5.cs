@@ -187,7 +187,7 @@ namespace RMPCSharpMySql.Ugostitelj
                     MySqlDataAdapter PDVMySQLAdapter = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM PDV;", mySQLTransakcija.Connection, mySQLTransakcija));
                     PDVMySQLAdapter.Fill(administracija);
                     MySqlCommandBuilder PDVMySQLKomande = new MySqlCommandBuilder(PDVMySQLAdapter);
-                    MySqlCommand PDVMySQLKomanda = PDVMySQLKomande.GetInsertCommand().Clone();
+                    MySqlCommand PDVMySQLKomanda = (MySqlCommand)PDVMySQLKomande.GetInsertCommand().Clone();
                     // LAST_INSERT_ID is appended so the generated key comes back into the inserted
                     // row through FirstReturnedRecord.
                     PDVMySQLKomanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idPDV`;";
@@ -217,7 +217,7 @@ namespace RMPCSharpMySql.Ugostitelj
                     MySqlDataAdapter RobaMySQLAdapter = new MySqlDataAdapter(new MySqlCommand(String.Format("SELECT idRoba, idPDV, idJedinicaMere, SifraRobe, NazivRobe, KolicinaNaZalihi, ProdajnaCena, coalesce(idTipRobe, 1) = 4 as Usluga, Magacin, MaloprodajnaCena, StaraSifra, idTipRobe, idPoslovniPartner, KataloskiBroj, MinimalnaKolicina, MaksimalnaKolicina FROM Roba WHERE Magacin = {0};", IDMagacin), mySQLTransakcija.Connection, mySQLTransakcija));
                     RobaMySQLAdapter.Fill(administracija);
                     MySqlCommandBuilder RobaMySQLKomande = new MySqlCommandBuilder(RobaMySQLAdapter);
-                    MySqlCommand RobaMySQLKomanda = RobaMySQLKomande.GetInsertCommand().Clone(); ;
+                    MySqlCommand RobaMySQLKomanda = (MySqlCommand)RobaMySQLKomande.GetInsertCommand().Clone(); ;
                     RobaMySQLKomanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idRoba`;";
                     RobaMySQLKomanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                     RobaMySQLAdapter.InsertCommand = RobaMySQLKomanda;
@@ -245,7 +245,7 @@ namespace RMPCSharpMySql.Ugostitelj
                         mySQLTransakcija.Connection, mySQLTransakcija));
                     stavkeMySQLAdapter.Fill(administracija);
                     MySqlCommandBuilder stavkeMySQLKomande = new MySqlCommandBuilder(stavkeMySQLAdapter);
-                    MySqlCommand stavkeMySQLKomanda = stavkeMySQLKomande.GetInsertCommand().Clone(); ;
+                    MySqlCommand stavkeMySQLKomanda = (MySqlCommand)stavkeMySQLKomande.GetInsertCommand().Clone(); ;
                     stavkeMySQLKomanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idStavke`;";
                     stavkeMySQLKomanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                     stavkeMySQLAdapter.InsertCommand = stavkeMySQLKomanda;

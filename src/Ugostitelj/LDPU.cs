@@ -2,12 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using RMPCSharpMySql.LOCAL_RS_Nomenclature;
 using RMPCSharpMySql.NorrevexUtil.Sifrarnici;
-using RMPCSharpMySql.Sifrarnici_Nomeklature;
-using Narudzbe.ORM;
 using RMPCSharpMySql.NorrevexUtil;
-using Narudzbe;
 
 namespace RMPCSharpMySql.Ugostitelj
 {

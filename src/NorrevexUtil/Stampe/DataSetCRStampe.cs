@@ -11,7 +11,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public DataSetCRStampe()
         {
             DataSetName = "DataSetCRStampe";
-            Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni });
+            Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni, LDPU });
         }
 
         public readonly FirmeDataTable Firme = new FirmeDataTable();
@@ -23,6 +23,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable tipovi_troska = new DataTable("tipovi_troska");
         public readonly DataTable Dnevnik_blagajne = new DataTable("Dnevnik_blagajne");
         public readonly DataTable Stampa_naloga_blagajni = new DataTable("Stampa_naloga_blagajni");
+        public readonly LDPUDataTable LDPU = new LDPUDataTable();
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
@@ -31,6 +32,27 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         {
             public FirmeDataTable() : base("Firme")
             {
+            }
+        }
+    
+        /// <summary>
+        /// The lines of the caterer's daily turnover ledger as the LDPU grid shows them.
+        /// </summary>
+        public class LDPUDataTable : DataTable
+        {
+            public LDPUDataTable() : base("LDPU")
+            {
+                foreach (string kolona in new[] { "RedniBroj", "NazivJelaPica", "StopaPDV", "JedinicaMere", "PrenetaKolicina", "NabavljenaKolicina", "Ukupno", "ZaliheNaKrajuDana", "UtrosenaKolicina", "ProdajnaCenaJM" })
+                    Columns.Add(kolona, typeof(string));
+                foreach (string kolona in new[] { "PrometOdPica", "PrometOdJela", "ProdajnaVrednost" })
+                    Columns.Add(kolona, typeof(decimal));
+            }
+
+            public DataRow AddLDPURow(string RedniBroj, string NazivJelaPica, string StopaPDV, string JedinicaMere, string PrenetaKolicina, string NabavljenaKolicina,
+                string Ukupno, string ZaliheNaKrajuDana, string UtrosenaKolicina, string ProdajnaCenaJM, decimal PrometOdPica, decimal PrometOdJela, decimal ProdajnaVrednost)
+            {
+                return Rows.Add(RedniBroj, NazivJelaPica, StopaPDV, JedinicaMere, PrenetaKolicina, NabavljenaKolicina, Ukupno, ZaliheNaKrajuDana, UtrosenaKolicina, ProdajnaCenaJM,
+                    PrometOdPica, PrometOdJela, ProdajnaVrednost);
             }
         }
     }
