@@ -11,8 +11,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public DataSetCRStampe()
         {
             DataSetName = "DataSetCRStampe";
-            Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni });
-            Tables.AddRange(new DataTable[] { uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta });
+            Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni, uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta, LDPU });
         }
 
         public readonly FirmeDataTable Firme = new FirmeDataTable();
@@ -27,6 +26,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable uvoz_izvoda_TR = new DataTable("uvoz_izvoda_TR");
         public readonly DataTable PoslovniPartner = new DataTable("PoslovniPartner");
         public readonly DataTable sifrarnikdokumenta = new DataTable("sifrarnikdokumenta");
+        public readonly LDPUDataTable LDPU = new LDPUDataTable();
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
@@ -35,6 +35,27 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         {
             public FirmeDataTable() : base("Firme")
             {
+            }
+        }
+    
+        /// <summary>
+        /// The lines of the caterer's daily turnover ledger as the LDPU grid shows them.
+        /// </summary>
+        public class LDPUDataTable : DataTable
+        {
+            public LDPUDataTable() : base("LDPU")
+            {
+                foreach (string kolona in new[] { "RedniBroj", "NazivJelaPica", "StopaPDV", "JedinicaMere", "PrenetaKolicina", "NabavljenaKolicina", "Ukupno", "ZaliheNaKrajuDana", "UtrosenaKolicina", "ProdajnaCenaJM" })
+                    Columns.Add(kolona, typeof(string));
+                foreach (string kolona in new[] { "PrometOdPica", "PrometOdJela", "ProdajnaVrednost" })
+                    Columns.Add(kolona, typeof(decimal));
+            }
+
+            public DataRow AddLDPURow(string RedniBroj, string NazivJelaPica, string StopaPDV, string JedinicaMere, string PrenetaKolicina, string NabavljenaKolicina,
+                string Ukupno, string ZaliheNaKrajuDana, string UtrosenaKolicina, string ProdajnaCenaJM, decimal PrometOdPica, decimal PrometOdJela, decimal ProdajnaVrednost)
+            {
+                return Rows.Add(RedniBroj, NazivJelaPica, StopaPDV, JedinicaMere, PrenetaKolicina, NabavljenaKolicina, Ukupno, ZaliheNaKrajuDana, UtrosenaKolicina, ProdajnaCenaJM,
+                    PrometOdPica, PrometOdJela, ProdajnaVrednost);
             }
         }
     }
