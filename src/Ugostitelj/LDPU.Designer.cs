@@ -457,6 +457,7 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(1000, 600);
+            this.MinimumSize = new Size(800, 500);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.menuStrip1);
