@@ -143,6 +143,7 @@ namespace RMPCSharpMySql
             DodajStavku("Izveštaji", "Dnevnik blagajne", ModulRMP.Finansijsko, null, () => new Finansijsko.Izvestaji.Dnevnik_blagajne().Stampaj());
             DodajStavku("Finansijsko", "Nalozi za knjiženje", ModulRMP.Finansijsko, null, () => Otvori(new Nalog()));
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
+            DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
         }
 
         /// <summary>

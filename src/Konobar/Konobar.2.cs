@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using Crystal = CrystalDecisions.Windows;
 using CrystalShared = CrystalDecisions.Shared;
 
-using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.security;
 using System.Management;
-using iTextSharp.text.xml.xmp;
 using RMPCSharpMySql.NorrevexUtil;
 using CrystalDecisions.CrystalReports.Engine;
 using MySql.Data.MySqlClient;

@@ -281,7 +281,6 @@ namespace RMPCSharpMySql.Konobar
             // 
             // toolStripContainer1.LeftToolStripPanel
             // 
-            this.toolStripContainer1.LeftToolStripPanel.BackColor = System.Drawing.Color.Transparent;
             this.toolStripContainer1.LeftToolStripPanel.Controls.Add(this.levo_toolStrip);
             this.toolStripContainer1.Location = new System.Drawing.Point(0, 154);
             this.toolStripContainer1.Name = "toolStripContainer1";
@@ -292,7 +291,6 @@ namespace RMPCSharpMySql.Konobar
             this.toolStripContainer1.Size = new System.Drawing.Size(792, 425);
             this.toolStripContainer1.TabIndex = 2;
             this.toolStripContainer1.Text = "toolStripContainer1";
-            this.toolStripContainer1.TopToolStripPanel.BackColor = System.Drawing.Color.Transparent;
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStripGore);
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.gore_toolStrip);
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.menuStrip1);
@@ -2030,18 +2028,14 @@ namespace RMPCSharpMySql.Konobar
             this.tableAdapterManager.prijava_odjava_radnikaTableAdapter = null;
             this.tableAdapterManager.radniciTableAdapter = null;
             this.tableAdapterManager.RadniNaloziTableAdapter = null;
-            this.tableAdapterManager.roba_sastoji_se_odTableAdapter = null;
             this.tableAdapterManager.RobaTableAdapter = null;
             this.tableAdapterManager.sabloni_virmanaTableAdapter = null;
-            this.tableAdapterManager.sastojci_robeTableAdapter = null;
             this.tableAdapterManager.sati_radaTableAdapter = null;
             this.tableAdapterManager.sati_radne_organizacijeTableAdapter = null;
             this.tableAdapterManager.sifrarnikdokumentaTableAdapter = null;
-            this.tableAdapterManager.stavke_rashodaTableAdapter = null;
             this.tableAdapterManager.StavkeRadnihNalogaTableAdapter = null;
             this.tableAdapterManager.tekuciracunTableAdapter = null;
             this.tableAdapterManager.tip_obracunaTableAdapter = null;
-            this.tableAdapterManager.Tip_robeTableAdapter = null;
             this.tableAdapterManager.tipovi_troskaTableAdapter = null;
             this.tableAdapterManager.UpdateOrder = RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters.TableAdapterManager.UpdateOrderOption.InsertUpdateDelete;
             this.tableAdapterManager.usaglasavanje_kepuTableAdapter = null;

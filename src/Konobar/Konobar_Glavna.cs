@@ -534,6 +534,8 @@ namespace RMPCSharpMySql.Konobar
 
         private void Porudzbenice_SizeChanged(object sender, EventArgs e)
         {
+            // Mono scales the form while InitializeComponent lays it out, before pozicija exists.
+            if (pozicija != null)
             pozicija.ProcitajStanjeProzoraPozicija(this);
         }
 
@@ -645,7 +647,9 @@ namespace RMPCSharpMySql.Konobar
             konobar_porudzbenicaDataGridView.ResumeLayout();
             konobar_porudzbenicaBindingSource.EndEdit();
             konobar_porudzbenicaBindingSource.MoveLast();
-            // After the refill, the newly added order is the last row and is marked for billing.
+            // After the refill, the newly added order is the last row and is marked for billing;
+            // a grid still hidden (as on sign-in) has no rows to mark.
+            if (konobar_porudzbenicaDataGridView.CurrentRow != null)
             konobar_porudzbenicaDataGridView.CurrentRow.Cells["ZaRacun"].Value = true;
             PostaviVidljivimTrenutnoIzabranuPorudzbenicu();
 

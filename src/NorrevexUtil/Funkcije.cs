@@ -23,6 +23,14 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
 
         /// <summary>
+        /// The last character of tekst.
+        /// </summary>
+        public static string Right(string tekst)
+        {
+            return Right(tekst, 1);
+        }
+
+        /// <summary>
         /// One line of a bank statement read from a PDF: Konto is the payee's bank account as the
         /// statement import maps it (18 digits), Broj_racuna the statement's number.
         /// </summary>

@@ -21,3 +21,14 @@ namespace RMPCSharpMySql.NorrevexUtil.Pomoc_na_internetu
         }
     }
 }
+
+namespace RMPCSharpMySql.Pomoc_na_internetu
+{
+    /// <summary>
+    /// Help pages of the waiter terminal.
+    /// </summary>
+    public static class Konobar
+    {
+        public static string Ispravka_stavke { get { return "http://" + global::RMPCSharpMySql.Program.URLDramina + "/pomoc/konobar/ispravka_stavke.html"; } }
+    }
+}

@@ -23,5 +23,24 @@ namespace RMPCSharpMySql.NorrevexUtil
             /// </summary>
             public static string Konto_radnika = "42930";
         }
+
+        /// <summary>
+        /// The MetaLINK fiscal device of the waiter terminal; null when the terminal prints through
+        /// no such device.
+        /// </summary>
+        public static Kasa.IFiskalniUredjaj FiskalniUredjaj_Konobar;
+
+        public static class Konobar
+        {
+            /// <summary>
+            /// On sign-in the waiter sees his open tables first.
+            /// </summary>
+            public static bool Prikaz_zaduzene_stolove_konobara;
+
+            /// <summary>
+            /// A table's bill offers a discount on the whole bill.
+            /// </summary>
+            public static bool Popust_pri_naplati_faktura;
+        }
     }
 }

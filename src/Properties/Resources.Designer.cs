@@ -393,6 +393,16 @@ namespace RMPCSharpMySql.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap LorroRa {
+            get {
+                object obj = ResourceManager.GetObject("LorroRa", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap kopiraj {
             get {
                 object obj = ResourceManager.GetObject("kopiraj", resourceCulture);

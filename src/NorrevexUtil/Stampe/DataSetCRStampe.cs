@@ -13,6 +13,10 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             DataSetName = "DataSetCRStampe";
             Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni });
             Tables.AddRange(new DataTable[] { uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta });
+            Tables.AddRange(new DataTable[] { Konobar, Konobar_porudzbenica, Konobar_stavke_porudzbenice, Cenovnik, stavkeKonobarPorudzbeniceZaStampu, konobar_kontrolni_kodovi });
+            // No constraint: the items of every order are loaded, their orders only as the screen
+            // shows them.
+            Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
         }
 
         public readonly FirmeDataTable Firme = new FirmeDataTable();
@@ -27,6 +31,12 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable uvoz_izvoda_TR = new DataTable("uvoz_izvoda_TR");
         public readonly DataTable PoslovniPartner = new DataTable("PoslovniPartner");
         public readonly DataTable sifrarnikdokumenta = new DataTable("sifrarnikdokumenta");
+        public readonly DataTable Konobar = new DataTable("Konobar");
+        public readonly Konobar_porudzbenicaDataTable Konobar_porudzbenica = new Konobar_porudzbenicaDataTable();
+        public readonly Konobar_stavke_porudzbeniceDataTable Konobar_stavke_porudzbenice = new Konobar_stavke_porudzbeniceDataTable();
+        public readonly DataTable Cenovnik = new DataTable("Cenovnik");
+        public readonly DataTable stavkeKonobarPorudzbeniceZaStampu = new DataTable("stavkeKonobarPorudzbeniceZaStampu");
+        public readonly DataTable konobar_kontrolni_kodovi = new DataTable("konobar_kontrolni_kodovi");
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
@@ -35,6 +45,54 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         {
             public FirmeDataTable() : base("Firme")
             {
+            }
+
+            public DataRow this[int indeks] { get { return Rows[indeks]; } }
+        }
+
+        /// <summary>
+        /// Waiters' orders; a new row gets a negative id until it is saved.
+        /// </summary>
+        public class Konobar_porudzbenicaDataTable : DataTable
+        {
+            public Konobar_porudzbenicaDataTable() : base("Konobar porudzbenica")
+            {
+                DataColumn id = Columns.Add("idKonobar porudžbenica", typeof(int));
+                id.AutoIncrement = true;
+                id.AutoIncrementSeed = -1;
+                id.AutoIncrementStep = -1;
+                Columns.Add("idKonobar", typeof(uint));
+                Columns.Add("Datum", typeof(System.DateTime));
+                Columns.Add("Broj", typeof(string));
+                Columns.Add("Sto", typeof(string));
+                Columns.Add("Datum računa", typeof(System.DateTime));
+                Columns.Add("Broj fiskalnog računa", typeof(string));
+                Columns.Add("Iznos", typeof(decimal));
+                Columns.Add("Iznos PDV-a", typeof(decimal));
+                Columns.Add("idZaglavlje", typeof(uint));
+                Columns.Add("Status", typeof(bool));
+                Columns.Add("idMagacin", typeof(uint));
+                PrimaryKey = new DataColumn[] { id };
+            }
+        }
+
+        /// <summary>
+        /// The items of waiters' orders.
+        /// </summary>
+        public class Konobar_stavke_porudzbeniceDataTable : DataTable
+        {
+            public Konobar_stavke_porudzbeniceDataTable() : base("Konobar stavke porudzbenice")
+            {
+                DataColumn id = Columns.Add("idKonobar stavke porudžbenice", typeof(int));
+                id.AutoIncrement = true;
+                id.AutoIncrementSeed = -1;
+                id.AutoIncrementStep = -1;
+                Columns.Add("idKonobar porudžbenica", typeof(int));
+                Columns.Add("idCenovnik", typeof(int));
+                Columns.Add("Količina", typeof(decimal));
+                Columns.Add("Vrednost", typeof(decimal));
+                Columns.Add("Iznos PDV-a", typeof(decimal));
+                PrimaryKey = new DataColumn[] { id };
             }
         }
     }

@@ -73,7 +73,17 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     public class kontni_planTableAdapter : TableAdapterOsnova { public kontni_planTableAdapter() : base("SELECT Konto, Opis, CONCAT(Konto, ' ', Opis) AS Konto_Opis FROM kontni_plan ORDER BY Konto") { } }
     // The cost-type groups are the firm's groups (grupe); tipovi_troska.idGrupa holds idGrupe.
     public class grupa_tipa_troskaTableAdapter : TableAdapterOsnova { public grupa_tipa_troskaTableAdapter() : base("SELECT idGrupe AS idGrupa_tipa_troska, Naziv AS Opis FROM grupe ORDER BY Naziv") { } }
-    public class CenovnikTableAdapter : TableAdapterOsnova { public CenovnikTableAdapter() : base("SELECT * FROM `Cenovnik`") { } }
+    public class CenovnikTableAdapter : TableAdapterOsnova
+    {
+        public CenovnikTableAdapter() : base("SELECT * FROM `Cenovnik`") { }
+        /// <summary>
+        /// The waiter's price list of a warehouse.
+        /// </summary>
+        public int FillZaProdaju(DataTable tabela, uint idMagacin)
+        {
+            return Fill(tabela, "SELECT idCenovnik, Sifra AS `Šifra`, Naziv, Cena FROM `Cenovnik` WHERE idMagacin = ?idMagacin ORDER BY Sifra", new MySqlParameter("?idMagacin", idMagacin));
+        }
+    }
     public class doprinos_na_teretTableAdapter : TableAdapterOsnova { public doprinos_na_teretTableAdapter() : base("SELECT * FROM norrevex_schema.doprinos_na_teret") { } }
     public class doprinos_nazivTableAdapter : TableAdapterOsnova { public doprinos_nazivTableAdapter() : base("SELECT * FROM norrevex_schema.doprinos_naziv") { } }
     public class doprinos_u_koristTableAdapter : TableAdapterOsnova { public doprinos_u_koristTableAdapter() : base("SELECT * FROM norrevex_schema.doprinos_u_korist") { } }
@@ -109,8 +119,92 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     public class grupeTableAdapter : TableAdapterOsnova { public grupeTableAdapter() : base("SELECT * FROM grupe") { } }
     public class JedinicaMereTableAdapter : TableAdapterOsnova { public JedinicaMereTableAdapter() : base("SELECT * FROM jedinicamere") { } }
     public class konobar_kontrolni_kodoviTableAdapter : TableAdapterOsnova { public konobar_kontrolni_kodoviTableAdapter() : base("SELECT * FROM konobar_kontrolni_kodovi") { } }
-    public class Konobar_porudzbenicaTableAdapter : TableAdapterOsnova { public Konobar_porudzbenicaTableAdapter() : base("SELECT * FROM `Konobar porudzbenica`") { } }
-    public class Konobar_stavke_porudzbeniceTableAdapter : TableAdapterOsnova { public Konobar_stavke_porudzbeniceTableAdapter() : base("SELECT * FROM `Konobar stavke porudzbenice`") { } }
+    public class Konobar_porudzbenicaTableAdapter : TableAdapterOsnova
+    {
+        private const string upit = "SELECT `idKonobar porudzbenica` AS `idKonobar porudžbenica`, idKonobar, Datum, Broj, Sto, `Datum racuna` AS `Datum računa`, `Broj fiskalnog racuna` AS `Broj fiskalnog računa`, Iznos, `Iznos PDV-a`, idZaglavlje, Status, idMagacin FROM `Konobar porudzbenica`";
+        public Konobar_porudzbenicaTableAdapter() : base(upit) { }
+        /// <summary>
+        /// Orders are written by their id alone: Datum holds the time to the millisecond, the
+        /// table to the second.
+        /// </summary>
+        public override int Update(DataTable tabela)
+        {
+            MySqlDataAdapter adapter = Adapter(upit);
+            new MySqlCommandBuilder(adapter) { ConflictOption = ConflictOption.OverwriteChanges };
+            // The id a new order gets in the database goes into its row.
+            adapter.RowUpdated += (s, e) => { if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue) e.Row["idKonobar porudžbenica"] = (int)e.Command.LastInsertedId; };
+            return adapter.Update(tabela);
+        }
+        /// <summary>
+        /// The orders of a warehouse: the waiter's, or every waiter's with sviKonobari.
+        /// </summary>
+        public int Fill(DataTable tabela, uint idKonobar, uint idMagacin, bool sviKonobari)
+        {
+            return Fill(tabela, upit + " WHERE idMagacin = ?idMagacin AND (?sviKonobari OR idKonobar = ?idKonobar) ORDER BY `idKonobar porudzbenica`",
+                new MySqlParameter("?idMagacin", idMagacin), new MySqlParameter("?sviKonobari", sviKonobari), new MySqlParameter("?idKonobar", idKonobar));
+        }
+        /// <summary>
+        /// The orders summed by table (norrevex_schema.konobar_zaglavlje_po_stolu).
+        /// </summary>
+        public int Fill_Po_stolu(DataTable tabela, string baza, uint idKonobar, uint idMagacin, string sto, bool zaSveKonobare, bool zaSveStolove, bool razduzeni, bool naplaceni)
+        {
+            return Fill(tabela, "CALL norrevex_schema.konobar_zaglavlje_po_stolu(?baza, ?idKonobar, ?idMagacin, ?sto, ?zaSveKonobare, ?zaSveStolove, ?razduzeni, ?naplaceni)",
+                new MySqlParameter("?baza", baza), new MySqlParameter("?idKonobar", idKonobar), new MySqlParameter("?idMagacin", idMagacin), new MySqlParameter("?sto", sto),
+                new MySqlParameter("?zaSveKonobare", zaSveKonobare), new MySqlParameter("?zaSveStolove", zaSveStolove), new MySqlParameter("?razduzeni", razduzeni), new MySqlParameter("?naplaceni", naplaceni));
+        }
+    }
+    public class Konobar_stavke_porudzbeniceTableAdapter : TableAdapterOsnova
+    {
+        private const string upit = "SELECT `idKonobar stavke porudzbenice` AS `idKonobar stavke porudžbenice`, `idKonobar porudzbenica` AS `idKonobar porudžbenica`, idCenovnik, Kolicina AS `Količina`, Vrednost, `Iznos PDV-a` FROM `Konobar stavke porudzbenice`";
+        public Konobar_stavke_porudzbeniceTableAdapter() : base(upit) { }
+        public override int Update(DataTable tabela)
+        {
+            MySqlDataAdapter adapter = Adapter(upit);
+            new MySqlCommandBuilder(adapter);
+            // The id a new item gets in the database goes into its row.
+            adapter.RowUpdated += (s, e) => { if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue) e.Row["idKonobar stavke porudžbenice"] = (int)e.Command.LastInsertedId; };
+            return adapter.Update(tabela);
+        }
+    }
+    /// <summary>
+    /// The waiters: the program's users, signed in with their password as the waiter's code.
+    /// </summary>
+    public class KonobarTableAdapter : TableAdapterOsnova { public KonobarTableAdapter() : base("SELECT idKorisnik AS idKonobar, Sifra AS `Šifra`, IF(ImePrezimeZaStampu = '', Ime, ImePrezimeZaStampu) AS `Ime i prezime` FROM norrevex_schema.korisnici ORDER BY Ime") { } }
+    /// <summary>
+    /// Order items summed by price-list entry and price, as the order and the bill print them.
+    /// </summary>
+    public class stavkeKonobarPorudzbeniceZaStampuTableAdapter : TableAdapterOsnova
+    {
+        private const string upit = "SELECT c.Sifra AS `Šifra`, c.Naziv, SUM(s.Kolicina) AS `Količina`, ROUND(s.Vrednost / s.Kolicina, 2) AS Cena, SUM(s.Vrednost) AS Vrednost"
+            + " FROM `Konobar stavke porudzbenice` s JOIN `Konobar porudzbenica` k USING(`idKonobar porudzbenica`) JOIN `Cenovnik` c USING(idCenovnik)";
+        private const string grupisanje = " GROUP BY s.idCenovnik, ROUND(s.Vrednost / s.Kolicina, 2) ORDER BY c.Sifra";
+        public stavkeKonobarPorudzbeniceZaStampuTableAdapter() : base(upit + " WHERE k.`idKonobar porudzbenica` = ?id" + grupisanje) { }
+        public MySqlConnection Connection { get { return new MySqlConnection(Konekcija ?? RMPCSharpMySql.Program.ConnectionString); } }
+        public new MySqlDataAdapter Adapter { get { return Adapter(upit + " WHERE k.`idKonobar porudzbenica` = ?id" + grupisanje); } }
+        public int Fill(DataTable tabela, int id)
+        {
+            return Fill(tabela, upit + " WHERE k.`idKonobar porudzbenica` = ?id" + grupisanje, new MySqlParameter("?id", id));
+        }
+        /// <summary>
+        /// The waiter's unbilled orders at the table.
+        /// </summary>
+        public int Fill_Po_stolu(DataTable tabela, string sto, uint idKonobar)
+        {
+            return Fill(tabela, upit + " WHERE k.Sto = ?sto AND k.idKonobar = ?idKonobar AND k.`Datum racuna` IS NULL" + grupisanje, new MySqlParameter("?sto", sto), new MySqlParameter("?idKonobar", idKonobar));
+        }
+        /// <summary>
+        /// The waiter's orders at the table billed at datumRacuna ("0001-01-01 00:00:00": unbilled).
+        /// </summary>
+        public int Fill_Po_stolu_placene(DataTable tabela, string sto, uint idKonobar, string datumRacuna)
+        {
+            return Fill(tabela, upit + " WHERE k.Sto = ?sto AND k.idKonobar = ?idKonobar AND COALESCE(k.`Datum racuna`, '0001-01-01 00:00:00') = ?datum" + grupisanje,
+                new MySqlParameter("?sto", sto), new MySqlParameter("?idKonobar", idKonobar), new MySqlParameter("?datum", datumRacuna));
+        }
+    }
+    /// <summary>
+    /// The lines of a MetaLINK receipt; they are kept in no table.
+    /// </summary>
+    public class metalink_bonTableAdapter : TableAdapterOsnova { public metalink_bonTableAdapter() : base(null) { } }
     public class korisniciTableAdapter : TableAdapterOsnova { public korisniciTableAdapter() : base("SELECT * FROM norrevex_schema.korisnici") { } }
     public class MagacinTableAdapter : TableAdapterOsnova { public MagacinTableAdapter() : base("SELECT * FROM magacin") { } }
     public class meseciTableAdapter : TableAdapterOsnova { public meseciTableAdapter() : base("SELECT * FROM meseci") { } }
@@ -188,7 +282,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     /// <summary>
     /// Writes the changes of a DataSetCRStampe through the adapters it is given: each adapter
     /// property that is set writes the data set's table of the same name (the property's name
-    /// without "TableAdapter").
+    /// without "TableAdapter", '_' read as a space when no table has the name as it is).
     /// </summary>
     public class TableAdapterManager : System.ComponentModel.Component
     {
@@ -276,6 +370,9 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
                         continue;
                     TableAdapterOsnova adapter = (TableAdapterOsnova)svojstvo.GetValue(this, null);
                     string tabela = svojstvo.Name.Substring(0, svojstvo.Name.Length - "TableAdapter".Length);
+                    // A table named with spaces ("Konobar porudzbenica") has '_' in its adapter's name.
+                    if (!dataSet.Tables.Contains(tabela))
+                        tabela = tabela.Replace('_', ' ');
                     if (adapter != null && dataSet.Tables.Contains(tabela))
                         ukupno += adapter.Update(dataSet.Tables[tabela]);
                 }

@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RMPCSharpMySql.Tests
+{
+    /// <summary>
+    /// The waiter terminal: a waiter (a user, signed in with his password as code) takes orders
+    /// from the warehouse's price list and bills tables.
+    /// </summary>
+    [Collection("Baza")]
+    public class KonobarTests
+    {
+        private static string Demo(string tabela)
+        {
+            return "`" + Baza.DemoBaza + "`." + tabela;
+        }
+
+        private static T Polje<T>(Konobar.Konobar forma, string ime)
+        {
+            return (T)typeof(Konobar.Konobar).GetField(ime, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(forma);
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs in order; one with no answer left is cancelled and counted.
+        /// </summary>
+        private sealed class Odgovori : IDisposable
+        {
+            private readonly Timer tajmer = new Timer { Interval = 50 };
+            private readonly Queue<Action<Form>> odgovori;
+            public readonly List<string> Dijalozi = new List<string>();
+            public int Neodgovoreni;
+
+            public Odgovori(params Action<Form>[] redom)
+            {
+                odgovori = new Queue<Action<Form>>(redom);
+                tajmer.Tick += (s, e) =>
+                {
+                    Form dijalog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                    if (dijalog == null)
+                        return;
+                    tajmer.Stop();
+                    Dijalozi.Add(dijalog.Text);
+                    if (odgovori.Count > 0)
+                        odgovori.Dequeue()(dijalog);
+                    else
+                    {
+                        Neodgovoreni++;
+                        dijalog.DialogResult = DialogResult.Cancel;
+                    }
+                    tajmer.Start();
+                };
+                tajmer.Start();
+            }
+
+            public void Dispose()
+            {
+                tajmer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A waiter with code 4711, two price-list entries of the session's warehouse, no orders.
+        /// </summary>
+        private static void Pripremi(params Action[] podesavanja)
+        {
+            Baza.Pripremi();
+            Baza.Izvrsi("DELETE FROM " + Demo("`Konobar stavke porudzbenice`") + "; DELETE FROM " + Demo("`Konobar porudzbenica`") + "; DELETE FROM " + Demo("`Cenovnik`")
+                + "; DELETE FROM norrevex_schema.korisnici WHERE Ime = 'Pera'");
+            Baza.Izvrsi("INSERT INTO norrevex_schema.korisnici (Ime, Sifra, Prava, ImePrezimeZaStampu) VALUES ('Pera', '4711', 2, 'Pera Perić')");
+            Baza.Izvrsi("INSERT INTO " + Demo("Cenovnik") + " (Sifra, Naziv, Cena, idMagacin) VALUES ('101', 'Kafa', 120.00, 2), ('102', 'Sok', 150.00, 2)");
+            Properties.Settings.Default.Reset();
+            foreach (Action p in podesavanja)
+                p();
+            Properties.Settings.Default.Save();
+        }
+
+        private static Konobar.Konobar Otvori()
+        {
+            Konobar.Konobar forma = new Konobar.Konobar();
+            forma.Show();
+            Application.DoEvents();
+            return forma;
+        }
+
+        /// <summary>
+        /// Types a line into the command box and confirms it.
+        /// </summary>
+        private static void Unesi(Konobar.Konobar forma, string tekst)
+        {
+            Polje<ToolStripTextBox>(forma, "unos_toolStripTextBox").Text = tekst;
+            Polje<ToolStripButton>(forma, "unos_natpis_toolStripButton").PerformClick();
+            Application.DoEvents();
+        }
+
+        private static object Skalar(string upit)
+        {
+            return Baza.Skalar(upit.Replace("{kp}", Demo("`Konobar porudzbenica`")).Replace("{ks}", Demo("`Konobar stavke porudzbenice`")));
+        }
+
+        /// <summary>
+        /// Waits for the print worker (the ticket or bill goes to the printer; here there is none).
+        /// </summary>
+        private static void SacekajStampu(Konobar.Konobar forma)
+        {
+            System.ComponentModel.BackgroundWorker radnik = Polje<System.ComponentModel.BackgroundWorker>(forma, "stampaBackgroundWorker");
+            DateTime kraj = DateTime.Now.AddSeconds(30);
+            while ((radnik.IsBusy || Application.OpenForms.Count == 0) && DateTime.Now < kraj)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            for (int i = 0; i < 10; i++)
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void Porudzbenica_se_stampa_i_otvara_nova()
+        {
+            Pripremi();
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Unesi(forma, "102");
+                Unesi(forma, "Porudžbenica");
+                SacekajStampu(forma);
+                Assert.Equal(1, Convert.ToInt32(Skalar("SELECT Status FROM {kp} WHERE Iznos = 150")));
+                Assert.Equal(2L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp}")));
+                // The next item goes to the new order.
+                Unesi(forma, "101");
+                Assert.Equal(120.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp} WHERE Status = 0")));
+            }
+            finally
+            {
+                forma.Close();
+            }
+        }
+
+        [Fact]
+        public void Racun_gotovinom_zatvara_porudzbenicu()
+        {
+            Pripremi();
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Unesi(forma, "101");
+                Unesi(forma, "102");
+                Unesi(forma, "racun");
+                SacekajStampu(forma);
+                Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp} WHERE `Datum racuna` IS NOT NULL AND Nacin_placanja = 1 AND Iznos = 270")));
+                Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp} WHERE `Datum racuna` IS NULL")));
+            }
+            finally
+            {
+                forma.Close();
+            }
+        }
+
+        [Fact]
+        public void Racun_za_sto_karticom_sa_popustom_na_ceo_racun()
+        {
+            Pripremi();
+            NorrevexUtil.Promenljive.Konobar.Popust_pri_naplati_faktura = true;
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Unesi(forma, "102");
+                Unesi(forma, "s 7");
+                Assert.Equal("7", Skalar("SELECT Sto FROM {kp}"));
+                using (Odgovori odgovori = new Odgovori(f => { ((NorrevexUtil.Unos_vrednosti)f).Vrednost = 10m; f.DialogResult = DialogResult.OK; }))
+                {
+                    Unesi(forma, "kartica za sto");
+                    SacekajStampu(forma);
+                    Assert.Equal(new[] { "Rabat na račun" }, odgovori.Dijalozi);
+                }
+                Assert.Equal(135.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp} WHERE Sto = '7' AND Nacin_placanja = 2 AND `Datum racuna` IS NOT NULL")));
+                Assert.Equal(135.00m, Convert.ToDecimal(Skalar("SELECT SUM(Vrednost) FROM {ks}")));
+            }
+            finally
+            {
+                NorrevexUtil.Promenljive.Konobar.Popust_pri_naplati_faktura = false;
+                forma.Close();
+            }
+        }
+
+        [Fact]
+        public void Kolicina_popust_i_storno_menjaju_poslednju_stavku()
+        {
+            Pripremi();
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Unesi(forma, "101");
+                Unesi(forma, "k 3");
+                Assert.Equal(360.00m, Convert.ToDecimal(Skalar("SELECT Vrednost FROM {ks}")));
+                Unesi(forma, "p 10");
+                Assert.Equal(324.00m, Convert.ToDecimal(Skalar("SELECT Vrednost FROM {ks}")));
+                Unesi(forma, "102");
+                Unesi(forma, "storno");
+                Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {ks}")));
+                Assert.Equal(324.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp}")));
+            }
+            finally
+            {
+                forma.Close();
+            }
+        }
+
+        [Fact]
+        public void Konobar_se_prijavljuje_i_unosi_stavku_po_sifri()
+        {
+            Pripremi();
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Assert.Equal("Dobrodošli, Pera Perić", Polje<Label>(forma, "dobrodoslica_label").Text);
+                Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp}")));
+                Unesi(forma, "101");
+                Unesi(forma, "101");
+                Assert.Equal(2L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {ks}")));
+                Assert.Equal(240.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp}")));
+            }
+            finally
+            {
+                forma.Close();
+            }
+        }
+    }
+}
