@@ -144,6 +144,7 @@ namespace RMPCSharpMySql
             DodajStavku("Finansijsko", "Nalozi za knjiženje", ModulRMP.Finansijsko, null, () => Otvori(new Nalog()));
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
+            DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
         }
 
         /// <summary>
