@@ -99,11 +99,10 @@ namespace RMPCSharpMySql.Ugostitelj {
                                                   Convert.ToDecimal(row.Cells["ProdajnaVrednost"].Value));
                     // The defaults written above change TabelaUgostitelja. Outside the per-waiter
                     // view, RejectChanges rolls back every pending change in the table, not only
-                    // this row's. In that view the changes are accepted instead, as they were
-                    // before the loop.
-                    if (_po_konobarima) {
-                        TabelaUgostitelja.AcceptChanges();
-                    } else {
+                    // this row's. In that view the defaults are kept (its lines were accepted before
+                    // the loop); accepting here would reset the grid rows being enumerated, since
+                    // Mono's AcceptChanges always raises a Reset.
+                    if (!_po_konobarima) {
                         TabelaUgostitelja.RejectChanges();
                     }
                     

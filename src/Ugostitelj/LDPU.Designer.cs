@@ -120,6 +120,19 @@ ORDER BY s.idRoba";
         }
 
         /// <summary>
+        /// The per-waiter view (OdabirKonobaraZaLDPU): the last day's lines built from the chosen
+        /// waiters' orders paid in the chosen ways within the period; read only, nothing is saved.
+        /// </summary>
+        public LDPU(string izabrani_konobari, bool faktura, bool gotovina, bool kartica, bool cek, bool neplaceni, DateTime od_period, DateTime do_period)
+            : this()
+        {
+            _po_konobarima = true;
+            PrenosZaliha_Po_konobarima(izabrani_konobari, faktura, gotovina, kartica, cek, neplaceni, od_period, do_period);
+            IzracunajSume();
+            ZakljucavanjeForme();
+        }
+
+        /// <summary>
         /// The days (the warehouse's LDPU headers) and the lines of the chosen day, with the
         /// adapter that writes the lines into stavke.
         /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
@@ -34,6 +35,17 @@ namespace RMPCSharpMySql.Ugostitelj
             checkedListBoxKonobari.ValueMember = "idKorisnik";
             dateTimePickerOd.Value = Program.DatumKnjizenja.Date;
             dateTimePickerDo.Value = Program.DatumKnjizenja.Date.AddDays(1).AddSeconds(-1);
+        }
+
+        /// <summary>
+        /// OK shows the LDPU of the ticked waiters (their ids as "1, 7"), payment methods and period.
+        /// </summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            string izabrani_konobari = String.Join(", ", checkedListBoxKonobari.CheckedItems.Cast<DataRowView>().Select(r => r["idKorisnik"].ToString()));
+            using (LDPU poKonobarima = new LDPU(izabrani_konobari, checkBoxFaktura.Checked, checkBoxGotovina.Checked, checkBoxKartica.Checked,
+                checkBoxCek.Checked, checkBoxNeplaceni.Checked, dateTimePickerOd.Value, dateTimePickerDo.Value))
+                poKonobarima.ShowDialog();
         }
 
         #region Designer
@@ -96,6 +108,7 @@ namespace RMPCSharpMySql.Ugostitelj
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new Size(75, 23);
             this.buttonOK.Text = "&U redu";
+            this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
             // 
             // buttonOdustani
             // 

@@ -347,6 +347,106 @@ namespace RMPCSharpMySql.Tests
             finally { Zavrsi(); }
         }
 
+        /// <summary>
+        /// Po konobarima in a day's LDPU: two waiters' orders of the day, from the waiters' price
+        /// list (a warehouse of Tip 10): a glass of half a drink at 100, a dish at 500. Only the
+        /// chosen waiter's cash and card orders come in, per unit of the goods, read only, and print.
+        /// </summary>
+        [Fact]
+        public void PoKonobarimaDajeStavkeIzabranogKonobaraIIzabranihNacinaPlacanja()
+        {
+            Pripremi();
+            string baza = "USE `" + Baza.DemoBaza + "`; ";
+            uint izabrani = Id("INSERT INTO norrevex_schema.korisnici (Ime) VALUES ('Konobar A'); SELECT LAST_INSERT_ID();");
+            uint drugi = Id("INSERT INTO norrevex_schema.korisnici (Ime) VALUES ('Konobar B'); SELECT LAST_INSERT_ID();");
+            try
+            {
+                uint sank = Id("INSERT INTO magacin (Naziv, Adresa, Mesto, Tip) VALUES ('Šank', '', '', 10); SELECT LAST_INSERT_ID();");
+                string stavka = "INSERT INTO roba (idPDV, idJedinicaMere, SifraRobe, NazivRobe, MaloprodajnaCena, Magacin, idTipRobe) VALUES (1, 1, '', '{0}', {1}, " + sank + ", {2}); "
+                    + "INSERT INTO cenovnik (Naziv, Cena, idMagacin) VALUES ('{0}', {3}, " + sank + "); "
+                    + "INSERT INTO `veza cenovnika i robe` (idCenovnik, idRoba, Kolicina) VALUES (LAST_INSERT_ID(), (SELECT MAX(idRoba) FROM roba), {4}); SELECT LAST_INSERT_ID();";
+                uint pivo = Id(string.Format(stavka, "Pivo", 200, 3, 100, "0.5")), pljeskavica = Id(string.Format(stavka, "Pljeskavica", 500, 2, 500, 1));
+                string porudzbina = "INSERT INTO `konobar porudzbenica` (idKonobar, Datum, Nacin_placanja) VALUES ({0}, '" + Dan.ToString("yyyy-MM-dd") + " 12:00', {1}); "
+                    + "INSERT INTO `konobar stavke porudzbenice` (`idKonobar porudzbenica`, idCenovnik, Kolicina, Vrednost) SELECT LAST_INSERT_ID(), idCenovnik, {3}, {3} * Cena FROM cenovnik c JOIN `veza cenovnika i robe` v USING(idCenovnik) WHERE v.`idVeza cenovnika i robe` = {2};";
+                Baza.Izvrsi(baza + string.Format(porudzbina, izabrani, 1, pivo, 3) + string.Format(porudzbina, izabrani, 2, pljeskavica, 2)
+                    + string.Format(porudzbina, izabrani, 5, pivo, 1) + string.Format(porudzbina, izabrani, 0, pivo, 4) + string.Format(porudzbina, drugi, 1, pivo, 5));
+
+                var odgovoreni = new System.Collections.Generic.HashSet<Form>();
+                var neocekivani = new System.Collections.Generic.List<string>();
+                DataTable linije = null;
+                bool snimanje = true;
+                ReportDocument izvestaj = null;
+                EventHandler idle = (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (!f.Visible || !f.Modal || !odgovoreni.Add(f))
+                            continue;
+                        if (f is OdabirKonobaraZaLDPU)
+                        {
+                            CheckedListBox konobari = (CheckedListBox)f.Controls["checkedListBoxKonobari"];
+                            konobari.SetItemChecked(konobari.Items.Cast<DataRowView>().ToList().FindIndex(r => Convert.ToUInt32(r["idKorisnik"]) == izabrani), true);
+                            ((CheckBox)f.Controls["checkBoxGotovina"]).Checked = true;
+                            ((CheckBox)f.Controls["checkBoxKartica"]).Checked = true;
+                            ((DateTimePicker)f.Controls["dateTimePickerOd"]).Value = Dan;
+                            ((DateTimePicker)f.Controls["dateTimePickerDo"]).Value = Dan.AddDays(1).AddSeconds(-1);
+                            ((Button)f.Controls["buttonOK"]).PerformClick();
+                        }
+                        else if (f is LDPU)
+                        {
+                            linije = ((DataTable)((BindingSource)Stavke((LDPU)f).DataSource).DataSource).Copy();
+                            snimanje = Polje<ToolStripButton>((LDPU)f, "tsBtnSnimi").Enabled || Polje<ToolStripMenuItem>((LDPU)f, "snimiToolStripMenuItem").Enabled;
+                            Polje<ToolStripButton>((LDPU)f, "toolStripButton3").PerformClick();
+                            f.Close();
+                        }
+                        else if (f is crStampa)
+                        {
+                            izvestaj = (ReportDocument)((crStampa)f).crystalReportViewer1.ReportSource;
+                            f.Close();
+                        }
+                        else
+                        {
+                            neocekivani.Add(f.Text);
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+                };
+                using (LDPU forma = Otvori())
+                {
+                    NoviDan(forma, Dan);
+                    Application.Idle += idle;
+                    try
+                    {
+                        Polje<ToolStripMenuItem>(forma, "poKonobarimaToolStripMenuItem").PerformClick();
+                    }
+                    finally
+                    {
+                        Application.Idle -= idle;
+                    }
+                }
+
+                Assert.Empty(neocekivani);
+                Assert.Equal(2, linije.Rows.Count);
+                DataRow pivoRed = linije.Select("NazivRobe = 'Pivo'").Single();
+                Assert.Equal(1.5m, pivoRed["UtrosenaKolicina"]); // 3 glasses; not the invoice, the unpaid or the other waiter's
+                Assert.Equal(200m, pivoRed["MaloprodajnaCena"]);
+                Assert.Equal(300m, pivoRed["PrometOdPica"]);
+                Assert.Equal(10m, pivoRed["KolicinaNaZalihi"]);
+                Assert.Equal(13.5m, pivoRed["KolicinaNaKrajuDana"]);
+                Assert.Equal(1000m, linije.Select("NazivRobe = 'Pljeskavica'").Single()["PrometOdJela"]);
+                Assert.False(snimanje);
+                Assert.Equal(0L, Convert.ToInt64(Baza.Skalar("SELECT COUNT(*) FROM `" + Baza.DemoBaza + "`.stavke s JOIN `" + Baza.DemoBaza + "`.zaglavlje z USING(idZaglavlje) WHERE z.Opis = 'i' AND z.idMagacin = " + magacin)));
+                Assert.Equal(2, izvestaj.DataSource.Tables["LDPU"].Rows.Count);
+                Assert.Equal(Dan.ToString("dd.MM.yyyy"), izvestaj.ParameterValues["odDatum"]);
+            }
+            finally
+            {
+                Baza.Izvrsi("DELETE FROM norrevex_schema.korisnici WHERE idKorisnik IN (" + izabrani + ", " + drugi + "); " + baza
+                    + "DELETE s, p FROM `konobar stavke porudzbenice` s JOIN `konobar porudzbenica` p USING(`idKonobar porudzbenica`) WHERE p.idKonobar IN (" + izabrani + ", " + drugi + ");");
+                Zavrsi();
+            }
+        }
+
         private static DataTable Porudzbina(params object[] redovi)
         {
             DataTable t = new DataTable();
