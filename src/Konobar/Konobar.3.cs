@@ -172,6 +172,7 @@ namespace RMPCSharpMySql.Konobar
             this.racun_cekToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fakturaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stornoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.prenosUUgostiteljToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparatorIznadIzlaza = new System.Windows.Forms.ToolStripSeparator();
             this.izlazToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.odjava_linkLabel = new System.Windows.Forms.LinkLabel();
@@ -1812,6 +1813,7 @@ namespace RMPCSharpMySql.Konobar
             this.racun_cekToolStripMenuItem,
             this.fakturaToolStripMenuItem,
             this.stornoToolStripMenuItem,
+            this.prenosUUgostiteljToolStripMenuItem,
             this.toolStripSeparatorIznadIzlaza,
             this.izlazToolStripMenuItem});
             this.porudzbeniceToolStripMenuItem.ForeColor = System.Drawing.Color.Yellow;
@@ -1898,6 +1900,14 @@ namespace RMPCSharpMySql.Konobar
             this.stornoToolStripMenuItem.EnabledChanged += new System.EventHandler(this.stornoToolStripMenuItem_EnabledChanged);
             this.stornoToolStripMenuItem.TextChanged += new System.EventHandler(this.stornoToolStripMenuItem_TextChanged);
             this.stornoToolStripMenuItem.Click += new System.EventHandler(this.stornoToolStripMenuItem_Click);
+            // 
+            // prenosUUgostiteljToolStripMenuItem
+            // 
+            this.prenosUUgostiteljToolStripMenuItem.Margin = new System.Windows.Forms.Padding(0, 10, 0, 10);
+            this.prenosUUgostiteljToolStripMenuItem.Name = "prenosUUgostiteljToolStripMenuItem";
+            this.prenosUUgostiteljToolStripMenuItem.Size = new System.Drawing.Size(310, 24);
+            this.prenosUUgostiteljToolStripMenuItem.Text = "Prenos u &ugostitelj";
+            this.prenosUUgostiteljToolStripMenuItem.Click += new System.EventHandler(this.prenosUUgostiteljToolStripMenuItem_Click);
             // 
             // toolStripSeparatorIznadIzlaza
             // 

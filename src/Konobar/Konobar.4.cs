@@ -27,6 +27,8 @@ namespace RMPCSharpMySql.Konobar
         /// </summary>
         private List<int> _idovi_racuna = new List<int>();
 
+        ToolStripMenuItem prenosUUgostiteljToolStripMenuItem;
+
         protected override void OnLoad(EventArgs e)
         {
             // Mono's BindingSource drops a relation named while it is being initialised (it then
@@ -675,6 +677,49 @@ namespace RMPCSharpMySql.Konobar
             PodesiOmogucenostTastera();
             PodesiOmogucenostUnosaStavke();
             PripremiUnos(string.Empty);
+        }
+        #endregion
+
+        #region Prenos u ugostitelj
+        /// <summary>
+        /// In the transfer mode the billed orders not yet discharged (no idZaglavlje) go, a day of
+        /// their bills at a time, into the caterer's daily ledger: their items as the goods of the
+        /// price-list norms, at the price per unit of goods. The orders of a day that went in get
+        /// the day header's id.
+        /// </summary>
+        private void prenosUUgostiteljToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataTable stavke = new DataTable();
+            using (MySqlDataAdapter da = new MySqlDataAdapter(@"SELECT DATE(kp.`Datum racuna`) AS Dan, kp.`idKonobar porudzbenica` AS id, v.idRoba AS Mapiranje,
+  ROUND(ks.Vrednost / ks.Kolicina / IF(v.Kolicina = 0, 1.000, v.Kolicina), 2) AS Cena, ks.Kolicina * v.Kolicina AS `Količina`
+  FROM `Konobar stavke porudzbenice` ks JOIN `Konobar porudzbenica` kp USING(`idKonobar porudzbenica`) JOIN `Veza cenovnika i robe` v USING(idCenovnik)
+  WHERE kp.idMagacin = @idMagacin AND kp.`Datum racuna` IS NOT NULL AND kp.idZaglavlje IS NULL", Program.ConnectionString))
+            {
+                da.SelectCommand.Parameters.AddWithValue("@idMagacin", Program.SifraMagacina);
+                da.Fill(stavke);
+            }
+            DataView dnevne = new DataView(stavke);
+            foreach (DataRow dan in dnevne.ToTable(true, "Dan").Rows)
+            {
+                dnevne.RowFilter = string.Format(NorrevexUtil.Program.FormatiranjeURMP, "Dan = #{0:MM/dd/yyyy}#", dan["Dan"]);
+                int idZaglavlje;
+                using (Ugostitelj.LDPU.Azuriranje azuriranje = new Ugostitelj.LDPU.Azuriranje())
+                    idZaglavlje = azuriranje.Azuriraj(dnevne.ToTable(), (int)ModulRMP.Ugostitelj, Convert.ToDateTime(dan["Dan"]));
+                if (idZaglavlje <= 0)
+                    continue;
+                List<string> idovi = new List<string>();
+                foreach (DataRow red in dnevne.ToTable(true, "id").Rows)
+                    idovi.Add(red["id"].ToString());
+                using (MySqlConnection cnn = new MySqlConnection(Program.ConnectionString))
+                using (MySqlCommand cmd = new MySqlCommand("UPDATE `Konobar porudzbenica` SET idZaglavlje = @idZaglavlje WHERE FIND_IN_SET(`idKonobar porudzbenica`, @idovi)", cnn))
+                {
+                    cmd.Parameters.AddWithValue("@idZaglavlje", idZaglavlje);
+                    cmd.Parameters.AddWithValue("@idovi", string.Join(",", idovi.ToArray()));
+                    cnn.Open();
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            konobar_porudzbenicaTableAdapter.Fill(dataSetCRStampe.Konobar_porudzbenica, Properties.Settings.Default.KonobarIDKonobar, Program.SifraMagacina, RezimPrenosUUgostitelj);
         }
         #endregion
 

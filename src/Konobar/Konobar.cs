@@ -507,6 +507,8 @@ namespace RMPCSharpMySql.Konobar
             // The other invoice and payment menu items copy the state of the receipt item, so
             // racunToolStripMenuItem must be set first.
             fakturaToolStripMenuItem.Enabled = racun_karticaToolStripMenuItem.Enabled = racun_cekToolStripMenuItem.Enabled = racunToolStripMenuItem.Enabled;
+            // The transfer into the caterer's ledger is the command of the signed-out (transfer) mode.
+            prenosUUgostiteljToolStripMenuItem.Enabled = !vidljiv;
             // Adding items is turned back on whether commands are shown or hidden.
             Moze_novi_artikal = true;
         }
