@@ -473,7 +473,11 @@ namespace RMPCSharpMySql.Ugostitelj {
                 // Return value: -1 when the date dialog is cancelled, 0 when an exception is
                 // caught, the header id when the day is open, and minus that id when the day is
                 // locked.
-                if (Convert.ToBoolean(((DataRowView)PovezivanjeTabeleDatuma.Current)["Status"])) {
+                // The lock is read from the header itself: for LDPU.Azuriranje the day lies in another
+                // warehouse (or firm) than the days this form lists.
+                MySqlCommand zakljucan = new MySqlCommand("SELECT Status FROM zaglavlje WHERE idZaglavlje = @id", CONN109);
+                zakljucan.Parameters.AddWithValue("@id", result);
+                if (Convert.ToBoolean(zakljucan.ExecuteScalar())) {
                     result = -result;
                 }
                 this.OsveziPrikaz();

@@ -26,44 +26,6 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
-        /// Answers the modal dialogs in order; one with no answer left is cancelled and counted.
-        /// </summary>
-        private sealed class Odgovori : IDisposable
-        {
-            private readonly Timer tajmer = new Timer { Interval = 50 };
-            private readonly Queue<Action<Form>> odgovori;
-            public readonly List<string> Dijalozi = new List<string>();
-            public int Neodgovoreni;
-
-            public Odgovori(params Action<Form>[] redom)
-            {
-                odgovori = new Queue<Action<Form>>(redom);
-                tajmer.Tick += (s, e) =>
-                {
-                    Form dijalog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                    if (dijalog == null)
-                        return;
-                    tajmer.Stop();
-                    Dijalozi.Add(dijalog.Text);
-                    if (odgovori.Count > 0)
-                        odgovori.Dequeue()(dijalog);
-                    else
-                    {
-                        Neodgovoreni++;
-                        dijalog.DialogResult = DialogResult.Cancel;
-                    }
-                    tajmer.Start();
-                };
-                tajmer.Start();
-            }
-
-            public void Dispose()
-            {
-                tajmer.Dispose();
-            }
-        }
-
-        /// <summary>
         /// A waiter with code 4711, two price-list entries of the session's warehouse, no orders.
         /// </summary>
         private static void Pripremi(params Action[] podesavanja)
@@ -280,10 +242,9 @@ namespace RMPCSharpMySql.Tests
                     Polje<ToolStripMenuItem>(forma, "prenosUUgostiteljToolStripMenuItem").PerformClick();
                 }
                 Assert.Equal(new[] { "Izbor_firme_i_magacina", "Azuriranje" }, dijalozi);
-                // LDPU.NovoZaglavlje reads the day's lock from the days of the session's warehouse,
-                // where the caterer's day is not: it reports "Ne mogu kreirati novo zaglavlje" (and
-                // would not refuse a locked day). Empty once that is mended in LDPU.4.cs.
-                Assert.Equal(new[] { "Greška" }, ostali);
+                // The caterer's day lies in another warehouse than the terminal's: its lock is read
+                // from its own header, with no error box.
+                Assert.Empty(ostali);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is Ugostitelj.LDPU.Azuriranje);
 
                 // 3 coffees at 120 merge into one line; the juice is 2 units at 75.

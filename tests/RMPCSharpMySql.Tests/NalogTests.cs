@@ -27,45 +27,6 @@ namespace RMPCSharpMySql.Tests
             typeof(Nalog).GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(nalog, argumenti);
         }
 
-        /// <summary>
-        /// Answers the modal dialogs a job opens, in order: each answer gets the open dialog. A
-        /// dialog with no answer left is cancelled and counted, so a test never hangs on one.
-        /// </summary>
-        private sealed class Odgovori : IDisposable
-        {
-            private readonly Timer tajmer = new Timer { Interval = 50 };
-            private readonly Queue<Action<Form>> odgovori;
-            public readonly List<string> Dijalozi = new List<string>();
-            public int Neodgovoreni;
-
-            public Odgovori(params Action<Form>[] redom)
-            {
-                odgovori = new Queue<Action<Form>>(redom);
-                tajmer.Tick += (s, e) =>
-                {
-                    Form dijalog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                    if (dijalog == null)
-                        return;
-                    tajmer.Stop();
-                    Dijalozi.Add(dijalog.Text);
-                    if (odgovori.Count > 0)
-                        odgovori.Dequeue()(dijalog);
-                    else
-                    {
-                        Neodgovoreni++;
-                        dijalog.DialogResult = DialogResult.Cancel;
-                    }
-                    tajmer.Start();
-                };
-                tajmer.Start();
-            }
-
-            public void Dispose()
-            {
-                tajmer.Dispose();
-            }
-        }
-
         private static Control Nadji(Form forma, string ime)
         {
             return forma.Controls.Find(ime, true)[0];
