@@ -1905,6 +1905,7 @@ namespace RMPCSharpMySql.Konobar
             // 
             this.prenosUUgostiteljToolStripMenuItem.Margin = new System.Windows.Forms.Padding(0, 10, 0, 10);
             this.prenosUUgostiteljToolStripMenuItem.Name = "prenosUUgostiteljToolStripMenuItem";
+            this.prenosUUgostiteljToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.U | System.Windows.Forms.Keys.Control)));
             this.prenosUUgostiteljToolStripMenuItem.Size = new System.Drawing.Size(310, 24);
             this.prenosUUgostiteljToolStripMenuItem.Text = "Prenos u &ugostitelj";
             this.prenosUUgostiteljToolStripMenuItem.Click += new System.EventHandler(this.prenosUUgostiteljToolStripMenuItem_Click);

@@ -689,6 +689,14 @@ namespace RMPCSharpMySql.Konobar
         /// </summary>
         private void prenosUUgostiteljToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Runs once the click (or its shortcut Ctrl+U, the menu being hidden) is done: under
+            // Mono a shortcut's Click runs inside the menu lock, which LDPU.Azuriranje's worker
+            // needs to build its LDPU.
+            BeginInvoke(new MethodInvoker(PrenosUUgostitelj));
+        }
+
+        private void PrenosUUgostitelj()
+        {
             DataTable stavke = new DataTable();
             using (MySqlDataAdapter da = new MySqlDataAdapter(@"SELECT DATE(kp.`Datum racuna`) AS Dan, kp.`idKonobar porudzbenica` AS id, v.idRoba AS Mapiranje,
   ROUND(ks.Vrednost / ks.Kolicina / IF(v.Kolicina = 0, 1.000, v.Kolicina), 2) AS Cena, ks.Kolicina * v.Kolicina AS `Količina`

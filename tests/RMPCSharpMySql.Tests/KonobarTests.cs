@@ -240,6 +240,8 @@ namespace RMPCSharpMySql.Tests
                     };
                     tajmer.Start();
                     Polje<ToolStripMenuItem>(forma, "prenosUUgostiteljToolStripMenuItem").PerformClick();
+                    for (DateTime rok = DateTime.Now.AddSeconds(30); !dijalozi.Contains("Azuriranje") && DateTime.Now < rok; )
+                        Application.DoEvents();
                 }
                 Assert.Equal(new[] { "Izbor_firme_i_magacina", "Azuriranje" }, dijalozi);
                 // The caterer's day lies in another warehouse than the terminal's: its lock is read
