@@ -37,6 +37,18 @@ namespace RMPCSharpMySql.Konobar
             base.OnLoad(e);
         }
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            // Mono's ToolStripPanel puts its strips into rows once, in TabIndex order and hidden
+            // ones too, and sizes a strip to its items unless it stretches: the command bar gets the
+            // first row (the hidden menu goes below it) and the row's width. Mono sizes the command
+            // box by its text, so it keeps the designer's width as its least.
+            menuStrip1.TabIndex = toolStripGore.TabIndex = gore_toolStrip.TabIndex + 1;
+            gore_toolStrip.Stretch = true;
+            unos_toolStripTextBox.TextBox.MinimumSize = new Size(200, 0);
+            base.OnHandleCreated(e);
+        }
+
         #region Unos
         private void PripremiUnos(string tekst)
         {
