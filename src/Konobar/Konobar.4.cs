@@ -485,7 +485,13 @@ namespace RMPCSharpMySql.Konobar
                     porudzbenica.EndEdit();
                 foreach (DataRowView stavka in konobar_stavke_porudzbeniceBindingSource)
                     stavka.EndEdit();
+                int id = IDKonobar_Porudzbenice;
                 tableAdapterManager.UpdateAll(dataSetCRStampe);
+                // A new order gets its key from the database here. Mono's CurrencyManager passes a
+                // change of the current row on to the related item list only while the row is
+                // edited, so the list would keep the order's former key: it is built again.
+                if (id != IDKonobar_Porudzbenice)
+                    konobar_porudzbenicaBindingSource.ResetBindings(true);
                 ObeleziSnimljenim();
                 OsveziStavkeZaStampu();
                 PodesiOmogucenostTastera();

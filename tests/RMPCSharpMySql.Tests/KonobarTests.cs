@@ -117,6 +117,12 @@ namespace RMPCSharpMySql.Tests
                 SacekajStampu(forma);
                 Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp} WHERE `Datum racuna` IS NOT NULL AND Nacin_placanja = 1 AND Iznos = 270")));
                 Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp} WHERE `Datum racuna` IS NULL")));
+                // The order opened after the bill takes its items' total too.
+                Unesi(forma, "s 6");
+                Unesi(forma, "101");
+                Unesi(forma, "gotovina za sto");
+                SacekajStampu(forma);
+                Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp} WHERE Sto = '6' AND `Datum racuna` IS NOT NULL AND Iznos = 120")));
             }
             finally
             {
