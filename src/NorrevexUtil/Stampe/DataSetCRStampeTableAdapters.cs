@@ -24,6 +24,8 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         /// </summary>
         public string Konekcija { get; set; }
 
+        public MySqlConnection Connection { get { return new MySqlConnection(Konekcija ?? RMPCSharpMySql.Program.ConnectionString); } }
+
         protected MySqlDataAdapter Adapter(string tekstUpita)
         {
             return new MySqlDataAdapter(tekstUpita, Konekcija ?? RMPCSharpMySql.Program.ConnectionString);
@@ -64,6 +66,18 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         {
             MySqlDataAdapter adapter = Adapter(upit);
             new MySqlCommandBuilder(adapter);
+            return adapter.Update(tabela);
+        }
+
+        /// <summary>
+        /// Writes the table's changes; the id a new row gets in the database goes into its column
+        /// kolonaId.
+        /// </summary>
+        protected int Update(DataTable tabela, string kolonaId, ConflictOption uslovIzmene)
+        {
+            MySqlDataAdapter adapter = Adapter(upit);
+            new MySqlCommandBuilder(adapter) { ConflictOption = uslovIzmene };
+            adapter.RowUpdated += (s, e) => { if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue) e.Row[kolonaId] = (int)e.Command.LastInsertedId; };
             return adapter.Update(tabela);
         }
     }
@@ -129,11 +143,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         /// </summary>
         public override int Update(DataTable tabela)
         {
-            MySqlDataAdapter adapter = Adapter(upit);
-            new MySqlCommandBuilder(adapter) { ConflictOption = ConflictOption.OverwriteChanges };
-            // The id a new order gets in the database goes into its row.
-            adapter.RowUpdated += (s, e) => { if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue) e.Row["idKonobar porudžbenica"] = (int)e.Command.LastInsertedId; };
-            return adapter.Update(tabela);
+            return Update(tabela, "idKonobar porudžbenica", ConflictOption.OverwriteChanges);
         }
         /// <summary>
         /// The orders of a warehouse: the waiter's, or every waiter's with sviKonobari.
@@ -159,11 +169,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         public Konobar_stavke_porudzbeniceTableAdapter() : base(upit) { }
         public override int Update(DataTable tabela)
         {
-            MySqlDataAdapter adapter = Adapter(upit);
-            new MySqlCommandBuilder(adapter);
-            // The id a new item gets in the database goes into its row.
-            adapter.RowUpdated += (s, e) => { if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue) e.Row["idKonobar stavke porudžbenice"] = (int)e.Command.LastInsertedId; };
-            return adapter.Update(tabela);
+            return Update(tabela, "idKonobar stavke porudžbenice", ConflictOption.CompareAllSearchableValues);
         }
     }
     /// <summary>
@@ -178,12 +184,12 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         private const string upit = "SELECT c.Sifra AS `Šifra`, c.Naziv, SUM(s.Kolicina) AS `Količina`, ROUND(s.Vrednost / s.Kolicina, 2) AS Cena, SUM(s.Vrednost) AS Vrednost"
             + " FROM `Konobar stavke porudzbenice` s JOIN `Konobar porudzbenica` k USING(`idKonobar porudzbenica`) JOIN `Cenovnik` c USING(idCenovnik)";
         private const string grupisanje = " GROUP BY s.idCenovnik, ROUND(s.Vrednost / s.Kolicina, 2) ORDER BY c.Sifra";
-        public stavkeKonobarPorudzbeniceZaStampuTableAdapter() : base(upit + " WHERE k.`idKonobar porudzbenica` = ?id" + grupisanje) { }
-        public MySqlConnection Connection { get { return new MySqlConnection(Konekcija ?? RMPCSharpMySql.Program.ConnectionString); } }
-        public new MySqlDataAdapter Adapter { get { return Adapter(upit + " WHERE k.`idKonobar porudzbenica` = ?id" + grupisanje); } }
+        private const string poPorudzbenici = upit + " WHERE k.`idKonobar porudzbenica` = ?id" + grupisanje;
+        public stavkeKonobarPorudzbeniceZaStampuTableAdapter() : base(poPorudzbenici) { }
+        public new MySqlDataAdapter Adapter { get { return Adapter(poPorudzbenici); } }
         public int Fill(DataTable tabela, int id)
         {
-            return Fill(tabela, upit + " WHERE k.`idKonobar porudzbenica` = ?id" + grupisanje, new MySqlParameter("?id", id));
+            return Fill(tabela, poPorudzbenici, new MySqlParameter("?id", id));
         }
         /// <summary>
         /// The waiter's unbilled orders at the table.
@@ -227,7 +233,6 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     public class sifrarnikdokumentaTableAdapter : TableAdapterOsnova
     {
         public sifrarnikdokumentaTableAdapter() : base("SELECT * FROM sifrarnikdokumenta") { }
-        public MySqlConnection Connection { get { return new MySqlConnection(Konekcija ?? RMPCSharpMySql.Program.ConnectionString); } }
         public int Update(DataSetCRStampe dataSet) { return Update(dataSet.sifrarnikdokumenta); }
     }
     public class StavkeRadnihNalogaTableAdapter : TableAdapterOsnova { public StavkeRadnihNalogaTableAdapter() : base("SELECT * FROM stavkeradnihnaloga") { } }
