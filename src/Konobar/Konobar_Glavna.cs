@@ -125,10 +125,10 @@ namespace RMPCSharpMySql.Konobar
         private int _korekcija_2 = 3;
 
         /// <summary>
-        /// The default bill discount is read from company-wide settings, with "10.00" used when
-        /// none is set.
+        /// The default bill discount is read from the program-wide settings, where the settings'
+        /// "Prodajne cene i količine" page writes it, with "10.00" used when none is set.
         /// </summary>
-        private decimal naplata_rabat = Convert.ToDecimal(Program.podaciNovo.CitajZaSveKorisnikeNaNivouFirme("Podrazumevani rabat", "10.00"));
+        private decimal naplata_rabat = Convert.ToDecimal(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Podrazumevani rabat", "10.00"));
 
         #endregion
 

@@ -287,18 +287,18 @@ namespace RMPCSharpMySql.Ugostitelj
         {
             if (sveStavke)
             {
-                // Rows are removed from the grid one at a time from the top until none remain. The
-                // save afterwards is what writes the removals to the database.
-                while (dataGridView1.Rows.Count > 0)
+                // Lines are removed one at a time from the top until none remain. The save
+                // afterwards is what writes the removals to the database.
+                while (PovezivanjeTabeleUgostitelja.Count > 0)
                 {
-                    dataGridView1.Rows.RemoveAt(0);
+                    PovezivanjeTabeleUgostitelja.RemoveAt(0);
                 }
                 SnimiPromene();
             }
             else if (dataGridView1.CurrentRow != null)
             {
-                // Only the grid row is removed here. The change stays pending until it is saved.
-                dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+                // Only the line is removed here. The change stays pending until it is saved.
+                PovezivanjeTabeleUgostitelja.RemoveCurrent();
             }
 
             IzracunajSume();

@@ -539,9 +539,9 @@ namespace RMPCSharpMySql.Ugostitelj {
             }
             // idZaglavlje must be boxed as uint, because unboxing any other type throws.
             uint trenutno = (uint)((DataRowView)PovezivanjeTabeleDatuma.Current)["idZaglavlje"];
-            // The grid row is removed before the DELETE runs, and OsveziPrikaz runs in finally
+            // The header row is removed before the DELETE runs, and OsveziPrikaz runs in finally
             // whether the DELETE succeeded or not.
-            dataGridView2.Rows.Remove(dataGridView2.CurrentRow);
+            PovezivanjeTabeleDatuma.RemoveCurrent();
 
             MySqlCommand komanda = new MySqlCommand("DELETE FROM zaglavlje WHERE idZaglavlje=" + trenutno, conn);
 

@@ -455,6 +455,8 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.RowHeadersWidth = 20;
             this.dataGridView1.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView1_CellFormatting);
+            // The totals are summed from the grid's lines, which a day opened with the form has only once it is bound.
+            this.dataGridView1.DataBindingComplete += (s, e) => IzracunajSume();
             // 
             // splitContainer1
             // 

@@ -135,6 +135,8 @@ namespace RMPCSharpMySql.Tests
         {
             Pripremi();
             NorrevexUtil.Promenljive.Konobar.Popust_pri_naplati_faktura = true;
+            // The default discount as the settings' "Prodajne cene i količine" page saves it.
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Podrazumevani rabat", 20m);
             Konobar.Konobar forma = Otvori();
             try
             {
@@ -142,17 +144,18 @@ namespace RMPCSharpMySql.Tests
                 Unesi(forma, "102");
                 Unesi(forma, "s 7");
                 Assert.Equal("7", Skalar("SELECT Sto FROM {kp}"));
-                using (Odgovori odgovori = new Odgovori(f => { ((NorrevexUtil.Unos_vrednosti)f).Vrednost = 10m; f.DialogResult = DialogResult.OK; }))
+                using (Odgovori odgovori = new Odgovori(f => f.DialogResult = DialogResult.OK))
                 {
                     Unesi(forma, "kartica za sto");
                     SacekajStampu(forma);
                     Assert.Equal(new[] { "Rabat na račun" }, odgovori.Dijalozi);
                 }
-                Assert.Equal(135.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp} WHERE Sto = '7' AND Nacin_placanja = 2 AND `Datum racuna` IS NOT NULL")));
-                Assert.Equal(135.00m, Convert.ToDecimal(Skalar("SELECT SUM(Vrednost) FROM {ks}")));
+                Assert.Equal(120.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp} WHERE Sto = '7' AND Nacin_placanja = 2 AND `Datum racuna` IS NOT NULL")));
+                Assert.Equal(120.00m, Convert.ToDecimal(Skalar("SELECT SUM(Vrednost) FROM {ks}")));
             }
             finally
             {
+                Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Podrazumevani rabat", 10m);
                 NorrevexUtil.Promenljive.Konobar.Popust_pri_naplati_faktura = false;
                 forma.Close();
             }

@@ -271,7 +271,7 @@ namespace RMPCSharpMySql.Tests
         }
 
         [Fact]
-        public void BrisanjeStavkeJeSkidaSaListeIIzZbira()
+        public void BrisanjeStavkeJeSkidaSaListeIzZbiraIPosleSnimanjaIzDana()
         {
             Pripremi();
             try
@@ -284,6 +284,43 @@ namespace RMPCSharpMySql.Tests
                     Assert.Equal(1, Stavke(forma).RowCount);
                     Assert.Equal(pice, (uint)Stavke(forma).Rows[0].Cells["idRoba"].Value);
                     Assert.Equal("Ukupan promet od jela: 0.00", Polje<ToolStripStatusLabel>(forma, "toolStripStatusLabel3").Text);
+                    Assert.Empty(BezDijaloga(() => Polje<ToolStripButton>(forma, "tsBtnSnimi").PerformClick()));
+                }
+                Assert.Equal(1L, Convert.ToInt64(Baza.Skalar("SELECT COUNT(*) FROM `" + Baza.DemoBaza + "`.stavke s JOIN `" + Baza.DemoBaza + "`.zaglavlje z USING(idZaglavlje) WHERE z.Opis = 'i' AND z.idMagacin = " + magacin)));
+            }
+            finally { Zavrsi(); }
+        }
+
+        [Fact]
+        public void BrisanjeDanaBriseSveNjegoveStavke()
+        {
+            Pripremi();
+            try
+            {
+                using (LDPU forma = SnimljenDan())
+                {
+                    Polje<DataGridView>(forma, "dataGridView2").Focus();
+                    // "Delete the document with all its lines?" Yes; "Give up deleting them?" No.
+                    using (new Odgovori(d => d.DialogResult = DialogResult.Yes, d => d.DialogResult = DialogResult.No))
+                        Polje<ToolStripButton>(forma, "toolStripButton2").PerformClick();
+                }
+                Assert.Equal(0L, Convert.ToInt64(Baza.Skalar("SELECT COUNT(*) FROM `" + Baza.DemoBaza + "`.stavke s JOIN `" + Baza.DemoBaza + "`.zaglavlje z USING(idZaglavlje) WHERE z.Opis = 'i' AND z.idMagacin = " + magacin)));
+                Assert.Null(UDanu("idZaglavlje"));
+            }
+            finally { Zavrsi(); }
+        }
+
+        [Fact]
+        public void PonovoOtvorenDanOdmahPokazujePrometDana()
+        {
+            Pripremi();
+            try
+            {
+                SnimljenDan().Dispose();
+                using (LDPU forma = Otvori())
+                {
+                    Assert.Equal("Ukupan promet od pića: 2,400.00", Polje<ToolStripStatusLabel>(forma, "toolStripStatusLabel2").Text);
+                    Assert.Equal("Ukupan promet od jela: 1,500.00", Polje<ToolStripStatusLabel>(forma, "toolStripStatusLabel3").Text);
                 }
             }
             finally { Zavrsi(); }
