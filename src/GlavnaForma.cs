@@ -145,28 +145,28 @@ namespace RMPCSharpMySql
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
-            DodajStavku("Šema kontiranja", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kontiranje.Fakture("i", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Kalkulacije", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kontiranje.Kalkulacije("U", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Primljeni avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kontiranje.PrimljenihAvansa("a", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Dati avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kontiranje.DatihAvansa("b", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Početno stanje", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kontiranje.PocetnogStanja("P", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Interne prijemnice", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kontiranje.InternePrijemnice("C", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Manjak", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kontiranje.Manjka("m", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Fakture", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.Fakture("i", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Kalkulacije", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.Kalkulacije("U", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Kalkulacije internih otpremnica", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.IO_Kalkulacije("v", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Nivelacije", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.Nivelacije("N", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Prijemnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.Prijemnice("C", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Primljeni avansi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.PrimljenihAvansa("a", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Dati avansi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.DatihAvansa("b", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Unos dnevnog pazara", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.UnosaDnevnogPazara("t", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Uplate dnevnog pazara", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.UplateDnevnogPazara("z", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Prihodi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Kontiranje.Prihoda("r", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Fakture", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => Otvori(new Repromaterijal.Servis.Kontiranje.Fakture("i", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Kalkulacije", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => Otvori(new Repromaterijal.Servis.Kontiranje.Kalkulacije("U", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Početno stanje", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => Otvori(new Repromaterijal.Servis.Kontiranje.PocetnogStanja("P", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Interne prijemnice", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => Otvori(new Repromaterijal.Servis.Kontiranje.InternePrijemnice("C", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
-            DodajStavku("Šema kontiranja", "Manjak", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => Otvori(new Repromaterijal.Servis.Kontiranje.Manjka("m", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.Fakture("i", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Kalkulacije", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.Kalkulacije("U", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Primljeni avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.PrimljenihAvansa("a", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Dati avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.DatihAvansa("b", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Početno stanje", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.PocetnogStanja("P", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Interne prijemnice", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.InternePrijemnice("C", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Manjak", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.Manjka("m", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Fakture", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.Fakture("i", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Kalkulacije", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.Kalkulacije("U", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Kalkulacije internih otpremnica", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.IO_Kalkulacije("v", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Nivelacije", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.Nivelacije("N", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Prijemnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.Prijemnice("C", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Primljeni avansi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.PrimljenihAvansa("a", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Dati avansi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.DatihAvansa("b", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Unos dnevnog pazara", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.UnosaDnevnogPazara("t", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Uplate dnevnog pazara", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.UplateDnevnogPazara("z", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Prihodi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => OtvoriDijalog(new Maloprodaja.Kontiranje.Prihoda("r", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Fakture", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.Fakture("i", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Kalkulacije", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.Kalkulacije("U", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Početno stanje", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.PocetnogStanja("P", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Interne prijemnice", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.InternePrijemnice("C", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Šema kontiranja", "Manjak", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.Manjka("m", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
         }
 
         /// <summary>
@@ -215,6 +215,15 @@ namespace RMPCSharpMySql
         {
             forma.MdiParent = this;
             forma.Show();
+        }
+
+        /// <summary>
+        /// Shows a dialog over the main window, and disposes of it when it closes.
+        /// </summary>
+        private void OtvoriDijalog(Form forma)
+        {
+            using (forma)
+                forma.ShowDialog(this);
         }
 
         private void OsveziNaslov()

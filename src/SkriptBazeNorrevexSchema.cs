@@ -2626,7 +2626,13 @@ REPLACE INTO norrevex_schema.TipoviDokumenata (idTipoviDokumenata, OpisIzZaglavl
                 // The demo database is created only after the reference data exists, since it is
                 // filled from that data.
                 if (Program.podaciNovo.KreirajDemoBazu)
+                {
                     new MySqlScript(conn, SkriptNoveIDemoBaze.cmdNapraviDemoBazu).Execute();
+                    // The default posting schemes of the demo's warehouses, 1 wholesale and 2 retail,
+                    // in the demo database the script left current.
+                    new MySqlScript(conn, string.Format(SkriptNoveIDemoBaze.str_podrazumevane_seme_kontiranja_VP, string.Empty, 1)
+                        + string.Format(SkriptNoveIDemoBaze.str_podrazumevane_seme_kontiranja_MP, string.Empty, 2)).Execute();
+                }
             }
             catch (Exception ex)
             {

@@ -280,7 +280,7 @@ namespace RMPCSharpMySql.Kontiranje
             //
             // OsnovnaForma
             //
-            AutoScaleDimensions = new SizeF(6F, 13F);
+            // The screen's own AutoScaleDimensions scales the form once, after it has moved the rows.
             AutoScaleMode = AutoScaleMode.Font;
             CancelButton = buttonOdustani;
             ClientSize = new Size(475, 630);
@@ -291,7 +291,7 @@ namespace RMPCSharpMySql.Kontiranje
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "OsnovnaForma";
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             groupBox1.ResumeLayout(false);
             groupBox1.PerformLayout();
             panel1.ResumeLayout(false);
