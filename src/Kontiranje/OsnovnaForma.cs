@@ -218,11 +218,13 @@ namespace RMPCSharpMySql.Kontiranje
             //
             // comboBox1
             //
+            comboBox1.DisplayMember = "Naziv";
             comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBox1.Location = new Point(6, 19);
             comboBox1.Name = "comboBox1";
             comboBox1.Size = new Size(192, 21);
             comboBox1.TabIndex = 0;
+            comboBox1.ValueMember = "idSifrarnik";
             //
             // labelDuguje, labelPotrazuje
             //
