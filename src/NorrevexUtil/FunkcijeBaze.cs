@@ -137,5 +137,101 @@ namespace RMPCSharpMySql.NorrevexUtil
             return (tekst ?? string.Empty).Replace('č', 'c').Replace('ć', 'c').Replace('š', 's').Replace('ž', 'z').Replace("đ", "dj")
                 .Replace('Č', 'C').Replace('Ć', 'C').Replace('Š', 'S').Replace('Ž', 'Z').Replace("Đ", "Dj");
         }
+
+        /// <summary>
+        /// The next number of the documents of type oznaka (zaglavlje.Opis) in warehouse
+        /// sifraMagacina. The numbers are plain (1, 2, ...) unless poUzorku: then the new number
+        /// takes the form of uzorak, whose first run of digits counts ("HCP0/24" gives "HCP57/24"
+        /// after "HCP56/24"). redniBroj gets the count (57).
+        /// </summary>
+        public static string NoviBrojFakture(string conn, string oznaka, string uzorak, bool poUzorku, uint sifraMagacina, out int redniBroj)
+        {
+            MySql.Data.MySqlClient.MySqlCommand upit = new MySql.Data.MySqlClient.MySqlCommand("SELECT BrojKalkulacijeFakture FROM zaglavlje WHERE BINARY Opis = ?Opis AND idMagacin = ?Magacin");
+            upit.Parameters.AddWithValue("?Opis", oznaka);
+            upit.Parameters.AddWithValue("?Magacin", sifraMagacina);
+            return SledeciBroj(conn, upit, poUzorku ? uzorak : string.Empty, out redniBroj);
+        }
+
+        /// <summary>
+        /// The next number of an internal document (types oznakaIO, the internal delivery note,
+        /// and oznakaIP, the internal receipt), counted as NoviBrojFakture counts. Without
+        /// oznakaKalkulacije it is the document's own number, among the internal documents of
+        /// warehouse magacin. With it, it is the number of the receiving warehouse magacin2's
+        /// costing of that type that the document stands for: those costings and the internal
+        /// documents into magacin2 (their BrojDokumenta) share the count.
+        /// </summary>
+        public static string NoviBrojKalkulacijeSaInternomDokumentacijom(string conn, string oznakaKalkulacije, uint magacin2, string oznakaIO, string oznakaIP,
+            string uzorak, bool poUzorku, uint magacin, out int redniBroj)
+        {
+            MySql.Data.MySqlClient.MySqlCommand upit = new MySql.Data.MySqlClient.MySqlCommand(string.IsNullOrEmpty(oznakaKalkulacije)
+                ? "SELECT BrojKalkulacijeFakture FROM zaglavlje WHERE (BINARY Opis = ?IO OR BINARY Opis = ?IP) AND idMagacin = ?Magacin"
+                : @"SELECT BrojKalkulacijeFakture FROM zaglavlje WHERE BINARY Opis = ?Kalkulacija AND idMagacin = ?Magacin2
+UNION ALL SELECT BrojDokumenta FROM zaglavlje WHERE (BINARY Opis = ?IO AND idMagacin2 = ?Magacin2) OR (BINARY Opis = ?IP AND idMagacin = ?Magacin2)");
+            upit.Parameters.AddWithValue("?Kalkulacija", oznakaKalkulacije);
+            upit.Parameters.AddWithValue("?IO", oznakaIO);
+            upit.Parameters.AddWithValue("?IP", oznakaIP);
+            upit.Parameters.AddWithValue("?Magacin", magacin);
+            upit.Parameters.AddWithValue("?Magacin2", magacin2);
+            return SledeciBroj(conn, upit, poUzorku ? uzorak : string.Empty, out redniBroj);
+        }
+
+        /// <summary>
+        /// One past the highest count among the numbers upit reads that have the form of uzorak.
+        /// </summary>
+        private static string SledeciBroj(string conn, MySql.Data.MySqlClient.MySqlCommand upit, string uzorak, out int redniBroj)
+        {
+            System.Text.RegularExpressions.Match delovi = System.Text.RegularExpressions.Regex.Match(uzorak ?? string.Empty, @"^(\D*)(\d*)(.*)$");
+            string ispred = delovi.Groups[1].Value, iza = delovi.Groups[3].Value;
+            redniBroj = 0;
+            using (upit.Connection = new MySql.Data.MySqlClient.MySqlConnection(conn))
+            {
+                upit.Connection.Open();
+                using (MySql.Data.MySqlClient.MySqlDataReader brojevi = upit.ExecuteReader())
+                {
+                    while (brojevi.Read())
+                    {
+                        string broj = brojevi.IsDBNull(0) ? string.Empty : brojevi.GetString(0);
+                        int n;
+                        if (broj.Length > ispred.Length + iza.Length && broj.StartsWith(ispred) && broj.EndsWith(iza)
+                            && int.TryParse(broj.Substring(ispred.Length, broj.Length - ispred.Length - iza.Length), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out n)
+                            && n > redniBroj)
+                            redniBroj = n;
+                    }
+                }
+            }
+            redniBroj++;
+            return ispred + redniBroj + iza;
+        }
+
+        /// <summary>
+        /// Marks the partner of document idZaglavlje as a supplier (dobavljac) or else a customer,
+        /// so that the partner lists of that side offer him.
+        /// </summary>
+        public static void DodajPoslovnogPartnera(string conn, int idZaglavlje, bool dobavljac)
+        {
+            using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(conn))
+            {
+                veza.Open();
+                MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand("UPDATE poslovnipartner p JOIN zaglavlje z USING(idPoslovniPartner) SET p."
+                    + (dobavljac ? "Dobavljac" : "Kupac") + " = 1 WHERE z.idZaglavlje = ?idZaglavlje", veza);
+                com.Parameters.AddWithValue("?idZaglavlje", idZaglavlje);
+                com.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The turnover types (norrevex_schema.TipPrometa) of the documents of type oznaka, in
+        /// their order, with the columns ID and OpisPrometa. The two middle arguments are not
+        /// used (the program passes null).
+        /// </summary>
+        public static System.Data.DataTable TipoviPrometa(string oznaka, object dodatno1, object dodatno2, string conn)
+        {
+            System.Data.DataTable tipovi = new System.Data.DataTable("TipPrometa");
+            MySql.Data.MySqlClient.MySqlDataAdapter adapter = new MySql.Data.MySqlClient.MySqlDataAdapter(
+                "SELECT idTipPrometa AS ID, OpisPrometa FROM norrevex_schema.TipPrometa WHERE BINARY Opis = ?Opis ORDER BY Redosled, idTipPrometa", conn);
+            adapter.SelectCommand.Parameters.AddWithValue("?Opis", oznaka);
+            adapter.Fill(tipovi);
+            return tipovi;
+        }
     }
 }

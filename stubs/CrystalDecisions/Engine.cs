@@ -61,6 +61,14 @@ namespace CrystalDecisions.CrystalReports.Engine
             get { return subreports ?? (subreports = new Subreports()); }
         }
 
+        /// <summary>
+        /// The report's tables by name (stand-in: the tables of the data source).
+        /// </summary>
+        public Database Database
+        {
+            get { return new Database(this); }
+        }
+
         public ReportDefinition ReportDefinition
         {
             get
@@ -216,6 +224,61 @@ namespace CrystalDecisions.CrystalReports.Engine
         public IEnumerator GetEnumerator()
         {
             return lista.GetEnumerator();
+        }
+    }
+
+    public class Database
+    {
+        internal Database(ReportDocument report)
+        {
+            Tables = new Tables(report);
+        }
+
+        public Tables Tables { get; private set; }
+    }
+
+    public class Tables
+    {
+        private readonly ReportDocument report;
+
+        internal Tables(ReportDocument report)
+        {
+            this.report = report;
+        }
+
+        public Table this[string name]
+        {
+            get { return new Table(report, name); }
+        }
+    }
+
+    public class Table
+    {
+        private readonly ReportDocument report;
+        private readonly string name;
+
+        internal Table(ReportDocument report, string name)
+        {
+            this.report = report;
+            this.name = name;
+        }
+
+        /// <summary>
+        /// Gives this table its rows: a copy of the DataTable, in place of the data source's table
+        /// of this name (a report without a data source gets one).
+        /// </summary>
+        public void SetDataSource(object val)
+        {
+            DataTable tabela = (DataTable)val;
+            if (report.DataSource == null)
+                report.SetDataSource(new DataSet());
+            if (tabela.DataSet == report.DataSource)
+                return;
+            if (report.DataSource.Tables.Contains(name))
+                report.DataSource.Tables.Remove(name);
+            DataTable kopija = tabela.Copy();
+            kopija.TableName = name;
+            report.DataSource.Tables.Add(kopija);
         }
     }
 

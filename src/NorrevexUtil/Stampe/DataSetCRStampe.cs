@@ -13,6 +13,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             DataSetName = "DataSetCRStampe";
             Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni, uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta, LDPU,
                 Konobar, Konobar_porudzbenica, Konobar_stavke_porudzbenice, Cenovnik, stavkeKonobarPorudzbeniceZaStampu, konobar_kontrolni_kodovi });
+            Tables.Add(slike);
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
@@ -37,6 +38,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable Cenovnik = new DataTable("Cenovnik");
         public readonly DataTable stavkeKonobarPorudzbeniceZaStampu = new DataTable("stavkeKonobarPorudzbeniceZaStampu");
         public readonly DataTable konobar_kontrolni_kodovi = new DataTable("konobar_kontrolni_kodovi");
+        public readonly slikeDataTable slike = new slikeDataTable();
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
@@ -114,6 +116,23 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             {
                 return Rows.Add(RedniBroj, NazivJelaPica, StopaPDV, JedinicaMere, PrenetaKolicina, NabavljenaKolicina, Ukupno, ZaliheNaKrajuDana, UtrosenaKolicina, ProdajnaCenaJM,
                     PrometOdPica, PrometOdJela, ProdajnaVrednost);
+            }
+        }
+
+        /// <summary>
+        /// The pictures a print shows: the firm's logo on the left and a picture on the right.
+        /// </summary>
+        public class slikeDataTable : DataTable
+        {
+            public slikeDataTable() : base("slike")
+            {
+                Columns.Add("LogoLevo", typeof(byte[]));
+                Columns.Add("LogoDesno", typeof(byte[]));
+            }
+
+            public DataRow AddslikeRow(byte[] LogoLevo, byte[] LogoDesno)
+            {
+                return Rows.Add(LogoLevo, LogoDesno);
             }
         }
     }

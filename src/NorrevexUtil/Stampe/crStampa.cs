@@ -60,6 +60,15 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             catch { }
         }
 
+        /// <summary>
+        /// Hands the report the pictures of slike (the firm's logo on the left) for its table
+        /// "slike", as they are now.
+        /// </summary>
+        public void PodesiLogoLevo(ReportDocument izvestaj, DataSetCRStampe.slikeDataTable slike)
+        {
+            izvestaj.Database.Tables["slike"].SetDataSource(slike);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
