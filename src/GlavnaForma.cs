@@ -145,6 +145,9 @@ namespace RMPCSharpMySql
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
+            DodajStavku("Promene", "Kalkulacije", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kalkulacija()));
+            DodajStavku("Promene", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Faktura()));
+            DodajStavku("Promene", "Otpremnice", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Otpremnica()));
         }
 
         /// <summary>

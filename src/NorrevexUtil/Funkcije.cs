@@ -96,5 +96,23 @@ namespace RMPCSharpMySql.NorrevexUtil
             }
             return stavke;
         }
+
+        /// <summary>
+        /// Whether the session firm is the program's owner (norrevex_schema.firma, by PIB), so
+        /// that prints speak for the owner; else they speak for the firm. The header data are the
+        /// session firm's either way (Program.levoPodaciKorisnika).
+        /// </summary>
+        public static bool Namesti_levo_podaci_korisnika_da_li_je_vlasnik()
+        {
+            if (RMPCSharpMySql.Program.TabelaPodatkeFirme.Rows.Count == 0)
+                return false;
+            using (MySql.Data.MySqlClient.MySqlConnection conn = new MySql.Data.MySqlClient.MySqlConnection(RMPCSharpMySql.Program.ConnectionString))
+            {
+                MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand("SELECT COUNT(*) FROM norrevex_schema.firma WHERE PIB_JMBG = ?PIB", conn);
+                com.Parameters.AddWithValue("?PIB", RMPCSharpMySql.Program.TabelaPodatkeFirme.Rows[0]["PIB_JMBG"].ToString());
+                conn.Open();
+                return Convert.ToInt32(com.ExecuteScalar()) > 0;
+            }
+        }
     }
 }

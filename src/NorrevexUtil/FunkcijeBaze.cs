@@ -227,6 +227,8 @@ UNION ALL SELECT BrojDokumenta FROM zaglavlje WHERE (BINARY Opis = ?IO AND idMag
         public static System.Data.DataTable TipoviPrometa(string oznaka, object dodatno1, object dodatno2, string conn)
         {
             System.Data.DataTable tipovi = new System.Data.DataTable("TipPrometa");
+            // An int ID, as the screens compare and set the chosen type (SelectedValue) as int.
+            tipovi.Columns.Add("ID", typeof(int));
             MySql.Data.MySqlClient.MySqlDataAdapter adapter = new MySql.Data.MySqlClient.MySqlDataAdapter(
                 "SELECT idTipPrometa AS ID, OpisPrometa FROM norrevex_schema.TipPrometa WHERE BINARY Opis = ?Opis ORDER BY Redosled, idTipPrometa", conn);
             adapter.SelectCommand.Parameters.AddWithValue("?Opis", oznaka);

@@ -31,4 +31,12 @@ namespace RMPCSharpMySql.Pomoc_na_internetu
     {
         public static string Ispravka_stavke { get { return "http://" + global::RMPCSharpMySql.Program.URLDramina + "/pomoc/konobar/ispravka_stavke.html"; } }
     }
+
+    /// <summary>
+    /// Help pages of the wholesale documents.
+    /// </summary>
+    public static class Veleprodaja
+    {
+        public static string Otpremnica { get { return "http://" + global::RMPCSharpMySql.Program.URLDramina + "/pomoc/veleprodaja/otpremnica.html"; } }
+    }
 }

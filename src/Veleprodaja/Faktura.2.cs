@@ -1,13 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using RMPCSharpMySql.Servis;
 using MySql.Data.MySqlClient;
 using System.Resources;
-using RMPCSharpMySql.Veleprodaja.RPK;
-using RMPCSharpMySql.Racunovodstvo;
-using RMPCSharpMySql.Knjizenje;
-using RMPCSharpMySql.Maloprodaja;
 
 namespace RMPCSharpMySql.Veleprodaja
 {

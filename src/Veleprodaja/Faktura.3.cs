@@ -4,8 +4,6 @@ using MySql.Data.MySqlClient;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
-using RMPCSharpMySql.Modon_Materijal;
-using RMPCSharpMySql.Classes;
 
 namespace RMPCSharpMySql.Veleprodaja
 {

@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using RMPCSharpMySql.Obradas;
 using RMPCSharpMySql.NorrevexUtil;
-using RMPCSharpMySql.Promet.UplatePrenosKalkulacije;
-using RMPCSharpMySql.SinhronizacijaBaza;
 
 namespace RMPCSharpMySql.Veleprodaja
 {
@@ -16,12 +13,6 @@ namespace RMPCSharpMySql.Veleprodaja
         private MySqlDataAdapter AdapterTabeleVezaAvansa;
 
         protected MySqlDataAdapter AdapterTabeleStornoStavkiAvansa;
-
-        struct Struktura_lista_magacina
-        {
-            public string Broj;
-            public string Naziv;
-        }
 
         private int Prava;
 

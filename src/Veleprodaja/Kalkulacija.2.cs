@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.Runtime.Serialization.Json;
 using MySql.Data.MySqlClient;
-using RMPCSharpMySql.Mirero;
 using System.Data;
 using System.Linq;
 namespace RMPCSharpMySql.Veleprodaja

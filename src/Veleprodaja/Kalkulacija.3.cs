@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using RMPCSharpMySql.Class;
-using RMPCSharpMySql.OpstiPodaci;
 
 namespace RMPCSharpMySql.Veleprodaja
 {

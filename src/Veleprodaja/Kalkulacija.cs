@@ -7,10 +7,10 @@ namespace RMPCSharpMySql.Veleprodaja
 	using RMPCSharpMySql.NorrevexUtil;
 	using RMPCSharpMySql.NorrevexUtil.Stampe;
 	using RMPCSharpMySql.NorrevexUtil.Sifrarnici;
+	using Program = RMPCSharpMySql.Program;
 
 	public partial class Kalkulacija : Form
 	{
-		public static string OZNAKA_U_ZAGLAVLJU;
 		#region 
 
 		private void SkrivanjePrikazivanjeOpcija()

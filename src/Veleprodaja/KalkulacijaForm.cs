@@ -6,8 +6,6 @@ using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 
 using RMPCSharpMySql.NorrevexUtil;
-using RMPCSharpMySql.Datasets;
-using RMPCSharpMySql.NorrevexSerialNo;
 
 
 namespace RMPCSharpMySql.Veleprodaja

@@ -309,7 +309,7 @@ namespace RMPCSharpMySql.Veleprodaja
 
 				// The assignment inside the interpolation also stores the owner check in
 				// Levo_podaci_korisnika_je_vlasnik, which then picks the title suffix.
-				this.Text=$"Otpremnice {Program.ImeMagacina} - štampa u ime {(Levo_podaci_korisnika_je_vlasnik = Funkcije.Namesti_levo_podaci_korisnika_da_li_je_vlasnik() ? "vlasnika programa" : "firme")}";
+				this.Text=$"Otpremnice {Program.ImeMagacina} - štampa u ime {((Levo_podaci_korisnika_je_vlasnik = Funkcije.Namesti_levo_podaci_korisnika_da_li_je_vlasnik()) ? "vlasnika programa" : "firme")}";
 
                 Show();
 				this.Cursor=Cursors.Default;

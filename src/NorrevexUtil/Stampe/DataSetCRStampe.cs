@@ -14,6 +14,8 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni, uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta, LDPU,
                 Konobar, Konobar_porudzbenica, Konobar_stavke_porudzbenice, Cenovnik, stavkeKonobarPorudzbeniceZaStampu, konobar_kontrolni_kodovi });
             Tables.Add(slike);
+            Tables.Add(Otpremnica);
+            Tables.Add(KalkulacijaFakturaSaRabatom);
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
@@ -39,6 +41,8 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable stavkeKonobarPorudzbeniceZaStampu = new DataTable("stavkeKonobarPorudzbeniceZaStampu");
         public readonly DataTable konobar_kontrolni_kodovi = new DataTable("konobar_kontrolni_kodovi");
         public readonly slikeDataTable slike = new slikeDataTable();
+        public readonly OtpremnicaDataTable Otpremnica = new OtpremnicaDataTable();
+        public readonly KalkulacijaFakturaSaRabatomDataTable KalkulacijaFakturaSaRabatom = new KalkulacijaFakturaSaRabatomDataTable();
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
@@ -133,6 +137,52 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             public DataRow AddslikeRow(byte[] LogoLevo, byte[] LogoDesno)
             {
                 return Rows.Add(LogoLevo, LogoDesno);
+            }
+        }
+
+        /// <summary>
+        /// The lines of a printed delivery note.
+        /// </summary>
+        public class OtpremnicaDataTable : DataTable
+        {
+            public OtpremnicaDataTable() : base("Otpremnica")
+            {
+                foreach (string kolona in new[] { "RedniBroj", "SifraRobe", "NazivRobe", "JedinicaMere" })
+                    Columns.Add(kolona, typeof(string));
+                foreach (string kolona in new[] { "Kolicina", "NabavnaCena", "ProdajnaCena", "ProdajnaVrednost" })
+                    Columns.Add(kolona, typeof(decimal));
+                foreach (string kolona in new[] { "Rabat", "ProcenatPDV" })
+                    Columns.Add(kolona, typeof(string));
+                foreach (string kolona in new[] { "IznosPDV", "Ukupno", "VrednostBezRabata", "UkupnoRabata" })
+                    Columns.Add(kolona, typeof(decimal));
+            }
+
+            public DataRow AddOtpremnicaRow(string RedniBroj, string SifraRobe, string NazivRobe, string JedinicaMere, decimal Kolicina, decimal NabavnaCena,
+                decimal ProdajnaCena, decimal ProdajnaVrednost, string Rabat, string ProcenatPDV, decimal IznosPDV, decimal Ukupno, decimal VrednostBezRabata, decimal UkupnoRabata)
+            {
+                return Rows.Add(RedniBroj, SifraRobe, NazivRobe, JedinicaMere, Kolicina, NabavnaCena, ProdajnaCena, ProdajnaVrednost, Rabat, ProcenatPDV, IznosPDV, Ukupno,
+                    VrednostBezRabata, UkupnoRabata);
+            }
+        }
+
+        /// <summary>
+        /// The lines of a printed invoice.
+        /// </summary>
+        public class KalkulacijaFakturaSaRabatomDataTable : DataTable
+        {
+            public KalkulacijaFakturaSaRabatomDataTable() : base("KalkulacijaFakturaSaRabatom")
+            {
+                foreach (string[] kolona in new[] { new[] { "RedniBroj", "s" }, new[] { "SifraRobe", "s" }, new[] { "NazivRobe", "s" }, new[] { "Kolicina", "d" },
+                    new[] { "JedinicaMere", "s" }, new[] { "ProdajnaCena", "d" }, new[] { "VrednostBezRabata", "d" }, new[] { "Rabat", "s" }, new[] { "UkupnoRabata", "d" },
+                    new[] { "CenaSaRabatom", "d" }, new[] { "Osnovica", "d" }, new[] { "ProcenatPDV", "s" }, new[] { "IznosPDV", "d" }, new[] { "CenaSaPDV", "d" }, new[] { "Ukupno", "d" } })
+                    Columns.Add(kolona[0], kolona[1] == "s" ? typeof(string) : typeof(decimal));
+            }
+
+            public DataRow AddKalkulacijaFakturaSaRabatomRow(string RedniBroj, string SifraRobe, string NazivRobe, decimal Kolicina, string JedinicaMere, decimal ProdajnaCena,
+                decimal VrednostBezRabata, string Rabat, decimal UkupnoRabata, decimal CenaSaRabatom, decimal Osnovica, string ProcenatPDV, decimal IznosPDV, decimal CenaSaPDV, decimal Ukupno)
+            {
+                return Rows.Add(RedniBroj, SifraRobe, NazivRobe, Kolicina, JedinicaMere, ProdajnaCena, VrednostBezRabata, Rabat, UkupnoRabata, CenaSaRabatom, Osnovica, ProcenatPDV,
+                    IznosPDV, CenaSaPDV, Ukupno);
             }
         }
     }

@@ -1,0 +1,434 @@
+using System;
+using System.Data;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using RMPCSharpMySql.NorrevexUtil;
+using RMPCSharpMySql.NorrevexUtil.Sifrarnici;
+
+namespace RMPCSharpMySql.Veleprodaja
+{
+    /// <summary>
+    /// Wholesale delivery notes (zaglavlje.Opis 'o') of the current warehouse. A note's lines
+    /// count as issued goods until they are handed over to an invoice ("Za fakturu", stored as
+    /// a nonzero ZavisniTroskovi), which only posting saves.
+    /// </summary>
+    public partial class Otpremnica : Form
+    {
+        protected MySqlDataAdapter AdapterTabeleOtpremnica;
+        protected MySqlDataAdapter AdapterTabelePoslovnihPartnera;
+        protected MySqlDataAdapter AdapterTabeleStavkiOtpremnica;
+        protected DataTable TabelaPoslovnihPartnera;
+        protected BindingSource PovezivanjeTabelePoslovnihPartnera;
+        private DataSet ds;
+        private MySqlCommand insertOtpremnica, updateOtpremnica, deleteOtpremnica;
+        private MySqlCommand insertStavke, updateStavke, deleteStavke;
+        private MySqlCommand PoslednjiBrojKalkulacije;
+        private int Prava;
+        private int TrenutnaPozicijaPovezivanja = -1;
+
+        /// <summary>
+        /// Prints speak for the program's owner rather than for the firm.
+        /// </summary>
+        protected bool Levo_podaci_korisnika_je_vlasnik { get; set; }
+
+        public Otpremnica()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The highest plain number of the warehouse's notes (?SifraMagacina).
+        /// </summary>
+        private const string cmdPoslednjiBrojOtpremnice = "SELECT COALESCE(MAX(CAST(BrojKalkulacijeFakture AS UNSIGNED)), 0) FROM zaglavlje WHERE BINARY Opis = 'o' AND idMagacin = ?SifraMagacina";
+
+        /// <summary>
+        /// Reads back the line just inserted (the insert appends " WHERE idZaglavlje=?idZaglavlje"),
+        /// so the new row gets its id and the goods' name, unit and VAT rate.
+        /// </summary>
+        private string stavkeAdapterCommand
+        {
+            get
+            {
+                return string.Format(@"SELECT s.idStavke, r.NazivRobe, j.JedinicaMere, {0} AS Procenat, r.StaraSifra, s.ZavisniTroskovi,
+    IF(COALESCE(s.ZavisniTroskovi,0.00)=0.00,0,1) AS ZaFakturu, coalesce(r.idTipRobe, 1) = 4 AS Usluga
+FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID() JOIN pdv p ON p.idPDV = r.idPDV JOIN JedinicaMere j ON j.idJedinicaMere = r.idJedinicaMere", ProcenatUZavisnostiPDVObveznistva);
+            }
+        }
+
+        /// <summary>
+        /// The VAT rate column that applies on the date of supply: "Novi procenat 1" from its date
+        /// on, in the year of that date.
+        /// </summary>
+        protected string ProcenatUZavisnostiPDVObveznistva
+        {
+            get
+            {
+                return Program.GodinaPoslovanja.Equals(Properties.Settings.Default.PDV_Novi_procenat_1.Year)
+                    && dateTimePicker2.Value >= Properties.Settings.Default.PDV_Novi_procenat_1.Date ? "p.`Novi procenat 1`" : "p.Procenat";
+            }
+        }
+
+        /// <summary>
+        /// A new note with the next number, for partner 4 (none yet): saving asks for a partner.
+        /// </summary>
+        private void NovaOtpremnica()
+        {
+            if (!UslovOSnimanju())
+                return;
+            object broj;
+            PoslednjiBrojKalkulacije.Parameters.Clear();
+            PoslednjiBrojKalkulacije.Parameters.AddWithValue("?SifraMagacina", Program.SifraMagacina);
+            try
+            {
+                conn.Open();
+                broj = Convert.ToUInt64(PoslednjiBrojKalkulacije.ExecuteScalar()) + 1;
+            }
+            finally
+            {
+                conn.Close();
+            }
+            DataRow red = TabelaOtpremnica.NewRow();
+            red["BrojKalkulacijeFakture"] = broj.ToString();
+            red["idPoslovniPartner"] = 4u;
+            red["Naziv"] = string.Empty;
+            red["Status"] = false;
+            red["idMagacin"] = Program.SifraMagacina;
+            red["Iznos"] = red["SaRabatom"] = 0.00M;
+            red["DatumDokumenta"] = red["DatumKnjizenja"] = red["DatumPrometaDobara"] = red["DatumValute"] = Program.DatumKnjizenja;
+            red["OsnovZaFakturisanje"] = red["NapomenaPDV"] = red["NapomenaGore"] = red["NapomenaDole"] = string.Empty;
+            // The new note is not a move away from an edited one, so the save check is skipped.
+            PovezivanjeOtpremnica.CurrentChanged -= new EventHandler(PovezivanjeOtpremnica_CurrentChanged);
+            try
+            {
+                TabelaOtpremnica.Rows.Add(red);
+                PovezivanjeOtpremnica.Position = PovezivanjeOtpremnica.Find("BrojKalkulacijeFakture", red["BrojKalkulacijeFakture"]);
+                TrenutnaPozicijaPovezivanja = PovezivanjeOtpremnica.Position;
+            }
+            finally
+            {
+                PovezivanjeOtpremnica.CurrentChanged += new EventHandler(PovezivanjeOtpremnica_CurrentChanged);
+            }
+            PSD();
+            PronadjiKupca(4);
+            IzracunajSume();
+            omoguciMenije(2, 1, 2, 0, 0);
+            KupacComboBox.Select();
+        }
+
+        private bool UslovOSnimanju()
+        {
+            return UslovOSnimanju(false);
+        }
+
+        /// <summary>
+        /// Unsaved changes are saved, kept for more editing (false) or dropped, as the user
+        /// answers. Dropped changes are reloaded unless the window is closing.
+        /// </summary>
+        private bool UslovOSnimanju(bool zatvaranje)
+        {
+            if (TabelaOtpremnica == null)
+                return true;
+            if (dataGridView2.CurrentRow != null && dataGridView2.CurrentRow.IsNewRow)
+                dataGridView2.CancelEdit();
+            else
+                dataGridView2.EndEdit();
+            PovezivanjeStavkiOtpremnica.EndEdit();
+            PovezivanjeOtpremnica.EndEdit();
+            if (TabelaOtpremnica.GetChanges() == null && TabelaStavkiOtpremnica.GetChanges() == null)
+                return true;
+            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
+            {
+                switch (potvrda.ShowDialog())
+                {
+                    case DialogResult.OK:
+                        return SnimiOtpremnicu();
+                    case DialogResult.Retry:
+                        return false;
+                }
+            }
+            TabelaStavkiOtpremnica.RejectChanges();
+            TabelaOtpremnica.RejectChanges();
+            if (!zatvaranje)
+                IzracunajSume();
+            return true;
+        }
+
+        /// <summary>
+        /// Posts the note: it is locked, and the lines marked "Za fakturu" are handed over to an
+        /// invoice; the others stay issued by the note.
+        /// </summary>
+        private void Rasknjizi()
+        {
+            if (PovezivanjeOtpremnica.Current == null)
+                return;
+            dataGridView2.EndEdit();
+            PovezivanjeStavkiOtpremnica.EndEdit();
+            foreach (DataRowView stavka in PovezivanjeStavkiOtpremnica)
+                if (!(stavka["ZaFakturu"] is DBNull) && Convert.ToInt64(stavka["ZaFakturu"]) == 0)
+                    stavka["ZaFakturu"] = DBNull.Value;
+            ((DataRowView)PovezivanjeOtpremnica.Current)["Status"] = true;
+            PovezivanjeOtpremnica.EndEdit();
+            if (!SnimiFakturuRasknjizeno(brojFaktureTextBox.Text))
+                TabelaOtpremnica.RejectChanges();
+        }
+
+        private void Otkljucaj()
+        {
+            if (PovezivanjeOtpremnica.Current == null)
+                return;
+            ((DataRowView)PovezivanjeOtpremnica.Current)["Status"] = false;
+            PovezivanjeOtpremnica.EndEdit();
+            if (!SnimiFakturuRasknjizeno(brojFaktureTextBox.Text))
+                TabelaOtpremnica.RejectChanges();
+        }
+
+        private static readonly string[] UnosneKolone = { "idRoba", "Kolicina", "ProdajnaCena", "CenaSaRabatom", "ZaFakturu" };
+
+        private void ZakljucavanjeForme()
+        {
+            PodesiUnos(false);
+            toolStripButton9.Text = Program.TextZaOtkljucavanje;
+            omoguciMenije(0, 0, 0, 1, 1);
+        }
+
+        private void OtkljucavanjeForme()
+        {
+            PodesiUnos(true);
+            toolStripButton9.Text = Program.TextZaRasknjizavanje;
+            omoguciMenije(1, 2, 1, 1, 2);
+        }
+
+        private void PodesiUnos(bool dozvoljen)
+        {
+            dataGridView2.AllowUserToAddRows = dozvoljen;
+            foreach (string kolona in UnosneKolone)
+                dataGridView2.Columns[kolona].ReadOnly = !dozvoljen;
+            foreach (Control polje in panelZaglavlje.Controls)
+                if (!(polje is Label))
+                    polje.Enabled = dozvoljen;
+            rabatToolStripMenuItem.Enabled = toolStripButton8.Enabled = dozvoljen;
+        }
+
+        /// <summary>
+        /// The totals of the current note in the status bar, and its lock.
+        /// </summary>
+        private void IzracunajSume()
+        {
+            decimal vrednost = 0.00M, pdv = 0.00M;
+            if (PovezivanjeOtpremnica.Current != null)
+                foreach (DataRowView stavka in PovezivanjeStavkiOtpremnica)
+                {
+                    vrednost += Program.BezbedanDecimal(stavka["Vrednost"]);
+                    pdv += Program.BezbedanDecimal(stavka["VrednostPDV"]);
+                }
+            statusBarIznos.Text = string.Format("Vrednost: {0:###,###,##0.00}   PDV: {1:###,###,##0.00}   Ukupno: {2:###,###,##0.00}", vrednost, pdv, vrednost + pdv);
+            if (PovezivanjeOtpremnica.Current == null)
+                return;
+            if (Program.BezbedanBool(((DataRowView)PovezivanjeOtpremnica.Current)["Status"]))
+                ZakljucavanjeForme();
+            else
+                OtkljucavanjeForme();
+        }
+
+        private void PronadjiKupca(uint idPartnera)
+        {
+            int pozicijaPartnera = PovezivanjeTabelePoslovnihPartnera.Find("idPoslovniPartner", idPartnera);
+            if (pozicijaPartnera >= 0)
+                PovezivanjeTabelePoslovnihPartnera.Position = pozicijaPartnera;
+        }
+
+        /// <summary>
+        /// The partner picked in the partner register (where one may also be added) becomes the
+        /// note's customer.
+        /// </summary>
+        private void PronadjiPoslovnogPartnera()
+        {
+            using (PoslovniPartneri partneri = new PoslovniPartneri(Program.ConnectionString, Program.StampatiDatumStampeFuter))
+            {
+                if (partneri.ShowDialog() != DialogResult.OK || partneri.dataGridView1.CurrentRow == null || partneri.dataGridView1.CurrentRow.IsNewRow)
+                    return;
+                string naziv = Program.BezbedanString(partneri.dataGridView1.CurrentRow.Cells["Naziv"].Value);
+                TabelaPoslovnihPartnera.Clear();
+                AdapterTabelePoslovnihPartnera.Fill(TabelaPoslovnihPartnera);
+                int pozicijaPartnera = PovezivanjeTabelePoslovnihPartnera.Find("Naziv", naziv);
+                if (pozicijaPartnera >= 0)
+                    PovezivanjeTabelePoslovnihPartnera.Position = pozicijaPartnera;
+            }
+        }
+
+        /// <summary>
+        /// The goods code column shows the id, or the old code where goods are coded by it.
+        /// </summary>
+        private void PromeniKolonuIDRoba()
+        {
+            dataGridView2.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
+        }
+
+        /// <summary>
+        /// A line already handed over to an invoice stays as it is.
+        /// </summary>
+        private void dataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex >= dataGridView2.Rows.Count)
+                return;
+            DataGridViewRow red = dataGridView2.Rows[e.RowIndex];
+            DataRowView stavka = red.IsNewRow ? null : red.DataBoundItem as DataRowView;
+            bool predata = stavka != null && stavka.Row.RowState == DataRowState.Unchanged && Program.BezbedanInt32(stavka["ZaFakturu"]) == 1;
+            if (red.ReadOnly != predata)
+                red.ReadOnly = predata;
+        }
+
+        /// <summary>
+        /// A goods code typed into a line fills in the goods' name, unit, VAT rate and wholesale
+        /// price. With quick entry on, three or more letters open the goods register on them.
+        /// </summary>
+        protected virtual void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != dataGridView2.Columns["idRoba"].Index || dataGridView2.CurrentCell == null || dataGridView2.CurrentCell.RowIndex != e.RowIndex)
+                return;
+            DataGridViewRow red = dataGridView2.Rows[e.RowIndex];
+            string sifra = Program.BezbedanString(red.Cells["idRoba"].Value).Trim();
+            if (brziUnosRobe3SlovaToolStripMenuItem.Checked && sifra.Length >= 3 && Regex.IsMatch(sifra, "[^0-9]"))
+            {
+                IzaberiRobu(e.RowIndex, sifra);
+                return;
+            }
+            try
+            {
+                MySqlCommand podaci = new MySqlCommand(string.Format(@"SELECT NazivRobe, {0} AS Procenat, JedinicaMere, ProdajnaCena, idRoba, coalesce(r.idTipRobe, 1) = 4 AS Usluga
+FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WHERE Magacin = @magacin AND {1}", ProcenatUZavisnostiPDVObveznistva,
+                    Program.TipSifriranja == 0 ? "r.idRoba = @sifra" : "r.StaraSifra LIKE @sifra"), conn);
+                podaci.Parameters.AddWithValue("@magacin", Program.SifraMagacina);
+                podaci.Parameters.AddWithValue("@sifra", sifra);
+                if (conn.State == ConnectionState.Closed)
+                    conn.Open();
+                using (MySqlDataReader rezultat = podaci.ExecuteReader())
+                {
+                    if (!rezultat.Read())
+                    {
+                        red.Cells["idRoba"].ErrorText = "Greska ta sifra ne postoji";
+                        return;
+                    }
+                    red.Cells["idRoba"].ErrorText = string.Empty;
+                    DataRowView stavka = (DataRowView)red.DataBoundItem;
+                    stavka["NazivRobe"] = rezultat.GetString(0);
+                    stavka["Procenat"] = rezultat.GetInt32(1);
+                    stavka["JedinicaMere"] = rezultat.GetString(2);
+                    stavka["ProdajnaCena"] = stavka["CenaSaRabatom"] = rezultat.GetDecimal(3);
+                    stavka["idRoba"] = rezultat.GetUInt32(4);
+                    stavka["Usluga"] = rezultat.GetBoolean(5);
+                }
+            }
+            catch (Exception ex)
+            {
+                red.Cells["idRoba"].ErrorText = "Greska u sifri robe!";
+                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
+            }
+            finally
+            {
+                if (conn.State != ConnectionState.Closed)
+                    conn.Close();
+                IzracunajSume();
+            }
+            omoguciMenije(2, 1, 2, 2, 0);
+        }
+
+        private void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && dataGridView2.AllowUserToAddRows && !dataGridView2.Rows[e.RowIndex].ReadOnly
+                && (e.ColumnIndex == dataGridView2.Columns["idRoba"].Index || e.ColumnIndex == dataGridView2.Columns["Naziv"].Index))
+                IzaberiRobu(e.RowIndex, null);
+        }
+
+        /// <summary>
+        /// The goods picked in the register go into the line's code cell, which looks them up.
+        /// </summary>
+        private void IzaberiRobu(int red, string predlog)
+        {
+            using (Roba roba = new Roba(Program.ConnectionString, Program.SifraMagacina, Program.StampatiDatumStampeFuter))
+            {
+                roba.SakrijKolonuSifraRobe(Program.TipSifriranja == 1);
+                roba.PredlogImenaRobe = predlog;
+                if (roba.ShowDialog() != DialogResult.OK || roba.dataGridView1.CurrentRow == null)
+                    return;
+                dataGridView2.CurrentCell = dataGridView2.Rows[red].Cells["idRoba"];
+                dataGridView2.BeginEdit(false);
+                dataGridView2.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
+                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["SifraRobe"].Value);
+                dataGridView2.NotifyCurrentCellDirty(true);
+                dataGridView2.EndEdit();
+            }
+        }
+
+        private void novaOtpremnicaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            NovaOtpremnica();
+        }
+
+        private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!dataGridView2.AllowUserToAddRows)
+                return;
+            dataGridView2.Select();
+            dataGridView2.CurrentCell = dataGridView2.Rows[dataGridView2.NewRowIndex].Cells["idRoba"];
+        }
+
+        private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SnimiOtpremnicu();
+        }
+
+        /// <summary>
+        /// From the lines' grid the current line is deleted, else the note.
+        /// </summary>
+        private void brisanjeDeleteToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (dataGridView2.Focused || dataGridView2.ContainsFocus)
+                ObrisiStavkuOtpremnice();
+            else
+                ObrisiOtpremnicu();
+        }
+
+        private void rabatToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OdradiRabat();
+        }
+
+        private void toolStripButton7_Click(object sender, EventArgs e)
+        {
+            SakrijPrikazi();
+        }
+
+        private void prikaziGlavniToolbarToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Prikazi(prikaziGlavniToolbarToolStripMenuItem, toolStrip1, "{0}: Glavni ToolBar vidljiv");
+        }
+
+        private void prikaziNavigacijuToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Prikazi(prikaziNavigacijuToolStripMenuItem, bindingNavigator1, "{0}: Navigacija vidljiva");
+        }
+
+        private void sakrijPrikaziStatusBarToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Prikazi(sakrijPrikaziStatusBarToolStripMenuItem, statusStrip1, "{0}: StatusBar vidljiv");
+        }
+
+        private void brziUnosRobe3SlovaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Prikazi(brziUnosRobe3SlovaToolStripMenuItem, null, "{0} - brzi unos robe");
+        }
+
+        /// <summary>
+        /// Turns a view option over and keeps it for the user (the window's Shown reads it).
+        /// </summary>
+        private void Prikazi(ToolStripMenuItem stavka, Control deo, string podesavanje)
+        {
+            stavka.Checked = !stavka.Checked;
+            if (deo != null)
+                deo.Visible = stavka.Checked;
+            Program.podaciNovo.UbaciZaTrenutnogKorisnikaNaNivouPrograma(string.Format(podesavanje, Name), stavka.Checked);
+        }
+    }
+}
