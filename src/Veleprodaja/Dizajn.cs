@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,12 +11,13 @@ namespace RMPCSharpMySql.Veleprodaja
     internal static class Dizajn
     {
         /// <summary>
-        /// A text column; a format (e.g. "N2") also right-aligns it.
+        /// A text column bound to the data column of its name (Mono's grid binds a column only by
+        /// the name it has when the data source is set); a format (e.g. "N2") also right-aligns it.
         /// </summary>
         public static DataGridViewTextBoxColumn Kolona(string ime, string naslov, int sirina, string format, bool samoCitanje)
         {
             DataGridViewTextBoxColumn kolona = new DataGridViewTextBoxColumn();
-            kolona.Name = ime;
+            kolona.Name = kolona.DataPropertyName = ime;
             kolona.HeaderText = naslov;
             kolona.Width = sirina;
             kolona.ReadOnly = samoCitanje;
@@ -27,10 +29,33 @@ namespace RMPCSharpMySql.Veleprodaja
             return kolona;
         }
 
+        /// <summary>
+        /// Binds the grid's columns to data columns of other names: pairs of column, data column.
+        /// </summary>
+        public static void Podaci(DataGridView grid, params string[] parovi)
+        {
+            for (int i = 0; i < parovi.Length; i += 2)
+                grid.Columns[parovi[i]].DataPropertyName = parovi[i + 1];
+        }
+
+        /// <summary>
+        /// Binds a grid column to another data column, rebinding the grid so that Mono's grid
+        /// follows the change.
+        /// </summary>
+        public static void Povezi(DataGridView grid, string kolona, string podatak)
+        {
+            if (grid.Columns[kolona].DataPropertyName == podatak)
+                return;
+            object izvor = grid.DataSource;
+            grid.DataSource = null;
+            grid.Columns[kolona].DataPropertyName = podatak;
+            grid.DataSource = izvor;
+        }
+
         public static DataGridViewCheckBoxColumn Kvacica(string ime, string naslov, int sirina, bool samoCitanje)
         {
             DataGridViewCheckBoxColumn kolona = new DataGridViewCheckBoxColumn();
-            kolona.Name = ime;
+            kolona.Name = kolona.DataPropertyName = ime;
             kolona.HeaderText = naslov;
             kolona.Width = sirina;
             kolona.ReadOnly = samoCitanje;
@@ -38,15 +63,18 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
-        /// A grid that is bound by the form's load: no generated columns, one row selected at a
-        /// time unless the form says otherwise.
+        /// A grid that is bound by the form's load: no generated columns. It offers no new row:
+        /// lines are added as data rows by the form's "Nova stavka" (Mono's grid loses what is
+        /// typed into its new row of a bound list).
         /// </summary>
         public static void Grid(DataGridView grid, string ime, params DataGridViewColumn[] kolone)
         {
+            grid.Width = 400;
             grid.Name = ime;
             grid.AutoGenerateColumns = false;
             grid.Dock = DockStyle.Fill;
             grid.AllowUserToDeleteRows = false;
+            grid.AllowUserToAddRows = false;
             grid.RowHeadersWidth = 24;
             grid.Columns.AddRange(kolone);
         }
@@ -72,6 +100,24 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// Mono's bound text box writes its unchanged text back when it is validated, which marks
+        /// the row modified: a row whose values are all back to the stored ones is unchanged.
+        /// </summary>
+        public static void BezLaznihIzmena(params DataTable[] tabele)
+        {
+            foreach (DataTable tabela in tabele)
+                tabela.RowChanged += (s, e) =>
+                {
+                    if (e.Action != DataRowAction.Change || e.Row.RowState != DataRowState.Modified)
+                        return;
+                    foreach (DataColumn kolona in e.Row.Table.Columns)
+                        if (kolona.Expression.Length == 0 && !e.Row[kolona, DataRowVersion.Original].Equals(e.Row[kolona]))
+                            return;
+                    e.Row.AcceptChanges();
+                };
+        }
+
+        /// <summary>
         /// A navigator that only moves through the list: documents are added and deleted by the
         /// form's own commands.
         /// </summary>
@@ -84,6 +130,27 @@ namespace RMPCSharpMySql.Veleprodaja
             navigator.AddNewItem = null;
             navigator.DeleteItem = null;
             return navigator;
+        }
+
+        /// <summary>
+        /// Adds a line to the lines' table (with the current document's id and no goods yet) and
+        /// puts the cursor on its goods code.
+        /// </summary>
+        public static void NovaStavka(DataGridView grid, DataTable stavke, object idZaglavlje)
+        {
+            DataRow stavka = stavke.NewRow();
+            stavka["idZaglavlje"] = idZaglavlje;
+            foreach (string kolona in new[] { "Kolicina", "NabavnaCena", "ProdajnaCena", "CenaSaRabatom", "ZavisniTroskovi" })
+                if (stavke.Columns.Contains(kolona) && stavke.Columns[kolona].Expression.Length == 0 && !stavke.Columns[kolona].ReadOnly)
+                    stavka[kolona] = 0.00M;
+            stavke.Rows.Add(stavka);
+            grid.Select();
+            foreach (DataGridViewRow red in grid.Rows)
+                if (red.DataBoundItem is DataRowView && ((DataRowView)red.DataBoundItem).Row == stavka)
+                {
+                    grid.CurrentCell = red.Cells["idRoba"];
+                    grid.BeginEdit(true);
+                }
         }
 
         /// <summary>
@@ -117,6 +184,13 @@ namespace RMPCSharpMySql.Veleprodaja
                 forma.MainMenuStrip = (MenuStrip)trake[0];
             forma.ClientSize = new Size(1000, 640);
             forma.MinimumSize = new Size(640, 420);
+            SplitContainer podela = sadrzaj as SplitContainer;
+            if (podela != null)
+            {
+                podela.Size = forma.ClientSize;
+                podela.FixedPanel = FixedPanel.Panel1;
+                podela.SplitterDistance = 340;
+            }
             forma.StartPosition = FormStartPosition.CenterScreen;
         }
     }

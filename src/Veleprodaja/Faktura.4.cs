@@ -132,6 +132,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             AdapterIzlaznihFaktura.Fill(TabelaIzlaznihFaktura);
             AdapterTabelePoslovnihPartnera.Fill(TabelaPoslovnihPartnera);
             AdapterStavkiIzlaznihFaktura.Fill(TabelaStavkiIzlaznihFaktura);
+            Dizajn.BezLaznihIzmena(TabelaIzlaznihFaktura, TabelaStavkiIzlaznihFaktura);
             TabelaStavkiIzlaznihFaktura.Columns.Add("IznosRabata", typeof(decimal), "ProdajnaCena-CenaSaRabatom");
             TabelaStavkiIzlaznihFaktura.Columns.Add("UkupnoRabata", typeof(decimal), "(ProdajnaCena-CenaSaRabatom)*Kolicina");
 
@@ -150,14 +151,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             PovezivanjeTabelePoslovnihPartnera = new BindingSource(TabelaPoslovnihPartnera, null);
 
             dataGridView1.DataSource = PovezivanjeIzlaznihFaktura;
-            foreach (string kolona in new[] { "BrojKalkulacijeFakture", "DatumDokumenta", "Kupac", "Status" })
-                dataGridView1.Columns[kolona].DataPropertyName = kolona;
-            dataGridView2.DataSource = PovezivanjeStavkiIzlaznihFaktura;
             dataGridView2.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
-            foreach (string[] kolona in new[] { new[] { "Naziv", "NazivRobe" }, new[] { "Kolicina", "Kolicina" }, new[] { "JedinicaMere", "JedinicaMere" },
-                new[] { "ProdajnaCena", "ProdajnaCena" }, new[] { "CenaSaRabatom", "CenaSaRabatom" }, new[] { "IznosRabata", "IznosRabata" }, new[] { "UkupnoRabata", "UkupnoRabata" },
-                new[] { "ProdajnaVrednost", "Vrednost" }, new[] { "PDV", "VrednostPDV" }, new[] { "ProcenatPDV", "Procenat" }, new[] { "Usluga", "Usluga" } })
-                dataGridView2.Columns[kolona[0]].DataPropertyName = kolona[1];
+            dataGridView2.DataSource = PovezivanjeStavkiIzlaznihFaktura;
             if (!Program.PDVObveznik)
                 dataGridView2.Columns["PDV"].Visible = dataGridView2.Columns["ProcenatPDV"].Visible = false;
             bindingNavigator1.BindingSource = PovezivanjeIzlaznihFaktura;
@@ -254,7 +249,6 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
 
         private void PodesiUnos(bool dozvoljen)
         {
-            dataGridView2.AllowUserToAddRows = dozvoljen;
             foreach (string kolona in UnosneKolone)
                 dataGridView2.Columns[kolona].ReadOnly = !dozvoljen;
             foreach (Control polje in panelZaglavlje.Controls)
@@ -418,7 +412,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         /// </summary>
         private void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || !dataGridView2.AllowUserToAddRows || (e.ColumnIndex != idRoba.Index && e.ColumnIndex != Naziv.Index))
+            if (e.RowIndex < 0 || idRoba.ReadOnly || (e.ColumnIndex != idRoba.Index && e.ColumnIndex != Naziv.Index))
                 return;
             using (SifrarnikRobe = new Roba(Program.ConnectionString, SifraMagacinaZaPrikaz, Program.StampatiDatumStampeFuter))
             {
@@ -435,6 +429,16 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         }
 
         /// <summary>
+        /// Drops the lines left without goods (Mono's grid adds one as soon as its new row is
+        /// current).
+        /// </summary>
+        private void UkloniPrazneStavke()
+        {
+            foreach (DataRow prazna in TabelaStavkiIzlaznihFaktura.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
+                prazna.Delete();
+        }
+
+        /// <summary>
         /// Unsaved changes are saved, kept for more editing (false) or dropped, as the user
         /// answers.
         /// </summary>
@@ -447,6 +451,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             else
                 dataGridView2.EndEdit();
             PovezivanjeStavkiIzlaznihFaktura.EndEdit();
+            UkloniPrazneStavke();
             PovezivanjeIzlaznihFaktura.EndEdit();
             if (TabelaIzlaznihFaktura.GetChanges() == null && TabelaStavkiIzlaznihFaktura.GetChanges() == null)
                 return true;
@@ -520,8 +525,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
                         dataGridView2.CurrentCell = celija;
                         return false;
                     }
-            foreach (DataRow stavka in TabelaStavkiIzlaznihFaktura.Select("idRoba IS NULL"))
-                stavka.Delete();
+            UkloniPrazneStavke();
             IzracunajSume();
             decimal vrednost = Program.BezbedanDecimal(TabelaStavkiIzlaznihFaktura.Compute("SUM(Vrednost)", string.Empty));
             if (Program.BezbedanDecimal(faktura["Iznos"]) != vrednost)
@@ -650,7 +654,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         /// </summary>
         private void Rabat()
         {
-            if (!dataGridView2.AllowUserToAddRows)
+            if (idRoba.ReadOnly)
                 return;
             dataGridView2.EndEdit();
             using (Unos_vrednosti unos = new Unos_vrednosti())
@@ -817,10 +821,9 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
 
         private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!dataGridView2.AllowUserToAddRows)
+            if (PovezivanjeIzlaznihFaktura.Current == null || idRoba.ReadOnly)
                 return;
-            dataGridView2.Select();
-            dataGridView2.CurrentCell = dataGridView2.Rows[dataGridView2.NewRowIndex].Cells["idRoba"];
+            Dizajn.NovaStavka(dataGridView2, TabelaStavkiIzlaznihFaktura, IDZaglavlje);
         }
 
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)

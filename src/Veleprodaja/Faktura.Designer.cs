@@ -144,6 +144,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.Usluga = Dizajn.Kvacica("Usluga", "Usluga", 45, true);
             Dizajn.Grid(this.dataGridView2, "dataGridView2", this.RedniBroj, this.idRoba, this.Naziv, this.Kolicina, this.JedinicaMere, this.ProdajnaCena,
                 this.CenaSaRabatom, this.IznosRabata, this.UkupnoRabata, this.ProdajnaVrednost, this.ProcenatPDV, this.PDV, this.Usluga);
+            Dizajn.Podaci(this.dataGridView2, "Naziv", "NazivRobe", "ProdajnaVrednost", "Vrednost", "PDV", "VrednostPDV", "ProcenatPDV", "Procenat");
             this.dataGridView2.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView2_CellValueChanged);
             this.dataGridView2.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView2_CellFormatting);
             this.dataGridView2.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView2_CellDoubleClick);

@@ -24,8 +24,8 @@ namespace RMPCSharpMySql.Veleprodaja
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
              {
                 dataGridViewStavke.Focus();
-                // The grid must already have at least one row, or Rows[0] throws.
-                dataGridViewStavke.CurrentCell = dataGridViewStavke.Rows[0].Cells[1];
+                if (dataGridViewStavke.Rows.Count > 0)
+                    dataGridViewStavke.CurrentCell = dataGridViewStavke.Rows[0].Cells[1];
                 XmlReader reader = XmlReader.Create(openFileDialog1.FileName);
                 {
                     {
@@ -231,10 +231,10 @@ namespace RMPCSharpMySql.Veleprodaja
                             }
                              if (reader.NodeType == XmlNodeType.Element && reader.Name == "Roba")
                              {
-                                // AddNew appends a row. Setting Position to Count lands on that
-                                // last row because BindingSource clamps out-of-range positions, so
-                                // CurrentRow below is the new line.
-                                PovezivanjeStavkiUlaznihFaktura.AddNew();
+                                // A line is appended to the table. Setting Position to Count lands
+                                // on that last row because BindingSource clamps out-of-range
+                                // positions, so CurrentRow below is the new line.
+                                TabelaStavkiUlazneFakture.Rows.Add(TabelaStavkiUlazneFakture.NewRow());
                                 PovezivanjeStavkiUlaznihFaktura.Position = PovezivanjeStavkiUlaznihFaktura.Count;
                                 kataloskiBroj = reader.GetAttribute(0);
                                 barKod = reader.GetAttribute(1);
@@ -331,14 +331,8 @@ namespace RMPCSharpMySql.Veleprodaja
                             redUFakturi["ProdajnaVrednost"] = Convert.ToDecimal(redUFakturi["IznosPDV"]) + Convert.ToDecimal(redUFakturi["ProdajnaVrednostBezPDV"]);
                             dataGridViewStavke.CurrentRow.Cells["ProdajnaVrednost"].Value = Convert.ToDecimal(redUFakturi["IznosPDV"]) + Convert.ToDecimal(redUFakturi["ProdajnaVrednostBezPDV"]);
                         }
-                         // Selects row 0, the row focused before the import, and deletes the
-                         // selected rows from the grid.
-                         dataGridViewStavke.Focus();
-                        dataGridViewStavke.Rows[0].Selected = true;
-                        foreach (DataGridViewRow row in dataGridViewStavke.SelectedRows)
-                         {
-                            dataGridViewStavke.Rows.RemoveAt(row.Index);
-                        }
+                         // Lines left without goods are dropped.
+                         UkloniPrazneStavke();
                          reader1.Close();
                         reader.Close();
                         // Totals are recomputed only after all lines are final.

@@ -99,7 +99,6 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
 
         private void PodesiUnos(bool dozvoljen)
         {
-            dataGridViewStavke.AllowUserToAddRows = dozvoljen;
             foreach (string kolona in UnosneKolone)
                 dataGridViewStavke.Columns[kolona].ReadOnly = !dozvoljen;
             foreach (Control polje in panelZaglavlje.Controls)
@@ -108,6 +107,16 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
             toolStripComboBox1.Enabled = dozvoljen;
             toolStripButtonNovaStavka.Enabled = unosNoveStavkeToolStripMenuItem.Enabled = dozvoljen;
             uvozIzXMLaToolStripMenuItem.Enabled = dozvoljen;
+        }
+
+        /// <summary>
+        /// Drops the lines left without goods (Mono's grid adds one as soon as its new row is
+        /// current).
+        /// </summary>
+        private void UkloniPrazneStavke()
+        {
+            foreach (DataRow prazna in TabelaStavkiUlazneFakture.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
+                prazna.Delete();
         }
 
         /// <summary>
@@ -123,6 +132,7 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
             else
                 dataGridViewStavke.EndEdit();
             PovezivanjeStavkiUlaznihFaktura.EndEdit();
+            UkloniPrazneStavke();
             PovezivanjeKalkulacije.EndEdit();
             if (TabelaUlaznihFaktura.GetChanges() == null && TabelaStavkiUlazneFakture.GetChanges() == null)
                 return true;
@@ -180,7 +190,7 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
 
         private void PromeniKolonuIDRoba()
         {
-            dataGridViewStavke.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
+            Dizajn.Povezi(dataGridViewStavke, "idRoba", Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra");
         }
 
         /// <summary>
@@ -313,7 +323,7 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
         /// </summary>
         private void dataGridViewStavke_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || !dataGridViewStavke.AllowUserToAddRows || (dataGridViewStavke.Columns[e.ColumnIndex].Name != "idRoba" && dataGridViewStavke.Columns[e.ColumnIndex].Name != "Naziv"))
+            if (e.RowIndex < 0 || dataGridViewStavke.Columns["idRoba"].ReadOnly || (dataGridViewStavke.Columns[e.ColumnIndex].Name != "idRoba" && dataGridViewStavke.Columns[e.ColumnIndex].Name != "Naziv"))
                 return;
             using (Roba roba = new Roba(Program.ConnectionString, Program.SifraMagacina, Program.StampatiDatumStampeFuter))
             {
@@ -341,14 +351,15 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
 
         private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!dataGridViewStavke.AllowUserToAddRows)
+            if (PovezivanjeKalkulacije.Current == null || dataGridViewStavke.Columns["idRoba"].ReadOnly)
                 return;
-            dataGridViewStavke.Select();
-            dataGridViewStavke.CurrentCell = dataGridViewStavke.Rows[dataGridViewStavke.NewRowIndex].Cells["idRoba"];
+            Dizajn.NovaStavka(dataGridViewStavke, TabelaStavkiUlazneFakture, ID_Zaglavlje);
         }
 
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            dataGridViewStavke.EndEdit();
+            UkloniPrazneStavke();
             SnimiFakturu();
         }
 
@@ -364,7 +375,7 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
         }
 
         /// <summary>
-        /// Locks the costing (saved first) or unlocks it.
+        /// Locks the costing (saved first), so that it counts in the stock, or unlocks it.
         /// </summary>
         private void rasknjiziOtkljucajToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -374,7 +385,9 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
             if (!zakljucana && (TabelaUlaznihFaktura.GetChanges() != null || TabelaStavkiUlazneFakture.GetChanges() != null) && !SnimiFakturu())
                 return;
             ((DataRowView)PovezivanjeKalkulacije.Current)["Status"] = !zakljucana;
-            if (!SnimiFakturu(zakljucana))
+            if (SnimiFakturu(zakljucana))
+                Azuriraj_kolicine(false);
+            else
                 TabelaUlaznihFaktura.RejectChanges();
             OsvezavanjePrikaza();
         }
@@ -425,6 +438,19 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
         {
             automatskoOsvezavanjeSifrarnikaRobeToolStripMenuItem.Checked = !automatskoOsvezavanjeSifrarnikaRobeToolStripMenuItem.Checked;
             Program.podaciNovo.UbaciZaTrenutnogKorisnikaNaNivouPrograma("Automatsko osvezavanje sifrarnika robe", automatskoOsvezavanjeSifrarnikaRobeToolStripMenuItem.Checked);
+        }
+
+        /// <summary>
+        /// After KalkulacijaUlazRobe_Load, which ends by reloading the lines: the line asked for
+        /// is found again.
+        /// </summary>
+        private void Kalkulacija_Load(object sender, EventArgs e)
+        {
+            if (TabelaUlaznihFaktura == null)
+                return;
+            Dizajn.BezLaznihIzmena(TabelaUlaznihFaktura, TabelaStavkiUlazneFakture);
+            if (TrebaPronaciOdredjenuKalkulaciju)
+                PronadjiOdredjenuKalkulaciju(IDKalkulacije, IDRobe);
         }
 
         private void Kalkulacija_FormClosed(object sender, FormClosedEventArgs e)

@@ -127,6 +127,7 @@ namespace RMPCSharpMySql.Veleprodaja
             Dizajn.Grid(this.dataGridViewZaglavlje, "dataGridViewZaglavlje", Dizajn.Kolona("DatumDokumenta", "Datum", 75, "dd.MM.yyyy", true),
                 Dizajn.Kolona("BrojKalkulacijeFakture", "Broj", 50, null, true), Dizajn.Kolona("Dobavljac", "Dobavljač", 130, null, true),
                 Dizajn.Kolona("BrojFaktureDobavljaca", "Faktura dobavljača", 90, null, true), Dizajn.Kvacica("Status", "Zaključana", 40, true));
+            Dizajn.Podaci(this.dataGridViewZaglavlje, "Dobavljac", "Naziv", "BrojFaktureDobavljaca", "BrojDokumenta");
             this.dataGridViewZaglavlje.AllowUserToAddRows = false;
             this.dataGridViewZaglavlje.MultiSelect = false;
             this.dataGridViewZaglavlje.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -143,7 +144,9 @@ namespace RMPCSharpMySql.Veleprodaja
                 Dizajn.Kolona("Marza", "Marža po JM", 70, "N2", true), Dizajn.Kolona("RazlikaUCeni", "Razlika u ceni", 80, "N2", true),
                 Dizajn.Kolona("ProcenatPDV", "PDV %", 45, "0'%'", true), Dizajn.Kolona("ProdajnaVrednostBezPDV", "Prodajna vrednost", 90, "N2", true),
                 Dizajn.Kolona("IznosPDV", "PDV", 70, "N2", true), Dizajn.Kolona("ProdajnaVrednost", "Prodajna vrednost sa PDV-om", 100, "N2", true), usluga);
+            Dizajn.Podaci(this.dataGridViewStavke, "Naziv", "NazivRobe", "NabavnaVrednost", "Nabavna Vrednost", "ProcenatPDV", "Procenat", "ColumnUsluga", "Usluga");
             this.dataGridViewStavke.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridViewStavke_CellValueChanged);
+            this.dataGridViewStavke.DataError += (s, e) => { Console.Error.WriteLine("DATAERROR " + e.Context + " " + e.Exception); };
             this.dataGridViewStavke.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridViewStavke_CellDoubleClick);
             // 
             // panelZaglavlje: the costing's header
@@ -191,6 +194,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.Name = "Kalkulacija";
             this.Text = "Kalkulacije";
             this.Load += new EventHandler(this.KalkulacijaUlazRobe_Load);
+            this.Load += new EventHandler(this.Kalkulacija_Load);
             this.FormClosing += new FormClosingEventHandler(this.KalkulacijaUlazRobe_FormClosing);
             this.FormClosed += new FormClosedEventHandler(this.Kalkulacija_FormClosed);
             this.splitContainer1.ResumeLayout(false);

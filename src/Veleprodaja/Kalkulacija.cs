@@ -51,8 +51,10 @@ namespace RMPCSharpMySql.Veleprodaja
 					// other document type gets every option switched off.
 					if (((DataRowView)this.PovezivanjeKalkulacije.Current)["Opis"].Equals(OZNAKA_U_ZAGLAVLJU))
 					{
-						// Line editing, delete and print follow the header status column.
-						this.dataGridViewStavke.AllowUserToAddRows = Convert.ToBoolean(((DataRowView)this.PovezivanjeKalkulacije.Current)["status"]);
+						// Line editing, delete and print follow the header status column. The grid offers
+						// no new row: lines are added by "Nova stavka" (Mono's grid loses what is typed
+						// into the new row of a bound list).
+						this.dataGridViewStavke.AllowUserToAddRows = false;
 						this.toolStripButtonNovaStavka.Enabled = Convert.ToBoolean(((DataRowView)this.PovezivanjeKalkulacije.Current)["status"]);
 						this.toolStripButtonRasknjizi.Enabled = true;
 						this.toolStripButtonBrisi.Enabled = Convert.ToBoolean(((DataRowView)this.PovezivanjeKalkulacije.Current)["status"]);
@@ -301,14 +303,13 @@ namespace RMPCSharpMySql.Veleprodaja
 
 		private void ObrisiStavkuFakture()
 		{
-			// Lines can be deleted only while the grid allows new rows, which is the editable
-			// state.
-			if ((!this.dataGridViewStavke.AllowUserToAddRows))
+			// Lines can be deleted only while they can be edited (the goods code is not locked).
+			if (this.dataGridViewStavke.Columns["idRoba"].ReadOnly)
 				return;
 			DeleteDialog dd = new DeleteDialog();
 			if ((dd.ShowDialog() == DialogResult.Yes) && (this.dataGridViewStavke.CurrentRow != null) && !(this.dataGridViewStavke.CurrentRow.IsNewRow))
 			{
-				this.dataGridViewStavke.Rows.Remove(this.dataGridViewStavke.CurrentRow);
+				this.PovezivanjeStavkiUlaznihFaktura.RemoveCurrent();
 				this.toolStripButton4.Enabled = true;
 				this.snimiIzmeneCtrlSToolStripMenuItem.Enabled = true;
 			}
@@ -343,7 +344,7 @@ namespace RMPCSharpMySql.Veleprodaja
 					if (this.dataGridViewZaglavlje.CurrentRow != null && (bool)this.dataGridViewZaglavlje.CurrentRow.Cells["Status"].Value)
 						throw new Exception();
 					if (this.dataGridViewZaglavlje.CurrentRow != null)
-						this.dataGridViewZaglavlje.Rows.Remove(this.dataGridViewZaglavlje.CurrentRow);
+						this.PovezivanjeKalkulacije.RemoveCurrent();
 					this.dataGridViewZaglavlje.CommitEdit(DataGridViewDataErrorContexts.Commit);
 					this.PovezivanjeKalkulacije.EndEdit();
 					// Only rows in deleted state are sent, so other pending header edits are not
@@ -400,7 +401,8 @@ namespace RMPCSharpMySql.Veleprodaja
 			bool uspelo = false;
 			if (!otkljucavanje)
 			{
-				foreach (DataGridViewRow io in this.dataGridViewStavke.Rows)
+				// A copy of the rows, as Mono's row collection may not change while it is walked.
+				foreach (DataGridViewRow io in new System.Collections.ArrayList(this.dataGridViewStavke.Rows))
 				{
 					// Rows without an idRoba are dropped before saving, and any cell with error
 					// text stops the save with the focus moved to that cell. Unlocking skips both

@@ -70,6 +70,16 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         }
 
         /// <summary>
+        /// Drops the lines left without goods (Mono's grid adds one as soon as its new row is
+        /// current).
+        /// </summary>
+        private void UkloniPrazneStavke()
+        {
+            foreach (DataRow prazna in TabelaStavkiOtpremnica.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
+                prazna.Delete();
+        }
+
+        /// <summary>
         /// A new note with the next number, for partner 4 (none yet): saving asks for a partner.
         /// </summary>
         private void NovaOtpremnica()
@@ -134,6 +144,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
             else
                 dataGridView2.EndEdit();
             PovezivanjeStavkiOtpremnica.EndEdit();
+            UkloniPrazneStavke();
             PovezivanjeOtpremnica.EndEdit();
             if (TabelaOtpremnica.GetChanges() == null && TabelaStavkiOtpremnica.GetChanges() == null)
                 return true;
@@ -164,6 +175,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
                 return;
             dataGridView2.EndEdit();
             PovezivanjeStavkiOtpremnica.EndEdit();
+            UkloniPrazneStavke();
             foreach (DataRowView stavka in PovezivanjeStavkiOtpremnica)
                 if (!(stavka["ZaFakturu"] is DBNull) && Convert.ToInt64(stavka["ZaFakturu"]) == 0)
                     stavka["ZaFakturu"] = DBNull.Value;
@@ -201,7 +213,6 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
 
         private void PodesiUnos(bool dozvoljen)
         {
-            dataGridView2.AllowUserToAddRows = dozvoljen;
             foreach (string kolona in UnosneKolone)
                 dataGridView2.Columns[kolona].ReadOnly = !dozvoljen;
             foreach (Control polje in panelZaglavlje.Controls)
@@ -262,7 +273,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         /// </summary>
         private void PromeniKolonuIDRoba()
         {
-            dataGridView2.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
+            Dizajn.Povezi(dataGridView2, "idRoba", Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra");
         }
 
         /// <summary>
@@ -336,7 +347,7 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WH
 
         private void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && dataGridView2.AllowUserToAddRows && !dataGridView2.Rows[e.RowIndex].ReadOnly
+            if (e.RowIndex >= 0 && !dataGridView2.Columns["idRoba"].ReadOnly && !dataGridView2.Rows[e.RowIndex].ReadOnly
                 && (e.ColumnIndex == dataGridView2.Columns["idRoba"].Index || e.ColumnIndex == dataGridView2.Columns["Naziv"].Index))
                 IzaberiRobu(e.RowIndex, null);
         }
@@ -361,6 +372,15 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WH
             }
         }
 
+        /// <summary>
+        /// After the tables are loaded (Otpremnica_Load).
+        /// </summary>
+        private void Otpremnica_PosleUcitavanja(object sender, EventArgs e)
+        {
+            if (TabelaOtpremnica != null)
+                Dizajn.BezLaznihIzmena(TabelaOtpremnica, TabelaStavkiOtpremnica);
+        }
+
         private void novaOtpremnicaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             NovaOtpremnica();
@@ -368,14 +388,15 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WH
 
         private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!dataGridView2.AllowUserToAddRows)
+            if (PovezivanjeOtpremnica.Current == null || dataGridView2.Columns["idRoba"].ReadOnly)
                 return;
-            dataGridView2.Select();
-            dataGridView2.CurrentCell = dataGridView2.Rows[dataGridView2.NewRowIndex].Cells["idRoba"];
+            Dizajn.NovaStavka(dataGridView2, TabelaStavkiOtpremnica, ((DataRowView)PovezivanjeOtpremnica.Current)["idZaglavlje"]);
         }
 
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            dataGridView2.EndEdit();
+            UkloniPrazneStavke();
             SnimiOtpremnicu();
         }
 

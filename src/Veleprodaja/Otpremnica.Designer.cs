@@ -131,6 +131,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.Status = Dizajn.Kvacica("Status", "Rasknjižena", 40, true);
             this.Kupac = Dizajn.Kolona("Kupac", "Kupac", 140, null, true);
             Dizajn.Grid(this.dataGridView1, "dataGridView1", this.BrojKalkulacijeFakture, this.DatumDokumenta, this.Status, this.Kupac);
+            Dizajn.Podaci(this.dataGridView1, "Kupac", "Naziv");
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.MultiSelect = false;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -157,6 +158,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.ColumnUsluga.Visible = false;
             Dizajn.Grid(this.dataGridView2, "dataGridView2", this.idRoba, this.Naziv, this.JedinicaMere, this.Kolicina, this.ProdajnaCena, this.CenaSaRabatom,
                 this.IznosRabata, this.UkupnoRabata, this.ProdajnaVrednost, this.ProcenatPDV, this.PDV, this.ZaFakturu, this.ZavisniTroskovi, this.ColumnUsluga);
+            Dizajn.Podaci(this.dataGridView2, "Naziv", "NazivRobe", "PDV", "VrednostPDV", "ProdajnaVrednost", "Vrednost", "ProcenatPDV", "Procenat", "ColumnUsluga", "Usluga");
             this.dataGridView2.CellEndEdit += new DataGridViewCellEventHandler(this.dataGridView2_CellEndEdit);
             this.dataGridView2.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView2_CellValueChanged);
             this.dataGridView2.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView2_CellFormatting);
@@ -221,6 +223,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.Name = "Otpremnica";
             this.Text = "Otpremnice";
             this.Load += new EventHandler(this.Otpremnica_Load);
+            this.Load += new EventHandler(this.Otpremnica_PosleUcitavanja);
             this.Shown += new EventHandler(this.Otpremnica_Shown);
             this.FormClosing += new FormClosingEventHandler(this.Otpremnica_FormClosing);
             this.FormClosed += new FormClosedEventHandler(this.Otpremnica_FormClosed);

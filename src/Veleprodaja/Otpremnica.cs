@@ -638,7 +638,7 @@ namespace RMPCSharpMySql.Veleprodaja
             {
                 if (dataGridView2.CurrentRow != null && !dataGridView2.CurrentRow.IsNewRow)
                 {
-                    dataGridView2.Rows.Remove(dataGridView2.CurrentRow);
+                    PovezivanjeStavkiOtpremnica.RemoveCurrent();
                 }
                 toolStripButton2.Enabled = true;
             }
@@ -661,7 +661,7 @@ namespace RMPCSharpMySql.Veleprodaja
                     {
                         string value = (string)dataGridView1.CurrentRow.Cells["BrojKalkulacijeFakture"].Value;
 
-                        dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+                        PovezivanjeOtpremnica.RemoveCurrent();
 
                         // Only the deleted note rows are sent to the database. AcceptChanges then
                         // clears the pending state so the next save does not send them again.

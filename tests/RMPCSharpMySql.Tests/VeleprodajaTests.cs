@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using RMPCSharpMySql.NorrevexUtil;
+using RMPCSharpMySql.NorrevexUtil.Stampe;
+using RMPCSharpMySql.Veleprodaja;
+using Xunit;
+
+namespace RMPCSharpMySql.Tests
+{
+    /// <summary>
+    /// The wholesale documents in the demo firm's wholesale warehouse (1): costings, invoices
+    /// and delivery notes, driven through their menus and grids as a user does. The demo goods
+    /// there: 1 "Demo roba" (VAT 0%, price 50), 2 "Druga demo roba" (10%, price 10), 3 a service;
+    /// partner 5 "Poslovni Partner" (PIB 1234567890).
+    /// </summary>
+    [Collection("Baza")]
+    public class VeleprodajaTests
+    {
+        private static string Baza_ { get { return "`" + Baza.DemoBaza + "`."; } }
+
+        private static void Sesija()
+        {
+            Baza.Pripremi();
+            GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 1, null);
+        }
+
+        private static void Zavrsi()
+        {
+            GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
+        }
+
+        private static T Polje<T>(object forma, string ime)
+        {
+            for (Type t = forma.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo polje = t.GetField(ime, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (polje != null)
+                    return (T)polje.GetValue(forma);
+            }
+            throw new MissingFieldException(ime);
+        }
+
+        private static void Klik(object forma, string ime)
+        {
+            Polje<ToolStripItem>(forma, ime).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static T Otvori<T>(T forma) where T : Form
+        {
+            forma.Show();
+            Application.DoEvents();
+            return forma;
+        }
+
+        /// <summary>
+        /// Types a value into a cell, as the user does, and leaves it.
+        /// </summary>
+        private static void Unesi(DataGridView grid, int red, string kolona, object vrednost)
+        {
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[red].Cells[kolona];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = Convert.ToString(vrednost, System.Globalization.CultureInfo.CurrentCulture);
+            grid.NotifyCurrentCellDirty(true);
+            grid.EndEdit();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A new line (the form's "Nova stavka" command) with goods code and the given cells.
+        /// </summary>
+        private static void Stavka(Form forma, string grid, string novaStavka, params object[] vrednosti)
+        {
+            Klik(forma, novaStavka);
+            DataGridView stavke = Polje<DataGridView>(forma, grid);
+            int red = stavke.CurrentCell.RowIndex;
+            for (int i = 0; i < vrednosti.Length; i += 2)
+                Unesi(stavke, red, (string)vrednosti[i], vrednosti[i + 1]);
+        }
+
+        private static void Kupac(ComboBox kupac, string naziv)
+        {
+            kupac.SelectedIndex = kupac.FindStringExact(naziv);
+            Application.DoEvents();
+        }
+
+        private static decimal Zaliha(uint idRoba)
+        {
+            return Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = " + idRoba));
+        }
+
+        private static void AzurirajZalihe()
+        {
+            Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; " + Program.kolicinaNaZalihamaUpdate(1));
+        }
+
+        private static object Zaglavlje(string kolona, uint id)
+        {
+            return Baza.Skalar("SELECT " + kolona + " FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id);
+        }
+
+        /// <summary>
+        /// The print preview a job shows: its report's parameters and the rows of its table
+        /// Tabela, taken by Odgovor (an answer for Odgovori) before it closes the preview.
+        /// </summary>
+        private sealed class Pregled
+        {
+            public string Tabela;
+            public IDictionary<string, object> Parametri;
+            public int Redova = -1;
+
+            public void Odgovor(Form prikaz)
+            {
+                ReportDocument izvestaj = (ReportDocument)((crStampa)prikaz).crystalReportViewer1.ReportSource;
+                Parametri = new Dictionary<string, object>(izvestaj.ParameterValues);
+                Redova = izvestaj.DataSource.Tables[Tabela].Rows.Count;
+                prikaz.DialogResult = DialogResult.OK;
+            }
+        }
+
+        [Fact]
+        public void GlavniProzorNudiDokumenteUMagacinuVeleprodaje()
+        {
+            Sesija();
+            try
+            {
+                using (GlavnaForma glavna = new GlavnaForma(null))
+                {
+                    typeof(GlavnaForma).GetMethod("PodesiMeni", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(glavna, null);
+                    ToolStripMenuItem promene = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene");
+                    foreach (string stavka in new[] { "Kalkulacije", "Fakture", "Otpremnice" })
+                        promene.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == stavka).PerformClick();
+                    Assert.Equal(new[] { typeof(Kalkulacija), typeof(Faktura), typeof(Otpremnica) }, glavna.MdiChildren.Select(f => f.GetType()));
+                    foreach (Form forma in glavna.MdiChildren)
+                        forma.Close();
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
+        [Fact]
+        public void BrojeviDokumenataRedomIPoUzorku()
+        {
+            Sesija();
+            try
+            {
+                int redni;
+                Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; INSERT INTO zaglavlje (idPoslovniPartner, BrojKalkulacijeFakture, Opis, DatumValute, idMagacin, idMagacin2) VALUES "
+                    + "(5, 'R7/26', 'r', CURDATE(), 1, 1), (5, 'R12/26', 'r', CURDATE(), 1, 1), (5, '40', 'r', CURDATE(), 1, 1), (5, 'R3/25', 'r', CURDATE(), 1, 1), (5, '99', 'r', CURDATE(), 2, 2)");
+                Assert.Equal("41", FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "r", "R7/26", false, 1, out redni));
+                Assert.Equal(41, redni);
+                Assert.Equal("R13/26", FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "r", "R0/26", true, 1, out redni));
+                Assert.Equal("1", FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "R", string.Empty, false, 1, out redni));
+                DataTable tipovi = FunkcijeBaze.TipoviPrometa(Kalkulacija.OZNAKA_U_ZAGLAVLJU, null, null, Program.ConnectionString);
+                Assert.Equal(new[] { 4, 5, 6, 7, 8, 9 }, tipovi.Rows.Cast<DataRow>().Select(r => (int)r["ID"]));
+            }
+            finally
+            {
+                Baza.Izvrsi("DELETE FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = 'r'");
+                Zavrsi();
+            }
+        }
+
+        /// <summary>
+        /// A new costing of supplier 5 with goods 1 (10 at 40, dependent costs 5, sale price 50)
+        /// and 2 (4 at 8, sale price 12), saved; its id.
+        /// </summary>
+        private static uint NovaKalkulacija(Kalkulacija kalkulacija)
+        {
+            Klik(kalkulacija, "toolStripButtonNova");
+            Kupac(Polje<ComboBox>(kalkulacija, "comboBoxDobavljac"), "Poslovni Partner");
+            Stavka(kalkulacija, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "1", "Kolicina", 10, "NabavnaCena", 40, "ZavisniTroskovi", 5, "ProdajnaCena", 50);
+            Stavka(kalkulacija, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "2", "Kolicina", 4, "NabavnaCena", 8, "ProdajnaCena", 12);
+            Klik(kalkulacija, "toolStripButton4");
+            return Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'U'"));
+        }
+
+        [Fact]
+        public void KalkulacijaSaDveStavkeSeSnimaZakljucavaStampaIMenjaZalihe()
+        {
+            Sesija();
+            try
+            {
+                AzurirajZalihe();
+                decimal roba1 = Zaliha(1), roba2 = Zaliha(2);
+                uint id;
+                Pregled pregled = new Pregled { Tabela = "zaglavlje" };
+                using (Odgovori odgovori = new Odgovori(pregled.Odgovor))
+                {
+                    using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                    {
+                        id = NovaKalkulacija(kalkulacija);
+                        DataGridView stavke = Polje<DataGridView>(kalkulacija, "dataGridViewStavke");
+                        Assert.Equal(2, stavke.Rows.Count);
+                        // 50 - 40 - 5/10; 500 - 400 - 5; VAT 10% of 4 x 12.
+                        Assert.Equal(9.5m, Convert.ToDecimal(stavke.Rows[0].Cells["Marza"].Value));
+                        Assert.Equal(95m, Convert.ToDecimal(stavke.Rows[0].Cells["RazlikaUCeni"].Value));
+                        Assert.Equal(4.8m, Convert.ToDecimal(stavke.Rows[1].Cells["IznosPDV"].Value));
+                    }
+                    Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                    Assert.Equal(548m, Convert.ToDecimal(Zaglavlje("Iznos", id)));
+                    Assert.Equal("1:10.000:40.00:5.00:50.00:500.00:0.00,2:4.000:8.00:0.00:12.00:52.80:4.80", Baza.Skalar("SELECT GROUP_CONCAT(CONCAT_WS(':', idRoba, Kolicina, NabavnaCena, ZavisniTroskovi, ProdajnaCena, ProdajnaVrednost, IznosPDV) ORDER BY idStavke) FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id));
+
+                    using (Kalkulacija kalkulacija = Otvori(new Kalkulacija(id, 2)))
+                    {
+                        DataGridView stavke = Polje<DataGridView>(kalkulacija, "dataGridViewStavke");
+                        Assert.Equal(new[] { "Demo roba", "Druga demo roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
+                        Assert.Equal("Poslovni Partner", Polje<ComboBox>(kalkulacija, "comboBoxDobavljac").Text);
+                        Assert.Equal(1, Polje<BindingSource>(kalkulacija, "PovezivanjeStavkiUlaznihFaktura").Position);
+                        Assert.Equal(1, stavke.CurrentRow.Index);
+                        Klik(kalkulacija, "toolStripButtonRasknjizi");
+                        Assert.True((bool)Zaglavlje("Status", id));
+                        Assert.True(stavke.Columns["Kolicina"].ReadOnly);
+                        Klik(kalkulacija, "toolStripButtonStampa");
+                        Assert.Equal("KALKULACIJA " + Zaglavlje("BrojKalkulacijeFakture", id), pregled.Parametri["brojDokumenta"]);
+                        Assert.Equal("Poslovni Partner", pregled.Parametri["desnoObveznik"]);
+                        Assert.Equal(2, pregled.Redova);
+                        Assert.Equal(roba1 + 10, Zaliha(1));
+                        Assert.Equal(roba2 + 4, Zaliha(2));
+                    }
+                    Assert.Equal(new[] { "Štampa kalkulacije" }, odgovori.Dijalozi);
+                }
+            }
+            finally { Zavrsi(); }
+        }
+    }
+}
