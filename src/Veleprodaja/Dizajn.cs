@@ -133,6 +133,24 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// Writes the header fields that show another value than the document's into it: Mono
+        /// writes a field's value only when the field is validated, not when the document is saved.
+        /// </summary>
+        public static void UpisiPolja(Control zaglavlje)
+        {
+            foreach (Control polje in zaglavlje.Controls)
+                foreach (Binding veza in polje.DataBindings)
+                {
+                    if (veza.BindingManagerBase == null || veza.BindingManagerBase.Position < 0)
+                        continue;
+                    object uPolju = polje.GetType().GetProperty(veza.PropertyName).GetValue(polje, null);
+                    object uDokumentu = ((DataRowView)veza.BindingManagerBase.Current)[veza.BindingMemberInfo.BindingField];
+                    if (Convert.ToString(uPolju) != Convert.ToString(uDokumentu))
+                        veza.WriteValue();
+                }
+        }
+
+        /// <summary>
         /// Adds a line to the lines' table (with the current document's id and no goods yet) and
         /// puts the cursor on its goods code.
         /// </summary>
@@ -147,10 +165,7 @@ namespace RMPCSharpMySql.Veleprodaja
             grid.Select();
             foreach (DataGridViewRow red in grid.Rows)
                 if (red.DataBoundItem is DataRowView && ((DataRowView)red.DataBoundItem).Row == stavka)
-                {
                     grid.CurrentCell = red.Cells["idRoba"];
-                    grid.BeginEdit(true);
-                }
         }
 
         /// <summary>

@@ -446,6 +446,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         {
             if (TabelaIzlaznihFaktura == null)
                 return true;
+            Dizajn.UpisiPolja(panelZaglavlje);
             if (dataGridView2.CurrentRow != null && dataGridView2.CurrentRow.IsNewRow)
                 dataGridView2.CancelEdit();
             else
@@ -503,6 +504,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         /// </summary>
         private bool SnimiFakturu()
         {
+            Dizajn.UpisiPolja(panelZaglavlje);
             if (dataGridView2.CurrentRow != null && dataGridView2.CurrentRow.IsNewRow)
                 dataGridView2.CancelEdit();
             else

@@ -231,10 +231,10 @@ namespace RMPCSharpMySql.Veleprodaja
                             }
                              if (reader.NodeType == XmlNodeType.Element && reader.Name == "Roba")
                              {
-                                // A line is appended to the table. Setting Position to Count lands
-                                // on that last row because BindingSource clamps out-of-range
-                                // positions, so CurrentRow below is the new line.
-                                TabelaStavkiUlazneFakture.Rows.Add(TabelaStavkiUlazneFakture.NewRow());
+                                // A line is appended to the table and made the grid's current row.
+                                // Setting Position to Count lands on that last row because
+                                // BindingSource clamps out-of-range positions.
+                                Dizajn.NovaStavka(dataGridViewStavke, TabelaStavkiUlazneFakture, ID_Zaglavlje);
                                 PovezivanjeStavkiUlaznihFaktura.Position = PovezivanjeStavkiUlaznihFaktura.Count;
                                 kataloskiBroj = reader.GetAttribute(0);
                                 barKod = reader.GetAttribute(1);

@@ -127,6 +127,7 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
         {
             if (TabelaUlaznihFaktura == null)
                 return true;
+            Dizajn.UpisiPolja(panelZaglavlje);
             if (dataGridViewStavke.CurrentRow != null && dataGridViewStavke.CurrentRow.IsNewRow)
                 dataGridViewStavke.CancelEdit();
             else
@@ -359,6 +360,7 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
         {
             dataGridViewStavke.EndEdit();
+            Dizajn.UpisiPolja(panelZaglavlje);
             UkloniPrazneStavke();
             SnimiFakturu();
         }
@@ -381,6 +383,7 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
         {
             if (PovezivanjeKalkulacije.Current == null)
                 return;
+            Dizajn.UpisiPolja(panelZaglavlje);
             bool zakljucana = Program.BezbedanBool(((DataRowView)PovezivanjeKalkulacije.Current)["Status"]);
             if (!zakljucana && (TabelaUlaznihFaktura.GetChanges() != null || TabelaStavkiUlazneFakture.GetChanges() != null) && !SnimiFakturu())
                 return;

@@ -139,6 +139,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         {
             if (TabelaOtpremnica == null)
                 return true;
+            Dizajn.UpisiPolja(panelZaglavlje);
             if (dataGridView2.CurrentRow != null && dataGridView2.CurrentRow.IsNewRow)
                 dataGridView2.CancelEdit();
             else
@@ -174,6 +175,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
             if (PovezivanjeOtpremnica.Current == null)
                 return;
             dataGridView2.EndEdit();
+            Dizajn.UpisiPolja(panelZaglavlje);
             PovezivanjeStavkiOtpremnica.EndEdit();
             UkloniPrazneStavke();
             foreach (DataRowView stavka in PovezivanjeStavkiOtpremnica)
@@ -396,6 +398,7 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WH
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
         {
             dataGridView2.EndEdit();
+            Dizajn.UpisiPolja(panelZaglavlje);
             UkloniPrazneStavke();
             SnimiOtpremnicu();
         }

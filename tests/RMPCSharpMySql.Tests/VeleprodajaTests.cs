@@ -230,5 +230,110 @@ namespace RMPCSharpMySql.Tests
             }
             finally { Zavrsi(); }
         }
+
+        private static IEnumerable<Control> Kontrole(Control roditelj)
+        {
+            foreach (Control kontrola in roditelj.Controls)
+            {
+                yield return kontrola;
+                foreach (Control unutra in Kontrole(kontrola))
+                    yield return unutra;
+            }
+        }
+
+        private static void Da(Form dijalog)
+        {
+            dijalog.DialogResult = DialogResult.Yes;
+        }
+
+        private static void URedu(Form dijalog)
+        {
+            dijalog.DialogResult = DialogResult.OK;
+        }
+
+        [Fact]
+        public void KalkulacijaSeBriseSamoPraznaIOtkljucana()
+        {
+            Sesija();
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(Da, URedu, Da, URedu, Da))
+                using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                {
+                    uint id = NovaKalkulacija(kalkulacija);
+                    Polje<DataGridView>(kalkulacija, "dataGridViewZaglavlje").Focus();
+                    Klik(kalkulacija, "brisanjeDeleteToolStripMenuItem");
+                    Assert.NotNull(Zaglavlje("idZaglavlje", id));
+
+                    Klik(kalkulacija, "toolStripButtonNova");
+                    uint prazna = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'U'"));
+                    Assert.Equal(4u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", prazna)));
+                    Klik(kalkulacija, "toolStripButtonRasknjizi");
+                    Polje<DataGridView>(kalkulacija, "dataGridViewZaglavlje").Focus();
+                    Klik(kalkulacija, "brisanjeDeleteToolStripMenuItem");
+                    Assert.NotNull(Zaglavlje("idZaglavlje", prazna));
+                    Klik(kalkulacija, "toolStripButtonRasknjizi");
+                    Klik(kalkulacija, "brisanjeDeleteToolStripMenuItem");
+                    Assert.Null(Zaglavlje("idZaglavlje", prazna));
+                    Assert.Equal(new[] { "Brisanje", "Info", "Brisanje", "Upozorenje", "Brisanje" }, odgovori.Dijalozi);
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
+        [Fact]
+        public void KalkulacijaIzXMLFaktureDobavljaca()
+        {
+            Sesija();
+            string xml = Path.Combine(Path.GetTempPath(), "faktura-dobavljaca-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(xml, @"<Faktura>
+  <Dobavljac PIB=""1234567890"" MB="""" />
+  <BrojFaktureDobavljaca>F-77</BrojFaktureDobavljaca>
+  <DatumFakture>02.03.2026</DatumFakture>
+  <Stavka>
+    <Roba KataloskiBroj="""" BarKod=""1234567898901"" />
+    <NazivRobe>Demo roba</NazivRobe>
+    <Kolicina>3</Kolicina>
+    <NabavnaCena>41</NabavnaCena>
+    <ProdajnaCena>55</ProdajnaCena>
+    <ZavisniTroskovi>0</ZavisniTroskovi>
+  </Stavka>
+  <Stavka>
+    <Roba KataloskiBroj=""KAT-XML"" BarKod="""" />
+    <NazivRobe>Roba iz XML-a</NazivRobe>
+    <Kolicina>2</Kolicina>
+    <NabavnaCena>100</NabavnaCena>
+    <ZavisniTroskovi>4</ZavisniTroskovi>
+  </Stavka>
+</Faktura>");
+            try
+            {
+                Action<Form> datoteka = f =>
+                {
+                    Kontrole(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = xml;
+                    ((Button)f.AcceptButton).PerformClick();
+                };
+                using (Odgovori odgovori = new Odgovori(datoteka))
+                using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                {
+                    Klik(kalkulacija, "toolStripButtonNova");
+                    Klik(kalkulacija, "uvozIzXMLaToolStripMenuItem");
+                    Klik(kalkulacija, "toolStripButton4");
+                    Assert.Single(odgovori.Dijalozi);
+                }
+                uint id = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'U'"));
+                Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                Assert.Equal("F-77", Zaglavlje("BrojDokumenta", id));
+                object nova = Baza.Skalar("SELECT idRoba FROM " + Baza_ + "roba WHERE KataloskiBroj = 'KAT-XML' AND NazivRobe = 'Roba iz XML-a' AND Magacin = 1");
+                Assert.NotNull(nova);
+                // The new goods' sale price is taken from the purchase price.
+                Assert.Equal("1:3.000:41.00:55.00:0.00," + nova + ":2.000:100.00:100.00:4.00", Baza.Skalar("SELECT GROUP_CONCAT(CONCAT_WS(':', idRoba, Kolicina, NabavnaCena, ProdajnaCena, ZavisniTroskovi) ORDER BY idStavke) FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id));
+            }
+            finally
+            {
+                File.Delete(xml);
+                Zavrsi();
+            }
+        }
     }
 }
