@@ -256,7 +256,6 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
                     polje.Enabled = dozvoljen;
             toolStripComboBox1.Enabled = dozvoljen;
             unosNoveStavkeToolStripMenuItem.Enabled = toolStripButtonNovaSt.Enabled = dozvoljen;
-            brisanjeDeleteToolStripMenuItem.Enabled = toolStripButtonBrisi.Enabled = dozvoljen;
             rabatToolStripMenuItem.Enabled = toolStripButton8.Enabled = dozvoljen;
         }
 
@@ -482,6 +481,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             DataRow faktura = TabelaIzlaznihFaktura.NewRow();
             faktura["BrojKalkulacijeFakture"] = FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, OZNAKA_U_ZAGLAVLJU, brojFaktureTextBox.Text, false, SifraMagacinaZaPrikaz, out redniBroj);
             faktura["BrojZaSortiranje"] = redniBroj;
+            // 0 until the invoice is stored (IDZaglavlje reads it as "none").
+            faktura["idZaglavlje"] = 0u;
             faktura["idPoslovniPartner"] = 4u;
             faktura["Kupac"] = string.Empty;
             faktura["DatumDokumenta"] = faktura["DatumKnjizenja"] = faktura["DatumPrometaDobara"] = faktura["DatumValute"] = Program.DatumKnjizenja;

@@ -246,6 +246,11 @@ namespace RMPCSharpMySql.Tests
             dijalog.DialogResult = DialogResult.Yes;
         }
 
+        private static void Odustani(Form dijalog)
+        {
+            dijalog.DialogResult = DialogResult.Cancel;
+        }
+
         private static void URedu(Form dijalog)
         {
             dijalog.DialogResult = DialogResult.OK;
@@ -332,6 +337,160 @@ namespace RMPCSharpMySql.Tests
             finally
             {
                 File.Delete(xml);
+                Zavrsi();
+            }
+        }
+
+        private static Action<Form> Rabat(decimal procenat)
+        {
+            return f =>
+            {
+                ((Unos_vrednosti)f).numericUpDown1.Value = procenat;
+                f.DialogResult = DialogResult.OK;
+            };
+        }
+
+        private static Action<Form> Sifra(string sifra)
+        {
+            return f =>
+            {
+                ((ZakljucavanjeFakturaProvera)f).SifraTextBox.Text = sifra;
+                f.DialogResult = DialogResult.OK;
+            };
+        }
+
+        /// <summary>
+        /// A new invoice for customer 5 with goods 1 (5 at 50) and 2 (3 at 10, with a 10%
+        /// discount), saved; its id.
+        /// </summary>
+        private static uint NovaFaktura(Faktura faktura)
+        {
+            Klik(faktura, "toolStripButtonNovaF");
+            Kupac(Polje<ComboBox>(faktura, "KupacComboBox"), "Poslovni Partner");
+            Stavka(faktura, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "1", "Kolicina", 5);
+            Stavka(faktura, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "2", "Kolicina", 3);
+            DataGridView stavke = faktura.dataGridView2;
+            stavke.ClearSelection();
+            stavke.Rows[1].Cells["Kolicina"].Selected = true;
+            Klik(faktura, "toolStripButton8");
+            Klik(faktura, "toolStripButtonSnimi");
+            return Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'i'"));
+        }
+
+        [Fact]
+        public void FakturaSaDveStavkeSeSnimaRasknjizavaStampaIOtkljucava()
+        {
+            Sesija();
+            try
+            {
+                AzurirajZalihe();
+                decimal roba1 = Zaliha(1), roba2 = Zaliha(2);
+                Pregled pregled = new Pregled { Tabela = "KalkulacijaFakturaSaRabatom" };
+                uint id;
+                using (Odgovori odgovori = new Odgovori(Rabat(10), pregled.Odgovor, Sifra(Program.Sifra)))
+                {
+                    using (Faktura faktura = Otvori(new Faktura()))
+                        id = NovaFaktura(faktura);
+                    Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                    // 250 + 3 x 9; VAT 10% of 27.
+                    Assert.Equal(277m, Convert.ToDecimal(Zaglavlje("Iznos", id)));
+                    Assert.Equal(279.7m, Convert.ToDecimal(Zaglavlje("SaRabatom", id)));
+                    Assert.Equal("1:5.000:50.00:50.00:250.00:0.00,2:3.000:10.00:9.00:27.00:2.70", Baza.Skalar("SELECT GROUP_CONCAT(CONCAT_WS(':', idRoba, Kolicina, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV) ORDER BY idStavke) FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id));
+                    Assert.Equal(roba1, Zaliha(1));
+
+                    using (Faktura faktura = Otvori(new Faktura(id, 0)))
+                    {
+                        Assert.Equal(new[] { "Demo roba", "Druga demo roba" }, faktura.dataGridView2.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
+                        Assert.Equal("Poslovni Partner", Polje<ComboBox>(faktura, "KupacComboBox").Text);
+                        Klik(faktura, "toolStripButtonRasknjizi");
+                        Assert.True((bool)Zaglavlje("Status", id));
+                        Assert.Equal(roba1 - 5, Zaliha(1));
+                        Assert.Equal(roba2 - 3, Zaliha(2));
+                        Klik(faktura, "toolStripButtonStampa");
+                        Assert.Equal(2, pregled.Redova);
+                        Assert.Equal("Poslovni Partner", pregled.Parametri["desnoObveznik"]);
+                        Assert.Equal(279.7m, Convert.ToDecimal(pregled.Parametri["ZaUplatuUkupno"]));
+                        Klik(faktura, "toolStripButtonRasknjizi");
+                        Assert.False((bool)Zaglavlje("Status", id));
+                        Assert.Equal(roba1, Zaliha(1));
+                    }
+                    Assert.Equal(new[] { "Rabat (%)", "Štampa fakture", "Otključavanje" }, odgovori.Dijalozi);
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
+        [Fact]
+        public void FakturaBezKupcaIRasknjizenaBrisanjeIOtkljucavanjeSeOdbijaju()
+        {
+            Sesija();
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(Rabat(0), URedu, Odustani, URedu, Sifra("pogresna"), URedu))
+                using (Faktura faktura = Otvori(new Faktura()))
+                {
+                    uint id = NovaFaktura(faktura);
+                    Klik(faktura, "toolStripButtonNovaF");
+                    Stavka(faktura, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "1", "Kolicina", 1);
+                    Klik(faktura, "toolStripButtonSnimi");
+                    Assert.Equal(id, Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'i'")));
+                    Klik(faktura, "osveziPrikazF5ToolStripMenuItem");
+
+                    BindingSource fakture = Polje<BindingSource>(faktura, "PovezivanjeIzlaznihFaktura");
+                    fakture.Position = fakture.Find("idZaglavlje", id);
+                    Application.DoEvents();
+                    Assert.Equal(id, Convert.ToUInt32(((DataRowView)fakture.Current)["idZaglavlje"]));
+                    Klik(faktura, "toolStripButtonRasknjizi");
+                    Polje<DataGridView>(faktura, "dataGridView1").Focus();
+                    Klik(faktura, "brisanjeDeleteToolStripMenuItem");
+                    Klik(faktura, "toolStripButtonRasknjizi");
+                    Assert.Equal(new[] { "Rabat (%)", "Greška", "Snimanje podešavanja", "Upozorenje", "Otključavanje", "Upozorenje" }, odgovori.Dijalozi);
+                    Assert.True((bool)Zaglavlje("Status", id));
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
+        /// <summary>
+        /// Opened from a received advance of customer 5 (1200 with VAT, 1000 without, tied to the
+        /// demo invoice 1), the invoice screen offers the customer's posted invoices, shows the
+        /// advance against the invoice, and hands the chosen one back.
+        /// </summary>
+        [Fact]
+        public void FakturaUPovezivanjuSaAvansomVracaIzabraneFakture()
+        {
+            Sesija();
+            uint avans = Convert.ToUInt32(Baza.Skalar("USE `" + Baza.DemoBaza + "`; INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, BrojKalkulacijeFakture, Opis, Status, DatumValute, idMagacin, idMagacin2) VALUES (5, CURDATE(), 'A1', 'a', 1, CURDATE(), 1, 1); SELECT LAST_INSERT_ID();"));
+            try
+            {
+                Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; INSERT INTO stavkeavansa (idZaglavlje, NazivStavkeAvansa, IznosStavkeSaPDV, ProcenatPDV, IznosPDV, IznosStavkeBezPDV, idZaglavlje2) VALUES ("
+                    + avans + ", 'Avans', 1200, 20, 200, 1000, 1); INSERT INTO vezaavansa (idZaglavlje1, idZaglavlje2) VALUES (" + avans + ", 1);");
+                using (Odgovori odgovori = new Odgovori())
+                using (Faktura faktura = new Faktura { PozvanIzAvansa = true, IdZaglavljeOdAvansaZaPovezivanje = avans })
+                {
+                    Otvori(faktura);
+                    BindingSource fakture = Polje<BindingSource>(faktura, "PovezivanjeIzlaznihFaktura");
+                    Assert.All(fakture.Cast<DataRowView>(), f => Assert.True((bool)f["Status"] && (uint)f["idPoslovniPartner"] == 5));
+                    fakture.Position = fakture.Find("idZaglavlje", 1u);
+                    DataGridView spisak = Polje<DataGridView>(faktura, "dataGridView1");
+                    spisak.ClearSelection();
+                    spisak.Rows[fakture.Position].Selected = true;
+                    Application.DoEvents();
+
+                    Assert.Equal(new object[] { 1u, 0u, 0.00m, 5025.00m, false, "1" }, Assert.Single(faktura.IzabraniDokumenti));
+                    Assert.Equal(avans.ToString(), faktura.KomplementarniIzabraniIDZaglavljeString);
+                    ListView rekapitulacija = Polje<ListView>(faktura, "listView1");
+                    Assert.True(Polje<GroupBox>(faktura, "groupBox4").Visible);
+                    // 5025 of goods less the advance's 1000.
+                    Assert.Equal((4025m).ToString("N2"), rekapitulacija.Items[5].SubItems[1].Text);
+                    Klik(faktura, "poveziSaAvansom");
+                    Assert.Equal(DialogResult.OK, faktura.DialogResult);
+                    Assert.Empty(odgovori.Dijalozi);
+                }
+            }
+            finally
+            {
+                Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; DELETE FROM vezaavansa WHERE idZaglavlje1 = " + avans + "; DELETE FROM stavkeavansa WHERE idZaglavlje = " + avans + "; DELETE FROM zaglavlje WHERE idZaglavlje = " + avans + ";");
                 Zavrsi();
             }
         }
