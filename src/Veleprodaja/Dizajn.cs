@@ -118,6 +118,42 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// Mono's grid bound through a relation keeps an edited cell's value in the cell and does
+        /// not write it into the line: this writes it there, before the grid's other handlers of
+        /// the change run, and shows the line's values again once the edit's handlers are done
+        /// (they may set it otherwise).
+        /// </summary>
+        public static void UpisujUStavke(DataGridView grid)
+        {
+            grid.CellEndEdit += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.RowIndex >= grid.Rows.Count || !(grid.Rows[e.RowIndex].DataBoundItem is DataRowView))
+                    return;
+                DataRowView stavka = (DataRowView)grid.Rows[e.RowIndex].DataBoundItem;
+                foreach (DataGridViewCell celija in grid.Rows[e.RowIndex].Cells)
+                {
+                    string podatak = celija.OwningColumn.DataPropertyName;
+                    if (podatak.Length > 0 && stavka.Row.Table.Columns.Contains(podatak) && Convert.ToString(celija.Value) != Convert.ToString(stavka[podatak]))
+                        celija.Value = stavka[podatak];
+                }
+            };
+            grid.CellValueChanged += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(grid.Rows[e.RowIndex].DataBoundItem is DataRowView))
+                    return;
+                DataRowView stavka = (DataRowView)grid.Rows[e.RowIndex].DataBoundItem;
+                string podatak = grid.Columns[e.ColumnIndex].DataPropertyName;
+                if (podatak.Length == 0 || !stavka.Row.Table.Columns.Contains(podatak) || stavka.Row.Table.Columns[podatak].ReadOnly)
+                    return;
+                object vrednost = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                vrednost = vrednost == null || vrednost is DBNull || (vrednost is string && ((string)vrednost).Length == 0) ? DBNull.Value
+                    : Convert.ChangeType(vrednost, stavka.Row.Table.Columns[podatak].DataType, System.Globalization.CultureInfo.CurrentCulture);
+                if (!stavka[podatak].Equals(vrednost))
+                    stavka[podatak] = vrednost;
+            };
+        }
+
+        /// <summary>
         /// A navigator that only moves through the list: documents are added and deleted by the
         /// form's own commands.
         /// </summary>
@@ -152,16 +188,23 @@ namespace RMPCSharpMySql.Veleprodaja
 
         /// <summary>
         /// Adds a line to the lines' table (with the current document's id and no goods yet) and
-        /// puts the cursor on its goods code.
+        /// puts the cursor on its goods code. Lines shown through a relation of the documents'
+        /// binding (dokumenti) are shown again, as Mono's relation view misses a row added to the
+        /// table.
         /// </summary>
-        public static void NovaStavka(DataGridView grid, DataTable stavke, object idZaglavlje)
+        public static void NovaStavka(DataGridView grid, DataTable stavke, object idZaglavlje, BindingSource dokumenti = null)
         {
+            grid.EndEdit();
+            if (grid.DataSource is BindingSource)
+                ((BindingSource)grid.DataSource).EndEdit();
             DataRow stavka = stavke.NewRow();
             stavka["idZaglavlje"] = idZaglavlje;
             foreach (string kolona in new[] { "Kolicina", "NabavnaCena", "ProdajnaCena", "CenaSaRabatom", "ZavisniTroskovi" })
                 if (stavke.Columns.Contains(kolona) && stavke.Columns[kolona].Expression.Length == 0 && !stavke.Columns[kolona].ReadOnly)
                     stavka[kolona] = 0.00M;
             stavke.Rows.Add(stavka);
+            if (dokumenti != null)
+                dokumenti.CurrencyManager.Refresh();
             grid.Select();
             foreach (DataGridViewRow red in grid.Rows)
                 if (red.DataBoundItem is DataRowView && ((DataRowView)red.DataBoundItem).Row == stavka)

@@ -237,8 +237,9 @@ namespace RMPCSharpMySql.Veleprodaja
 				// the current header, and follow it as the header changes.
 				PovezivanjeStavkiOtpremnica.DataMember="FK_Zaglavlje";
 				// Sorting by idStavke keeps items in insertion order. Rows that are new and not
-				// yet saved have no server id until they are saved.
-				PovezivanjeStavkiOtpremnica.Sort="idStavke";
+				// yet saved have no server id until they are saved. Mono can't sort a list bound
+				// through a relation; there the items keep the order they are loaded and added in.
+				try { PovezivanjeStavkiOtpremnica.Sort="idStavke"; } catch (ArgumentException) { }
 
 
 				// With AutoGenerateColumns off, only the designer columns mapped below show data.

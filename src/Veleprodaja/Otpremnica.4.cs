@@ -100,6 +100,8 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
             }
             DataRow red = TabelaOtpremnica.NewRow();
             red["BrojKalkulacijeFakture"] = broj.ToString();
+            // 0 until the note is stored; its lines follow the stored id (the relation cascades).
+            red["idZaglavlje"] = 0u;
             red["idPoslovniPartner"] = 4u;
             red["Naziv"] = string.Empty;
             red["Status"] = false;
@@ -392,7 +394,7 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WH
         {
             if (PovezivanjeOtpremnica.Current == null || dataGridView2.Columns["idRoba"].ReadOnly)
                 return;
-            Dizajn.NovaStavka(dataGridView2, TabelaStavkiOtpremnica, ((DataRowView)PovezivanjeOtpremnica.Current)["idZaglavlje"]);
+            Dizajn.NovaStavka(dataGridView2, TabelaStavkiOtpremnica, ((DataRowView)PovezivanjeOtpremnica.Current)["idZaglavlje"], PovezivanjeOtpremnica);
         }
 
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)

@@ -160,6 +160,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 this.IznosRabata, this.UkupnoRabata, this.ProdajnaVrednost, this.ProcenatPDV, this.PDV, this.ZaFakturu, this.ZavisniTroskovi, this.ColumnUsluga);
             Dizajn.Podaci(this.dataGridView2, "Naziv", "NazivRobe", "PDV", "VrednostPDV", "ProdajnaVrednost", "Vrednost", "ProcenatPDV", "Procenat", "ColumnUsluga", "Usluga");
             this.dataGridView2.CellEndEdit += new DataGridViewCellEventHandler(this.dataGridView2_CellEndEdit);
+            Dizajn.UpisujUStavke(this.dataGridView2);
             this.dataGridView2.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView2_CellValueChanged);
             this.dataGridView2.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView2_CellFormatting);
             this.dataGridView2.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView2_DataError);

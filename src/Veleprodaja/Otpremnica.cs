@@ -94,10 +94,12 @@ namespace RMPCSharpMySql.Veleprodaja
                             if (dgvr.Cells[dgvc.Index].Value is DBNull)
                             {
                                 // DBNull cells are overwritten in the grid: false for Boolean
-                                // columns, otherwise a value built by the type's first
-                                // constructor. The casts and conversions below then do not fail on
-                                // empty cells.
-                                dgvr.Cells[dgvc.Index].Value = (dgvr.Cells[dgvc.Index].ValueType.Name == "Boolean") ? false : dgvr.Cells[dgvc.Index].ValueType.GetConstructors()[0].Invoke(new object[1]);
+                                // columns, otherwise the type's empty value (0, or "" for text;
+                                // Mono lists a type's constructors in another order, and gives the
+                                // cells of a bound column no type, so the data column's is taken).
+                                // The casts and conversions below then do not fail on empty cells.
+                                Type tip = dgvr.Cells[dgvc.Index].ValueType == typeof(object) ? TabelaStavkiOtpremnica.Columns[dgvc.DataPropertyName].DataType : dgvr.Cells[dgvc.Index].ValueType;
+                                dgvr.Cells[dgvc.Index].Value = (tip.Name == "Boolean") ? false : tip == typeof(string) ? (object)string.Empty : Activator.CreateInstance(tip);
                             }
                         }
 
@@ -612,8 +614,9 @@ namespace RMPCSharpMySql.Veleprodaja
             foreach (DataRow dr in TabelaStavkiOtpremnica.Select(string.Empty, "idStavke", DataViewRowState.Added | DataViewRowState.ModifiedCurrent))
             {
                 // A ZaFakturu value of 0 is treated as empty. Any other value means the item is
-                // booked to an invoice and cannot be saved through this path.
-                if (dr["ZaFakturu"] is long && (long)dr["ZaFakturu"] == 0)
+                // booked to an invoice and cannot be saved through this path. The server may give
+                // the flag as a long or an int.
+                if (!(dr["ZaFakturu"] is DBNull) && Convert.ToInt64(dr["ZaFakturu"]) == 0)
                 {
                     dr["ZaFakturu"] = DBNull.Value;
                 }

@@ -494,5 +494,126 @@ namespace RMPCSharpMySql.Tests
                 Zavrsi();
             }
         }
+
+        /// <summary>
+        /// A new delivery note for customer 5 with goods 1 (2 at 50) and 2 (3 at 10), saved; its id.
+        /// </summary>
+        private static uint NovaOtpremnica(Otpremnica otpremnica)
+        {
+            Klik(otpremnica, "toolStripButtonNova");
+            Kupac(Polje<ComboBox>(otpremnica, "KupacComboBox"), "Poslovni Partner");
+            Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "1", "Kolicina", 2);
+            Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "2", "Kolicina", 3);
+            Klik(otpremnica, "toolStripButton2");
+            return Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'o'"));
+        }
+
+        [Fact]
+        public void OtpremnicaSaDveStavkeIzdajeRobuDajeRabatRasknjizavaSeIStampa()
+        {
+            Sesija();
+            ProdajneCeneKolicine kolicine = Program.ReagovanjaNaPromeneKolicine;
+            // Goods may be issued below the stock (the price and stock checks have their own test).
+            Program.ReagovanjaNaPromeneKolicine = ProdajneCeneKolicine.Nista;
+            try
+            {
+                AzurirajZalihe();
+                decimal roba1 = Zaliha(1), roba2 = Zaliha(2);
+                Pregled pregled = new Pregled { Tabela = "Otpremnica" };
+                uint id;
+                using (Odgovori odgovori = new Odgovori(Rabat(20), pregled.Odgovor))
+                {
+                    using (Otpremnica otpremnica = Otvori(new Otpremnica()))
+                        id = NovaOtpremnica(otpremnica);
+                    Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                    Assert.Equal("1:2.000:50.00:50.00:,2:3.000:10.00:10.00:", Baza.Skalar("SELECT GROUP_CONCAT(CONCAT_WS(':', idRoba, Kolicina, ProdajnaCena, CenaSaRabatom, COALESCE(ZavisniTroskovi, '')) ORDER BY idStavke) FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id));
+                    // The note issues its goods as soon as it is saved.
+                    Assert.Equal(roba1 - 2, Zaliha(1));
+                    Assert.Equal(roba2 - 3, Zaliha(2));
+
+                    using (Otpremnica otpremnica = new Otpremnica())
+                    {
+                        otpremnica.PostaviDokumentIRobu(id, 2);
+                        Otvori(otpremnica);
+                        DataGridView stavke = Polje<DataGridView>(otpremnica, "dataGridView2");
+                        Assert.Equal(new[] { "Demo roba", "Druga demo roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
+                        Assert.Equal(1, Polje<BindingSource>(otpremnica, "PovezivanjeStavkiOtpremnica").Position);
+                        stavke.Focus();
+                        stavke.ClearSelection();
+                        stavke.Rows[0].Cells["Kolicina"].Selected = true;
+                        Klik(otpremnica, "toolStripButton8");
+                        Assert.Equal(40m, Convert.ToDecimal(stavke.Rows[0].Cells["CenaSaRabatom"].Value));
+                        Assert.Equal(80m, Convert.ToDecimal(stavke.Rows[0].Cells["ProdajnaVrednost"].Value));
+                        Klik(otpremnica, "toolStripButton2");
+                        Klik(otpremnica, "toolStripButton9");
+                        Assert.True((bool)Zaglavlje("Status", id));
+                        Klik(otpremnica, "toolStripButton4");
+                        Assert.Equal(2, pregled.Redova);
+                        Assert.Equal("OTPREMNICA", pregled.Parametri["brojDokumenta"]);
+                        Assert.Equal("Poslovni Partner", pregled.Parametri["desnoObveznik"]);
+                    }
+                    Assert.Equal(new[] { "Unos vrednosti", "Stampa otpremnice" }, odgovori.Dijalozi);
+                }
+                Assert.Equal(40m, Convert.ToDecimal(Baza.Skalar("SELECT CenaSaRabatom FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id + " AND idRoba = 1")));
+            }
+            finally
+            {
+                Program.ReagovanjaNaPromeneKolicine = kolicine;
+                Zavrsi();
+            }
+        }
+
+        /// <summary>
+        /// Where a changed price or a quantity over the stock is not allowed, the catalogue price
+        /// comes back and the quantity becomes 0; a note without a customer is not saved; a note
+        /// with lines is not deleted, an empty one is, and the invoice made from it loses its mark.
+        /// </summary>
+        [Fact]
+        public void OtpremnicaProveraCeneIZalihaKupacIBrisanje()
+        {
+            Sesija();
+            ProdajneCeneKolicine cene = Program.ReagovanjaNaPromeneProdajneCene, kolicine = Program.ReagovanjaNaPromeneKolicine;
+            Program.ReagovanjaNaPromeneProdajneCene = Program.ReagovanjaNaPromeneKolicine = ProdajneCeneKolicine.NeDozvoliti;
+            try
+            {
+                AzurirajZalihe();
+                decimal zaliha = Zaliha(2);
+                using (Odgovori odgovori = new Odgovori(URedu, URedu, Da, URedu, Da))
+                using (Otpremnica otpremnica = Otvori(new Otpremnica()))
+                {
+                    Klik(otpremnica, "toolStripButtonNova");
+                    string broj = Polje<TextBox>(otpremnica, "brojFaktureTextBox").Text;
+                    Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "2", "ProdajnaCena", 99, "Kolicina", zaliha + 1);
+                    DataGridView stavke = Polje<DataGridView>(otpremnica, "dataGridView2");
+                    Assert.Equal(10m, Convert.ToDecimal(stavke.Rows[0].Cells["ProdajnaCena"].Value));
+                    Assert.Equal(0m, Convert.ToDecimal(stavke.Rows[0].Cells["Kolicina"].Value));
+                    Klik(otpremnica, "toolStripButton2");
+                    Assert.Null(Baza.Skalar("SELECT idZaglavlje FROM " + Baza_ + "zaglavlje WHERE Opis = 'o' AND BrojKalkulacijeFakture = '" + broj + "'"));
+
+                    Kupac(Polje<ComboBox>(otpremnica, "KupacComboBox"), "Poslovni Partner");
+                    Klik(otpremnica, "toolStripButton2");
+                    uint id = Convert.ToUInt32(Baza.Skalar("SELECT idZaglavlje FROM " + Baza_ + "zaglavlje WHERE Opis = 'o' AND BrojKalkulacijeFakture = '" + broj + "'"));
+                    Baza.Izvrsi("UPDATE " + Baza_ + "zaglavlje SET BrojDokumenta = 'O" + broj + "' WHERE idZaglavlje = 5");
+                    Polje<DataGridView>(otpremnica, "dataGridView1").Focus();
+                    Klik(otpremnica, "toolStripButton3");
+                    Assert.NotNull(Zaglavlje("idZaglavlje", id));
+                    stavke.Focus();
+                    Klik(otpremnica, "toolStripButton3");
+                    Klik(otpremnica, "toolStripButton2");
+                    Polje<DataGridView>(otpremnica, "dataGridView1").Focus();
+                    Klik(otpremnica, "toolStripButton3");
+                    Assert.Null(Zaglavlje("idZaglavlje", id));
+                    Assert.Equal(DBNull.Value, Zaglavlje("BrojDokumenta", 5));
+                    Assert.Equal(new[] { "Upozorenje", "Greska", "Brisanje", "Info", "Brisanje" }, odgovori.Dijalozi);
+                }
+            }
+            finally
+            {
+                Program.ReagovanjaNaPromeneProdajneCene = cene;
+                Program.ReagovanjaNaPromeneKolicine = kolicine;
+                Baza.Izvrsi("UPDATE " + Baza_ + "zaglavlje SET BrojDokumenta = '' WHERE idZaglavlje = 5");
+                Zavrsi();
+            }
+        }
     }
 }
