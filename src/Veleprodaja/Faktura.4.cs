@@ -418,12 +418,10 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
                 SifrarnikRobe.SakrijKolonuSifraRobe(Program.TipSifriranja == 1);
                 if (SifrarnikRobe.ShowDialog() != DialogResult.OK || SifrarnikRobe.dataGridView1.CurrentRow == null)
                     return;
-                dataGridView2.CurrentCell = dataGridView2.Rows[e.RowIndex].Cells["idRoba"];
-                dataGridView2.BeginEdit(false);
-                dataGridView2.CurrentCell.Value = Program.TipSifriranja == 0 ? SifrarnikRobe.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
-                    : Program.BezbedanString(SifrarnikRobe.dataGridView1.CurrentRow.Cells["SifraRobe"].Value);
-                dataGridView2.NotifyCurrentCellDirty(true);
                 dataGridView2.EndEdit();
+                dataGridView2.CurrentCell = dataGridView2.Rows[e.RowIndex].Cells["idRoba"];
+                dataGridView2.CurrentCell.Value = Program.TipSifriranja == 0 ? SifrarnikRobe.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
+                    : Program.BezbedanString(SifrarnikRobe.dataGridView1.CurrentRow.Cells["StaraSifra"].Value);
             }
         }
 

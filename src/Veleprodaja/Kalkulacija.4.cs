@@ -331,12 +331,10 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
                 roba.SakrijKolonuSifraRobe(Program.TipSifriranja == 1);
                 if (roba.ShowDialog() != DialogResult.OK || roba.dataGridView1.CurrentRow == null)
                     return;
-                dataGridViewStavke.CurrentCell = dataGridViewStavke.Rows[e.RowIndex].Cells["idRoba"];
-                dataGridViewStavke.BeginEdit(false);
-                dataGridViewStavke.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
-                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["SifraRobe"].Value);
-                dataGridViewStavke.NotifyCurrentCellDirty(true);
                 dataGridViewStavke.EndEdit();
+                dataGridViewStavke.CurrentCell = dataGridViewStavke.Rows[e.RowIndex].Cells["idRoba"];
+                dataGridViewStavke.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
+                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["StaraSifra"].Value);
             }
         }
 
@@ -409,7 +407,9 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WH
                 return;
             DataRowView kalkulacija = (DataRowView)PovezivanjeKalkulacije.Current;
             DataSet podaci = new DataSet("Kalkulacija");
-            podaci.Tables.Add(TabelaStavkiUlazneFakture.Copy());
+            DataTable stavke = TabelaStavkiUlazneFakture.Copy();
+            stavke.TableName = "stavke";
+            podaci.Tables.Add(stavke);
             izvestaj.SetDataSource(podaci);
             izvestaj.SetParameterValue("brojDokumenta", "KALKULACIJA " + kalkulacija["BrojKalkulacijeFakture"]);
             izvestaj.SetParameterValue("desnoObveznik", kalkulacija["Naziv"]);

@@ -367,12 +367,10 @@ FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WH
                 roba.PredlogImenaRobe = predlog;
                 if (roba.ShowDialog() != DialogResult.OK || roba.dataGridView1.CurrentRow == null)
                     return;
-                dataGridView2.CurrentCell = dataGridView2.Rows[red].Cells["idRoba"];
-                dataGridView2.BeginEdit(false);
-                dataGridView2.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
-                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["SifraRobe"].Value);
-                dataGridView2.NotifyCurrentCellDirty(true);
                 dataGridView2.EndEdit();
+                dataGridView2.CurrentCell = dataGridView2.Rows[red].Cells["idRoba"];
+                dataGridView2.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
+                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["StaraSifra"].Value);
             }
         }
 

@@ -191,7 +191,7 @@ namespace RMPCSharpMySql.Tests
                 AzurirajZalihe();
                 decimal roba1 = Zaliha(1), roba2 = Zaliha(2);
                 uint id;
-                Pregled pregled = new Pregled { Tabela = "zaglavlje" };
+                Pregled pregled = new Pregled { Tabela = "stavke" };
                 using (Odgovori odgovori = new Odgovori(pregled.Odgovor))
                 {
                     using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))

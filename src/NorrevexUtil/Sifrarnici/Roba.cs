@@ -24,7 +24,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Sifrarnici
         {
             InitializeComponent();
             // The VAT rate shows as its percent ("20%").
-            MySqlDataAdapter adapter = new MySqlDataAdapter(@"SELECT idRoba, SifraRobe, NazivRobe, idJedinicaMere, CONCAT(p.Procenat, '%') AS PDV, MaloprodajnaCena, idTipRobe AS TipRobe
+            MySqlDataAdapter adapter = new MySqlDataAdapter(@"SELECT idRoba, SifraRobe, StaraSifra, NazivRobe, idJedinicaMere, CONCAT(p.Procenat, '%') AS PDV, MaloprodajnaCena, idTipRobe AS TipRobe
 FROM roba JOIN pdv p USING(idPDV) WHERE Magacin = @Magacin ORDER BY NazivRobe", connectionString);
             adapter.SelectCommand.Parameters.AddWithValue("@Magacin", magacin);
             adapter.Fill(TabelaRobe);
@@ -111,7 +111,7 @@ FROM roba JOIN pdv p USING(idPDV) WHERE Magacin = @Magacin ORDER BY NazivRobe", 
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
                 Kolona("idRoba", "Šifra", 60, true), Kolona("SifraRobe", "Šifra robe", 110, true), Kolona("NazivRobe", "Naziv", 260, true),
                 Kolona("MaloprodajnaCena", "Maloprodajna cena", 90, true), Kolona("idJedinicaMere", "idJedinicaMere", 10, false),
-                Kolona("idPDV", "PDV", 60, true), Kolona("TipRobe", "TipRobe", 10, false) });
+                Kolona("idPDV", "PDV", 60, true), Kolona("TipRobe", "TipRobe", 10, false), Kolona("StaraSifra", "StaraSifra", 10, false) });
             this.dataGridView1.Columns["idPDV"].DataPropertyName = "PDV";
             this.dataGridView1.Location = new Point(12, 30);
             this.dataGridView1.MultiSelect = false;
