@@ -249,14 +249,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
 
         private void PodesiUnos(bool dozvoljen)
         {
-            foreach (string kolona in UnosneKolone)
-                dataGridView2.Columns[kolona].ReadOnly = !dozvoljen;
-            foreach (Control polje in panelZaglavlje.Controls)
-                if (!(polje is Label))
-                    polje.Enabled = dozvoljen;
-            toolStripComboBox1.Enabled = dozvoljen;
-            unosNoveStavkeToolStripMenuItem.Enabled = toolStripButtonNovaSt.Enabled = dozvoljen;
-            rabatToolStripMenuItem.Enabled = toolStripButton8.Enabled = dozvoljen;
+            Dizajn.PodesiUnos(dozvoljen, dataGridView2, UnosneKolone, panelZaglavlje, toolStripComboBox1,
+                unosNoveStavkeToolStripMenuItem, toolStripButtonNovaSt, rabatToolStripMenuItem, toolStripButton8);
         }
 
         /// <summary>
@@ -374,98 +368,27 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
 
         private void PronadjiRobu(DataGridViewRow red, DataRowView stavka)
         {
-            try
-            {
-                MySqlCommand podaci = new MySqlCommand(string.Format(@"SELECT r.idRoba, r.NazivRobe, r.StaraSifra, j.JedinicaMere, {0} AS Procenat, r.ProdajnaCena,
-    coalesce(r.idTipRobe, 1) = 4 AS Usluga FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WHERE r.Magacin = @magacin AND {1}",
-                    ProcenatUZavisnostiPDVObveznistva, Program.TipSifriranja == 0 ? "r.idRoba = @sifra" : "r.StaraSifra LIKE @sifra"), conn);
-                podaci.Parameters.AddWithValue("@magacin", SifraMagacinaZaPrikaz);
-                podaci.Parameters.AddWithValue("@sifra", Program.BezbedanString(red.Cells["idRoba"].Value).Trim());
-                conn.Open();
-                using (MySqlDataReader roba = podaci.ExecuteReader())
-                {
-                    if (!roba.Read())
-                    {
-                        red.Cells["idRoba"].ErrorText = "Greska ta sifra ne postoji";
-                        return;
-                    }
-                    red.Cells["idRoba"].ErrorText = string.Empty;
-                    foreach (string kolona in new[] { "idRoba", "NazivRobe", "StaraSifra", "JedinicaMere", "Procenat", "Usluga", "ProdajnaCena" })
-                        stavka[kolona] = roba[kolona];
-                    stavka["CenaSaRabatom"] = stavka["ProdajnaCena"];
-                }
-            }
-            catch (Exception ex)
-            {
-                red.Cells["idRoba"].ErrorText = "Greska u sifri robe!";
-                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
-            }
-            finally
-            {
-                conn.Close();
-            }
+            DataRow roba = Dizajn.PronadjiRobu(red, SifraMagacinaZaPrikaz, ProcenatUZavisnostiPDVObveznistva);
+            if (roba == null)
+                return;
+            foreach (string kolona in new[] { "idRoba", "NazivRobe", "StaraSifra", "JedinicaMere", "Procenat", "Usluga", "ProdajnaCena" })
+                stavka[kolona] = roba[kolona];
+            stavka["CenaSaRabatom"] = stavka["ProdajnaCena"];
         }
 
-        /// <summary>
-        /// Double click on a line's goods opens the goods register to pick them.
-        /// </summary>
         private void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || idRoba.ReadOnly || (e.ColumnIndex != idRoba.Index && e.ColumnIndex != Naziv.Index))
-                return;
-            using (SifrarnikRobe = new Roba(Program.ConnectionString, SifraMagacinaZaPrikaz, Program.StampatiDatumStampeFuter))
-            {
-                SifrarnikRobe.SakrijKolonuSifraRobe(Program.TipSifriranja == 1);
-                if (SifrarnikRobe.ShowDialog() != DialogResult.OK || SifrarnikRobe.dataGridView1.CurrentRow == null)
-                    return;
-                dataGridView2.EndEdit();
-                dataGridView2.CurrentCell = dataGridView2.Rows[e.RowIndex].Cells["idRoba"];
-                dataGridView2.CurrentCell.Value = Program.TipSifriranja == 0 ? SifrarnikRobe.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
-                    : Program.BezbedanString(SifrarnikRobe.dataGridView1.CurrentRow.Cells["StaraSifra"].Value);
-            }
+            Dizajn.IzaberiRobu(dataGridView2, e, SifraMagacinaZaPrikaz);
         }
 
-        /// <summary>
-        /// Drops the lines left without goods (Mono's grid adds one as soon as its new row is
-        /// current).
-        /// </summary>
         private void UkloniPrazneStavke()
         {
-            foreach (DataRow prazna in TabelaStavkiIzlaznihFaktura.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
-                prazna.Delete();
+            Dizajn.UkloniPrazneStavke(TabelaStavkiIzlaznihFaktura);
         }
 
-        /// <summary>
-        /// Unsaved changes are saved, kept for more editing (false) or dropped, as the user
-        /// answers.
-        /// </summary>
         private bool UslovOSnimanju()
         {
-            if (TabelaIzlaznihFaktura == null)
-                return true;
-            Dizajn.UpisiPolja(panelZaglavlje);
-            if (dataGridView2.CurrentRow != null && dataGridView2.CurrentRow.IsNewRow)
-                dataGridView2.CancelEdit();
-            else
-                dataGridView2.EndEdit();
-            PovezivanjeStavkiIzlaznihFaktura.EndEdit();
-            UkloniPrazneStavke();
-            PovezivanjeIzlaznihFaktura.EndEdit();
-            if (TabelaIzlaznihFaktura.GetChanges() == null && TabelaStavkiIzlaznihFaktura.GetChanges() == null)
-                return true;
-            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
-            {
-                switch (potvrda.ShowDialog())
-                {
-                    case DialogResult.OK:
-                        return SnimiFakturu();
-                    case DialogResult.Retry:
-                        return false;
-                }
-            }
-            TabelaStavkiIzlaznihFaktura.RejectChanges();
-            TabelaIzlaznihFaktura.RejectChanges();
-            return true;
+            return TabelaIzlaznihFaktura == null || Dizajn.UslovOSnimanju(panelZaglavlje, dataGridView2, PovezivanjeIzlaznihFaktura, TabelaIzlaznihFaktura, TabelaStavkiIzlaznihFaktura, SnimiFakturu);
         }
 
         /// <summary>

@@ -99,57 +99,18 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
 
         private void PodesiUnos(bool dozvoljen)
         {
-            foreach (string kolona in UnosneKolone)
-                dataGridViewStavke.Columns[kolona].ReadOnly = !dozvoljen;
-            foreach (Control polje in panelZaglavlje.Controls)
-                if (!(polje is Label))
-                    polje.Enabled = dozvoljen;
-            toolStripComboBox1.Enabled = dozvoljen;
-            toolStripButtonNovaStavka.Enabled = unosNoveStavkeToolStripMenuItem.Enabled = dozvoljen;
-            uvozIzXMLaToolStripMenuItem.Enabled = dozvoljen;
+            Dizajn.PodesiUnos(dozvoljen, dataGridViewStavke, UnosneKolone, panelZaglavlje, toolStripComboBox1,
+                toolStripButtonNovaStavka, unosNoveStavkeToolStripMenuItem, uvozIzXMLaToolStripMenuItem);
         }
 
-        /// <summary>
-        /// Drops the lines left without goods (Mono's grid adds one as soon as its new row is
-        /// current).
-        /// </summary>
         private void UkloniPrazneStavke()
         {
-            foreach (DataRow prazna in TabelaStavkiUlazneFakture.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
-                prazna.Delete();
+            Dizajn.UkloniPrazneStavke(TabelaStavkiUlazneFakture);
         }
 
-        /// <summary>
-        /// Unsaved changes are saved, kept for more editing (false) or dropped, as the user
-        /// answers.
-        /// </summary>
         private bool UslovOSnimanju()
         {
-            if (TabelaUlaznihFaktura == null)
-                return true;
-            Dizajn.UpisiPolja(panelZaglavlje);
-            if (dataGridViewStavke.CurrentRow != null && dataGridViewStavke.CurrentRow.IsNewRow)
-                dataGridViewStavke.CancelEdit();
-            else
-                dataGridViewStavke.EndEdit();
-            PovezivanjeStavkiUlaznihFaktura.EndEdit();
-            UkloniPrazneStavke();
-            PovezivanjeKalkulacije.EndEdit();
-            if (TabelaUlaznihFaktura.GetChanges() == null && TabelaStavkiUlazneFakture.GetChanges() == null)
-                return true;
-            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
-            {
-                switch (potvrda.ShowDialog())
-                {
-                    case DialogResult.OK:
-                        return SnimiFakturu();
-                    case DialogResult.Retry:
-                        return false;
-                }
-            }
-            TabelaUlaznihFaktura.RejectChanges();
-            TabelaStavkiUlazneFakture.RejectChanges();
-            return true;
+            return TabelaUlaznihFaktura == null || Dizajn.UslovOSnimanju(panelZaglavlje, dataGridViewStavke, PovezivanjeKalkulacije, TabelaUlaznihFaktura, TabelaStavkiUlazneFakture, SnimiFakturu);
         }
 
         /// <summary>
@@ -285,57 +246,18 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
 
         private void PronadjiRobu(DataGridViewRow red, DataRowView stavka)
         {
-            try
-            {
-                MySqlCommand podaci = new MySqlCommand(@"SELECT r.idRoba, r.NazivRobe, r.StaraSifra, r.idPDV, j.JedinicaMere, p.Procenat, r.ProdajnaCena, coalesce(r.idTipRobe, 1) = 4 AS Usluga
-FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere) WHERE r.Magacin = @magacin AND "
-                    + (Program.TipSifriranja == 0 ? "r.idRoba = @sifra" : "r.StaraSifra LIKE @sifra"), conn);
-                podaci.Parameters.AddWithValue("@magacin", Program.SifraMagacina);
-                podaci.Parameters.AddWithValue("@sifra", Program.BezbedanString(red.Cells["idRoba"].Value).Trim());
-                if (conn.State == ConnectionState.Closed)
-                    conn.Open();
-                using (MySqlDataReader roba = podaci.ExecuteReader())
-                {
-                    if (!roba.Read())
-                    {
-                        red.Cells["idRoba"].ErrorText = "Greska ta sifra ne postoji";
-                        return;
-                    }
-                    red.Cells["idRoba"].ErrorText = string.Empty;
-                    foreach (string kolona in new[] { "idRoba", "NazivRobe", "StaraSifra", "idPDV", "JedinicaMere", "Procenat", "Usluga" })
-                        stavka[kolona] = roba[kolona];
-                    if (Program.BezbedanDecimal(stavka["ProdajnaCena"]) == 0)
-                        stavka["ProdajnaCena"] = roba["ProdajnaCena"];
-                }
-            }
-            catch (Exception ex)
-            {
-                red.Cells["idRoba"].ErrorText = "Greska u sifri robe!";
-                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
-            }
-            finally
-            {
-                conn.Close();
-            }
+            DataRow roba = Dizajn.PronadjiRobu(red, Program.SifraMagacina, "p.Procenat");
+            if (roba == null)
+                return;
+            foreach (string kolona in new[] { "idRoba", "NazivRobe", "StaraSifra", "idPDV", "JedinicaMere", "Procenat", "Usluga" })
+                stavka[kolona] = roba[kolona];
+            if (Program.BezbedanDecimal(stavka["ProdajnaCena"]) == 0)
+                stavka["ProdajnaCena"] = roba["ProdajnaCena"];
         }
 
-        /// <summary>
-        /// Double click on a line's goods opens the goods register to pick them.
-        /// </summary>
         private void dataGridViewStavke_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || dataGridViewStavke.Columns["idRoba"].ReadOnly || (dataGridViewStavke.Columns[e.ColumnIndex].Name != "idRoba" && dataGridViewStavke.Columns[e.ColumnIndex].Name != "Naziv"))
-                return;
-            using (Roba roba = new Roba(Program.ConnectionString, Program.SifraMagacina, Program.StampatiDatumStampeFuter))
-            {
-                roba.SakrijKolonuSifraRobe(Program.TipSifriranja == 1);
-                if (roba.ShowDialog() != DialogResult.OK || roba.dataGridView1.CurrentRow == null)
-                    return;
-                dataGridViewStavke.EndEdit();
-                dataGridViewStavke.CurrentCell = dataGridViewStavke.Rows[e.RowIndex].Cells["idRoba"];
-                dataGridViewStavke.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
-                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["StaraSifra"].Value);
-            }
+            Dizajn.IzaberiRobu(dataGridViewStavke, e, Program.SifraMagacina);
         }
 
         private void pictureBoxDobavljac_Click(object sender, EventArgs e)

@@ -70,16 +70,6 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         }
 
         /// <summary>
-        /// Drops the lines left without goods (Mono's grid adds one as soon as its new row is
-        /// current).
-        /// </summary>
-        private void UkloniPrazneStavke()
-        {
-            foreach (DataRow prazna in TabelaStavkiOtpremnica.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
-                prazna.Delete();
-        }
-
-        /// <summary>
         /// A new note with the next number, for partner 4 (none yet): saving asks for a partner.
         /// </summary>
         private void NovaOtpremnica()
@@ -128,44 +118,27 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
             KupacComboBox.Select();
         }
 
+        private void UkloniPrazneStavke()
+        {
+            Dizajn.UkloniPrazneStavke(TabelaStavkiOtpremnica);
+        }
+
         private bool UslovOSnimanju()
         {
             return UslovOSnimanju(false);
         }
 
         /// <summary>
-        /// Unsaved changes are saved, kept for more editing (false) or dropped, as the user
-        /// answers. Dropped changes are reloaded unless the window is closing.
+        /// Dropped changes leave the totals of the note as it was, unless the window is closing.
         /// </summary>
         private bool UslovOSnimanju(bool zatvaranje)
         {
             if (TabelaOtpremnica == null)
                 return true;
-            Dizajn.UpisiPolja(panelZaglavlje);
-            if (dataGridView2.CurrentRow != null && dataGridView2.CurrentRow.IsNewRow)
-                dataGridView2.CancelEdit();
-            else
-                dataGridView2.EndEdit();
-            PovezivanjeStavkiOtpremnica.EndEdit();
-            UkloniPrazneStavke();
-            PovezivanjeOtpremnica.EndEdit();
-            if (TabelaOtpremnica.GetChanges() == null && TabelaStavkiOtpremnica.GetChanges() == null)
-                return true;
-            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
-            {
-                switch (potvrda.ShowDialog())
-                {
-                    case DialogResult.OK:
-                        return SnimiOtpremnicu();
-                    case DialogResult.Retry:
-                        return false;
-                }
-            }
-            TabelaStavkiOtpremnica.RejectChanges();
-            TabelaOtpremnica.RejectChanges();
-            if (!zatvaranje)
+            bool dalje = Dizajn.UslovOSnimanju(panelZaglavlje, dataGridView2, PovezivanjeOtpremnica, TabelaOtpremnica, TabelaStavkiOtpremnica, SnimiOtpremnicu);
+            if (dalje && !zatvaranje)
                 IzracunajSume();
-            return true;
+            return dalje;
         }
 
         /// <summary>
@@ -217,12 +190,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
 
         private void PodesiUnos(bool dozvoljen)
         {
-            foreach (string kolona in UnosneKolone)
-                dataGridView2.Columns[kolona].ReadOnly = !dozvoljen;
-            foreach (Control polje in panelZaglavlje.Controls)
-                if (!(polje is Label))
-                    polje.Enabled = dozvoljen;
-            rabatToolStripMenuItem.Enabled = toolStripButton8.Enabled = dozvoljen;
+            Dizajn.PodesiUnos(dozvoljen, dataGridView2, UnosneKolone, panelZaglavlje, rabatToolStripMenuItem, toolStripButton8);
         }
 
         /// <summary>
@@ -306,72 +274,24 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
             string sifra = Program.BezbedanString(red.Cells["idRoba"].Value).Trim();
             if (brziUnosRobe3SlovaToolStripMenuItem.Checked && sifra.Length >= 3 && Regex.IsMatch(sifra, "[^0-9]"))
             {
-                IzaberiRobu(e.RowIndex, sifra);
+                Dizajn.IzaberiRobu(dataGridView2, e.RowIndex, Program.SifraMagacina, sifra);
                 return;
             }
-            try
+            DataRow roba = Dizajn.PronadjiRobu(red, Program.SifraMagacina, ProcenatUZavisnostiPDVObveznistva);
+            if (roba != null)
             {
-                MySqlCommand podaci = new MySqlCommand(string.Format(@"SELECT NazivRobe, {0} AS Procenat, JedinicaMere, ProdajnaCena, idRoba, coalesce(r.idTipRobe, 1) = 4 AS Usluga
-FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WHERE Magacin = @magacin AND {1}", ProcenatUZavisnostiPDVObveznistva,
-                    Program.TipSifriranja == 0 ? "r.idRoba = @sifra" : "r.StaraSifra LIKE @sifra"), conn);
-                podaci.Parameters.AddWithValue("@magacin", Program.SifraMagacina);
-                podaci.Parameters.AddWithValue("@sifra", sifra);
-                if (conn.State == ConnectionState.Closed)
-                    conn.Open();
-                using (MySqlDataReader rezultat = podaci.ExecuteReader())
-                {
-                    if (!rezultat.Read())
-                    {
-                        red.Cells["idRoba"].ErrorText = "Greska ta sifra ne postoji";
-                        return;
-                    }
-                    red.Cells["idRoba"].ErrorText = string.Empty;
-                    DataRowView stavka = (DataRowView)red.DataBoundItem;
-                    stavka["NazivRobe"] = rezultat.GetString(0);
-                    stavka["Procenat"] = rezultat.GetInt32(1);
-                    stavka["JedinicaMere"] = rezultat.GetString(2);
-                    stavka["ProdajnaCena"] = stavka["CenaSaRabatom"] = rezultat.GetDecimal(3);
-                    stavka["idRoba"] = rezultat.GetUInt32(4);
-                    stavka["Usluga"] = rezultat.GetBoolean(5);
-                }
+                DataRowView stavka = (DataRowView)red.DataBoundItem;
+                foreach (string kolona in new[] { "NazivRobe", "Procenat", "JedinicaMere", "ProdajnaCena", "idRoba", "Usluga" })
+                    stavka[kolona] = roba[kolona];
+                stavka["CenaSaRabatom"] = roba["ProdajnaCena"];
             }
-            catch (Exception ex)
-            {
-                red.Cells["idRoba"].ErrorText = "Greska u sifri robe!";
-                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
-            }
-            finally
-            {
-                if (conn.State != ConnectionState.Closed)
-                    conn.Close();
-                IzracunajSume();
-            }
+            IzracunajSume();
             omoguciMenije(2, 1, 2, 2, 0);
         }
 
         private void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && !dataGridView2.Columns["idRoba"].ReadOnly && !dataGridView2.Rows[e.RowIndex].ReadOnly
-                && (e.ColumnIndex == dataGridView2.Columns["idRoba"].Index || e.ColumnIndex == dataGridView2.Columns["Naziv"].Index))
-                IzaberiRobu(e.RowIndex, null);
-        }
-
-        /// <summary>
-        /// The goods picked in the register go into the line's code cell, which looks them up.
-        /// </summary>
-        private void IzaberiRobu(int red, string predlog)
-        {
-            using (Roba roba = new Roba(Program.ConnectionString, Program.SifraMagacina, Program.StampatiDatumStampeFuter))
-            {
-                roba.SakrijKolonuSifraRobe(Program.TipSifriranja == 1);
-                roba.PredlogImenaRobe = predlog;
-                if (roba.ShowDialog() != DialogResult.OK || roba.dataGridView1.CurrentRow == null)
-                    return;
-                dataGridView2.EndEdit();
-                dataGridView2.CurrentCell = dataGridView2.Rows[red].Cells["idRoba"];
-                dataGridView2.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
-                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["StaraSifra"].Value);
-            }
+            Dizajn.IzaberiRobu(dataGridView2, e, Program.SifraMagacina);
         }
 
         /// <summary>
