@@ -167,6 +167,9 @@ namespace RMPCSharpMySql
             DodajStavku("Šema kontiranja", "Početno stanje", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.PocetnogStanja("P", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
             DodajStavku("Šema kontiranja", "Interne prijemnice", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.InternePrijemnice("C", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
             DodajStavku("Šema kontiranja", "Manjak", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => OtvoriDijalog(new Repromaterijal.Servis.Kontiranje.Manjka("m", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
+            DodajStavku("Promene", "Kalkulacije", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kalkulacija()));
+            DodajStavku("Promene", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Faktura()));
+            DodajStavku("Promene", "Otpremnice", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Otpremnica()));
         }
 
         /// <summary>

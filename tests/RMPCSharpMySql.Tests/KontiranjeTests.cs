@@ -148,6 +148,27 @@ namespace RMPCSharpMySql.Tests
         }
 
         [Fact]
+        public void FakturaOtvaraSemuFakturaSvogMagacina()
+        {
+            Baza.Pripremi();
+            GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 1, null);
+            try
+            {
+                using (Veleprodaja.Faktura faktura = new Veleprodaja.Faktura())
+                {
+                    List<Type> otvoreni = new List<Type>();
+                    using (new Odgovori(f => { otvoreni.Add(f.GetType()); f.Close(); }))
+                        ((ToolStripMenuItem)typeof(Veleprodaja.Faktura).GetField("kontiranjeDokumenataToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(faktura)).PerformClick();
+                    Assert.Equal(new[] { typeof(Veleprodaja.Kontiranje.Fakture) }, otvoreni);
+                }
+            }
+            finally
+            {
+                GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
+            }
+        }
+
+        [Fact]
         public void MaloprodajneSemeIzGlavnogProzora()
         {
             Baza.Pripremi();
