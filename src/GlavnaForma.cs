@@ -145,6 +145,11 @@ namespace RMPCSharpMySql
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
+            DodajStavku("Servis", "Nova firma...", Program.TipMagacina, null, () => { using (NovaFirma forma = new NovaFirma()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Korekcija salda...", Program.TipMagacina, null, () => { using (KorekcijaSalda forma = new KorekcijaSalda(false)) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prenos podataka iz druge firme...", Program.TipMagacina, null, () => { using (PrenosPodataka forma = new PrenosPodataka()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Razmena podataka - slanje...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("slanje", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Razmena podataka - prijem...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("prijem", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
         }
 
         /// <summary>

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using CrystalDecisions.ReportSource;
 
-using iTextSharp.text;
-using iTextSharp.text.pdf;
-using iTextSharp.text.xml;
 
 namespace RMPCSharpMySql
 {

@@ -850,5 +850,70 @@ namespace RMPCSharpMySql
         }
 
         #endregion
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.CheckBox checkBoxPocetnoStanjeRobe;
+        private System.Windows.Forms.ComboBox comboBoxIzBaze;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.ComboBox comboBoxSaServera;
+        private System.Windows.Forms.ComboBox comboBoxObjekat;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.Panel plate_panel;
+        private System.Windows.Forms.GroupBox plate_groupBox;
+        private System.Windows.Forms.Panel plate_radnici_opcije_panel;
+        private System.Windows.Forms.Panel plate_radnici_opcije_po_JMBG_panel;
+        private System.Windows.Forms.Label plate_radnici_opcije_label;
+        private System.Windows.Forms.RadioButton plate_radnici_po_JMBG_ignorisi_radioButton;
+        private System.Windows.Forms.RadioButton plate_radnici_po_JMBG_azuriraj_radioButton;
+        private System.Windows.Forms.Panel plate_radnici_opcije_po_podacima_panel;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.RadioButton plate_radnici_po_podacima_ignorisi_radioButton;
+        private System.Windows.Forms.RadioButton plate_radnici_po_podacima_azuriraj_radioButton;
+        private System.Windows.Forms.Panel plate_meseci_opcije_panel;
+        private System.Windows.Forms.RadioButton plate_meseci_prenos_mesec_po_mesec_radioButton;
+        private System.Windows.Forms.RadioButton plate_meseci_prenos_decembar_za_svaki_mesec_radioButton;
+        private System.Windows.Forms.CheckBox plate_meseci_checkBox;
+        private System.Windows.Forms.CheckBox plate_radnici_checkBox;
+        private System.Windows.Forms.Panel robno_materijalno_panel;
+        private System.Windows.Forms.GroupBox zajednicko_robno_materijalno_finansijsko_groupBox;
+        private System.Windows.Forms.Panel poslovni_partneri_slova_panel;
+        private System.Windows.Forms.RadioButton poslovni_partneri_ignorisi_slova_radioButton;
+        private System.Windows.Forms.RadioButton poslovni_partneri_razlikuj_slova_radioButton;
+        private System.Windows.Forms.Panel obracunske_jedinice_slova_panel;
+        private System.Windows.Forms.RadioButton obracunske_jedinice_ignorisi_slova_radioButton;
+        private System.Windows.Forms.RadioButton obracunske_jedinice_razlikuj_slova_radioButton;
+        private System.Windows.Forms.CheckBox checkBoxObracunskeJedinice;
+        private System.Windows.Forms.CheckBox checkBoxPoslovniPartneri;
+        private System.Windows.Forms.GroupBox robno_materijalno_groupBox;
+        private System.Windows.Forms.CheckBox dati_avansiCheckBox;
+        private System.Windows.Forms.CheckBox primljeni_avansiCheckBox;
+        private System.Windows.Forms.Panel roba_slova_panel;
+        private System.Windows.Forms.RadioButton roba_ignorisi_slova_radioButton;
+        private System.Windows.Forms.RadioButton roba_razlikuj_slova_radioButton;
+        private System.Windows.Forms.CheckBox checkBoxSifrarnikRobe;
+        private System.Windows.Forms.CheckBox cbSaKolicinom0;
+        private System.Windows.Forms.CheckBox checkBoxPromet;
+        private System.Windows.Forms.GroupBox finansijsko_groupBox;
+        private System.Windows.Forms.Panel dokumenti_slova_panel;
+        private System.Windows.Forms.RadioButton dokumenti_ignorisi_slova_radioButton;
+        private System.Windows.Forms.RadioButton dokumenti_razlikuj_slova_radioButton;
+        private System.Windows.Forms.Panel kontni_plan_slova_panel;
+        private System.Windows.Forms.RadioButton kontni_plan_ignorisi_slova_radioButton;
+        private System.Windows.Forms.RadioButton kontni_plan_razlikuj_slova_radioButton;
+        private System.Windows.Forms.CheckBox operacije_poreske_evidencije_checkBox;
+        private System.Windows.Forms.Panel fkir_fkpr_panel;
+        private System.Windows.Forms.CheckBox fkir_checkBox;
+        private System.Windows.Forms.CheckBox fkpr_checkBox;
+        private System.Windows.Forms.CheckBox checkBoxKontniPlan;
+        private System.Windows.Forms.CheckBox checkBoxSifrarnikDokumenata;
+        private System.Windows.Forms.CheckBox checkBoxPocetnoStanjeAnalitike;
+        private System.Windows.Forms.CheckBox checkBoxPocetnoStanjePoslovnihPartnera;
+        private System.Windows.Forms.Button buttonNe;
+        private System.Windows.Forms.Button buttonDa;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private System.Windows.Forms.ToolTip toolTip1;
+        private System.Drawing.SizeF AutoScaleDimensions;
+        private System.Drawing.Size ClientSize;
     }
 }

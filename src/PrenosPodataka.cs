@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using RMPMinistarstvoPrivrede.Klase;
 using MySql.Data.MySqlClient;
 using RMPCSharpMySql.NorrevexUtil;
-using RMPCSharpMySql.NorrevexUtil.SaljeRMP;
-using RMPCSharpMySql.NorrevexUtil.SaljeRMP.Robno;
-using DataGridViewAutoFilter;
 
 
 

@@ -26,7 +26,7 @@ namespace RMPCSharpMySql
 
             // The table name from the data set becomes the target table and, with an "id" prefix,
             // its auto-increment column.
-            MySqlDataAdapter dataAdapter = new MySqlDataAdapter(string.Format("SELECT * FROM {0};", tabela.TableName), conn);
+            MySqlDataAdapter dataAdapter = new MySqlDataAdapter(string.Format("SELECT * FROM `{0}`;", tabela.TableName.Replace("`", "``")), conn);
 
             #region Podesavanje update komande (insert-a) i setovanje auto increment kolone
             NorrevexUtil.Program.SrediInsertKomandu(ref dataAdapter, string.Format("id{0}", tabela.TableName));

@@ -4,10 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO.Compression;
 using RMPCSharpMySql.NorrevexUtil.Stampe;
+using DataSetCRStampeTableAdapters = RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters;
 using MySql.Data.MySqlClient;
-using RMPCSharpMySql.Migracija;
 using RMPCSharpMySql.NorrevexUtil;
-using RMPCSharpMySql.NorrevexUtil.Kontroler;
 
 namespace RMPCSharpMySql
 {

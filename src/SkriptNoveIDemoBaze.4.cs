@@ -28,5 +28,38 @@ namespace RMPCSharpMySql
             }
             return uspeh;
         }
+
+        /// <summary>
+        /// Creates a firm as the demo firm is created, without the demo's data: the database
+        /// nazivBaze with the tables of strNovaBaza, its first warehouse, its routines, the default
+        /// posting schemes of a wholesale or retail warehouse, and its row in norrevex_schema.baze,
+        /// so the login lists it. False when a routine failed (logged); an error of the database or
+        /// the tables is thrown.
+        /// </summary>
+        public static bool NapraviNovuFirmu(string connStr, string nazivBaze, string nazivFirme, int godina, string nazivMagacina, ModulRMP tipMagacina)
+        {
+            string baza = "`" + nazivBaze.Replace("`", "``") + "`";
+            using (MySqlConnection conn = new MySqlConnection(connStr))
+            {
+                conn.Open();
+                new MySqlScript(conn, "CREATE DATABASE " + baza + " DEFAULT CHARSET=utf8 DEFAULT COLLATE=utf8_unicode_ci;\nUSE " + baza + ";\n" + strNovaBaza).Execute();
+                MySqlCommand com = new MySqlCommand("INSERT INTO magacin (Naziv, Adresa, Mesto, Tip) VALUES (?naziv, '', '', ?tip); SELECT LAST_INSERT_ID();", conn);
+                com.Parameters.AddWithValue("?naziv", nazivMagacina);
+                com.Parameters.AddWithValue("?tip", (int)tipMagacina);
+                ulong idMagacin = Convert.ToUInt64(com.ExecuteScalar());
+                bool uspeh = IzvrsiSkriptovePoFirmi(conn, nazivBaze);
+                if (tipMagacina == ModulRMP.Veleprodaja || tipMagacina == ModulRMP.Maloprodaja)
+                {
+                    new MySqlCommand(string.Format(tipMagacina == ModulRMP.Veleprodaja ? str_podrazumevane_seme_kontiranja_VP : str_podrazumevane_seme_kontiranja_MP, baza + ".", idMagacin), conn).ExecuteNonQuery();
+                }
+                com = new MySqlCommand("INSERT INTO norrevex_schema.baze (NazivBaze, NazivFirme, Vidljiva, PDV, GodinaPoslovanja, Verzija) VALUES (?baza, ?firma, 1, 1, ?godina, ?verzija)", conn);
+                com.Parameters.AddWithValue("?baza", nazivBaze);
+                com.Parameters.AddWithValue("?firma", nazivFirme);
+                com.Parameters.AddWithValue("?godina", godina.ToString());
+                com.Parameters.AddWithValue("?verzija", ProveraStruktureBaze.TRENUTNA_VERZIJA);
+                com.ExecuteNonQuery();
+                return uspeh;
+            }
+        }
     }
 }

@@ -117,6 +117,21 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
 
         /// <summary>
+        /// tekst with its letters, digits and the characters of ostavi; every other character
+        /// becomes zameni (e.g. a firm's name made fit for a file name).
+        /// </summary>
+        public static string UkloniVisak(string tekst, string ostavi, string zameni)
+        {
+            System.Text.StringBuilder rezultat = new System.Text.StringBuilder();
+            foreach (char c in tekst ?? string.Empty)
+                if (char.IsLetterOrDigit(c) || ostavi.IndexOf(c) >= 0)
+                    rezultat.Append(c);
+                else
+                    rezultat.Append(zameni);
+            return rezultat.ToString();
+        }
+
+        /// <summary>
         /// Only the digits of tekst, in their order.
         /// </summary>
         public static string OstaviSamoCifre(string tekst)

@@ -53,6 +53,61 @@ namespace RMPCSharpMySql.NorrevexUtil
             }
         }
 
+        /// <summary>
+        /// Gives the adapter an insert into the table its select reads: each new row is written
+        /// with those of its columns that the table has and that hold a value (an empty one takes
+        /// the column's default, an empty id a new one), and the id the row gets goes into its
+        /// column kolonaId.
+        /// </summary>
+        public static void SrediInsertKomandu(ref MySqlDataAdapter adapter, string kolonaId)
+        {
+            MySqlCommand select = adapter.SelectCommand;
+            System.Collections.Generic.List<string> kolone = new System.Collections.Generic.List<string>();
+            string tabela = null;
+            bool otvori = select.Connection.State == System.Data.ConnectionState.Closed;
+            if (otvori)
+                select.Connection.Open();
+            try
+            {
+                using (MySqlDataReader r = select.ExecuteReader(System.Data.CommandBehavior.SchemaOnly | System.Data.CommandBehavior.KeyInfo))
+                    foreach (System.Data.DataRow kolona in r.GetSchemaTable().Rows)
+                    {
+                        string izTabele = string.Format("`{0}`.`{1}`", kolona["BaseSchemaName"].ToString().Replace("`", "``"), kolona["BaseTableName"].ToString().Replace("`", "``"));
+                        if (kolona["BaseTableName"].ToString().Length > 0 && (tabela ?? (tabela = izTabele)) == izTabele)
+                            kolone.Add(kolona["BaseColumnName"].ToString());
+                    }
+            }
+            finally
+            {
+                if (otvori)
+                    select.Connection.Close();
+            }
+            MySqlCommand insert = adapter.InsertCommand = new MySqlCommand(string.Empty, select.Connection, select.Transaction) { UpdatedRowSource = System.Data.UpdateRowSource.None };
+            adapter.RowUpdating += (s, e) =>
+            {
+                if (e.StatementType != System.Data.StatementType.Insert)
+                    return;
+                insert.Parameters.Clear();
+                System.Text.StringBuilder nazivi = new System.Text.StringBuilder(), vrednosti = new System.Text.StringBuilder();
+                foreach (string kolona in kolone)
+                {
+                    if (!e.Row.Table.Columns.Contains(kolona) || e.Row[kolona] is DBNull)
+                        continue;
+                    string parametar = "?p" + insert.Parameters.Count;
+                    nazivi.Append(nazivi.Length > 0 ? ", `" : "`").Append(kolona.Replace("`", "``")).Append("`");
+                    vrednosti.Append(vrednosti.Length > 0 ? ", " : string.Empty).Append(parametar);
+                    insert.Parameters.AddWithValue(parametar, e.Row[kolona]);
+                }
+                insert.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", tabela, nazivi, vrednosti);
+            };
+            adapter.RowUpdated += (s, e) =>
+            {
+                if (e.StatementType == System.Data.StatementType.Insert && e.Status == System.Data.UpdateStatus.Continue
+                    && e.Row.Table.Columns.Contains(kolonaId) && e.Row[kolonaId] is DBNull)
+                    e.Row[kolonaId] = e.Command.LastInsertedId;
+            };
+        }
+
         #region Stampe
 
         /// <summary>
