@@ -43,6 +43,15 @@ namespace RMPCSharpMySql
             TabelaPartnera.Clear();
             AdapterPartnera.Fill(TabelaPartnera);
             dataGridViewPartneri.DataSource = TabelaPartnera;
+        }
+
+        /// <summary>
+        /// Only the charge and discharge can be edited. The columns are set here, as Mono's grid
+        /// makes its columns from the table only once it is shown.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
             foreach (DataGridViewColumn kolona in dataGridViewPartneri.Columns)
             {
                 kolona.ReadOnly = kolona.Name != "Zaduzenje" && kolona.Name != "Razduzenje";

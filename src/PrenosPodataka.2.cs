@@ -93,7 +93,7 @@ namespace RMPCSharpMySql
             {
                 connOdakle.Open();
                 conn.Open();
-                object izvorniMagacin = Skalar(connOdakle, "SELECT idMagacin FROM magacin WHERE Naziv = ?0 ORDER BY idMagacin LIMIT 1", objekat);
+                object izvorniMagacin = Skalar(connOdakle, "SELECT idMagacin FROM magacin WHERE Naziv = ?p0 ORDER BY idMagacin LIMIT 1", objekat);
                 if (izvorniMagacin == null)
                 {
                     return false;
@@ -209,7 +209,6 @@ namespace RMPCSharpMySql
         /// </summary>
         private void PrenesiKontniPlan()
         {
-            PrenesiSifrarnik("kontniplan", "idKontniPlan", "Konto", kontni_plan_razlikuj_slova_radioButton.Checked, new Dictionary<uint, uint>());
             foreach (DataRow analitika in Citaj(connOdakle, "SELECT * FROM analitike").Rows)
             {
                 string konto = KontoUCilju(analitika["Konto"].ToString(), Convert.ToInt32(analitika["Tabela"]) == 1);
@@ -218,6 +217,9 @@ namespace RMPCSharpMySql
                     Ubaci("analitike", analitika, new Dictionary<string, object> { { "Konto", konto } });
                 }
             }
+            // An account of the firm's plan is one of its analytics (kontniplan.Konto refers to
+            // analitike), so the analytics go first.
+            PrenesiSifrarnik("kontniplan", "idKontniPlan", "Konto", kontni_plan_razlikuj_slova_radioButton.Checked, new Dictionary<uint, uint>());
         }
 
         /// <summary>
@@ -260,7 +262,7 @@ namespace RMPCSharpMySql
                     brojNaloga = NorrevexUtil.Program.prviSlobodanBroj("promene", "BrojNaloga", "60", (MySqlConnection)conn.Clone());
                 }
                 decimal iznos = Convert.ToDecimal(saldo["Saldo"]);
-                Izvrsi(conn, "INSERT INTO promene (Konto, BrojNaloga, DatumKnjizenja, DatumDokumenta, Duguje, Potrazuje, Opis) VALUES (?0, ?1, ?2, ?2, ?3, ?4, 'Početno stanje')",
+                Izvrsi(conn, "INSERT INTO promene (Konto, BrojNaloga, DatumKnjizenja, DatumDokumenta, Duguje, Potrazuje, Opis) VALUES (?p0, ?p1, ?p2, ?p2, ?p3, ?p4, 'Početno stanje')",
                     konto, brojNaloga, datum, Math.Max(iznos, 0m), Math.Max(-iznos, 0m));
             }
         }
@@ -274,14 +276,14 @@ namespace RMPCSharpMySql
             DataTable operacije = Citaj(connOdakle, string.Format("SELECT * FROM `{0}_operacije`", knjiga));
             foreach (DataRow kolona in Citaj(connOdakle, string.Format("SELECT * FROM `{0}`", knjiga)).Rows)
             {
-                object id = Skalar(conn, string.Format("SELECT id{0} FROM `{0}` WHERE SifraDokumenta = ?0 AND Kolona = ?1 LIMIT 1", knjiga), kolona["SifraDokumenta"], kolona["Kolona"]);
+                object id = Skalar(conn, string.Format("SELECT id{0} FROM `{0}` WHERE SifraDokumenta = ?p0 AND Kolona = ?p1 LIMIT 1", knjiga), kolona["SifraDokumenta"], kolona["Kolona"]);
                 if (id == null)
                 {
                     id = Ubaci(knjiga, kolona, null);
                 }
                 else
                 {
-                    Izvrsi(conn, string.Format("UPDATE `{0}` SET Konto = ?1, Opis = ?2, Menja = ?3 WHERE id{0} = ?0; DELETE FROM `{0}_operacije` WHERE id{0} = ?0", knjiga),
+                    Izvrsi(conn, string.Format("UPDATE `{0}` SET Konto = ?p1, Opis = ?p2, Menja = ?p3 WHERE id{0} = ?p0; DELETE FROM `{0}_operacije` WHERE id{0} = ?p0", knjiga),
                         id, kolona["Konto"], kolona["Opis"], kolona["Menja"]);
                 }
                 foreach (DataRow operacija in operacije.Select(string.Format("id{0} = {1}", knjiga, kolona["id" + knjiga])))
@@ -301,11 +303,11 @@ namespace RMPCSharpMySql
             Izvrsi(connOdakle, Program.kolicinaNaZalihamaUpdate(magacin));
             DataTable pdv = Citaj(connOdakle, "SELECT * FROM pdv"), jedinice = Citaj(connOdakle, "SELECT * FROM jedinicamere"), tipovi = Citaj(connOdakle, "SELECT * FROM tiprobe");
             bool razlikuj = roba_razlikuj_slova_radioButton.Checked;
-            foreach (DataRow roba in Citaj(connOdakle, "SELECT * FROM roba WHERE Magacin = ?0" + (cbSaKolicinom0.Checked ? string.Empty : " AND COALESCE(KolicinaNaZalihi, 0) <> 0") + " ORDER BY idRoba", magacin).Rows)
+            foreach (DataRow roba in Citaj(connOdakle, "SELECT * FROM roba WHERE Magacin = ?p0" + (cbSaKolicinom0.Checked ? string.Empty : " AND COALESCE(KolicinaNaZalihi, 0) <> 0") + " ORDER BY idRoba", magacin).Rows)
             {
                 string kljuc = roba["SifraRobe"].ToString().Trim().Length > 0 && roba["SifraRobe"].ToString().Trim() != "0" ? "SifraRobe"
                     : roba["StaraSifra"].ToString().Length > 0 ? "StaraSifra" : "NazivRobe";
-                object id = Nadji("roba", "idRoba", kljuc, roba[kljuc], razlikuj, " AND Magacin = ?1", ciljniMagacin);
+                object id = Nadji("roba", "idRoba", kljuc, roba[kljuc], razlikuj, " AND Magacin = ?p1", ciljniMagacin);
                 if (id == null)
                 {
                     DataRow stopa = pdv.Select("idPDV = " + roba["idPDV"]).FirstOrDefault();
@@ -331,7 +333,7 @@ namespace RMPCSharpMySql
         /// </summary>
         private void PrenesiPocetnoStanjeRobe(uint magacin, uint ciljniMagacin)
         {
-            DataTable zalihe = Citaj(connOdakle, "SELECT idRoba, KolicinaNaZalihi, ProdajnaCena FROM roba WHERE Magacin = ?0 AND KolicinaNaZalihi > 0 ORDER BY idRoba", magacin);
+            DataTable zalihe = Citaj(connOdakle, "SELECT idRoba, KolicinaNaZalihi, ProdajnaCena FROM roba WHERE Magacin = ?p0 AND KolicinaNaZalihi > 0 ORDER BY idRoba", magacin);
             DateTime datum = new DateTime(Program.GodinaPoslovanja, 1, 1);
             uint zaglavlje = 0;
             decimal ukupno = 0m;
@@ -344,18 +346,18 @@ namespace RMPCSharpMySql
                 }
                 if (zaglavlje == 0)
                 {
-                    Izvrsi(conn, "INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumPrometaDobara, BrojKalkulacijeFakture, Opis, Status, DatumValute, idMagacin, idMagacin2, idKorisnik) VALUES (1, ?0, ?0, '1', 'P', 1, ?0, ?1, ?1, ?2)",
+                    Izvrsi(conn, "INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumPrometaDobara, BrojKalkulacijeFakture, Opis, Status, DatumValute, idMagacin, idMagacin2, idKorisnik) VALUES (1, ?p0, ?p0, '1', 'P', 1, ?p0, ?p1, ?p1, ?p2)",
                         datum, ciljniMagacin, Program.idKorisnik);
                     zaglavlje = Convert.ToUInt32(Skalar(conn, "SELECT LAST_INSERT_ID()"));
                 }
                 decimal kolicina = Convert.ToDecimal(zaliha["KolicinaNaZalihi"]), cena = Program.BezbedanDecimal(zaliha["ProdajnaCena"]);
                 ukupno += kolicina * cena;
-                Izvrsi(conn, "INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, ProdajnaVrednost, NabavnaVrednost) VALUES (?0, ?1, ?1, ?2, ?3, ?3, ?4, ?4)",
+                Izvrsi(conn, "INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, ProdajnaVrednost, NabavnaVrednost) VALUES (?p0, ?p1, ?p1, ?p2, ?p3, ?p3, ?p4, ?p4)",
                     zaglavlje, idRoba, kolicina, cena, kolicina * cena);
             }
             if (zaglavlje != 0)
             {
-                Izvrsi(conn, "UPDATE zaglavlje SET Iznos = ?1 WHERE idZaglavlje = ?0", zaglavlje, ukupno);
+                Izvrsi(conn, "UPDATE zaglavlje SET Iznos = ?p1 WHERE idZaglavlje = ?p0", zaglavlje, ukupno);
             }
         }
 
@@ -366,9 +368,9 @@ namespace RMPCSharpMySql
         /// </summary>
         private void PrenesiDokumente(uint magacin, uint ciljniMagacin, string uslov)
         {
-            DataTable stavke = Citaj(connOdakle, "SELECT s.* FROM stavke s JOIN zaglavlje z USING(idZaglavlje) WHERE z.idMagacin = ?0" + uslov, magacin);
-            DataTable stavkeAvansa = Citaj(connOdakle, "SELECT s.* FROM stavkeavansa s JOIN zaglavlje z USING(idZaglavlje) WHERE z.idMagacin = ?0" + uslov, magacin);
-            foreach (DataRow dokument in Citaj(connOdakle, "SELECT * FROM zaglavlje z WHERE z.idMagacin = ?0" + uslov + " ORDER BY z.idZaglavlje", magacin).Rows)
+            DataTable stavke = Citaj(connOdakle, "SELECT s.* FROM stavke s JOIN zaglavlje z USING(idZaglavlje) WHERE z.idMagacin = ?p0" + uslov, magacin);
+            DataTable stavkeAvansa = Citaj(connOdakle, "SELECT s.* FROM stavkeavansa s JOIN zaglavlje z USING(idZaglavlje) WHERE z.idMagacin = ?p0" + uslov, magacin);
+            foreach (DataRow dokument in Citaj(connOdakle, "SELECT * FROM zaglavlje z WHERE z.idMagacin = ?p0" + uslov + " ORDER BY z.idZaglavlje", magacin).Rows)
             {
                 uint id = Convert.ToUInt32(Ubaci("zaglavlje", dokument, new Dictionary<string, object>
                 {
@@ -404,11 +406,11 @@ namespace RMPCSharpMySql
             foreach (DataRow radnik in Citaj(connOdakle, "SELECT * FROM radnici ORDER BY idRadnici").Rows)
             {
                 string jmbg = radnik["PIB_JMBG"].ToString().Trim();
-                object id = jmbg.Length > 0 ? Skalar(conn, "SELECT idRadnici FROM radnici WHERE PIB_JMBG = ?0 LIMIT 1", jmbg) : null;
+                object id = jmbg.Length > 0 ? Skalar(conn, "SELECT idRadnici FROM radnici WHERE PIB_JMBG = ?p0 LIMIT 1", jmbg) : null;
                 bool azuriraj = plate_radnici_po_JMBG_azuriraj_radioButton.Checked;
                 if (id == null)
                 {
-                    id = Skalar(conn, "SELECT idRadnici FROM radnici WHERE Prezime <=> ?0 AND Ime <=> ?1 AND Adresa <=> ?2 AND Sediste <=> ?3 AND idOpstine <=> ?4 LIMIT 1",
+                    id = Skalar(conn, "SELECT idRadnici FROM radnici WHERE Prezime <=> ?p0 AND Ime <=> ?p1 AND Adresa <=> ?p2 AND Sediste <=> ?p3 AND idOpstine <=> ?p4 LIMIT 1",
                         radnik["Prezime"], radnik["Ime"], radnik["Adresa"], radnik["Sediste"], radnik["idOpstine"]);
                     azuriraj = plate_radnici_po_podacima_azuriraj_radioButton.Checked;
                 }
@@ -429,7 +431,7 @@ namespace RMPCSharpMySql
         /// </summary>
         private void PrenesiMesece(uint ciljniMagacin)
         {
-            Izvrsi(conn, "CALL inicijalizuj_meseci(?0)", ciljniMagacin);
+            Izvrsi(conn, "CALL inicijalizuj_meseci(?p0)", ciljniMagacin);
             DataTable meseci = Citaj(connOdakle, "SELECT * FROM meseci ORDER BY idMeseci");
             DataRow decembar = meseci.Select("idMeseci = 12").FirstOrDefault();
             for (uint mesec = 1; mesec <= 12; mesec++)
@@ -450,7 +452,7 @@ namespace RMPCSharpMySql
             MySqlCommand komanda = new MySqlCommand(upit, veza);
             for (int i = 0; i < parametri.Length; i++)
             {
-                komanda.Parameters.AddWithValue("?" + i, parametri[i]);
+                komanda.Parameters.AddWithValue("?p" + i, parametri[i]);
             }
             return komanda;
         }
@@ -481,22 +483,27 @@ namespace RMPCSharpMySql
 
         /// <summary>
         /// The id of the target's row whose kolona equals vrednost (letter case counting when
-        /// razlikujSlova) and that meets uslov (its value ?1), or null.
+        /// razlikujSlova) and that meets uslov (its value ?p1), or null.
         /// </summary>
         private object Nadji(string tabela, string kolonaId, string kolona, object vrednost, bool razlikujSlova, string uslov, object vrednostUslova = null)
         {
-            return Skalar(conn, string.Format("SELECT `{0}` FROM `{1}` WHERE {2}`{3}` = ?0{4} ORDER BY `{0}` LIMIT 1", kolonaId, tabela, razlikujSlova ? "BINARY " : string.Empty, kolona, uslov), vrednost, vrednostUslova);
+            return Skalar(conn, string.Format("SELECT `{0}` FROM `{1}` WHERE {2}`{3}` = ?p0{4} ORDER BY `{0}` LIMIT 1", kolonaId, tabela, razlikujSlova ? "BINARY " : string.Empty, kolona, uslov), vrednost, vrednostUslova);
         }
 
         /// <summary>
-        /// The target table's columns (its schema, no rows).
+        /// The target table's columns (its schema, no rows), its auto-numbered id marked.
         /// </summary>
         private DataColumnCollection KoloneCilja(string tabela)
         {
             if (!koloneCilja.ContainsKey(tabela))
             {
                 DataTable kolone = new DataTable();
-                new MySqlDataAdapter(string.Format("SELECT * FROM `{0}` LIMIT 0", tabela), conn) { MissingSchemaAction = MissingSchemaAction.AddWithKey }.FillSchema(kolone, SchemaType.Source);
+                new MySqlDataAdapter(string.Format("SELECT * FROM `{0}` LIMIT 0", tabela), conn).FillSchema(kolone, SchemaType.Source);
+                object id = Skalar(conn, "SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = ?p0 AND EXTRA LIKE '%auto_increment%'", tabela);
+                if (id != null)
+                {
+                    kolone.Columns[id.ToString()].AutoIncrement = true;
+                }
                 koloneCilja[tabela] = kolone;
             }
             return koloneCilja[tabela].Columns;
@@ -520,7 +527,7 @@ namespace RMPCSharpMySql
                 kolone.Add("`" + kolona.ColumnName.Replace("`", "``") + "`");
                 vrednosti.Add(izmene.ContainsKey(kolona.ColumnName) ? izmene[kolona.ColumnName] : red[kolona.ColumnName]);
             }
-            Izvrsi(conn, string.Format("INSERT INTO `{0}` ({1}) VALUES ({2})", tabela, string.Join(", ", kolone), string.Join(", ", kolone.Select((k, i) => "?" + i))), vrednosti.ToArray());
+            Izvrsi(conn, string.Format("INSERT INTO `{0}` ({1}) VALUES ({2})", tabela, string.Join(", ", kolone), string.Join(", ", kolone.Select((k, i) => "?p" + i))), vrednosti.ToArray());
             return Convert.ToUInt32(Skalar(conn, "SELECT LAST_INSERT_ID()"));
         }
 
@@ -536,11 +543,11 @@ namespace RMPCSharpMySql
             {
                 if (kolona.ColumnName != kolonaId && !osim.Contains(kolona.ColumnName) && red.Table.Columns.Contains(kolona.ColumnName))
                 {
-                    postavi.Add(string.Format("`{0}` = ?{1}", kolona.ColumnName.Replace("`", "``"), vrednosti.Count));
+                    postavi.Add(string.Format("`{0}` = ?p{1}", kolona.ColumnName.Replace("`", "``"), vrednosti.Count));
                     vrednosti.Add(red[kolona.ColumnName]);
                 }
             }
-            Izvrsi(conn, string.Format("UPDATE `{0}` SET {1} WHERE `{2}` = ?0", tabela, string.Join(", ", postavi), kolonaId), vrednosti.ToArray());
+            Izvrsi(conn, string.Format("UPDATE `{0}` SET {1} WHERE `{2}` = ?p0", tabela, string.Join(", ", postavi), kolonaId), vrednosti.ToArray());
         }
         #endregion
     }

@@ -913,7 +913,5 @@ namespace RMPCSharpMySql
         private System.Windows.Forms.Button buttonDa;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
         private System.Windows.Forms.ToolTip toolTip1;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
     }
 }

@@ -54,7 +54,8 @@ namespace RMPCSharpMySql
         /// the firm has is emptied and filled with the file's rows, ids kept, so the documents keep
         /// their partners, goods and warehouses. The shared schema's tables, the control numbers and
         /// the version row are not the firm's and stay out. A table that fails is shown and the
-        /// exchange reported as failed.
+        /// exchange reported as failed; after a received file the partners' balances are shown for
+        /// correction.
         /// </summary>
         private static bool UradiRazmenuPodataka_Prijem(DataSet dsRazmena, string NazivBaze, string ConnectionString, BackgroundWorker _backgroundWorker1)
         {
@@ -102,6 +103,12 @@ namespace RMPCSharpMySql
                 }
             }
 
+            // The received documents change the partners' balances, as in the receipt of
+            // calculations and opening stock.
+            if (uspesnaRazmena)
+            {
+                new KorekcijaSalda(true).ShowDialog();
+            }
             _backgroundWorker1.ReportProgress(100);
             return uspesnaRazmena;
         }

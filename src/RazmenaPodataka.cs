@@ -67,6 +67,8 @@ namespace RMPCSharpMySql
             Tipovi[typeof(bool)] = " TINYINT(1) ";
             Tipovi[typeof(DateTime)] = " DATETIME ";
             Tipovi[typeof(sbyte)] = " TINYINT(1) ";
+            Tipovi[typeof(TimeSpan)] = " TIME ";
+            Tipovi[typeof(byte[])] = " LONGBLOB ";
 
             // Parallel map of parameter types and sizes, keyed by the same .NET types as the map
             // above; both should be extended together.
@@ -77,6 +79,8 @@ namespace RMPCSharpMySql
             TipoviPodataka[typeof(bool)] = new Tip(MySqlDbType.Bit, 1);
             TipoviPodataka[typeof(DateTime)] = new Tip(MySqlDbType.DateTime, 10);
             TipoviPodataka[typeof(sbyte)] = new Tip(MySqlDbType.Bit, 1);
+            TipoviPodataka[typeof(TimeSpan)] = new Tip(MySqlDbType.Time, 10);
+            TipoviPodataka[typeof(byte[])] = new Tip(MySqlDbType.LongBlob, 0);
             #endregion - Dictionary za kreiranje tabela u MySql-u...
 
 
