@@ -70,7 +70,8 @@ namespace RMPCSharpMySql
 
                 foreach (DataTable tabela in ds.Tables)
                 {
-                    if (!tabela.TableName.Equals("VerzijaIvzorneBaze"))
+                    // The shared schema's tables get no table here (NapraviStringCreateTable).
+                    if (!tabela.TableName.Equals("VerzijaIvzorneBaze") && !tabela.TableName.StartsWith("norrevex_schema"))
                     {
                         komanda = NapraviInsertKomandu(tabela);
                         komanda.Connection = cnn;
@@ -146,11 +147,11 @@ namespace RMPCSharpMySql
                 Vrednosti = Vrednosti.Remove(Vrednosti.Length - 1);
             }
 
-            cmd.CommandText = Komanda + Kolone + ") VALUES (" + Vrednosti.Replace(" ", "_") + ");";
+            cmd.CommandText = Komanda + Kolone + ") VALUES (" + Vrednosti.Replace(" ", "_").Replace("-", "_") + ");";
 
             foreach (DataColumn kolona in Tabela.Columns)
             {
-                cmd.Parameters.Add("?" + kolona.ColumnName.Replace(" ", "_"), TipoviPodataka[kolona.DataType].MySqlTip, TipoviPodataka[kolona.DataType].velicina, kolona.ColumnName);
+                cmd.Parameters.Add("?" + kolona.ColumnName.Replace(" ", "_").Replace("-", "_"), TipoviPodataka[kolona.DataType].MySqlTip, TipoviPodataka[kolona.DataType].velicina, kolona.ColumnName);
             }
 
             return cmd;

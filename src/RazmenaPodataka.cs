@@ -312,6 +312,7 @@ namespace RMPCSharpMySql
             _azuriraj_naziv_firme = azuriraj_naziv_firme_checkBox.Checked;
             _azuriraj_godinu_poslovanja_firme = azuriraj_poslovnu_godinu_firme_checkBox.Checked;
             _azuriraj_skraceni_naziv_firme = azuriraj_skraceni_naziv_firme_checkBox.Checked;
+            _norrevex_schema = norrevex_schemaCheckBox.Checked;
         }
         #endregion  -------- Ažuriranje firme posle razmene... -------------------------------------------------------------------
         

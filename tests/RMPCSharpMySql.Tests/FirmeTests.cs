@@ -370,18 +370,33 @@ namespace RMPCSharpMySql.Tests
 
         /// <summary>
         /// A file of an older version goes through the temporary database, brought to the
-        /// current structure there, and is received from it.
+        /// current structure there, and is received from it: time columns and columns whose
+        /// names are not plain words come through; the shared schema sent with the firm stays out.
         /// </summary>
         [Fact]
         public void Razmena_starije_verzije_ide_kroz_privremenu_bazu()
         {
-            string datoteka = PosaljiDemo();
+            NapraviFirmu(Izvor, ModulRMP.Maloprodaja);
+            GlavnaForma.PostaviSesiju(Baza.Prijava, Izvor, 1, null);
+            Izvora("INSERT INTO `Konobar porudzbenica` (idKonobar, Broj, Iznos, `Iznos PDV-a`, idMagacin) VALUES (1, 'K1', 120, 20, 1);"
+                + "INSERT INTO cenovnici (Naziv, AktivanOdVremena, AktivanDoVremena) VALUES ('Vecernji', '18:00:00', '23:30:00')");
+            string datoteka = Path.Combine(Path.GetTempPath(), "izvor_razmena_test.rmp");
+            File.Delete(datoteka);
+            RazmenaPodataka slanje = new RazmenaPodataka("slanje", Program.ConnectionString, Program.Korisnik, Program.TipPrograma);
+            Assert.Equal(new[] { "Info" }, Pokreni(slanje, "OK", () =>
+            {
+                slanje.textBoxPutanje.Text = datoteka;
+                Cekiraj(slanje, "norrevex_schemaCheckBox");
+            }));
+
             NovaCiljnaFirma(ModulRMP.Maloprodaja);
             Baza.Izvrsi("DROP DATABASE IF EXISTS bazatemp");
             Assert.Equal(new[] { "Korekcija salda poslovnih partnera", "Info" }, Primi(datoteka, "StaraVerzijaCheckBox"));
-            Assert.Equal(Demo(UporediPosleRazmene[1]), Baza.Skalar("USE bazatemp; " + UporediPosleRazmene[1]));
+            Assert.Equal("K1 20.00", Cilja("SELECT CONCAT(Broj, ' ', `Iznos PDV-a`) FROM `Konobar porudzbenica`"));
+            Assert.Equal("18:00:00 23:30:00", Cilja("SELECT CONCAT(AktivanOdVremena, ' ', AktivanDoVremena) FROM cenovnici WHERE Naziv = 'Vecernji'"));
+            Assert.Equal(0L, Baza.Skalar("SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA = 'bazatemp' AND TABLE_NAME LIKE 'norrevex_schema%'"));
             foreach (string upit in UporediPosleRazmene)
-                Assert.Equal(Demo(upit), Cilja(upit));
+                Assert.Equal(Izvora(upit), Cilja(upit));
         }
 
         /// <summary>
