@@ -141,6 +141,9 @@ namespace RMPCSharpMySql
             DodajStavku("Šifrarnici", "Doprinosi na teret radnika", ModulRMP.Plate, null, () => Otvori(new Na_teret_radnika(Program.ConnectionString, false)));
             DodajStavku("Šifrarnici", "Porez na zarade", ModulRMP.Plate, null, () => Otvori(new Porez(Program.ConnectionString, false)));
             DodajStavku("Izveštaji", "Dnevnik blagajne", ModulRMP.Finansijsko, null, () => new Finansijsko.Izvestaji.Dnevnik_blagajne().Stampaj());
+            DodajStavku("Izveštaji", "Popis robe na dan", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => new Izvestaji.Stampa_popisa_na_dan(false).Stampaj());
+            DodajStavku("Izveštaji", "Popis robe na dan", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => new Izvestaji.Stampa_popisa_na_dan(false).Stampaj());
+            DodajStavku("Izveštaji", "Popis materijala na dan", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => new Izvestaji.Stampa_popisa_na_dan(true).Stampaj());
             DodajStavku("Finansijsko", "Nalozi za knjiženje", ModulRMP.Finansijsko, null, () => Otvori(new Nalog()));
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
