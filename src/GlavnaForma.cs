@@ -144,6 +144,11 @@ namespace RMPCSharpMySql
             DodajStavku("Izveštaji", "Popis robe na dan", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => new Izvestaji.Stampa_popisa_na_dan(false).Stampaj());
             DodajStavku("Izveštaji", "Popis robe na dan", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => new Izvestaji.Stampa_popisa_na_dan(false).Stampaj());
             DodajStavku("Izveštaji", "Popis materijala na dan", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => new Izvestaji.Stampa_popisa_na_dan(true).Stampaj());
+            DodajStavku("Izveštaji", "Elektronski izvod - glavna knjiga", ModulRMP.Finansijsko, null, () => { using (Izvestaji.ElektronskiIzvodPodataka izvod = new Izvestaji.ElektronskiIzvodPodataka("Glavna knjiga", null)) izvod.ShowDialog(this); });
+            DodajStavku("Izveštaji", "Elektronski izvod - KIR", ModulRMP.Finansijsko, null, () => Izvestaji.Knjige_PDV.Izvod(true));
+            DodajStavku("Izveštaji", "Elektronski izvod - KPR", ModulRMP.Finansijsko, null, () => Izvestaji.Knjige_PDV.Izvod(false));
+            DodajStavku("Izveštaji", "Rekapitulacija KPR", ModulRMP.Finansijsko, null, Izvestaji.Knjige_PDV.RekapitulacijaKPR);
+            DodajStavku("Izveštaji", "Poreska prijava PPPDV", ModulRMP.Finansijsko, null, () => Otvori(new Finansijsko.Izvestaji.Poreska_evidencija.Poreska_prijava()));
             DodajStavku("Finansijsko", "Nalozi za knjiženje", ModulRMP.Finansijsko, null, () => Otvori(new Nalog()));
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));

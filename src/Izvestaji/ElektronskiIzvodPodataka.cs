@@ -200,7 +200,7 @@ namespace RMPCSharpMySql.Izvestaji
 
                 try
                 {
-                    string imeDatoteke = putanja + "\\ISPIS GLAVNE KNJIGE.TXT";
+                    string imeDatoteke = Path.Combine(putanja, "ISPIS GLAVNE KNJIGE.TXT");
 
                     bool brisiNaKraju = false;
 
@@ -335,7 +335,7 @@ namespace RMPCSharpMySql.Izvestaji
                 // The file name comes from tabela.TableName, and PrebrojZapise only recognises
                 // "ISPIS ODBITKA PDV.TXT" and "ISPIS OBRAČUNATOG PDV.TXT", so the table name
                 // decides whether a count is shown.
-                string imeDatoteke = putanja + "\\" + tabela.TableName + ".TXT";
+                string imeDatoteke = Path.Combine(putanja, tabela.TableName + ".TXT");
 
                 bool brisiNaKraju = false;
 
@@ -371,9 +371,10 @@ namespace RMPCSharpMySql.Izvestaji
 
                         foreach (DataColumn kolona in tabela.Columns)
                         {
-                            // Values are written in column order with their default string form.
-                            // DBNull becomes an empty string. No header line is written here.
-                            zahtev += rowWithColumns[kolona] + razdvajanjeKolona;
+                            // Values are written in column order with their default string form,
+                            // with diacritics replaced as in the general ledger. DBNull becomes an
+                            // empty string. No header line is written here.
+                            zahtev += RMPCSharpMySql.NorrevexUtil.FunkcijeBaze.PretvoriSlovaSaNaglascima(rowWithColumns[kolona].ToString()) + razdvajanjeKolona;
                         }
 
                         zahtev += "\r\n";
@@ -499,8 +500,9 @@ namespace RMPCSharpMySql.Izvestaji
 
         private string FormirajPodatkeZaIspis(FileInfo fi)
         {
-            // The arguments are swapped: {1} is the write time and {0} is the record count.
-            return string.Format("Datum i vreme zapisa : {1:dd.MM.yyyy, HH:mm:ss} ; broj zapisa u datoteci : {0}", PrebrojRedoveUDatoteci(fi.FullName, true), fi.LastWriteTime);
+            // The arguments are swapped: {1} is the write time and {0} is the record count. Only
+            // the general ledger file has a header line.
+            return string.Format("Datum i vreme zapisa : {1:dd.MM.yyyy, HH:mm:ss} ; broj zapisa u datoteci : {0}", PrebrojRedoveUDatoteci(fi.FullName, fi.Name.ToUpper().Equals("ISPIS GLAVNE KNJIGE.TXT")), fi.LastWriteTime);
         }
 
         /// <summary>

@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -89,6 +91,229 @@ namespace RMPCSharpMySql.Tests
                 Assert.Equal(11m, Red(Popis(false, d => ((Izvestaji.PopisRobePitajDatum)d).Datum = Dan.AddDays(2), saKnjigovodstvenom), "Artikal")["Količina"]);
             }
             finally { Obrisi(magacin); }
+        }
+
+        [Fact]
+        public void PopisMaterijalaSaNabavnomCenomBezNulaSaUslugama()
+        {
+            uint magacin = Magacin(4);
+            try
+            {
+                Action<Form> datum = d =>
+                {
+                    Repromaterijal.Izvestaji.PopisMaterijalaPitajDatum pitaj = (Repromaterijal.Izvestaji.PopisMaterijalaPitajDatum)d;
+                    pitaj.Datum = Dan.AddDays(2);
+                    pitaj.NulaKolicine = false;
+                    pitaj.Usluge = true;
+                };
+                Func<bool, Action<Form>> nabavna = poslednja => d =>
+                {
+                    Repromaterijal.Izvestaji.Popis_materijala_dan_Opcije_stampe opcije = (Repromaterijal.Izvestaji.Popis_materijala_dan_Opcije_stampe)d;
+                    opcije.Lista = false;
+                    opcije.NabavnaCena = true;
+                    opcije.NabavnaCenaPoslednja = poslednja;
+                };
+                ReportDocument izvestaj = Popis(true, datum, nabavna(true));
+                Assert.IsType<Stampe.Popis_na_dan_sa_nabavnom_cenom>(izvestaj);
+                Assert.Equal(true, izvestaj.ParameterValues["PoslednjaNabavnaCena"]);
+                DataRow artikal = Red(izvestaj, "Artikal");
+                Assert.Equal(120m, artikal["Nabavna cena"]);
+                Assert.Equal(1320m, artikal["Nabavna vrednost"]);
+                Assert.NotNull(Red(izvestaj, "Usluga"));
+                Assert.Null(Red(izvestaj, "Bez prometa"));
+
+                Assert.Equal(106.67m, Red(Popis(true, datum, nabavna(false)), "Artikal")["Nabavna cena"]);
+            }
+            finally { Obrisi(magacin); }
+        }
+
+        private static readonly DateTime Kvartal = new DateTime(2010, 1, 1);
+
+        /// <summary>
+        /// Posted in February 2010: an issued invoice (document code 40) to a partner with
+        /// diacritics in his name, 1000 + 200 VAT, and a received one (30), 500 + 100 VAT; and an
+        /// unposted line. The invoice's accounts are among the firm's analytic accounts.
+        /// </summary>
+        private static void Knjizi()
+        {
+            Baza.Pripremi();
+            Baza.Izvrsi("USE `" + Baza.DemoBaza + @"`;
+                INSERT INTO poslovnipartner (idPoslovniPartner, Naziv, PIB_JMBG, Prikazi) VALUES (9001, 'Đorđe Šćekić', '999', 1);
+                INSERT INTO analitike (Konto, Tabela) VALUES ('202009001', 1), ('6040', 2);
+                INSERT INTO promene (Konto, BrojNaloga, DatumKnjizenja, DatumDokumenta, Duguje, Potrazuje, Opis, Rasknjizen, BrojRacuna) VALUES
+                    ('202009001', '400001', '2010-02-10', '2010-02-10', 1200, 0, 'IZV faktura', 1, 'IZV-F1'),
+                    ('6040', '400001', '2010-02-10', '2010-02-10', 0, 1000, 'IZV faktura', 1, 'IZV-F1'),
+                    ('4700', '400001', '2010-02-10', '2010-02-10', 0, 200, 'IZV faktura', 1, 'IZV-F1'),
+                    ('433009001', '300001', '2010-02-11', '2010-02-11', 0, 600, 'IZV ulazna', 1, 'IZV-U1'),
+                    ('5010', '300001', '2010-02-11', '2010-02-11', 500, 0, 'IZV ulazna', 1, 'IZV-U1'),
+                    ('2700', '300001', '2010-02-11', '2010-02-11', 100, 0, 'IZV ulazna', 1, 'IZV-U1'),
+                    ('6040', '400002', '2010-02-12', '2010-02-12', 0, 77, 'IZV neproknjizena', 0, 'IZV-N1');");
+        }
+
+        private static void Ponisti()
+        {
+            Baza.Izvrsi("USE `" + Baza.DemoBaza + @"`; DELETE FROM promene WHERE BrojRacuna LIKE 'IZV-%';
+                DELETE FROM analitike WHERE Konto IN ('202009001', '6040'); DELETE FROM poslovnipartner WHERE idPoslovniPartner = 9001;");
+        }
+
+        private static T Polje<T>(object forma, string ime)
+        {
+            return (T)forma.GetType().GetField(ime, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(forma);
+        }
+
+        private static void Period(Form d, DateTime od, DateTime @do)
+        {
+            ((NorrevexUtil.OdDoDatum)d).PocetniDatum = od;
+            ((NorrevexUtil.OdDoDatum)d).ZavrsniDatum = @do;
+            d.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Presses Kreiraj in the export dialog once the answer has returned, so that the folder
+        /// dialog it opens is answered in turn; the folder is the one the export starts at.
+        /// </summary>
+        private static void Kreiraj(Form izvod, string folder)
+        {
+            izvod.GetType().GetField("putanje", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(izvod, folder);
+            izvod.BeginInvoke(new Action(() => Polje<Button>(izvod, "buttonDa").PerformClick()));
+        }
+
+        private static string Folder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rmp-izvod-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        [Fact]
+        public void GlavniProzorNudiIzvestaje()
+        {
+            Baza.Pripremi();
+            using (GlavnaForma glavna = new GlavnaForma(null))
+            {
+                typeof(GlavnaForma).GetMethod("PodesiMeni", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(glavna, null);
+                ToolStripMenuItem izvestaji = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Izveštaji");
+                string[] stavke = izvestaji.DropDownItems.Cast<ToolStripItem>().Select(s => s.Text).ToArray();
+                Assert.Equal(new[] { "Popis robe na dan", "Elektronski izvod - glavna knjiga", "Elektronski izvod - KIR", "Elektronski izvod - KPR", "Rekapitulacija KPR", "Poreska prijava PPPDV" },
+                    stavke.Where(s => s.StartsWith("Popis") || s.StartsWith("Elektronski") || s.Contains("KPR") || s.StartsWith("Poreska")));
+                izvestaji.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == "Poreska prijava PPPDV").PerformClick();
+                Assert.IsType<Finansijsko.Izvestaji.Poreska_evidencija.Poreska_prijava>(glavna.MdiChildren.Single()).Close();
+            }
+        }
+
+        [Fact]
+        public void IzvodKIRPiseKnjiguIBrojiZapise()
+        {
+            Knjizi();
+            string folder = Folder();
+            try
+            {
+                string brojZapisa = null;
+                using (Odgovori odgovori = new Odgovori(
+                    d => Period(d, Kvartal, Kvartal.AddMonths(3).AddDays(-1)),
+                    d => Kreiraj(d, folder),
+                    d => d.DialogResult = DialogResult.OK,
+                    d => { brojZapisa = Polje<Label>(d, "labelKIR").Text; d.Close(); }))
+                {
+                    Izvestaji.Knjige_PDV.Izvod(true);
+                    Assert.Equal(0, odgovori.Neodgovoreni);
+                }
+                string[] redovi = File.ReadAllLines(Path.Combine(folder, "ISPIS OBRAČUNATOG PDV.TXT"));
+                Assert.Equal("1,10022010,IZV-F1,,Djordje Scekic,999,1200.00", string.Join(",", redovi.Single().Split(',').Take(7)));
+                Assert.EndsWith("broj zapisa u datoteci : 1", brojZapisa);
+            }
+            finally
+            {
+                Ponisti();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void IzvodGlavneKnjigePiseProknjizeneStavkeIPitaPrePrepisivanja()
+        {
+            Knjizi();
+            string folder = Folder();
+            try
+            {
+                string datoteka = Path.Combine(folder, "ISPIS GLAVNE KNJIGE.TXT");
+                string[] redovi = null;
+                using (Izvestaji.ElektronskiIzvodPodataka izvod = new Izvestaji.ElektronskiIzvodPodataka("Glavna knjiga", null))
+                using (Odgovori odgovori = new Odgovori(
+                    d => Kreiraj(d, folder),
+                    d => d.DialogResult = DialogResult.OK,
+                    d => { redovi = File.ReadAllLines(datoteka); File.WriteAllText(datoteka, "staro"); Kreiraj(d, folder); },
+                    d => d.DialogResult = DialogResult.OK,
+                    d => d.DialogResult = DialogResult.No,
+                    d => d.Close()))
+                {
+                    izvod.ShowDialog();
+                    Assert.Equal(0, odgovori.Neodgovoreni);
+                    Assert.Equal("Upozorenje...", odgovori.Dijalozi[4]);
+                }
+                Assert.Equal("staro", File.ReadAllText(datoteka));
+                Assert.StartsWith("Konto,Naz konta,Dat knjiz,", redovi[0]);
+                string[] faktura = redovi.Single(r => r.StartsWith("202009001 ")).Split(',');
+                Assert.Equal("Djordje Scekic", faktura[1].Trim());
+                Assert.Equal("10022010", faktura[2]);
+                Assert.Equal("1200", faktura[7].Trim());
+                Assert.Single(redovi, r => r.StartsWith("6040 "));
+            }
+            finally
+            {
+                Ponisti();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void RekapitulacijaKPRDajeZbiroveKolonaPoNaslovima()
+        {
+            Knjizi();
+            try
+            {
+                ListView stavke = null;
+                using (Odgovori odgovori = new Odgovori(
+                    d => Period(d, Kvartal, Kvartal.AddMonths(3).AddDays(-1)),
+                    d => { stavke = Polje<ListView>(d, "listView1"); d.Close(); }))
+                {
+                    Izvestaji.Knjige_PDV.RekapitulacijaKPR();
+                    Assert.Equal(0, odgovori.Neodgovoreni);
+                }
+                ListViewItem naknada = stavke.Items.Cast<ListViewItem>().Single(s => s.Text == "Naknada bez PDV");
+                Assert.Equal(500m.ToString("###,###,##0.00"), naknada.SubItems[1].Text);
+                Assert.Equal(600m.ToString("###,###,##0.00"), stavke.Items.Cast<ListViewItem>().Single(s => s.Text == "Ukupna naknada sa PDV-om").SubItems[1].Text);
+            }
+            finally { Ponisti(); }
+        }
+
+        [Fact]
+        public void PoreskaPrijavaStampaZbiroveKnjigaZaPeriod()
+        {
+            Knjizi();
+            try
+            {
+                using (Finansijsko.Izvestaji.Poreska_evidencija.Poreska_prijava prijava = new Finansijsko.Izvestaji.Poreska_evidencija.Poreska_prijava())
+                {
+                    prijava.Show();
+                    ((DateTimePicker)prijava.Controls.Find("dateTimePickerOd", true).Single()).Value = Kvartal;
+                    ((DateTimePicker)prijava.Controls.Find("dateTimePickerDo", true).Single()).Value = Kvartal.AddMonths(3).AddDays(-1);
+                    ReportDocument izvestaj = null;
+                    using (Odgovori odgovori = new Odgovori(d => { izvestaj = (ReportDocument)((crStampa)d).crystalReportViewer1.ReportSource; d.Close(); }))
+                    {
+                        ((Button)prijava.Controls.Find("buttonStampa", true).Single()).PerformClick();
+                        Assert.Equal(0, odgovori.Neodgovoreni);
+                    }
+                    Assert.Equal(Kvartal, izvestaj.ParameterValues["periodOd"]);
+                    DataTable pppdv = izvestaj.DataSource.Tables["PPPDV"];
+                    DataRow opsta = pppdv.Select("Red = '3'").Single();
+                    Assert.Equal(1000m, opsta["Naknada"]);
+                    Assert.Equal(200m, opsta["PDV"]);
+                    Assert.Equal(500m, pppdv.Select("Red = '8'").Single()["Naknada"]);
+                    Assert.Equal((decimal)pppdv.Select("Red = '5'").Single()["PDV"] - (decimal)pppdv.Select("Red = '9'").Single()["PDV"], pppdv.Select("Red = '10'").Single()["PDV"]);
+                }
+            }
+            finally { Ponisti(); }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         {
             DataSetName = "DataSetCRStampe";
             Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni, uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta, LDPU,
-                Konobar, Konobar_porudzbenica, Konobar_stavke_porudzbenice, Cenovnik, stavkeKonobarPorudzbeniceZaStampu, konobar_kontrolni_kodovi, PopisRobeStavke });
+                Konobar, Konobar_porudzbenica, Konobar_stavke_porudzbenice, Cenovnik, stavkeKonobarPorudzbeniceZaStampu, konobar_kontrolni_kodovi, PopisRobeStavke, PPPDV });
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
@@ -38,6 +38,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable stavkeKonobarPorudzbeniceZaStampu = new DataTable("stavkeKonobarPorudzbeniceZaStampu");
         public readonly DataTable konobar_kontrolni_kodovi = new DataTable("konobar_kontrolni_kodovi");
         public readonly DataTable PopisRobeStavke = new DataTable("PopisRobeStavke");
+        public readonly DataTable PPPDV = new DataTable("PPPDV");
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
