@@ -151,6 +151,9 @@ namespace RMPCSharpMySql
             DodajStavku("Izveštaji", "Poreska prijava PPPDV", ModulRMP.Finansijsko, null, () => Otvori(new Finansijsko.Izvestaji.Poreska_evidencija.Poreska_prijava()));
             DodajStavku("Finansijsko", "Nalozi za knjiženje", ModulRMP.Finansijsko, null, () => Otvori(new Nalog()));
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
+            DodajStavku("Promene", "Povraćaj dobavljaču", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Repromaterijal.Ulaz.Povracaj_dobavljacu()));
+            DodajStavku("Promene", "Povraćaj dobavljaču", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Repromaterijal.Ulaz.Povracaj_dobavljacu()));
+            DodajStavku("Promene", "Povraćaj dobavljaču", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => Otvori(new Repromaterijal.Ulaz.Povracaj_dobavljacu()));
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
         }

@@ -127,6 +127,105 @@ namespace RMPCSharpMySql.Tests
             finally { Obrisi(magacin); }
         }
 
+        /// <summary>
+        /// A new return in a warehouse of type tip with the count's item (11 in stock), the
+        /// partner (unless 0) and one item of the given quantity, not yet saved.
+        /// </summary>
+        private static Repromaterijal.Ulaz.Povracaj_dobavljacu NoviPovracaj(int tip, uint partner, decimal kolicina, out uint magacin)
+        {
+            magacin = Magacin(tip);
+            Repromaterijal.Ulaz.Povracaj_dobavljacu forma = new Repromaterijal.Ulaz.Povracaj_dobavljacu();
+            forma.Show();
+            Application.DoEvents();
+            Polje<ToolStripButton>(forma, "toolStripButtonNovi").PerformClick();
+            DataTable partneri = Polje<DataTable>(forma, "TabelaPoslovnihPartnera");
+            if (partner != 0)
+                Polje<ComboBox>(forma, "comboBox1").SelectedIndex = partneri.Rows.IndexOf(partneri.Select("idPoslovniPartner = " + partner)[0]);
+            Polje<ToolStripButton>(forma, "toolStripButtonNovaStavka").PerformClick();
+            DataRowView stavka = (DataRowView)Polje<BindingSource>(forma, "PovezivanjeStavkiPovracaja").Current;
+            stavka["idRoba"] = Id("SELECT idRoba FROM roba WHERE Magacin = " + magacin + " AND NazivRobe = 'Artikal';");
+            stavka["Kolicina"] = kolicina;
+            stavka["NabavnaCena"] = 100m;
+            stavka["ProdajnaVrednostBezPDV"] = kolicina * 100m;
+            return forma;
+        }
+
+        private static object Povracaj(uint magacin, string kolona)
+        {
+            return Baza.Skalar("SELECT " + kolona + " FROM `" + Baza.DemoBaza + "`.zaglavlje z LEFT JOIN `" + Baza.DemoBaza + "`.stavke s USING(idZaglavlje) WHERE z.Opis = 'D' AND z.idMagacin = " + magacin);
+        }
+
+        [Fact]
+        public void PovracajDobavljacuSeSnimaZakljucanSmanjujeZaliheIStampa()
+        {
+            uint magacin = 0;
+            try
+            {
+                Repromaterijal.Ulaz.Povracaj_dobavljacu forma = NoviPovracaj(1, 5, 3, out magacin);
+                ((DataRowView)Polje<BindingSource>(forma, "PovezivanjePovracaja").Current)["Status"] = true;
+                using (Odgovori odgovori = new Odgovori(d => d.DialogResult = DialogResult.OK))
+                {
+                    forma.Close();
+                    Assert.Equal(new[] { "Snimanje podešavanja" }, odgovori.Dijalozi);
+                }
+                Assert.True(forma.IsDisposed);
+                Assert.Equal(5u, Convert.ToUInt32(Povracaj(magacin, "z.idPoslovniPartner")));
+                Assert.Equal(3m, Convert.ToDecimal(Povracaj(magacin, "s.Kolicina")));
+                Assert.Equal(300m, Convert.ToDecimal(Povracaj(magacin, "z.Iznos")));
+                Assert.Equal(8m, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM `" + Baza.DemoBaza + "`.roba WHERE NazivRobe = 'Artikal' AND Magacin = " + magacin)));
+
+                // KEPU opens a return at its document and item: locked, printed with its item.
+                uint id = Convert.ToUInt32(Povracaj(magacin, "z.idZaglavlje"));
+                using (forma = new Repromaterijal.Ulaz.Povracaj_dobavljacu(id, Convert.ToUInt32(Povracaj(magacin, "s.idRoba"))))
+                {
+                    forma.Show();
+                    Application.DoEvents();
+                    Assert.Equal(id, ((DataRowView)Polje<BindingSource>(forma, "PovezivanjePovracaja").Current)["idZaglavlje"]);
+                    Assert.True(Polje<DataGridView>(forma, "dataGridView2").ReadOnly);
+                    ReportDocument izvestaj = null;
+                    using (Odgovori odgovori = new Odgovori(d => { izvestaj = (ReportDocument)((crStampa)d).crystalReportViewer1.ReportSource; d.Close(); }))
+                        Polje<ToolStripButton>(forma, "toolStripButton6").PerformClick();
+                    Assert.Single(izvestaj.DataSource.Tables["zaglavlje"].Rows);
+                    Assert.Equal(3m, izvestaj.DataSource.Tables["stavke"].Rows[0]["Kolicina"]);
+                    // Nothing changed, so nothing is asked.
+                    using (Odgovori odgovori = new Odgovori())
+                    {
+                        forma.Close();
+                        Assert.Empty(odgovori.Dijalozi);
+                    }
+                }
+            }
+            finally { Obrisi(magacin); }
+        }
+
+        /// <summary>
+        /// Without a partner nothing is saved; in a materials warehouse a return of more than the
+        /// stock is refused by the database and rolled back; closing then drops the changes.
+        /// </summary>
+        [Fact]
+        public void PovracajBezPartneraIliPrekoZaliheSeNeSnima()
+        {
+            uint magacin = 0;
+            try
+            {
+                Repromaterijal.Ulaz.Povracaj_dobavljacu forma = NoviPovracaj(4, 0, 20, out magacin);
+                using (Odgovori odgovori = new Odgovori(d => d.DialogResult = DialogResult.OK, d => d.DialogResult = DialogResult.OK, d => d.DialogResult = DialogResult.Cancel))
+                {
+                    Polje<ToolStripButton>(forma, "toolStripButton4").PerformClick();
+                    Assert.Equal(new[] { "Upozorenje" }, odgovori.Dijalozi);
+                    Polje<ComboBox>(forma, "comboBox1").SelectedIndex = 1;
+                    Polje<ToolStripButton>(forma, "toolStripButton4").PerformClick();
+                    Assert.Equal("Upozorenje", odgovori.Dijalozi[1]);
+                    forma.Close();
+                    Assert.Equal(3, odgovori.Dijalozi.Count);
+                }
+                Assert.True(forma.IsDisposed);
+                Assert.Equal(4u, Convert.ToUInt32(Povracaj(magacin, "z.idPoslovniPartner")));
+                Assert.IsType<DBNull>(Povracaj(magacin, "s.idStavke"));
+            }
+            finally { Obrisi(magacin); }
+        }
+
         private static readonly DateTime Kvartal = new DateTime(2010, 1, 1);
 
         /// <summary>
