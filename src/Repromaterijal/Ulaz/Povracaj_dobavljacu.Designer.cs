@@ -249,34 +249,15 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
             return crf;
         }
 
-        private bool ucitavanje;
-
         /// <summary>
-        /// The loading code hides the window while it loads and shows it at the end; under Mono a
-        /// window hidden and shown inside its Load stays hidden, without a handle, so during Load
-        /// the window keeps the visibility it is being given.
+        /// The loading code names the items' columns after binding the grid; Mono's grid shows
+        /// their values only once bound again.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            ucitavanje = true;
-            try
-            {
-                base.OnLoad(e);
-            }
-            finally
-            {
-                ucitavanje = false;
-            }
-            // The loading code names the items' columns after binding the grid; Mono's grid shows
-            // their values only once bound again.
+            base.OnLoad(e);
             dataGridView2.DataSource = null;
             dataGridView2.DataSource = PovezivanjeStavkiPovracaja;
-        }
-
-        protected override void SetVisibleCore(bool value)
-        {
-            if (!ucitavanje)
-                base.SetVisibleCore(value);
         }
 
         protected override void Dispose(bool disposing)
