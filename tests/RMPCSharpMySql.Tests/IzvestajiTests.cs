@@ -297,6 +297,9 @@ namespace RMPCSharpMySql.Tests
                     stavke.Where(s => s.StartsWith("Popis") || s.StartsWith("Elektronski") || s.Contains("KPR") || s.StartsWith("Poreska")));
                 izvestaji.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == "Poreska prijava PPPDV").PerformClick();
                 Assert.IsType<Finansijsko.Izvestaji.Poreska_evidencija.Poreska_prijava>(glavna.MdiChildren.Single()).Close();
+                ToolStripMenuItem promene = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene");
+                promene.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == "Povraćaj dobavljaču").PerformClick();
+                Assert.IsType<Repromaterijal.Ulaz.Povracaj_dobavljacu>(glavna.MdiChildren.Single()).Close();
             }
         }
 
