@@ -145,6 +145,7 @@ namespace RMPCSharpMySql
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
+            DodajStavku("Promene", "Kasa", ModulRMP.Kasa, DaLijeModul.Kasa, () => Otvori(new Kasa.Kasa()));
         }
 
         /// <summary>

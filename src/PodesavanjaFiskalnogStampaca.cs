@@ -8,7 +8,6 @@ using RMPCSharpMySql.NorrevexUtil;
 using System.IO.Ports;
 using RMPCSharpMySql.Kasa;
 using System.IO;
-using RMPCSharpMySql.Kasa.DodatneFunkcionalnosti;
 
 namespace RMPCSharpMySql
 {

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace RMPCSharpMySql.Kasa
 {
-    public class Kasa : Form
+    public partial class Kasa : Form
     {
         #region Deklaracija promenljivih
 		/// <summary>

@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using RMPCSharpMySql.ClassRepository;
 using System.Drawing.Printing;
 using RMPCSharpMySql.FiskalniUredjaji.classes;
 

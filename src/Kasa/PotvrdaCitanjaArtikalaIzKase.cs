@@ -310,7 +310,7 @@ namespace RMPCSharpMySql.Kasa
             MySqlAdapter.Fill(AllArtikliMySql);
 
             MySqlCommandBuilder commandBuilder = new MySqlCommandBuilder(MySqlAdapter);
-            MySqlCommand insertCommand = commandBuilder.GetInsertCommand().Clone();
+            MySqlCommand insertCommand = (MySqlCommand)commandBuilder.GetInsertCommand().Clone();
             insertCommand.CommandText = insertCommand.CommandText + ";SELECT LAST_INSERT_ID() AS `idRoba`;";
             insertCommand.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
             MySqlAdapter.InsertCommand = insertCommand;

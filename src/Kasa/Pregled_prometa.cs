@@ -18,8 +18,8 @@ namespace RMPCSharpMySql.Kasa
         private Button buttonNE;
         private System.Windows.Forms.BindingSource kasa_prometBindingSource;
         private DataSetCRStampe dataSetCRStampe;
-        private DataSetCRStampeTableAdapters.kasa_prometTableAdapter kasa_prometTableAdapter;
-        private DataSetCRStampeTableAdapters.TableAdapterManager tableAdapterManager;
+        private RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters.kasa_prometTableAdapter kasa_prometTableAdapter;
+        private RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters.TableAdapterManager tableAdapterManager;
         private TextBox ukupnoTextBox;
         private TextBox gotovinaTextBox;
         private TextBox karticaTextBox;

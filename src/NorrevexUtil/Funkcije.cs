@@ -31,6 +31,39 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
 
         /// <summary>
+        /// The first duzina characters of tekst, or the whole text when it is shorter.
+        /// </summary>
+        public static string Left(string tekst, int duzina)
+        {
+            tekst = tekst ?? string.Empty;
+            return tekst.Length <= duzina ? tekst : tekst.Substring(0, duzina);
+        }
+
+        /// <summary>
+        /// A field of duzina characters: the text cut to it and padded with spaces on the right.
+        /// </summary>
+        public static string Left_pad_right(string tekst, int duzina)
+        {
+            return Left_pad_right(tekst, duzina, duzina);
+        }
+
+        /// <summary>
+        /// A field of sirina characters holding at most duzina characters of the text.
+        /// </summary>
+        public static string Left_pad_right(string tekst, int duzina, int sirina)
+        {
+            return Left(tekst, duzina).PadRight(sirina);
+        }
+
+        /// <summary>
+        /// A date and time as the settings keep it, "dd.MM.yyyy.HH.mm.ss".
+        /// </summary>
+        public static DateTime Datum_iz_podesavanja(object vrednost)
+        {
+            return DateTime.ParseExact(Convert.ToString(vrednost, CultureInfo.InvariantCulture), "dd.MM.yyyy.HH.mm.ss", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// One line of a bank statement read from a PDF: Konto is the payee's bank account as the
         /// statement import maps it (18 digits), Broj_racuna the statement's number.
         /// </summary>

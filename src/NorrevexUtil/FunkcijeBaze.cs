@@ -129,6 +129,65 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
 
         /// <summary>
+        /// The fiscal device named izabraniUredjaj, or, when that is empty, the one chosen in the
+        /// settings ("Kasa - Izabrani uredjaj"), whose name then goes back in izabraniUredjaj. Null
+        /// when none is chosen.
+        /// </summary>
+        public static Kasa.IFiskalniUredjaj InicijalizacijaFiskalnogUredjaja(ref string izabraniUredjaj)
+        {
+            System.IO.Ports.SerialPort port = null;
+            return InicijalizacijaFiskalnogUredjaja(ref izabraniUredjaj, ref port);
+        }
+
+        /// <summary>
+        /// As above, for a caller that holds a serial port. MetaLINK writes its files; every other
+        /// device is the stand-in (stubs/FiskalniUredjaji), which answers in place of the device at
+        /// the port or behind the helper program, in the device's exchange folder.
+        /// </summary>
+        public static Kasa.IFiskalniUredjaj InicijalizacijaFiskalnogUredjaja(ref string izabraniUredjaj, ref System.IO.Ports.SerialPort port)
+        {
+            if (string.IsNullOrEmpty(izabraniUredjaj))
+                izabraniUredjaj = Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Kasa - Izabrani uredjaj", string.Empty).ToString();
+            if (izabraniUredjaj.Length == 0)
+                return null;
+            if (izabraniUredjaj == "MetaLINK")
+                return new Fiskalni_uredjaj.MetaLINK.MetaLINK();
+            return new FiskalniUredjaji.classes.FiskalniStampac(izabraniUredjaj,
+                Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(string.Format("Kasa - {0} - Putanje razmene", izabraniUredjaj), string.Empty).ToString());
+        }
+
+        /// <summary>
+        /// The tax rate (pdv.idPDV) of a device's tax group (pdv.`Tarifna grupa`); the first rate
+        /// when no rate has that group.
+        /// </summary>
+        public static uint NamestiIdPdv(uint poreskaGrupa)
+        {
+            using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(Program.ConnectionString))
+            {
+                MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand("SELECT COALESCE((SELECT MIN(idPDV) FROM pdv WHERE `Tarifna grupa` = ?grupa), (SELECT MIN(idPDV) FROM pdv))", veza);
+                com.Parameters.AddWithValue("?grupa", poreskaGrupa);
+                veza.Open();
+                return Convert.ToUInt32(com.ExecuteScalar());
+            }
+        }
+
+        /// <summary>
+        /// As PretvoriSlovaSaNaglascima(tekst); with iCirilicu the Serbian Cyrillic letters are
+        /// first written in Latin (љ as lj, џ as dž), so a device gets plain letters either way.
+        /// </summary>
+        public static string PretvoriSlovaSaNaglascima(string tekst, bool iCirilicu)
+        {
+            System.Text.StringBuilder latinica = new System.Text.StringBuilder();
+            string[] slova = { "a", "b", "v", "g", "d", "đ", "e", "ž", "z", "i", "j", "k", "l", "lj", "m", "n", "nj", "o", "p", "r", "s", "t", "ć", "u", "f", "h", "c", "č", "dž", "š" };
+            foreach (char c in tekst ?? string.Empty)
+            {
+                int i = iCirilicu ? "абвгдђежзијклљмнњопрстћуфхцчџш".IndexOf(char.ToLower(c)) : -1;
+                latinica.Append(i < 0 ? c.ToString() : char.IsUpper(c) ? char.ToUpper(slova[i][0]) + slova[i].Substring(1) : slova[i]);
+            }
+            return PretvoriSlovaSaNaglascima(latinica.ToString());
+        }
+
+        /// <summary>
         /// The text with the Serbian Latin letters written without their marks: č, ć to c, š to s,
         /// ž to z, đ to dj (upper case alike).
         /// </summary>

@@ -45,6 +45,16 @@ namespace RMPCSharpMySql.Properties
         }
 
         /// <summary>
+        /// The program file of the HCP register's helper, in its folder under Program Files.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("Gateway.exe")]
+        public string Kasa_Podrazumevani_HCP_pomocni_program
+        {
+            get { return (string)this["Kasa_Podrazumevani_HCP_pomocni_program"]; }
+        }
+
+        /// <summary>
         /// The waiter signed in at the waiter terminal (the user's id while nobody is).
         /// </summary>
         [global::System.Configuration.UserScopedSetting()]

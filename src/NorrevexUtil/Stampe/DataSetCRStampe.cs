@@ -12,7 +12,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         {
             DataSetName = "DataSetCRStampe";
             Tables.AddRange(new DataTable[] { Firme, tip_obracuna, grupa_tipa_troska, PDV, kontni_plan, doprinosi, tipovi_troska, Dnevnik_blagajne, Stampa_naloga_blagajni, uvoz_izvoda_TR, PoslovniPartner, sifrarnikdokumenta, LDPU,
-                Konobar, Konobar_porudzbenica, Konobar_stavke_porudzbenice, Cenovnik, stavkeKonobarPorudzbeniceZaStampu, konobar_kontrolni_kodovi });
+                Konobar, Konobar_porudzbenica, Konobar_stavke_porudzbenice, Cenovnik, stavkeKonobarPorudzbeniceZaStampu, konobar_kontrolni_kodovi, kasa_promet });
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
@@ -37,6 +37,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable Cenovnik = new DataTable("Cenovnik");
         public readonly DataTable stavkeKonobarPorudzbeniceZaStampu = new DataTable("stavkeKonobarPorudzbeniceZaStampu");
         public readonly DataTable konobar_kontrolni_kodovi = new DataTable("konobar_kontrolni_kodovi");
+        public readonly kasa_prometDataTable kasa_promet = new kasa_prometDataTable();
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
@@ -48,6 +49,34 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             }
 
             public DataRow this[int indeks] { get { return Rows[indeks]; } }
+        }
+
+        /// <summary>
+        /// The cash register's turnover: the first row for a period, the last since the last
+        /// shift handover.
+        /// </summary>
+        public class kasa_prometDataTable : DataTable
+        {
+            public kasa_prometDataTable() : base("kasa_promet")
+            {
+                foreach (string kolona in new[] { "Ukupno", "Gotovina", "Kartica", "Cek" })
+                    Columns.Add(kolona, typeof(decimal));
+            }
+        }
+
+        /// <summary>
+        /// The lines of a fiscal receipt as the devices take them: article, tax group,
+        /// description, price and quantity.
+        /// </summary>
+        public class metalink_bonDataTable : DataTable
+        {
+            public metalink_bonDataTable() : base("metalink_bon")
+            {
+                foreach (string kolona in new[] { "ART_ID", "TAX_ID", "ART_DESC" })
+                    Columns.Add(kolona, typeof(string));
+                Columns.Add("SALE_PRICE", typeof(decimal));
+                Columns.Add("SALE_QTY", typeof(decimal));
+            }
         }
 
         /// <summary>

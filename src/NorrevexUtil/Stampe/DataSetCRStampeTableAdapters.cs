@@ -211,6 +211,21 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
     /// The lines of a MetaLINK receipt; they are kept in no table.
     /// </summary>
     public class metalink_bonTableAdapter : TableAdapterOsnova { public metalink_bonTableAdapter() : base(null) { } }
+    /// <summary>
+    /// The cash register's paid receipts summed, each receipt once: those booked from od to do,
+    /// then those not yet handed over with a shift.
+    /// </summary>
+    public class kasa_prometTableAdapter : TableAdapterOsnova
+    {
+        private const string racuni = "SELECT SUM(u) AS Ukupno, SUM(g) AS Gotovina, SUM(k) AS Kartica, SUM(c) AS Cek FROM (SELECT MAX(UkupanIznos) AS u, MAX(Gotovina) AS g, MAX(Kartica) AS k, MAX(Cek) AS c"
+            + " FROM KasaStavke WHERE idMagacin = ?idMagacin AND Status = 1 AND {0} GROUP BY BrojRacuna, VremeNaplate) r";
+        public kasa_prometTableAdapter() : base(null) { }
+        public int Fill(DataTable tabela, uint idMagacin, System.DateTime od, System.DateTime @do)
+        {
+            return Fill(tabela, string.Format(racuni, "DatumKnjizenja BETWEEN DATE(?od) AND ?do") + " UNION ALL " + string.Format(racuni, "idZaglavlje = 0"),
+                new MySqlParameter("?idMagacin", idMagacin), new MySqlParameter("?od", od), new MySqlParameter("?do", @do));
+        }
+    }
     public class korisniciTableAdapter : TableAdapterOsnova { public korisniciTableAdapter() : base("SELECT * FROM norrevex_schema.korisnici") { } }
     public class MagacinTableAdapter : TableAdapterOsnova { public MagacinTableAdapter() : base("SELECT * FROM magacin") { } }
     public class meseciTableAdapter : TableAdapterOsnova { public meseciTableAdapter() : base("SELECT * FROM meseci") { } }
@@ -306,6 +321,11 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         /// When set, a failed UpdateAll puts the data set back as it was before the call.
         /// </summary>
         public bool BackupDataSetBeforeUpdate { get; set; }
+
+        /// <summary>
+        /// Kept for the designer code: each adapter uses its own connection.
+        /// </summary>
+        public MySqlConnection Connection { get; set; }
 
         public CenovnikTableAdapter CenovnikTableAdapter { get; set; }
         public doprinos_na_teretTableAdapter doprinos_na_teretTableAdapter { get; set; }

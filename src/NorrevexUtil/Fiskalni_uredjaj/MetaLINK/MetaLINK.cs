@@ -14,7 +14,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
     /// is first written into Temp and then copied under the same name into To_FP, and each file
     /// kind (receipt, command, text) keeps its own daily counter in the program settings.
     /// </summary>
-    class MetaLINK
+    class MetaLINK : Kasa.IFiskalniUredjaj
     {
         private enum Komande
         {
@@ -215,6 +215,9 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
         public void Ucitaj_promenljive()
         {
             Inicijalizacija_promenljive();
+            lokacija_za_kasu = Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_To_FP, lokacija_za_kasu).ToString();
+            lokacija_od_kase = Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_From_FP, lokacija_od_kase).ToString();
+            lokacija_pripreme = Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_Priprema, lokacija_pripreme).ToString();
             // The last-increment date defaults to today when the setting is missing, so a first
             // run loads the stored counters, which default to 1. The date is compared as text, so
             // its format must match the one written in Namesti_brojac_*.
@@ -467,6 +470,14 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
             if (!File.Exists(Bon_slanje))
             {
                 File.Copy(Bon_prirmema, Bon_slanje);
+            }
+        }
+
+        private void Premesti_tekst_pripreme()
+        {
+            if (!File.Exists(Tekst_slanje))
+            {
+                File.Copy(Tekst_priprema, Tekst_slanje);
             }
         }
 
@@ -750,6 +761,75 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
             Kreiraj_komandu("DEL-ART");
             Kreiraj_komandu_pripreme();
             Premesti_komandu_pripreme();
+        }
+        #endregion
+        #region Fiskalni uredjaj
+        public int MOGUCI_BROJ_STAVKI_PO_RACUNU { get { return 100; } }
+        public uint MAKSIMALNI_BROJ_ARTIKALA { get { return 9999; } }
+        public uint JEDINICNO_VREME_CITANJA_ARTIKLA { get { return 100; } }
+
+        /// <summary>
+        /// A text file for the register to print, its lines as given.
+        /// </summary>
+        public void Slobodan_tekst(string tekst)
+        {
+            sadrzaj_datoteke = new StringBuilder(_pretvori_slova_sa_naglascima ? FunkcijeBaze.PretvoriSlovaSaNaglascima(tekst, true) : tekst);
+            Kreiraj_tekst_pripreme();
+            Premesti_tekst_pripreme();
+        }
+
+        /// <summary>
+        /// A receipt, the reports, texts and the display; the register's article list is not
+        /// reached through MetaLINK's files.
+        /// </summary>
+        public bool OdstampajKomandu(Enum komanda, out DataTable rezultat, object[] parametri)
+        {
+            rezultat = new DataTable();
+            switch ((Kasa.MoguceKomande)komanda)
+            {
+                case Kasa.MoguceKomande.FiskalniRacun:
+                    Fiskalni_racun((DataSetCRStampe.metalink_bonDataTable)parametri[0], Convert.ToDecimal(parametri[1]), Convert.ToDecimal(parametri[2]), Convert.ToDecimal(parametri[3]), Convert.ToString(parametri[4]));
+                    return true;
+                case Kasa.MoguceKomande.PresekStanja:
+                    Presek_stanja();
+                    return true;
+                case Kasa.MoguceKomande.DnevniIzvestaj:
+                    Dnevni_izvestaj();
+                    return true;
+                case Kasa.MoguceKomande.StampajSlobodanTekst:
+                case Kasa.MoguceKomande.IspisNaDispleju:
+                    return OdstampajKomandu((Kasa.MoguceKomande)komanda, Convert.ToString(parametri[0]), false);
+            }
+            return false;
+        }
+
+        public bool OdstampajKomandu(Kasa.MoguceKomande komanda, string tekst, bool sa_zvucnim_signalom)
+        {
+            if (komanda == Kasa.MoguceKomande.IspisNaDispleju)
+            {
+                string[] redovi = (tekst + "\n").Split('\n');
+                if (sa_zvucnim_signalom)
+                {
+                    Kreiraj_zvucni_signal();
+                }
+                Ispis(sa_zvucnim_signalom, redovi[0], redovi[1]);
+                return true;
+            }
+            if (komanda != Kasa.MoguceKomande.StampajSlobodanTekst)
+            {
+                return false;
+            }
+            if (sa_zvucnim_signalom)
+            {
+                Zvucni_signal();
+            }
+            Slobodan_tekst(tekst);
+            return true;
+        }
+
+        public void Destroy()
+        {
+            Sacuvaj_promenljive();
         }
         #endregion
     }
