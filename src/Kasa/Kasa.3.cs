@@ -62,6 +62,7 @@ namespace RMPCSharpMySql.Kasa
             insert.CommandText += ";SELECT LAST_INSERT_ID() AS `idKasaStavke`;";
             insert.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
             adapterStavki.InsertCommand = insert;
+            tabelaStavki.Columns["idKasaStavke"].AutoIncrement = true;
             tabelaStavki.Columns["idKasaStavke"].AutoIncrementSeed = -1;
             tabelaStavki.Columns["idKasaStavke"].AutoIncrementStep = -1;
             tabelaStavki.Columns.Add("NazivRobe", typeof(string));
@@ -71,7 +72,7 @@ namespace RMPCSharpMySql.Kasa
             PovezivanjeTabeleKasaStavke.DataSource = tabelaStavki;
             PovezivanjeTabeleKasaStavke.ListChanged += (s, a) => PrikaziUkupno();
 
-            dozvoliProdajuUslugeToolStripMenuItem.Checked = Program.BezbedanBool(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(Podesavanja_dozvoli_usluge, true), true);
+            dozvoliProdajuUslugeToolStripMenuItem.Checked = Convert.ToBoolean(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(Podesavanja_dozvoli_usluge, true));
             Podesi_dozvoljenost_usluge(dozvoliProdajuUslugeToolStripMenuItem.Checked);
             kolonaUnosaComboBox.SelectedIndex = Program.TipSifriranja == 0 ? 0 : 1;
             smena = TrenutnaSmena();
@@ -176,6 +177,9 @@ namespace RMPCSharpMySql.Kasa
                 stavka["ImeKorisnik"] = Program.Korisnik;
                 stavka["Smena"] = smena;
                 stavka["VremeKreiranja"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                stavka["VremeNaplate"] = stavka["VremeUZaglavlje"] = string.Empty;
+                stavka["Status"] = 0;
+                stavka["idObracunskeJedinice"] = 1u;
                 stavka["idMagacin"] = Program.SifraMagacina;
                 stavka["idPoslovniPartner"] = 4u;
                 stavka["DatumDokumenta"] = stavka["DatumKnjizenja"] = stavka["DatumValute"] = Program.DatumKnjizenja.Date;
@@ -300,7 +304,7 @@ namespace RMPCSharpMySql.Kasa
                     using (MySqlTransaction transakcija = veza.BeginTransaction())
                     {
                         MySqlCommand com = new MySqlCommand(@"INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumKnjizenja, DatumPrometaDobara, DatumValute, BrojDokumenta, BrojKalkulacijeFakture, Opis, PDV, Iznos, Status, idMagacin, idMagacin2, idKorisnik)
-  VALUES (4, ?datum, ?datum, ?datum, ?datum, ?smena, '', 'f', ?pdv, ?iznos, 1, ?idMagacin, 0, ?idKorisnik)", veza, transakcija);
+  VALUES (4, ?datum, ?datum, ?datum, ?datum, ?smena, '', 'f', ?pdv, ?iznos, 1, ?idMagacin, ?idMagacin, ?idKorisnik)", veza, transakcija);
                         com.Parameters.AddWithValue("?datum", smena["DatumKnjizenja"]);
                         com.Parameters.AddWithValue("?smena", smena["Smena"]);
                         com.Parameters.AddWithValue("?pdv", Program.FirmaJeU_PDVu);
@@ -312,7 +316,7 @@ namespace RMPCSharpMySql.Kasa
                         com.Parameters.AddWithValue("?vreme", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                         string smenaDana = uslov + " AND DatumKnjizenja = ?datum AND Smena = ?smena";
                         com.CommandText = @"INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV, ProdajnaVrednostBezPDV, NabavnaVrednost, NabavniIznosPDV, NabavnaVrednostBezPDV)
-  SELECT ?id, idRoba, 0, SUM(Kolicina), NabavnaCena, ProdajnaCena, ProdajnaCena, SUM(ProdajnaVrednost), SUM(IznosPDV), SUM(ProdajnaVrednostBezPDV), SUM(NabavnaVrednost), SUM(NabavniIznosPDV), SUM(NabavnaVrednostBezPDV)"
+  SELECT ?id, idRoba, idRoba, SUM(Kolicina), NabavnaCena, ProdajnaCena, ProdajnaCena, SUM(ProdajnaVrednost), SUM(IznosPDV), SUM(ProdajnaVrednostBezPDV), SUM(NabavnaVrednost), SUM(NabavniIznosPDV), SUM(NabavnaVrednostBezPDV)"
                             + smenaDana + " GROUP BY idRoba, ProdajnaCena, NabavnaCena; UPDATE KasaStavke SET idZaglavlje = ?id, VremeUZaglavlje = ?vreme" + smenaDana.Substring(" FROM KasaStavke".Length);
                         com.ExecuteNonQuery();
                         transakcija.Commit();

@@ -296,13 +296,13 @@ namespace RMPCSharpMySql.Kasa
             string UpdateCommand = @"UPDATE roba SET idPDV = {0}, idJedinicaMere = {1}, SifraRobe = '{2}', NazivRobe = '{3}', idTipRobe = if({4}, 4, idTipRobe), MaloprodajnaCena = '{5}' WHERE StaraSifra = '{6}';";
             // Every value tuple ends with a comma, and the comma after the last tuple is stripped
             // before execution.
-            string InsertCommandValues = @"(null, {0}, {1}, '{2}', '{3}', '0.000', '0.00', if({4}, 4, 1), {5}, '{6}', '{7}', 1, 4, '', '1.000', '1.000'),";
+            string InsertCommandValues = @"(null, {0}, {1}, '{2}', '{3}', '0.000', '0.00', if({4}, 4, 1), {5}, '{6}', '{7}', {4}, 4, '', '1.000', '1.000'),";
 
             StringBuilder InsertBuilder = new StringBuilder(500);
             StringBuilder UpdateBuilder = new StringBuilder(500);
 
             UpdateBuilder.Append(string.Empty);
-            InsertBuilder.Append(@"INSERT INTO roba (idRoba, idPDV, idJedinicaMere, SifraRobe, NazivRobe, KolicinaNaZalihi, ProdajnaCena, idTipRobe, Magacin, MaloprodajnaCena, StaraSifra, idTipRobe, idPoslovniPartner, KataloskiBroj, MinimalnaKolicina, MaksimalnaKolicina) 
+            InsertBuilder.Append(@"INSERT INTO roba (idRoba, idPDV, idJedinicaMere, SifraRobe, NazivRobe, KolicinaNaZalihi, ProdajnaCena, idTipRobe, Magacin, MaloprodajnaCena, StaraSifra, Usluga, idPoslovniPartner, KataloskiBroj, MinimalnaKolicina, MaksimalnaKolicina) 
     VALUES
 ");
 

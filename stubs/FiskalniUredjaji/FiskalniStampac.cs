@@ -1,7 +1,8 @@
 // Stand-in for the fiscal devices the settings offer (Galeb FP-550, HCP printer and register,
 // BSYS UNIdriver, ComTrade, POSLINK): neither the devices nor their helper programs can be had
 // here. It answers the program's commands in the device's exchange folder ("Kasa - <device> -
-// Putanje razmene"): what it prints is appended to zurnal.txt, its customer display is
+// Putanje razmene", for a device on a COM port, which has none, rmp-fiskalni-uredjaj in the
+// temporary folder): what it prints is appended to zurnal.txt, its customer display is
 // displej.txt, its article (PLU) table is plu.xml, and the turnover since its last daily report
 // is stanje.txt.
 using System;
@@ -22,7 +23,7 @@ namespace RMPCSharpMySql.FiskalniUredjaji.classes
         public FiskalniStampac(string uredjaj, string razmena)
         {
             this.uredjaj = uredjaj;
-            this.razmena = razmena;
+            this.razmena = string.IsNullOrEmpty(razmena) ? Path.Combine(Path.GetTempPath(), "rmp-fiskalni-uredjaj") : razmena;
         }
 
         public int MOGUCI_BROJ_STAVKI_PO_RACUNU { get { return 100; } }

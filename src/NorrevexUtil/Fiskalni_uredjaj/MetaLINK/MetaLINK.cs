@@ -827,9 +827,14 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
             return true;
         }
 
+        /// <summary>
+        /// Saves the counters now, so the finalizer has nothing left to do (run at the program's
+        /// exit, its database write can hang the exit under Mono).
+        /// </summary>
         public void Destroy()
         {
             Sacuvaj_promenljive();
+            GC.SuppressFinalize(this);
         }
         #endregion
     }
