@@ -27,6 +27,11 @@ namespace RMPCSharpMySql.Konobar
         /// </summary>
         private List<int> _idovi_racuna = new List<int>();
 
+        /// <summary>
+        /// The payment of the bill being printed (1 cash, 2 card, 3 cheque, 5 invoice).
+        /// </summary>
+        private int _nacin_placanja;
+
         ToolStripMenuItem prenosUUgostiteljToolStripMenuItem;
 
         protected override void OnLoad(EventArgs e)
@@ -178,12 +183,17 @@ namespace RMPCSharpMySql.Konobar
         }
 
         /// <summary>
-        /// The device the terminal prints bills on: the one chosen in the program's settings. No
-        /// device class is in the program, so bills are printed on the printer.
+        /// The fiscal device the terminal issues bills paid in cash, by card or cheque on: the one
+        /// chosen in the program's settings (with none they go to the printer). A MetaLINK device
+        /// is also the one the price list gets.
         /// </summary>
         private void PrimeniFiskalnaPodesavanja()
         {
-            IzabraniUredjaj = Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Kasa - Izabrani uredjaj", string.Empty).ToString();
+            if (FiskalniUredjaj != null)
+                FiskalniUredjaj.Destroy();
+            IzabraniUredjaj = string.Empty;
+            FiskalniUredjaj = FunkcijeBaze.InicijalizacijaFiskalnogUredjaja(ref IzabraniUredjaj, ref serialPort1);
+            Promenljive.FiskalniUredjaj_Konobar = FiskalniUredjaj as NorrevexUtil.Fiskalni_uredjaj.MetaLINK.MetaLINK;
         }
 
         private void Podesi_velicinu_fontova_gridova()
@@ -658,6 +668,7 @@ namespace RMPCSharpMySql.Konobar
             if (idovi.Count == 0)
                 return;
             _idovi_racuna = idovi;
+            _nacin_placanja = nacin_placanja;
 
             // The print list holds what the bill covers.
             dataSetCRStampe.stavkeKonobarPorudzbeniceZaStampu.Clear();
@@ -778,6 +789,18 @@ namespace RMPCSharpMySql.Konobar
             if (zbirna)
                 tekst.AppendLine(string.Format("UKUPNO: {0:#,##0.00}", ukupno));
             ((BackgroundWorker)sender).ReportProgress(50);
+            if (zbirna && FiskalniUredjaj != null && _nacin_placanja < 5)
+            {
+                NorrevexUtil.Stampe.DataSetCRStampe.metalink_bonDataTable bon = new NorrevexUtil.Stampe.DataSetCRStampe.metalink_bonDataTable();
+                metalink_bonTableAdapter.ClearBeforeFill = false;
+                foreach (int id in _idovi_racuna)
+                    metalink_bonTableAdapter.Fill(bon, id);
+                DataTable odgovor;
+                if (!FiskalniUredjaj.OdstampajKomandu(Kasa.MoguceKomande.FiskalniRacun, out odgovor, new object[] { bon, _nacin_placanja == 1 ? ukupno : 0m, _nacin_placanja == 2 ? ukupno : 0m, _nacin_placanja == 3 ? ukupno : 0m, arg[2], arg[1] }))
+                    throw new InvalidOperationException("Fiskalni uređaj nije izdao račun.");
+                e.Result = zbirna;
+                return;
+            }
 
             using (PrintDocument dokument = new PrintDocument())
             {

@@ -130,6 +130,36 @@ namespace RMPCSharpMySql.Tests
             }
         }
 
+        /// <summary>
+        /// With a fiscal device chosen, a cash bill is issued on it (the stand-in's journal in
+        /// its exchange folder).
+        /// </summary>
+        [Fact]
+        public void Racun_se_izdaje_na_fiskalnom_uredjaju()
+        {
+            Pripremi();
+            string razmena = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rmp-konobar-" + Guid.NewGuid().ToString("N"));
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Kasa - Izabrani uredjaj", "FP550");
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Kasa - FP550 - Putanje razmene", razmena);
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Unesi(forma, "101");
+                Unesi(forma, "102");
+                Unesi(forma, "racun");
+                SacekajStampu(forma);
+                string zurnal = System.IO.File.ReadAllText(System.IO.Path.Combine(razmena, "zurnal.txt"));
+                Assert.Contains("Kafa", zurnal);
+                Assert.Contains("GOTOVINA 270.00", zurnal);
+            }
+            finally
+            {
+                forma.Close();
+                Baza.Izvrsi("DELETE FROM norrevex_schema.Podesavanja WHERE Naziv LIKE 'Kasa -%'");
+            }
+        }
+
         [Fact]
         public void Racun_za_sto_karticom_sa_popustom_na_ceo_racun()
         {

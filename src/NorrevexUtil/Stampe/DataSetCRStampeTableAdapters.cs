@@ -208,9 +208,19 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         }
     }
     /// <summary>
-    /// The lines of a MetaLINK receipt; they are kept in no table.
+    /// The lines of a waiter's order as a fiscal receipt takes them; the tax group is that of the
+    /// goods its price-list entry is made of.
     /// </summary>
-    public class metalink_bonTableAdapter : TableAdapterOsnova { public metalink_bonTableAdapter() : base(null) { } }
+    public class metalink_bonTableAdapter : TableAdapterOsnova
+    {
+        public metalink_bonTableAdapter() : base(null) { }
+        public int Fill(DataTable tabela, int idPorudzbenice)
+        {
+            return Fill(tabela, "SELECT c.Sifra AS ART_ID, CAST(COALESCE((SELECT p.`Tarifna grupa` FROM `Veza cenovnika i robe` v JOIN roba r USING(idRoba) JOIN pdv p USING(idPDV) WHERE v.idCenovnik = c.idCenovnik LIMIT 1), '') AS CHAR) AS TAX_ID,"
+                + " c.Naziv AS ART_DESC, ROUND(s.Vrednost / s.Kolicina, 2) AS SALE_PRICE, SUM(s.Kolicina) AS SALE_QTY FROM `Konobar stavke porudzbenice` s JOIN `Cenovnik` c USING(idCenovnik)"
+                + " WHERE s.`idKonobar porudzbenica` = ?id GROUP BY s.idCenovnik, ROUND(s.Vrednost / s.Kolicina, 2)", new MySqlParameter("?id", idPorudzbenice));
+        }
+    }
     /// <summary>
     /// The cash register's paid receipts summed, each receipt once: those booked from od to do,
     /// then those not yet handed over with a shift.
