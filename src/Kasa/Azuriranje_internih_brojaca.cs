@@ -10,6 +10,8 @@ namespace RMPCSharpMySql.Kasa
         public Azuriranje_internih_brojaca()
         {
             InitializeComponent();
+            // Mono's NumericUpDown draws no right-aligned text.
+            broj_isecka_numericUpDown.TextAlign = broj_bona_numericUpDown.TextAlign = HorizontalAlignment.Left;
         }
 
         private void Azuriranje_internih_brojaca_Load(object sender, EventArgs e)

@@ -52,6 +52,9 @@ namespace RMPCSharpMySql.Kasa
             Text = "Kasa - " + Program.ImeMagacina;
             UcitajRobu();
             PovezivanjeTabeleRobe.DataSource = tabelaRobe;
+            // The grids are bound once their lists have columns: Mono's grid leaves a column
+            // empty whose property its list did not have when bound.
+            robaDataGridView.DataSource = PovezivanjeTabeleRobe;
 
             adapterStavki = new MySqlDataAdapter("SELECT * FROM KasaStavke WHERE idMagacin = ?idMagacin AND Status = 0 AND idKorisnik <=> ?idKorisnik", conn);
             adapterStavki.SelectCommand.Parameters.AddWithValue("?idMagacin", Program.SifraMagacina);
@@ -70,6 +73,7 @@ namespace RMPCSharpMySql.Kasa
                 stavka["NazivRobe"] = Roba(stavka["idRoba"]) == null ? null : Roba(stavka["idRoba"])["NazivRobe"];
             tabelaStavki.AcceptChanges();
             PovezivanjeTabeleKasaStavke.DataSource = tabelaStavki;
+            stavkeDataGridView.DataSource = PovezivanjeTabeleKasaStavke;
             PovezivanjeTabeleKasaStavke.ListChanged += (s, a) => PrikaziUkupno();
 
             dozvoliProdajuUslugeToolStripMenuItem.Checked = Convert.ToBoolean(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(Podesavanja_dozvoli_usluge, true));

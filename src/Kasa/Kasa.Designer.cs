@@ -160,7 +160,6 @@ namespace RMPCSharpMySql.Kasa
             robaDataGridView.Columns.AddRange(new DataGridViewColumn[] {
                 Kolona("idRoba", "Šifra", 60, null), Kolona("KorisnickaSifra", "Kor. šifra", 80, null), Kolona("Barkod", "Barkod", 110, null), Kolona("NazivRobe", "Naziv", 260, null),
                 Kolona("MaloprodajnaCena", "Cena", 90, "N2"), Kolona("KolicinaNaZalihi", "Zaliha", 80, "N3") });
-            robaDataGridView.DataSource = PovezivanjeTabeleRobe;
             robaDataGridView.Dock = DockStyle.Fill;
             robaDataGridView.Name = "robaDataGridView";
             robaDataGridView.ReadOnly = true;
@@ -172,7 +171,6 @@ namespace RMPCSharpMySql.Kasa
             stavkeDataGridView.Columns.AddRange(new DataGridViewColumn[] {
                 Kolona("idRoba", "Šifra", 60, null), Kolona("NazivRobe", "Naziv", 260, null), Kolona("Kolicina", "Količina", 80, "N3"),
                 Kolona("ProdajnaCena", "Cena", 90, "N2"), Kolona("ProdajnaVrednost", "Vrednost", 100, "N2") });
-            stavkeDataGridView.DataSource = PovezivanjeTabeleKasaStavke;
             stavkeDataGridView.Dock = DockStyle.Fill;
             stavkeDataGridView.Name = "stavkeDataGridView";
             stavkeDataGridView.ReadOnly = true;
