@@ -436,7 +436,7 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
-        /// With MetaLINK chosen the receipt is its file in the exchange folder it is set to.
+        /// With MetaLINK chosen the receipt and texts are its files in the folders it is set to.
         /// </summary>
         [Fact]
         public void RacunKrozMetaLINKJeDatotekaZaKasu()
@@ -454,6 +454,9 @@ namespace RMPCSharpMySql.Tests
                 Assert.StartsWith(mleko.ToString().PadRight(20) + "3Mleko", bon);
                 Assert.Contains("END_OF_SALE", bon);
                 Assert.Contains("PAY_CASH", bon);
+                // The connection test (the device settings' "Test veze") is a text file for it.
+                Assert.True(forma.TestVezeSaFiskalnimUredjajem());
+                Assert.Contains("Komunikacija sa fiskalnim uredjajem", File.ReadAllText(Directory.GetFiles(Path.Combine(razmena, "To_FP"), "TXT_*.TXT").Single()));
                 Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM KasaStavke WHERE Status = 1 AND idMagacin = {kasa}")));
                 Assert.Equal(0, neocekivani.Neodgovoreni);
             }
