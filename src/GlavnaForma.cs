@@ -186,6 +186,7 @@ namespace RMPCSharpMySql
             DodajStavku("Servis", "Prenos podataka iz druge firme...", Program.TipMagacina, null, () => { using (PrenosPodataka forma = new PrenosPodataka()) forma.ShowDialog(this); });
             DodajStavku("Servis", "Razmena podataka - slanje...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("slanje", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
             DodajStavku("Servis", "Razmena podataka - prijem...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("prijem", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
+            DodajStavku("Promene", "Kasa", ModulRMP.Kasa, DaLijeModul.Kasa, () => Otvori(new Kasa.Kasa()));
         }
 
         /// <summary>

@@ -218,9 +218,34 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         }
     }
     /// <summary>
-    /// The lines of a MetaLINK receipt; they are kept in no table.
+    /// The lines of a waiter's order as a fiscal receipt takes them; the tax group is that of the
+    /// goods its price-list entry is made of.
     /// </summary>
-    public class metalink_bonTableAdapter : TableAdapterOsnova { public metalink_bonTableAdapter() : base(null) { } }
+    public class metalink_bonTableAdapter : TableAdapterOsnova
+    {
+        public metalink_bonTableAdapter() : base(null) { }
+        public int Fill(DataTable tabela, int idPorudzbenice)
+        {
+            return Fill(tabela, "SELECT c.Sifra AS ART_ID, CAST(COALESCE((SELECT p.`Tarifna grupa` FROM `Veza cenovnika i robe` v JOIN roba r USING(idRoba) JOIN pdv p USING(idPDV) WHERE v.idCenovnik = c.idCenovnik LIMIT 1), '') AS CHAR) AS TAX_ID,"
+                + " c.Naziv AS ART_DESC, ROUND(s.Vrednost / s.Kolicina, 2) AS SALE_PRICE, SUM(s.Kolicina) AS SALE_QTY FROM `Konobar stavke porudzbenice` s JOIN `Cenovnik` c USING(idCenovnik)"
+                + " WHERE s.`idKonobar porudzbenica` = ?id GROUP BY s.idCenovnik, ROUND(s.Vrednost / s.Kolicina, 2)", new MySqlParameter("?id", idPorudzbenice));
+        }
+    }
+    /// <summary>
+    /// The cash register's paid receipts summed, each receipt once: those booked from od to do,
+    /// then those not yet handed over with a shift.
+    /// </summary>
+    public class kasa_prometTableAdapter : TableAdapterOsnova
+    {
+        private const string racuni = "SELECT SUM(u) AS Ukupno, SUM(g) AS Gotovina, SUM(k) AS Kartica, SUM(c) AS Cek FROM (SELECT MAX(UkupanIznos) AS u, MAX(Gotovina) AS g, MAX(Kartica) AS k, MAX(Cek) AS c"
+            + " FROM KasaStavke WHERE idMagacin = ?idMagacin AND Status = 1 AND {0} GROUP BY BrojRacuna, VremeNaplate) r";
+        public kasa_prometTableAdapter() : base(null) { }
+        public int Fill(DataTable tabela, uint idMagacin, System.DateTime od, System.DateTime @do)
+        {
+            return Fill(tabela, string.Format(racuni, "DatumKnjizenja BETWEEN DATE(?od) AND ?do") + " UNION ALL " + string.Format(racuni, "idZaglavlje = 0"),
+                new MySqlParameter("?idMagacin", idMagacin), new MySqlParameter("?od", od), new MySqlParameter("?do", @do));
+        }
+    }
     public class korisniciTableAdapter : TableAdapterOsnova { public korisniciTableAdapter() : base("SELECT * FROM norrevex_schema.korisnici") { } }
     public class MagacinTableAdapter : TableAdapterOsnova { public MagacinTableAdapter() : base("SELECT * FROM magacin") { } }
     public class meseciTableAdapter : TableAdapterOsnova { public meseciTableAdapter() : base("SELECT * FROM meseci") { } }
@@ -316,6 +341,11 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
         /// When set, a failed UpdateAll puts the data set back as it was before the call.
         /// </summary>
         public bool BackupDataSetBeforeUpdate { get; set; }
+
+        /// <summary>
+        /// Kept for the designer code: each adapter uses its own connection.
+        /// </summary>
+        public MySqlConnection Connection { get; set; }
 
         public CenovnikTableAdapter CenovnikTableAdapter { get; set; }
         public doprinos_na_teretTableAdapter doprinos_na_teretTableAdapter { get; set; }
