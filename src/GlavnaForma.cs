@@ -145,6 +145,8 @@ namespace RMPCSharpMySql
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
+            DodajStavku("Servis", "Importovanje iz HCP kase...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Importovanje_iz_HCP_a()));
+            DodajStavku("Servis", "Prijem artikala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Prijem_artikala_iz_web_aplikacije()));
         }
 
         /// <summary>

@@ -233,5 +233,56 @@ UNION ALL SELECT BrojDokumenta FROM zaglavlje WHERE (BINARY Opis = ?IO AND idMag
             adapter.Fill(tipovi);
             return tipovi;
         }
+
+        /// <summary>
+        /// Locks row id of tabela (zaglavlje, Prihodi, Rashodi or KasaStavke) in the retail ledger
+        /// (KEPU): zakljucan sets its Status, placeno its Placeno, and uKEPU gives it the next KEPU
+        /// number of its warehouse when it has none. A false leaves that column as it is.
+        /// </summary>
+        public static void ZakljucajUKEPU(string tabela, uint id, bool zakljucan, bool placeno, bool uKEPU)
+        {
+            string t = "`" + tabela.Replace("`", "``") + "`";
+            using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(Program.ConnectionString))
+            {
+                MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand(string.Format(
+                    "UPDATE {0} t JOIN (SELECT COALESCE(MAX(d.KEPU), 0) + 1 AS Sledeci FROM {0} d JOIN {0} r USING(idMagacin) WHERE r.`id{1}` = ?id) s"
+                    + " SET t.Status = t.Status OR ?zakljucan, t.Placeno = t.Placeno OR ?placeno, t.KEPU = IF(?uKEPU AND COALESCE(t.KEPU, 0) = 0, s.Sledeci, t.KEPU) WHERE t.`id{1}` = ?id",
+                    t, tabela.Replace("`", "``")), veza);
+                com.Parameters.AddWithValue("?id", id);
+                com.Parameters.AddWithValue("?zakljucan", zakljucan);
+                com.Parameters.AddWithValue("?placeno", placeno);
+                com.Parameters.AddWithValue("?uKEPU", uKEPU);
+                veza.Open();
+                com.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The program's packed files (a register's backup, an exchange file) are gzip streams.
+        /// </summary>
+        public static class KompresijaDatoteke
+        {
+            /// <summary>
+            /// Unpacks datoteka into a new temporary file and returns its path; the caller deletes
+            /// it. A file that is not packed so throws, and leaves nothing behind.
+            /// </summary>
+            public static string CitanjeIDekompresijaZIPa(string datoteka)
+            {
+                string raspakovana = System.IO.Path.GetTempFileName();
+                try
+                {
+                    using (System.IO.FileStream ulaz = System.IO.File.OpenRead(datoteka))
+                    using (System.IO.Compression.GZipStream gzip = new System.IO.Compression.GZipStream(ulaz, System.IO.Compression.CompressionMode.Decompress))
+                    using (System.IO.FileStream izlaz = System.IO.File.Create(raspakovana))
+                        gzip.CopyTo(izlaz);
+                    return raspakovana;
+                }
+                catch
+                {
+                    System.IO.File.Delete(raspakovana);
+                    throw;
+                }
+            }
+        }
     }
 }

@@ -10,6 +10,7 @@ namespace RMPCSharpMySql.NorrevexUtil
     public class Pitanje_sa_cekiranjem : Form
     {
         private System.ComponentModel.IContainer components = null;
+        private Label labelOpis;
         private CheckBox checkBoxStikliran;
         private Button buttonOK;
         private Button buttonCancel;
@@ -23,6 +24,15 @@ namespace RMPCSharpMySql.NorrevexUtil
         {
             get { return Text; }
             set { Text = value; }
+        }
+
+        /// <summary>
+        /// The question itself.
+        /// </summary>
+        public string Opis
+        {
+            get { return labelOpis.Text; }
+            set { labelOpis.Text = value; }
         }
 
         public bool Stikliran
@@ -58,10 +68,17 @@ namespace RMPCSharpMySql.NorrevexUtil
 
         private void InitializeComponent()
         {
+            this.labelOpis = new Label();
             this.checkBoxStikliran = new CheckBox();
             this.buttonOK = new Button();
             this.buttonCancel = new Button();
             this.SuspendLayout();
+            // 
+            // labelOpis
+            // 
+            this.labelOpis.Location = new Point(12, 9);
+            this.labelOpis.Name = "labelOpis";
+            this.labelOpis.Size = new Size(414, 45);
             // 
             // checkBoxStikliran
             // 
@@ -93,6 +110,7 @@ namespace RMPCSharpMySql.NorrevexUtil
             this.AcceptButton = this.buttonOK;
             this.CancelButton = this.buttonCancel;
             this.ClientSize = new Size(438, 93);
+            this.Controls.Add(this.labelOpis);
             this.Controls.Add(this.checkBoxStikliran);
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonCancel);

@@ -53,6 +53,26 @@ namespace RMPCSharpMySql.NorrevexUtil
             }
         }
 
+        /// <summary>
+        /// Gives the adapter the commands that write its rows back to the table its select reads:
+        /// an insert whose new id comes back into the row's column kolonaId (the rows added after
+        /// it can then point at it), and, with izmeneIBrisanje, an update and a delete by the key.
+        /// </summary>
+        public static void SrediInsertKomandu(ref MySqlDataAdapter adapter, string kolonaId, bool izmeneIBrisanje)
+        {
+            MySqlCommandBuilder builder = new MySqlCommandBuilder(adapter) { ConflictOption = System.Data.ConflictOption.OverwriteChanges };
+            MySqlCommand insert = (MySqlCommand)builder.GetInsertCommand().Clone();
+            insert.CommandText += string.Format(";SELECT LAST_INSERT_ID() AS `{0}`;", kolonaId.Replace("`", "``"));
+            insert.UpdatedRowSource = System.Data.UpdateRowSource.FirstReturnedRecord;
+            if (izmeneIBrisanje)
+            {
+                adapter.UpdateCommand = (MySqlCommand)builder.GetUpdateCommand().Clone();
+                adapter.DeleteCommand = (MySqlCommand)builder.GetDeleteCommand().Clone();
+            }
+            builder.DataAdapter = null;
+            adapter.InsertCommand = insert;
+        }
+
         #region Stampe
 
         /// <summary>

@@ -129,8 +129,10 @@ namespace RMPCSharpMySql.Servisi
             {
                 // datoteka is reassigned to the path returned by the decompression. The SQLite
                 // connection opens that path, and the finally block deletes whatever path datoteka
-                // holds at that moment.
-                datoteka = NorrevexUtil.FunkcijeBaze.KompresijaDatoteke.CitanjeIDekompresijaZIPa(datoteka);
+                // holds at that moment: nothing while the decompression fails, so the chosen file
+                // stays.
+                datoteka = null;
+                datoteka = NorrevexUtil.FunkcijeBaze.KompresijaDatoteke.CitanjeIDekompresijaZIPa(e.Argument.ToString());
               
                 // Integer arithmetic: step 1 gives 100 * 1 / 8 = 12, step 2 gives 25, step 5 gives
                 // 62. Multiplying before dividing keeps the fraction from being lost.
@@ -1097,7 +1099,7 @@ namespace RMPCSharpMySql.Servisi
                                 /*NapomenaPDV*/String.Empty,
                                 /*UplataNaRacun*/HCPRow1["Cek"], 
                                 /*DatumValute*/sada, /*Referent*/1,
-                                /*idMagacin*/Program.SifraMagacina, /*idMagacinPrijem*/Program.SifraMagacina, /*Status*/1, /*idKorisnik*/((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"],
+                                /*idMagacin*/Program.SifraMagacina, /*idMagacinPrijem*/Program.SifraMagacina, /*Status*/1, /*idKorisnik*/((System.Data.DataRowView)povezivanjeHCPKasiri.Current)["Mapiranje"],
                                 /*Fiskalni*/1, /*PreuzetNalog*/0, /*ObradjenNalog*/1, /*OmoguciIzmenuCene(NalogPrebacen)*/0,
                                 /*Cash*/0, /*Authorized*/0, /*Exchange*/Decimal.One, /*PrenetiNalog*/0});
                                 MySQLAdapterZaglavlje.Update(dsMySQL.Tables["Zaglavlje"]);
@@ -1126,7 +1128,7 @@ namespace RMPCSharpMySql.Servisi
                                     trenutniMySQLRed["DatumPrometaDobara"] = trenutniMySQLRed["DatumDokumenta"] = HCPRow1[cKlasa];
                                     trenutniMySQLRed["NapomenaDole"] = String.Format("Broj kartice: {0}; broj SLIP: {1}", HCPRow1["BrojKartice"], HCPRow1["BrojSLIP"]);
                                     trenutniMySQLRed["BrojDokumenta"] = smenaZaUbaciti;
-                                    trenutniMySQLRed["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"];
+                                    trenutniMySQLRed["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKasiri.Current)["Mapiranje"];
                                     trenutniMySQLRed["NapomenaGore"] = String.Format("Broj fiskalnog isecka: {0}", HCPRow1["Broj fiskalnog računa"]);
 
                                     // Items of this header whose article no longer appears on the
@@ -1164,7 +1166,7 @@ namespace RMPCSharpMySql.Servisi
                                     trenutniMySQLRed["DatumPrometaDobara"] = trenutniMySQLRed["DatumDokumenta"] = HCPRow1[cKlasa];
                                     trenutniMySQLRed["NapomenaDole"] = String.Format("Broj kartice: {0}; broj SLIP: {1}", HCPRow1["BrojKartice"], HCPRow1["BrojSLIP"]);
                                     trenutniMySQLRed["BrojDokumenta"] = smenaZaUbaciti;
-                                    trenutniMySQLRed["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"];
+                                    trenutniMySQLRed["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKasiri.Current)["Mapiranje"];
                                     trenutniMySQLRed["NapomenaGore"] = String.Format("Broj fiskalnog isecka: {0}", HCPRow1["Broj fiskalnog računa"]);
                                 
                                     povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Filter = String.Format(@"idIzlazRobe = {0}", HCPRow1["idIzlazRobe"]);
@@ -1746,7 +1748,7 @@ namespace RMPCSharpMySql.Servisi
                                 /*UplataNaRacun*/HCPRow1["Cek"], 
                                 /*DatumValute*/sada, /*Referent*/1,
                                 /*idMagacin*/Program.SifraMagacina, /*idMagacinPrijem*/Program.SifraMagacina, /*Status*/1, 
-                                /*idKorisnik*/((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"],
+                                /*idKorisnik*/((System.Data.DataRowView)povezivanjeHCPKasiri.Current)["Mapiranje"],
                                 /*Fiskalni*/1, /*PreuzetNalog*/0, /*ObradjenNalog*/1, /*OmoguciIzmenuCeneNalogPrebacen*/0,
                                 /*Cash*/0, /*Authorized*/0, /*Exchange*/Decimal.One, /*PrenetiNalog*/0});
                     MySQLAdapterZaglavlje.Update(dsMySQL.Tables["Zaglavlje"]);                    
@@ -1772,7 +1774,7 @@ namespace RMPCSharpMySql.Servisi
                         dataRow["DatumPrometaDobara"] = dataRow["DatumDokumenta"] = HCPRow1[cKlasa];
                         dataRow["NapomenaDole"] = String.Format("Broj kartice: {0}; broj SLIP: {1}", HCPRow1["BrojKartice"], HCPRow1["BrojSLIP"]);
                         dataRow["BrojDokumenta"] = smenaZaUbaciti;
-                        dataRow["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"];
+                        dataRow["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKasiri.Current)["Mapiranje"];
                         dataRow["NapomenaGore"] = String.Format("Broj fiskalnog isecka: {0}", HCPRow1["Broj fiskalnog računa"]);
 
                         povezivanjeMySQLStavke.Filter = String.Format(@"idZaglavlje = {0}", dataRow["idZaglavlje"]);
@@ -1804,7 +1806,7 @@ namespace RMPCSharpMySql.Servisi
                         dataRow["DatumPrometaDobara"] = dataRow["DatumDokumenta"] = HCPRow1[cKlasa];
                         dataRow["NapomenaDole"] = String.Format("Broj kartice: {0}; broj SLIP: {1}", HCPRow1["BrojKartice"], HCPRow1["BrojSLIP"]);
                         dataRow["BrojDokumenta"] = smenaZaUbaciti;
-                        dataRow["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"];
+                        dataRow["idKorisnik"] = ((System.Data.DataRowView)povezivanjeHCPKasiri.Current)["Mapiranje"];
                         dataRow["NapomenaGore"] = String.Format("Broj fiskalnog isecka: {0}", HCPRow1["Broj fiskalnog računa"]);
 
                         povezivanjeHCPStavkeIzlazaRobeSaKupcima.Filter = String.Format(@"idIzlazRobe = {0}", HCPRow1["idIzlazRobe"]);
@@ -1897,7 +1899,8 @@ namespace RMPCSharpMySql.Servisi
                 else
                 {
                     pronadjen = -1;
-                    // Searches the Stavke view under whatever filter it carries at this point.
+                    // Searches the items of this header only.
+                    povezivanjeMySQLStavke.Filter = String.Format("idZaglavlje = {0}", trenutniMySQLRed["idZaglavlje"]);
                     pronadjen = povezivanjeMySQLStavke.Find("idRoba", ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["Mapiranje"]);
                     if(pronadjen < 0)
                     {

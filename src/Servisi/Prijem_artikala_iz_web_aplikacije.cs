@@ -190,7 +190,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter da = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM PDV;", tr.Connection, tr));
                 da.Fill(dt);
                 MySqlCommandBuilder cb = new MySqlCommandBuilder(da);
-                MySqlCommand it = cb.GetInsertCommand().Clone();
+                MySqlCommand it = (MySqlCommand)cb.GetInsertCommand().Clone();
                 // LAST_INSERT_ID is returned as the first record, so FirstReturnedRecord writes
                 // the generated idPDV into the new DataRow. The article rows built later need that
                 // id.
@@ -210,7 +210,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter daJm = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM JedinicaMere;", tr.Connection, tr));
                 daJm.Fill(dt);
                 cb = new MySqlCommandBuilder(daJm);
-                it = cb.GetInsertCommand().Clone();
+                it = (MySqlCommand)cb.GetInsertCommand().Clone();
                 // After the insert, idJedinicaMere is set to the first two characters of the
                 // builder's @p1 value, then read back. FirstReturnedRecord copies that id into the
                 // new DataRow so the Find below can locate it.
@@ -235,7 +235,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter daRoba = new MySqlDataAdapter(komandaRoba);
                 daRoba.Fill(dt);
                 cb = new MySqlCommandBuilder(daRoba);
-                it = cb.GetInsertCommand().Clone();
+                it = (MySqlCommand)cb.GetInsertCommand().Clone();
                 it.CommandText += ";SELECT LAST_INSERT_ID() AS `idRoba`;";
                 it.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                 daRoba.InsertCommand = it;
@@ -464,12 +464,12 @@ namespace RMPCSharpMySql.Servisi
                         }
                         //Tarifna grupa
                         if (string.IsNullOrEmpty(drv["Tarifna grupa"].ToString().Trim()) ||
-                            !((DataRowView)dsPdv.Current)["Tarifna grupa"].Equals(Convert.ToInt32(drv["Tarifna grupa"])))
+                            !drvOdeljenje["idPDV"].ToString().Equals(((DataRowView)dsPdv.Current)["idPDV"].ToString()))
                         {
                             if (!pitatiKorekcijaTg)
                             {
                                 dijalogPitanje.Stikliran = false;
-                                dijalogPitanje.Opis = string.Format("Artikal '{0}' postoji u šifrarniku sa različitom tarifnom grupom (PDV).\r\nDa li da preuzme tarifnu grupu iz datoteke?\r\n(Umesto {1} biće {2}.)", drv["Naziv"], ((DataRowView)dsPdv.Current)["Tarifna grupa"], drv["Tarifna grupa"]);
+                                dijalogPitanje.Opis = string.Format("Artikal '{0}' postoji u šifrarniku sa različitom tarifnom grupom (PDV).\r\nDa li da preuzme tarifnu grupu iz datoteke?\r\n(Umesto {1} biće {2}.)", drv["Naziv"], ds.Tables["PDV"].Select("idPDV = " + drvOdeljenje["idPDV"])[0]["Tarifna grupa"], drv["Tarifna grupa"]);
                                 dijalogPitanje.ShowDialog();
                                 korigovatiTg = dijalogPitanje.DialogResult.Equals(DialogResult.OK);
                                 pitatiKorekcijaTg = dijalogPitanje.Stikliran;
@@ -480,12 +480,12 @@ namespace RMPCSharpMySql.Servisi
                         }
                         //Jedinica mere
                         if (string.IsNullOrEmpty(drv["Jedinica mere"].ToString().Trim()) ||
-                            !((DataRowView)dsJm.Current)["JedinicaMere"].ToString().Trim().Equals(drv["Jedinica mere"].ToString().Trim()))
+                            !drvOdeljenje["idJedinicaMere"].ToString().Equals(((DataRowView)dsJm.Current)["idJedinicaMere"].ToString()))
                         {
                             if (!pitatiKorekcijaJm)
                             {
                                 dijalogPitanje.Stikliran = false;
-                                dijalogPitanje.Opis = string.Format("Artikal '{0}' postoji u šifrarniku sa različitom jedinicom mere.\r\nDa li da preuzme jedinicu mere iz datoteke?\r\n(Umesto '{1}' biće '{2}'.)", drv["Naziv"], ((DataRowView)dsJm.Current)["JedinicaMere"], drv["Jedinica mere"]);
+                                dijalogPitanje.Opis = string.Format("Artikal '{0}' postoji u šifrarniku sa različitom jedinicom mere.\r\nDa li da preuzme jedinicu mere iz datoteke?\r\n(Umesto '{1}' biće '{2}'.)", drv["Naziv"], ds.Tables["JedinicaMere"].Select("idJedinicaMere = " + drvOdeljenje["idJedinicaMere"])[0]["JedinicaMere"], ((DataRowView)dsJm.Current)["JedinicaMere"]);
                                 dijalogPitanje.ShowDialog();
                                 korigovatiJm = dijalogPitanje.DialogResult.Equals(DialogResult.OK);
                                 pitatiKorekcijaJm = dijalogPitanje.Stikliran;

@@ -168,7 +168,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter adapterKorisnici = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM Norrevex_schema.Korisnici;", transakcija.Connection, transakcija));
                 adapterKorisnici.Fill(tabela);
                 MySqlCommandBuilder builderKorisnici = new MySqlCommandBuilder(adapterKorisnici);
-                MySqlCommand komanda = builderKorisnici.GetInsertCommand().Clone();
+                MySqlCommand komanda = (MySqlCommand)builderKorisnici.GetInsertCommand().Clone();
                 // Appending LAST_INSERT_ID() with FirstReturnedRecord writes the generated key
                 // back into the new DataRow. Later lookups such as bsKorisnici[0]["idKorisnik"]
                 // then see the real id.
@@ -193,7 +193,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter adapterPDV = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM PDV;", transakcija.Connection, transakcija));
                 adapterPDV.Fill(tabela);
                 MySqlCommandBuilder builderPDV = new MySqlCommandBuilder(adapterPDV);
-                komanda = builderPDV.GetInsertCommand().Clone();
+                komanda = (MySqlCommand)builderPDV.GetInsertCommand().Clone();
                 komanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idPDV`;";
                 komanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                 adapterPDV.InsertCommand = komanda;
@@ -213,7 +213,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter adapterJediniceMere = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM JedinicaMere;", transakcija.Connection, transakcija));
                 adapterJediniceMere.Fill(tabela);
                 MySqlCommandBuilder builderJediniceMere = new MySqlCommandBuilder(adapterJediniceMere);
-                komanda = builderJediniceMere.GetInsertCommand().Clone();
+                komanda = (MySqlCommand)builderJediniceMere.GetInsertCommand().Clone();
                 komanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idJedinicaMere`;";
                 komanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                 adapterJediniceMere.InsertCommand = komanda;
@@ -237,7 +237,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter adapterRoba = new MySqlDataAdapter(komandaRoba);
                 adapterRoba.Fill(tabela);
                 MySqlCommandBuilder builderRoba = new MySqlCommandBuilder(adapterRoba);
-                komanda = builderRoba.GetInsertCommand().Clone();
+                komanda = (MySqlCommand)builderRoba.GetInsertCommand().Clone();
                 // After the insert, the appended statements set idRoba to the PLU and read it
                 // back, so the row's idRoba becomes the PLU rather than an auto number. They reuse
                 // the builder's @p10, which must hold the StaraSifra value, so keep the SELECT
@@ -263,7 +263,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter adapterZaglavlje = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM Zaglavlje WHERE Opis = 'f';", transakcija.Connection, transakcija));
                 adapterZaglavlje.Fill(tabela);
                 MySqlCommandBuilder builderZaglavlje = new MySqlCommandBuilder(adapterZaglavlje);
-                komanda = builderZaglavlje.GetInsertCommand().Clone();
+                komanda = (MySqlCommand)builderZaglavlje.GetInsertCommand().Clone();
                 komanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idZaglavlje`;";
                 komanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                 adapterZaglavlje.InsertCommand = komanda;
@@ -285,7 +285,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter adapterStavke = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM Stavke LIMIT 0;", transakcija.Connection, transakcija));
                 adapterStavke.Fill(tabela);
                 MySqlCommandBuilder builderStavke = new MySqlCommandBuilder(adapterStavke);
-                komanda = builderStavke.GetInsertCommand().Clone();
+                komanda = (MySqlCommand)builderStavke.GetInsertCommand().Clone();
                 komanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idStavke`;";
                 komanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                 adapterStavke.InsertCommand = komanda;
@@ -305,7 +305,7 @@ namespace RMPCSharpMySql.Servisi
                 MySqlDataAdapter adapterKasaStavke = new MySqlDataAdapter(new MySqlCommand("SELECT * FROM KasaStavke LIMIT 0;", transakcija.Connection, transakcija));
                 adapterKasaStavke.Fill(tabela);
                 MySqlCommandBuilder builderKasaStavke = new MySqlCommandBuilder(adapterKasaStavke);
-                komanda = builderKasaStavke.GetInsertCommand().Clone();
+                komanda = (MySqlCommand)builderKasaStavke.GetInsertCommand().Clone();
                 komanda.CommandText += ";SELECT LAST_INSERT_ID() AS `idKasaStavke`;";
                 komanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                 adapterKasaStavke.InsertCommand = komanda;

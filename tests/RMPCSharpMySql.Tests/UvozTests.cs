@@ -1,0 +1,246 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RMPCSharpMySql.Tests
+{
+    [Collection("Baza")]
+    public class UvozTests
+    {
+        private static T Polje<T>(Form forma, string ime)
+        {
+            return (T)forma.GetType().GetField(ime, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(forma);
+        }
+
+        /// <summary>
+        /// Presses "Uradi", chooses datoteka in the file dialog, answers the dialogs the import
+        /// opens and waits for it to end. Returns the titles of those dialogs.
+        /// </summary>
+        private static string[] Uradi(Form forma, string datoteka, params Action<Form>[] odgovori)
+        {
+            Polje<OpenFileDialog>(forma, "openFileDialogOtvaranje").FileName = datoteka;
+            using (Odgovori o = new Odgovori(new Action<Form>[] { f => f.AcceptButton.PerformClick() }.Concat(odgovori).ToArray()))
+            {
+                Polje<Button>(forma, "buttonOK").PerformClick();
+                BackgroundWorker bw = Polje<BackgroundWorker>(forma, "backgroundWorkerUcitavanje");
+                for (DateTime kraj = DateTime.Now.AddMinutes(2); (bw.IsBusy || !Polje<Button>(forma, "buttonCancel").Enabled) && DateTime.Now < kraj; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                Application.DoEvents();
+                Assert.Equal(0, o.Neodgovoreni);
+                return o.Dijalozi.Skip(1).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// A message box: presses OK.
+        /// </summary>
+        private static readonly Action<Form> U_redu = f => f.DialogResult = DialogResult.OK;
+
+        private static string Folder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rmp_uvoz_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        private static DataTable Tabela(string upit)
+        {
+            DataTable t = new DataTable();
+            new MySql.Data.MySqlClient.MySqlDataAdapter(upit, Program.ConnectionString).Fill(t);
+            return t;
+        }
+
+        /// <summary>
+        /// A register's backup: the SQLite database of the register program, gzipped.
+        /// </summary>
+        private static string HcpKopija(string folder, string podaci)
+        {
+            string baza = Path.Combine(folder, "kasa.db");
+            using (System.Data.SQLite.SQLiteConnection c = new System.Data.SQLite.SQLiteConnection("Data Source=" + baza))
+            {
+                c.Open();
+                new System.Data.SQLite.SQLiteCommand(@"CREATE TABLE Kupci (id INTEGER PRIMARY KEY, Naziv TEXT, [PIB (JMBG)] TEXT, Adresa TEXT, [Sedište] TEXT, [Kontakt osoba] TEXT, Telefon TEXT);
+CREATE TABLE Kasiri (id INTEGER PRIMARY KEY, Ime TEXT);
+CREATE TABLE PoreskeStope (id INTEGER PRIMARY KEY, Opis TEXT, Procenat REAL);
+CREATE TABLE JedniniceMere (id INTEGER PRIMARY KEY, JedinicaMere TEXT);
+CREATE TABLE Odeljenja (id INTEGER PRIMARY KEY, Naziv TEXT);
+CREATE TABLE Artikli (id INTEGER PRIMARY KEY, [Šifra] TEXT, Barkod TEXT, Naziv TEXT, Cena REAL, [Poreska grupa] INTEGER, [Jedinica mere] INTEGER, Odeljenje INTEGER);
+CREATE TABLE [Izlaz robe] (idIzlazRobe INTEGER PRIMARY KEY, idKupca INTEGER, Operater INTEGER, [Datum i vreme] TEXT, [Broj fiskalnog računa] TEXT, Iznos REAL, Gotovina REAL, Kartica REAL, Cek REAL, BrojKartice TEXT, BrojSLIP TEXT);
+CREATE TABLE [Stavke izlaza robe] (idStavkeIzlazaRobe INTEGER PRIMARY KEY, idIzlazRobe INTEGER, idRobe INTEGER, [Količina] REAL, [Prodajna cena] REAL);
+" + podaci, c).ExecuteNonQuery();
+            }
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            string kopija = Path.Combine(folder, "Rezervna kopija 1.hcp");
+            using (FileStream izlaz = File.Create(kopija))
+            using (System.IO.Compression.GZipStream gzip = new System.IO.Compression.GZipStream(izlaz, System.IO.Compression.CompressionMode.Compress))
+                gzip.Write(File.ReadAllBytes(baza), 0, (int)new FileInfo(baza).Length);
+            File.Delete(baza);
+            return kopija;
+        }
+
+        // ---- the jobs ----
+
+        [Fact]
+        public void HcpKopijaDajeFaktureDanaPoKasiruIKupcuINacinuPlacanja()
+        {
+            Baza.Pripremi();
+            int g = DateTime.Now.Year;
+            string kopija = HcpKopija(Folder(), string.Format(@"
+INSERT INTO Kupci VALUES (1, 'Kupac HCP doo', '109876543', 'Glavna 1', 'Novi Sad', 'Pera', '021111');
+INSERT INTO Kasiri VALUES (1, 'Kasir HCP Marko'), (2, 'Kasir HCP Jovana');
+INSERT INTO PoreskeStope VALUES (1, 'Opsta', 20);
+INSERT INTO JedniniceMere VALUES (1, 'kom');
+INSERT INTO Odeljenja VALUES (1, 'Pekara');
+INSERT INTO Artikli VALUES (1, '9101', '8600000091011', 'Hleb HCP', 80, 1, 1, 1), (2, '9102', '0', 'Mleko HCP', 150, 1, 1, 1);
+INSERT INTO [Izlaz robe] VALUES
+ (1, 0, 1, '{0}-01-05 10:00:00', '11', 310, 310, 0, 0, '', ''),
+ (2, NULL, 2, '{0}-01-05 11:00:00', '12', 150, 0, 150, 0, '', ''),
+ (3, 1, 1, '{0}-01-06 09:00:00', '13', 240, 0, 240, 0, '4111', '77'),
+ (4, 0, 2, '{0}-01-06 12:00:00', '14', 80, 80, 0, 0, '', '');
+INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3, 2, 2, 1, 150), (4, 3, 1, 3, 80), (5, 4, 1, 1, 80);", g));
+
+            for (int put = 0; put < 2; put++) // a second import of the same backup overwrites what the first wrote
+            {
+                using (Form f = new Servisi.Importovanje_iz_HCP_a())
+                {
+                    f.Show();
+                    Uradi(f, kopija);
+                    Assert.Equal("Proces je završen", Polje<Label>(f, "labelNapredak").Text);
+                }
+                HcpFakture(g);
+            }
+            Assert.Equal(-6m, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM `" + Baza.DemoBaza + "`.roba WHERE NazivRobe = 'Hleb HCP' AND Magacin = 2")));
+        }
+
+        private static void HcpFakture(int g)
+        {
+            string yy = (g % 100).ToString("00");
+            DataTable t = Tabela("SELECT DAY(z.DatumKnjizenja), z.BrojKalkulacijeFakture, p.Naziv, k.Ime, z.Iznos, z.Kepu > 0, z.NapomenaGore,"
+                + " (SELECT GROUP_CONCAT(CONCAT(r.NazivRobe, ' ', s.Kolicina) ORDER BY r.NazivRobe) FROM stavke s JOIN roba r USING(idRoba) WHERE s.idZaglavlje = z.idZaglavlje)"
+                + " FROM zaglavlje z JOIN poslovnipartner p USING(idPoslovniPartner) LEFT JOIN norrevex_schema.korisnici k USING(idKorisnik)"
+                + " WHERE z.Opis = 'f' AND z.idMagacin = 2 AND z.DatumKnjizenja IN ('" + g + "-01-05', '" + g + "-01-06') ORDER BY z.DatumKnjizenja, z.BrojKalkulacijeFakture");
+            Assert.Equal(new[]
+            {
+                "5|HCP1/" + yy + "||Kasir HCP Marko|310.00|0||Hleb HCP 2.000,Mleko HCP 1.000", // retail sales of a day and cashier
+                "5|HCP1G/" + yy + "|Pocetno stanje|Kasir HCP Marko|310.00|1||", // his cash that day, locked in the ledger
+                "5|HCP2/" + yy + "||Kasir HCP Jovana|150.00|0||Mleko HCP 1.000",
+                "5|HCP2K/" + yy + "|Nivelacija|Kasir HCP Jovana|150.00|1||",
+                "6|HCP3/" + yy + "|Kupac HCP doo|Kasir HCP Marko|240.00|0|Broj fiskalnog isecka: 13|Hleb HCP 3.000", // the customer's sale, by its cashier
+                "6|HCP4/" + yy + "||Kasir HCP Jovana|80.00|0||Hleb HCP 1.000",
+                "6|HCP4G/" + yy + "|Pocetno stanje|Kasir HCP Jovana|80.00|1||",
+                "6|HCP4K/" + yy + "|Nivelacija|Kasir HCP Marko|240.00|1||",
+            }, t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is bool ? ((bool)v ? "1" : "0") : v.ToString()))));
+        }
+
+        [Fact]
+        public void HcpDatotekaDrugeVrsteDajePorukuIOstaje()
+        {
+            Baza.Pripremi();
+            string datoteka = Path.Combine(Folder(), "Rezervna kopija 2.hcp");
+            File.WriteAllText(datoteka, "Ovo je tekst, a ne rezervna kopija kase.");
+            using (Form f = new Servisi.Importovanje_iz_HCP_a())
+            {
+                f.Show();
+                Assert.Equal(new[] { "Greška..." }, Uradi(f, datoteka, U_redu));
+                Assert.StartsWith("Greška... (", Polje<Label>(f, "labelNapredak").Text);
+            }
+            Assert.True(File.Exists(datoteka));
+        }
+
+        /// <summary>
+        /// A line of artikli*.txt: PLU, barcode, tax group, unit (hex, id - 1), price in
+        /// hundredths, department, the name's length and the name.
+        /// </summary>
+        private static string Artikal(string plu, string barkod, int tarifnaGrupa, int jedinica, decimal cena, string naziv)
+        {
+            return plu.PadLeft(5, '0') + barkod.PadRight(20) + tarifnaGrupa + (jedinica - 1).ToString("X") + ((long)(cena * 100)).ToString("0000000000") + "0" + naziv.Length.ToString("00") + naziv;
+        }
+
+        [Fact]
+        public void ArtikliIzWebaDodajuNoviIMenjajuPostojeciPoOdgovoru()
+        {
+            Baza.Pripremi();
+            Baza.Izvrsi("INSERT INTO `" + Baza.DemoBaza + "`.roba (idPDV, idJedinicaMere, SifraRobe, NazivRobe, Magacin, MaloprodajnaCena, StaraSifra) VALUES (3, 1, '8600000070011', 'Sok WEB', 2, 100, '07001')");
+            string datoteka = Path.Combine(Folder(), "artikli_1.txt");
+            File.WriteAllText(datoteka, Artikal("7001", "8600000070011", 4, 1, 120m, "Sok WEB") + "\r\n" + Artikal("7002", "8600000070028", 3, 2, 45.5m, "Jabuke WEB") + "\r\n");
+
+            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
+            {
+                f.Show();
+                Uradi(f, datoteka, Pitanje("različitom maloprodajnom cenom", "Da", false), Pitanje("različitom tarifnom grupom", "Da", false));
+                Assert.Equal("Proces je završen", Polje<Label>(f, "labelNapredak").Text);
+            }
+            DataTable t = Tabela("SELECT NazivRobe, SifraRobe, StaraSifra, idPDV, idJedinicaMere, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Sok WEB', 'Jabuke WEB') ORDER BY NazivRobe");
+            Assert.Equal(new[] { "Jabuke WEB|8600000070028|07002|3|2|45.50", "Sok WEB|8600000070011|07001|2|1|120.00" },
+                t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.False(File.Exists(datoteka));
+            string procitana = Directory.GetFiles(Path.GetDirectoryName(datoteka)).Single();
+            Assert.Matches(@"artikli_1_ucitano_\d{8}_\d{6}\.txt$", procitana);
+            Assert.StartsWith("Učitano je u ", File.ReadAllLines(procitana).Last());
+        }
+
+        [Fact]
+        public void ArtikliOdgovorNeZaSveOstavljaCeneBezPonovnogPitanja()
+        {
+            Baza.Pripremi();
+            Baza.Izvrsi("INSERT INTO `" + Baza.DemoBaza + "`.roba (idPDV, idJedinicaMere, SifraRobe, NazivRobe, Magacin, MaloprodajnaCena, StaraSifra) VALUES (3, 1, '8600000071018', 'Kafa WEB', 2, 200, '07101'), (3, 1, '8600000071025', 'Caj WEB', 2, 90, '07102')");
+            string datoteka = Path.Combine(Folder(), "artikli_2.txt");
+            File.WriteAllText(datoteka, Artikal("7101", "8600000071018", 3, 1, 210m, "Kafa WEB") + "\r\n" + Artikal("7102", "8600000071025", 3, 1, 95m, "Caj WEB") + "\r\n");
+            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
+            {
+                f.Show();
+                Assert.Single(Uradi(f, datoteka, Pitanje("različitom maloprodajnom cenom", "Ne", true)));
+            }
+            Assert.Equal(new[] { "Caj WEB|90.00", "Kafa WEB|200.00" }, Tabela("SELECT NazivRobe, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Kafa WEB', 'Caj WEB') ORDER BY NazivRobe")
+                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+        }
+
+        [Fact]
+        public void ArtikliDatotekaDrugeVrsteDajePorukuINijeProcitana()
+        {
+            Baza.Pripremi();
+            string datoteka = Path.Combine(Folder(), "artikli_3.txt");
+            File.WriteAllText(datoteka, "Ovo je obican tekst, a ne spisak artikala iz web aplikacije.\r\n");
+            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
+            {
+                f.Show();
+                Assert.Equal(new[] { "Greška..." }, Uradi(f, datoteka, U_redu));
+            }
+            Assert.Equal(new[] { datoteka }, Directory.GetFiles(Path.GetDirectoryName(datoteka)));
+            Assert.DoesNotContain("Učitano", File.ReadAllText(datoteka));
+        }
+
+        [Fact]
+        public void ArtikliSaDatotekomKojeNemaJaviIZatvoriSe()
+        {
+            Baza.Pripremi();
+            using (Odgovori o = new Odgovori(U_redu))
+            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije(Path.Combine(Folder(), "artikli_nema.txt")))
+            {
+                f.Show();
+                Application.DoEvents();
+                Assert.Equal(new[] { "Obaveštenje..." }, o.Dijalozi);
+                Assert.False(f.Visible);
+            }
+        }
+
+        /// <summary>
+        /// Pitanje_sa_cekiranjem: checks the question, ticks "apply to all" or not, answers.
+        /// </summary>
+        private static Action<Form> Pitanje(string sadrzi, string dugme, bool naSve)
+        {
+            return f =>
+            {
+                NorrevexUtil.Pitanje_sa_cekiranjem p = (NorrevexUtil.Pitanje_sa_cekiranjem)f;
+                Assert.Contains(sadrzi, p.Opis);
+                p.Stikliran = naSve;
+                f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == dugme).PerformClick();
+            };
+        }
+    }
+}
