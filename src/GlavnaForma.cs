@@ -148,6 +148,7 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Kasa", ModulRMP.Kasa, DaLijeModul.Kasa, () => Otvori(new Kasa.Kasa()));
             DodajStavku("Servis", "Importovanje iz HCP kase...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Importovanje_iz_HCP_a()));
             DodajStavku("Servis", "Prijem artikala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Prijem_artikala_iz_web_aplikacije()));
+            DodajStavku("Servis", "Prijem žurnala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Prijem_zurnala_iz_web_aplikacije()));
         }
 
         /// <summary>

@@ -240,9 +240,10 @@ namespace RMPCSharpMySql.Servisi
                 komanda = (MySqlCommand)builderRoba.GetInsertCommand().Clone();
                 // After the insert, the appended statements set idRoba to the PLU and read it
                 // back, so the row's idRoba becomes the PLU rather than an auto number. They reuse
-                // the builder's @p10, which must hold the StaraSifra value, so keep the SELECT
+                // the builder's @p9, which must hold the StaraSifra value (the builder numbers the
+                // written columns from @p1 and leaves out idRoba and Usluga), so keep the SELECT
                 // column list in step with it.
-                komanda.CommandText += ";UPDATE Roba SET idRoba = @p10 WHERE StaraSifra = @p10; SELECT idRoba AS `idRoba` FROM Roba WHERE StaraSifra = @p10;";
+                komanda.CommandText += ";UPDATE Roba SET idRoba = @p9 WHERE StaraSifra = @p9; SELECT idRoba AS `idRoba` FROM Roba WHERE StaraSifra = @p9;";
                 komanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
                 adapterRoba.InsertCommand = komanda;
                 podaci.Tables.Add(tabela);

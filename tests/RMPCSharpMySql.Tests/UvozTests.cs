@@ -230,6 +230,85 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
         }
 
         /// <summary>
+        /// A receipt's line of zurnal*.txt: its number, cash, card, cheque and change in
+        /// hundredths, time and cashier; then its items: PLU, price in hundredths, quantity in
+        /// thousandths.
+        /// </summary>
+        private static string Racun(int broj, decimal gotovina, decimal kartica, decimal kusur, string vreme, int kasir, params string[] stavke)
+        {
+            Func<decimal, string> iznos = v => ((long)(v * 100)).ToString("0000000000000");
+            return "Z" + broj.ToString("0000000000") + iznos(gotovina) + iznos(kartica) + iznos(0m) + iznos(kusur) + vreme + kasir + "\r\n" + string.Concat(stavke);
+        }
+
+        private static string Stavka(int plu, decimal cena, decimal kolicina)
+        {
+            return "S" + plu.ToString("00000") + ((long)(cena * 100)).ToString("0000000000") + ((long)(kolicina * 1000)) + "\r\n";
+        }
+
+        [Fact]
+        public void ZurnalIzWebaDajeStavkeKaseIPredajeSmenu()
+        {
+            Baza.Pripremi();
+            int g = DateTime.Now.Year;
+            Baza.Izvrsi("INSERT INTO `" + Baza.DemoBaza + "`.roba (idPDV, idJedinicaMere, SifraRobe, NazivRobe, Magacin, ProdajnaCena, MaloprodajnaCena, StaraSifra) VALUES (3, 1, '', 'Sok ZURNAL', 2, 55, 60, '7201')");
+            object kasir = Baza.Skalar("SELECT Ime FROM norrevex_schema.korisnici WHERE idKorisnik = 9") ?? "Kasir 9";
+            string datoteka = Path.Combine(Folder(), "zurnal_1.txt");
+            File.WriteAllText(datoteka, Racun(1, 200m, 0m, 20m, "0503" + g + "101500", 9, Stavka(7201, 60m, 2m), Stavka(7203, 60m, 1m))
+                + Racun(2, 0m, 90m, 0m, "0503" + g + "110000", 9, Stavka(7201, 60m, 1.5m)));
+            using (Form f = new Servisi.Prijem_zurnala_iz_web_aplikacije())
+            {
+                f.Show();
+                Uradi(f, datoteka);
+                Assert.Equal("Proces je završen", Polje<Label>(f, "labelNapredak").Text);
+            }
+            // the receipts' items, paid, in the shift after the day's last one, handed over into the day's invoice
+            object faktura = Baza.Skalar("SELECT idZaglavlje FROM `" + Baza.DemoBaza + "`.zaglavlje WHERE Opis = 'f' AND idMagacin = 2 AND idPoslovniPartner = 4 AND DatumKnjizenja = '" + g + "-03-05' AND BrojDokumenta = '1' AND Iznos = 270");
+            Assert.NotNull(faktura);
+            Assert.Equal(new[] { "7201|2.000|60.00|" + kasir + "|1|Račun 1|180.00|1", "7203|1.000|60.00|" + kasir + "|1|Račun 1|180.00|1", "7201|1.500|60.00|" + kasir + "|1|Račun 2|90.00|1" },
+                Tabela("SELECT r.StaraSifra, k.Kolicina, k.ProdajnaCena, k.ImeKorisnik, k.Smena, k.BrojRacuna, k.UkupanIznos, k.Status FROM kasastavke k JOIN roba r USING(idRoba) WHERE k.idZaglavlje = " + faktura + " ORDER BY k.idKasaStavke")
+                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is bool ? ((bool)v ? "1" : "0") : v.ToString()))));
+            Assert.Equal("7203|Prijem iz zurnala web aplikacije PLU 7203|-1.000", string.Join("|", Tabela("SELECT idRoba, NazivRobe, KolicinaNaZalihi FROM roba WHERE StaraSifra = '7203'").Rows[0].ItemArray));
+            string procitana = Directory.GetFiles(Path.GetDirectoryName(datoteka)).Single();
+            Assert.Matches(@"zurnal_1_ucitano_\d{8}_\d{6}\.txt$", procitana);
+            Assert.StartsWith("Učitano je u ", File.ReadAllLines(procitana).Last());
+        }
+
+        [Fact]
+        public void ZurnalIstogDanaPosleSmeneDobijaSledecuSmenu()
+        {
+            Baza.Pripremi();
+            int g = DateTime.Now.Year;
+            string folder = Folder();
+            for (int i = 1; i <= 2; i++)
+            {
+                string datoteka = Path.Combine(folder, "zurnal_" + i + ".txt");
+                File.WriteAllText(datoteka, Racun(10 + i, 50m, 0m, 0m, "0603" + g + "0" + i + "0000", 1, Stavka(7301, 50m, 1m)));
+                using (Form f = new Servisi.Prijem_zurnala_iz_web_aplikacije())
+                {
+                    f.Show();
+                    Uradi(f, datoteka);
+                }
+            }
+            Assert.Equal(new[] { "1|Račun 11|1", "2|Račun 12|2" }, Tabela("SELECT k.Smena, k.BrojRacuna, z.BrojDokumenta FROM kasastavke k JOIN zaglavlje z USING(idZaglavlje) WHERE k.DatumKnjizenja = '" + g + "-03-06' ORDER BY k.Smena")
+                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+        }
+
+        [Fact]
+        public void ZurnalDatotekaDrugeVrsteDajePorukuINijeProcitana()
+        {
+            Baza.Pripremi();
+            string datoteka = Path.Combine(Folder(), "zurnal_3.txt");
+            File.WriteAllText(datoteka, "Zdravo! Ovo je pismo, a ne zurnal web aplikacije, pa ga program ne moze procitati kako treba.\r\n");
+            using (Form f = new Servisi.Prijem_zurnala_iz_web_aplikacije())
+            {
+                f.Show();
+                Assert.Equal(new[] { "Greška..." }, Uradi(f, datoteka, U_redu));
+            }
+            Assert.Equal(new[] { datoteka }, Directory.GetFiles(Path.GetDirectoryName(datoteka)));
+            Assert.DoesNotContain("Učitano", File.ReadAllText(datoteka));
+        }
+
+        /// <summary>
         /// Pitanje_sa_cekiranjem: checks the question, ticks "apply to all" or not, answers.
         /// </summary>
         private static Action<Form> Pitanje(string sadrzi, string dugme, bool naSve)
