@@ -146,9 +146,9 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
             DodajStavku("Promene", "Kasa", ModulRMP.Kasa, DaLijeModul.Kasa, () => Otvori(new Kasa.Kasa()));
-            DodajStavku("Servis", "Importovanje iz HCP kase...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Importovanje_iz_HCP_a()));
-            DodajStavku("Servis", "Prijem artikala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Prijem_artikala_iz_web_aplikacije()));
-            DodajStavku("Servis", "Prijem žurnala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => Otvori(new Servisi.Prijem_zurnala_iz_web_aplikacije()));
+            DodajStavku("Servis", "Importovanje iz HCP kase...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Importovanje_iz_HCP_a forma = new Servisi.Importovanje_iz_HCP_a()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prijem artikala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_artikala_iz_web_aplikacije forma = new Servisi.Prijem_artikala_iz_web_aplikacije()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prijem žurnala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_zurnala_iz_web_aplikacije forma = new Servisi.Prijem_zurnala_iz_web_aplikacije()) forma.ShowDialog(this); });
         }
 
         /// <summary>

@@ -78,11 +78,11 @@ namespace RMPCSharpMySql.NorrevexUtil
             // 
             this.labelOpis.Location = new Point(12, 9);
             this.labelOpis.Name = "labelOpis";
-            this.labelOpis.Size = new Size(414, 45);
+            this.labelOpis.Size = new Size(414, 72);
             // 
             // checkBoxStikliran
             // 
-            this.checkBoxStikliran.Location = new Point(12, 60);
+            this.checkBoxStikliran.Location = new Point(12, 87);
             this.checkBoxStikliran.Name = "checkBoxStikliran";
             this.checkBoxStikliran.Size = new Size(250, 20);
             this.checkBoxStikliran.TabIndex = 2;
@@ -90,7 +90,7 @@ namespace RMPCSharpMySql.NorrevexUtil
             // buttonOK
             // 
             this.buttonOK.DialogResult = DialogResult.OK;
-            this.buttonOK.Location = new Point(270, 58);
+            this.buttonOK.Location = new Point(270, 85);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new Size(75, 23);
             this.buttonOK.TabIndex = 0;
@@ -99,7 +99,7 @@ namespace RMPCSharpMySql.NorrevexUtil
             // buttonCancel
             // 
             this.buttonCancel.DialogResult = DialogResult.Cancel;
-            this.buttonCancel.Location = new Point(351, 58);
+            this.buttonCancel.Location = new Point(351, 85);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new Size(75, 23);
             this.buttonCancel.TabIndex = 1;
@@ -109,7 +109,7 @@ namespace RMPCSharpMySql.NorrevexUtil
             // 
             this.AcceptButton = this.buttonOK;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new Size(438, 93);
+            this.ClientSize = new Size(438, 120);
             this.Controls.Add(this.labelOpis);
             this.Controls.Add(this.checkBoxStikliran);
             this.Controls.Add(this.buttonOK);
