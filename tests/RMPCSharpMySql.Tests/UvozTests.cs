@@ -137,21 +137,6 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
             }, t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is bool ? ((bool)v ? "1" : "0") : v.ToString()))));
         }
 
-        [Fact]
-        public void HcpDatotekaDrugeVrsteDajePorukuIOstaje()
-        {
-            Baza.Pripremi();
-            string datoteka = Path.Combine(Folder(), "Rezervna kopija 2.hcp");
-            File.WriteAllText(datoteka, "Ovo je tekst, a ne rezervna kopija kase.");
-            using (Form f = new Servisi.Importovanje_iz_HCP_a())
-            {
-                f.Show();
-                Assert.Equal(new[] { "Greška..." }, Uradi(f, datoteka, U_redu));
-                Assert.StartsWith("Greška... (", Polje<Label>(f, "labelNapredak").Text);
-            }
-            Assert.True(File.Exists(datoteka));
-        }
-
         /// <summary>
         /// A line of artikli*.txt: PLU, barcode, tax group, unit (hex, id - 1), price in
         /// hundredths, department, the name's length and the name.
@@ -198,21 +183,6 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
             }
             Assert.Equal(new[] { "Caj WEB|90.00", "Kafa WEB|200.00" }, Tabela("SELECT NazivRobe, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Kafa WEB', 'Caj WEB') ORDER BY NazivRobe")
                 .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-        }
-
-        [Fact]
-        public void ArtikliDatotekaDrugeVrsteDajePorukuINijeProcitana()
-        {
-            Baza.Pripremi();
-            string datoteka = Path.Combine(Folder(), "artikli_3.txt");
-            File.WriteAllText(datoteka, "Ovo je obican tekst, a ne spisak artikala iz web aplikacije.\r\n");
-            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
-            {
-                f.Show();
-                Assert.Equal(new[] { "Greška..." }, Uradi(f, datoteka, U_redu));
-            }
-            Assert.Equal(new[] { datoteka }, Directory.GetFiles(Path.GetDirectoryName(datoteka)));
-            Assert.DoesNotContain("Učitano", File.ReadAllText(datoteka));
         }
 
         [Fact]
@@ -294,18 +264,26 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
         }
 
         [Fact]
-        public void ZurnalDatotekaDrugeVrsteDajePorukuINijeProcitana()
+        public void DatotekaDrugeVrsteDajePorukuIOstajeKakvaJe()
         {
             Baza.Pripremi();
-            string datoteka = Path.Combine(Folder(), "zurnal_3.txt");
-            File.WriteAllText(datoteka, "Zdravo! Ovo je pismo, a ne zurnal web aplikacije, pa ga program ne moze procitati kako treba.\r\n");
-            using (Form f = new Servisi.Prijem_zurnala_iz_web_aplikacije())
+            DrugaVrsta(new Servisi.Importovanje_iz_HCP_a(), "Rezervna kopija 2.hcp", "Ovo je tekst, a ne rezervna kopija kase.");
+            DrugaVrsta(new Servisi.Prijem_artikala_iz_web_aplikacije(), "artikli_3.txt", "Ovo je obican tekst, a ne spisak artikala iz web aplikacije.\r\n");
+            DrugaVrsta(new Servisi.Prijem_zurnala_iz_web_aplikacije(), "zurnal_3.txt", "Zdravo! Ovo je pismo, a ne zurnal web aplikacije, pa ga program ne moze procitati kako treba.\r\n");
+        }
+
+        private static void DrugaVrsta(Form forma, string ime, string sadrzaj)
+        {
+            string datoteka = Path.Combine(Folder(), ime);
+            File.WriteAllText(datoteka, sadrzaj);
+            using (forma)
             {
-                f.Show();
-                Assert.Equal(new[] { "Greška..." }, Uradi(f, datoteka, U_redu));
+                forma.Show();
+                Assert.Equal(new[] { "Greška..." }, Uradi(forma, datoteka, U_redu));
+                Assert.StartsWith("Greška... (", Polje<Label>(forma, "labelNapredak").Text);
             }
             Assert.Equal(new[] { datoteka }, Directory.GetFiles(Path.GetDirectoryName(datoteka)));
-            Assert.DoesNotContain("Učitano", File.ReadAllText(datoteka));
+            Assert.Equal(sadrzaj, File.ReadAllText(datoteka));
         }
 
         /// <summary>
