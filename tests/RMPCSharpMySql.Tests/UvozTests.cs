@@ -31,7 +31,7 @@ namespace RMPCSharpMySql.Tests
                 for (DateTime kraj = DateTime.Now.AddMinutes(2); (bw.IsBusy || !Polje<Button>(forma, "buttonCancel").Enabled) && DateTime.Now < kraj; System.Threading.Thread.Sleep(10))
                     Application.DoEvents();
                 Application.DoEvents();
-                Assert.Equal(0, o.Neodgovoreni);
+                Assert.True(o.Neodgovoreni == 0, string.Join(", ", o.Dijalozi) + ": " + Polje<Label>(forma, "labelNapredak").Text);
                 return o.Dijalozi.Skip(1).ToArray();
             }
         }
@@ -89,6 +89,10 @@ CREATE TABLE [Stavke izlaza robe] (idStavkeIzlazaRobe INTEGER PRIMARY KEY, idIzl
         public void HcpKopijaDajeFaktureDanaPoKasiruIKupcuINacinuPlacanja()
         {
             Baza.Pripremi();
+            // The import writes partners and invoices by position, in the demo firm's column order,
+            // which StrukturaTests leaves with these two columns re-added at the end.
+            Baza.Izvrsi("ALTER TABLE `" + Baza.DemoBaza + "`.poslovnipartner MODIFY Drzava VARCHAR(200) DEFAULT '' AFTER DatumPocetnogStanja;"
+                + " ALTER TABLE `" + Baza.DemoBaza + "`.zaglavlje MODIFY PK1 INT(10) UNSIGNED DEFAULT 0 AFTER Placeno");
             int g = DateTime.Now.Year;
             string kopija = HcpKopija(Folder(), string.Format(@"
 INSERT INTO Kupci VALUES (1, 'Kupac HCP doo', '109876543', 'Glavna 1', 'Novi Sad', 'Pera', '021111');
