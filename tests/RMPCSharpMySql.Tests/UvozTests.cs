@@ -48,11 +48,14 @@ namespace RMPCSharpMySql.Tests
             return folder;
         }
 
-        private static DataTable Tabela(string upit)
+        /// <summary>
+        /// The rows of upit on the demo firm, each as its values joined by "|".
+        /// </summary>
+        private static string[] Redovi(string upit)
         {
             DataTable t = new DataTable();
             new MySql.Data.MySqlClient.MySqlDataAdapter(upit, Program.ConnectionString).Fill(t);
-            return t;
+            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is bool ? ((bool)v ? "1" : "0") : v.ToString()))).ToArray();
         }
 
         /// <summary>
@@ -124,7 +127,7 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
         private static void HcpFakture(int g)
         {
             string yy = (g % 100).ToString("00");
-            DataTable t = Tabela("SELECT DAY(z.DatumKnjizenja), z.BrojKalkulacijeFakture, p.Naziv, k.Ime, z.Iznos, z.Kepu > 0, z.NapomenaGore,"
+            string[] t = Redovi("SELECT DAY(z.DatumKnjizenja), z.BrojKalkulacijeFakture, p.Naziv, k.Ime, z.Iznos, z.Kepu > 0, z.NapomenaGore,"
                 + " (SELECT GROUP_CONCAT(CONCAT(r.NazivRobe, ' ', s.Kolicina) ORDER BY r.NazivRobe) FROM stavke s JOIN roba r USING(idRoba) WHERE s.idZaglavlje = z.idZaglavlje)"
                 + " FROM zaglavlje z JOIN poslovnipartner p USING(idPoslovniPartner) LEFT JOIN norrevex_schema.korisnici k USING(idKorisnik)"
                 + " WHERE z.Opis = 'f' AND z.idMagacin = 2 AND z.DatumKnjizenja IN ('" + g + "-01-05', '" + g + "-01-06') ORDER BY z.DatumKnjizenja, z.BrojKalkulacijeFakture");
@@ -138,7 +141,7 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
                 "6|HCP4/" + yy + "||Kasir HCP Jovana|80.00|0||Hleb HCP 1.000",
                 "6|HCP4G/" + yy + "|Pocetno stanje|Kasir HCP Jovana|80.00|1||",
                 "6|HCP4K/" + yy + "|Nivelacija|Kasir HCP Marko|240.00|1||",
-            }, t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is bool ? ((bool)v ? "1" : "0") : v.ToString()))));
+            }, t);
         }
 
         /// <summary>
@@ -150,24 +153,34 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
             return plu.PadLeft(5, '0') + barkod.PadRight(20) + tarifnaGrupa + (jedinica - 1).ToString("X") + ((long)(cena * 100)).ToString("0000000000") + "0" + naziv.Length.ToString("00") + naziv;
         }
 
+        /// <summary>
+        /// Imports the lines of artikli*.txt into the retail warehouse, which has the goods
+        /// postojeci (roba rows: idPDV, idJedinicaMere, SifraRobe, NazivRobe, MaloprodajnaCena,
+        /// StaraSifra), answering its questions. Returns them.
+        /// </summary>
+        private static string[] UvozArtikala(string datoteka, string postojeci, string[] linije, params Action<Form>[] odgovori)
+        {
+            Baza.Izvrsi("INSERT INTO `" + Baza.DemoBaza + "`.roba (idPDV, idJedinicaMere, SifraRobe, NazivRobe, MaloprodajnaCena, StaraSifra, Magacin) VALUES " + postojeci.Replace(")", ", 2)"));
+            File.WriteAllText(datoteka, string.Join("\r\n", linije) + "\r\n");
+            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
+            {
+                f.Show();
+                string[] pitanja = Uradi(f, datoteka, odgovori);
+                Assert.Equal("Proces je završen", Polje<Label>(f, "labelNapredak").Text);
+                return pitanja;
+            }
+        }
+
         [Fact]
         public void ArtikliIzWebaDodajuNoviIMenjajuPostojeciPoOdgovoru()
         {
             Baza.Pripremi();
-            Baza.Izvrsi("INSERT INTO `" + Baza.DemoBaza + "`.roba (idPDV, idJedinicaMere, SifraRobe, NazivRobe, Magacin, MaloprodajnaCena, StaraSifra) VALUES (3, 1, '8600000070011', 'Sok WEB', 2, 100, '07001')");
             string datoteka = Path.Combine(Folder(), "artikli_1.txt");
-            File.WriteAllText(datoteka, Artikal("7001", "8600000070011", 4, 1, 120m, "Sok WEB") + "\r\n" + Artikal("7002", "8600000070028", 3, 2, 45.5m, "Jabuke WEB") + "\r\n");
-
-            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
-            {
-                f.Show();
-                Uradi(f, datoteka, Pitanje("različitom maloprodajnom cenom", "Da", false), Pitanje("različitom tarifnom grupom", "Da", false));
-                Assert.Equal("Proces je završen", Polje<Label>(f, "labelNapredak").Text);
-            }
-            DataTable t = Tabela("SELECT NazivRobe, SifraRobe, StaraSifra, idPDV, idJedinicaMere, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Sok WEB', 'Jabuke WEB') ORDER BY NazivRobe");
+            UvozArtikala(datoteka, "(3, 1, '8600000070011', 'Sok WEB', 100, '07001')",
+                new[] { Artikal("7001", "8600000070011", 4, 1, 120m, "Sok WEB"), Artikal("7002", "8600000070028", 3, 2, 45.5m, "Jabuke WEB") },
+                Pitanje("različitom maloprodajnom cenom", "Da", false), Pitanje("različitom tarifnom grupom", "Da", false));
             Assert.Equal(new[] { "Jabuke WEB|8600000070028|07002|3|2|45.50", "Sok WEB|8600000070011|07001|2|1|120.00" },
-                t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-            Assert.False(File.Exists(datoteka));
+                Redovi("SELECT NazivRobe, SifraRobe, StaraSifra, idPDV, idJedinicaMere, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Sok WEB', 'Jabuke WEB') ORDER BY NazivRobe"));
             string procitana = Directory.GetFiles(Path.GetDirectoryName(datoteka)).Single();
             Assert.Matches(@"artikli_1_ucitano_\d{8}_\d{6}\.txt$", procitana);
             Assert.StartsWith("Učitano je u ", File.ReadAllLines(procitana).Last());
@@ -177,16 +190,10 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
         public void ArtikliOdgovorNeZaSveOstavljaCeneBezPonovnogPitanja()
         {
             Baza.Pripremi();
-            Baza.Izvrsi("INSERT INTO `" + Baza.DemoBaza + "`.roba (idPDV, idJedinicaMere, SifraRobe, NazivRobe, Magacin, MaloprodajnaCena, StaraSifra) VALUES (3, 1, '8600000071018', 'Kafa WEB', 2, 200, '07101'), (3, 1, '8600000071025', 'Caj WEB', 2, 90, '07102')");
-            string datoteka = Path.Combine(Folder(), "artikli_2.txt");
-            File.WriteAllText(datoteka, Artikal("7101", "8600000071018", 3, 1, 210m, "Kafa WEB") + "\r\n" + Artikal("7102", "8600000071025", 3, 1, 95m, "Caj WEB") + "\r\n");
-            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
-            {
-                f.Show();
-                Assert.Single(Uradi(f, datoteka, Pitanje("različitom maloprodajnom cenom", "Ne", true)));
-            }
-            Assert.Equal(new[] { "Caj WEB|90.00", "Kafa WEB|200.00" }, Tabela("SELECT NazivRobe, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Kafa WEB', 'Caj WEB') ORDER BY NazivRobe")
-                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Single(UvozArtikala(Path.Combine(Folder(), "artikli_2.txt"), "(3, 1, '8600000071018', 'Kafa WEB', 200, '07101'), (3, 1, '8600000071025', 'Caj WEB', 90, '07102')",
+                new[] { Artikal("7101", "8600000071018", 3, 1, 210m, "Kafa WEB"), Artikal("7102", "8600000071025", 3, 1, 95m, "Caj WEB") },
+                Pitanje("različitom maloprodajnom cenom", "Ne", true)));
+            Assert.Equal(new[] { "Caj WEB|90.00", "Kafa WEB|200.00" }, Redovi("SELECT NazivRobe, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Kafa WEB', 'Caj WEB') ORDER BY NazivRobe"));
         }
 
         [Fact]
@@ -239,9 +246,8 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
             object faktura = Baza.Skalar("SELECT idZaglavlje FROM `" + Baza.DemoBaza + "`.zaglavlje WHERE Opis = 'f' AND idMagacin = 2 AND idPoslovniPartner = 4 AND DatumKnjizenja = '" + g + "-03-05' AND BrojDokumenta = '1' AND Iznos = 270");
             Assert.NotNull(faktura);
             Assert.Equal(new[] { "7201|2.000|60.00|" + kasir + "|1|Račun 1|180.00|1", "7203|1.000|60.00|" + kasir + "|1|Račun 1|180.00|1", "7201|1.500|60.00|" + kasir + "|1|Račun 2|90.00|1" },
-                Tabela("SELECT r.StaraSifra, k.Kolicina, k.ProdajnaCena, k.ImeKorisnik, k.Smena, k.BrojRacuna, k.UkupanIznos, k.Status FROM kasastavke k JOIN roba r USING(idRoba) WHERE k.idZaglavlje = " + faktura + " ORDER BY k.idKasaStavke")
-                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is bool ? ((bool)v ? "1" : "0") : v.ToString()))));
-            Assert.Equal("7203|Prijem iz zurnala web aplikacije PLU 7203|-1.000", string.Join("|", Tabela("SELECT idRoba, NazivRobe, KolicinaNaZalihi FROM roba WHERE StaraSifra = '7203'").Rows[0].ItemArray));
+                Redovi("SELECT r.StaraSifra, k.Kolicina, k.ProdajnaCena, k.ImeKorisnik, k.Smena, k.BrojRacuna, k.UkupanIznos, k.Status FROM kasastavke k JOIN roba r USING(idRoba) WHERE k.idZaglavlje = " + faktura + " ORDER BY k.idKasaStavke"));
+            Assert.Equal(new[] { "7203|Prijem iz zurnala web aplikacije PLU 7203|-1.000" }, Redovi("SELECT idRoba, NazivRobe, KolicinaNaZalihi FROM roba WHERE StaraSifra = '7203'"));
             string procitana = Directory.GetFiles(Path.GetDirectoryName(datoteka)).Single();
             Assert.Matches(@"zurnal_1_ucitano_\d{8}_\d{6}\.txt$", procitana);
             Assert.StartsWith("Učitano je u ", File.ReadAllLines(procitana).Last());
@@ -263,8 +269,7 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
                     Uradi(f, datoteka);
                 }
             }
-            Assert.Equal(new[] { "1|Račun 11|1", "2|Račun 12|2" }, Tabela("SELECT k.Smena, k.BrojRacuna, z.BrojDokumenta FROM kasastavke k JOIN zaglavlje z USING(idZaglavlje) WHERE k.DatumKnjizenja = '" + g + "-03-06' ORDER BY k.Smena")
-                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal(new[] { "1|Račun 11|1", "2|Račun 12|2" }, Redovi("SELECT k.Smena, k.BrojRacuna, z.BrojDokumenta FROM kasastavke k JOIN zaglavlje z USING(idZaglavlje) WHERE k.DatumKnjizenja = '" + g + "-03-06' ORDER BY k.Smena"));
         }
 
         [Fact]
