@@ -187,6 +187,9 @@ namespace RMPCSharpMySql
             DodajStavku("Servis", "Razmena podataka - slanje...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("slanje", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
             DodajStavku("Servis", "Razmena podataka - prijem...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("prijem", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
             DodajStavku("Promene", "Kasa", ModulRMP.Kasa, DaLijeModul.Kasa, () => Otvori(new Kasa.Kasa()));
+            DodajStavku("Servis", "Importovanje iz HCP kase...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Importovanje_iz_HCP_a forma = new Servisi.Importovanje_iz_HCP_a()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prijem artikala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_artikala_iz_web_aplikacije forma = new Servisi.Prijem_artikala_iz_web_aplikacije()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prijem žurnala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_zurnala_iz_web_aplikacije forma = new Servisi.Prijem_zurnala_iz_web_aplikacije()) forma.ShowDialog(this); });
         }
 
         /// <summary>

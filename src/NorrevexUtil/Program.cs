@@ -57,10 +57,17 @@ namespace RMPCSharpMySql.NorrevexUtil
         /// Gives the adapter an insert into the table its select reads: each new row is written
         /// with those of its columns that the table has and that hold a value (an empty one takes
         /// the column's default, an empty id a new one), and the id the row gets goes into its
-        /// column kolonaId.
+        /// column kolonaId; with izmeneIBrisanje also an update and a delete by the key.
         /// </summary>
-        public static void SrediInsertKomandu(ref MySqlDataAdapter adapter, string kolonaId)
+        public static void SrediInsertKomandu(ref MySqlDataAdapter adapter, string kolonaId, bool izmeneIBrisanje = false)
         {
+            if (izmeneIBrisanje)
+            {
+                MySqlCommandBuilder builder = new MySqlCommandBuilder(adapter) { ConflictOption = System.Data.ConflictOption.OverwriteChanges };
+                adapter.UpdateCommand = (MySqlCommand)builder.GetUpdateCommand().Clone();
+                adapter.DeleteCommand = (MySqlCommand)builder.GetDeleteCommand().Clone();
+                builder.DataAdapter = null;
+            }
             MySqlCommand select = adapter.SelectCommand;
             System.Collections.Generic.List<string> kolone = new System.Collections.Generic.List<string>();
             string tabela = null;
