@@ -37,6 +37,9 @@ namespace RMPCSharpMySql
 
         private NorrevexUtil.TraziPodatak _trazi_podatak;
 
+        /// <summary>The line added by entering the grid's empty row, while nothing is typed in it.</summary>
+        private DataRow _nova_stavka;
+
         /// <summary>
         /// Writes the lines' changes, then reads the order again so that new lines get their
         /// idPromene. False, with the error shown, when the database refuses them.
@@ -55,6 +58,13 @@ namespace RMPCSharpMySql
                     dataGridViewNalog.EndEdit();
                     PovezivanjeTabelePregledNaloga.EndEdit();
                 }
+                if (_nova_stavka?.RowState == DataRowState.Added)
+                {
+                    // So is a line added by entering it, with nothing typed in; the cursor leaves it
+                    // first, or Mono's grid moves from the deleted line into the empty row.
+                    dataGridViewNalog.CurrentCell = null;
+                }
+                IzostaviNovuStavku();
                 AdapterTabelePregledNaloga.Update(TabelaPregledNaloga);
             }
             catch (Exception ex)
@@ -150,6 +160,10 @@ namespace RMPCSharpMySql
 
         private void TabelaPregledNaloga_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
+            if (e.Row == _nova_stavka)
+            {
+                _nova_stavka = null;
+            }
             toolStripButtonSnimi.Enabled = true;
             toolStripButtonStampa.Enabled = false;
         }
@@ -194,6 +208,45 @@ namespace RMPCSharpMySql
             {
                 sifrarnikdokumentaBindingSource.Position = e.NewIndex;
             }
+        }
+
+        /// <summary>
+        /// A line typed into the grid's empty row gets the defaults of DefaultValuesNeeded. .NET
+        /// raises that event as the cursor enters the row, after binding it to a new line; Mono's
+        /// grid raises none, and the new line it adds itself (AddNew) leaves an empty one behind and
+        /// loses what is typed. So a row entered with nothing behind it gets its line here, in the
+        /// table, and the grid is bound afresh, which drops the row it was entering. Left with
+        /// nothing typed in, the line is dropped, as .NET drops its new row.
+        /// </summary>
+        private void dataGridView2_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < dataGridViewNalog.NewRowIndex - 1)
+            {
+                IzostaviNovuStavku();
+            }
+            if (e.RowIndex != dataGridViewNalog.NewRowIndex || dataGridViewNalog.DataSource == null || dataGridViewNalog.Rows[e.RowIndex].Cells["brNaloga"].Value != null)
+            {
+                return;
+            }
+            DataRow nova = _nova_stavka;
+            if (nova?.RowState != DataRowState.Added)
+            {
+                nova = TabelaPregledNaloga.NewRow();
+                TabelaPregledNaloga.Rows.Add(nova);
+                dataGridView2_DefaultValuesNeeded(dataGridViewNalog, new DataGridViewRowEventArgs(dataGridViewNalog.Rows[e.RowIndex]));
+            }
+            PovezivanjeTabelePregledNaloga.ResetBindings(false);
+            dataGridViewNalog.CurrentCell = dataGridViewNalog.Rows[dataGridViewNalog.NewRowIndex - 1].Cells[e.ColumnIndex];
+            _nova_stavka = nova;
+        }
+
+        private void IzostaviNovuStavku()
+        {
+            if (_nova_stavka?.RowState == DataRowState.Added)
+            {
+                _nova_stavka.Delete();
+            }
+            _nova_stavka = null;
         }
 
         private void Nalog_Load(object sender, EventArgs e)

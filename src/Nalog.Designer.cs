@@ -242,6 +242,7 @@ namespace RMPCSharpMySql
             this.dataGridViewNalog.TabIndex = 0;
             this.dataGridViewNalog.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView2_CellFormatting);
             this.dataGridViewNalog.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridView2_DefaultValuesNeeded);
+            this.dataGridViewNalog.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView2_CellEnter);
             this.dataGridViewNalog.DoubleClick += new System.EventHandler(this.dataGridView2_DoubleClick);
             // 
             // RedniBroj

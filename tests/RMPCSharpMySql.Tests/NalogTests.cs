@@ -104,8 +104,19 @@ namespace RMPCSharpMySql.Tests
 
         // ---- the jobs ----
 
+        /// <summary>
+        /// Types into a cell as a user does: the cursor onto it, the text in its editing control.
+        /// </summary>
+        private static void Upisi(DataGridView grid, int red, string kolona, string tekst)
+        {
+            grid.CurrentCell = grid.Rows[red].Cells[kolona];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = tekst;
+            grid.EndEdit();
+        }
+
         [Fact]
-        public void NalogMenjaStavkuINovaStavkaDobijaIznosZaRavnotezu()
+        public void NalogMenjaStavkuINoveStavkeDobijajuBrojIIznosZaRavnotezu()
         {
             Baza.Pripremi();
             NoviNalozi("'100001', '2410', 100.00, 0.00, 'Prva'", "'100001', '2020', 0.00, 30.00, 'Druga'");
@@ -114,20 +125,12 @@ namespace RMPCSharpMySql.Tests
                 DataGridView grid = Polje<DataGridView>(nalog, "dataGridViewNalog");
                 Assert.Equal(3, grid.Rows.Count); // two lines and the row for a new one
 
-                grid.CurrentCell = grid.Rows[0].Cells["Opis"];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "Prva izmenjena"; // typed in
-                grid.EndEdit();
-                grid.CurrentCell = grid.Rows[1].Cells["Opis"];
-
-                // A new line as the grid adds it when the cursor enters its empty row, with the
-                // DefaultValuesNeeded that .NET raises then (Mono's grid raises none).
-                Polje<BindingSource>(nalog, "PovezivanjeTabelePregledNaloga").AddNew();
-                DataGridViewRow novi = grid.Rows[2];
-                typeof(DataGridView).GetMethod("OnDefaultValuesNeeded", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewRowEventArgs(novi) });
-                novi.Cells["Konto"].Value = "4350";
-                ((DataRowView)novi.DataBoundItem).EndEdit(); // the cursor leaves the line
-                Application.DoEvents();
+                Upisi(grid, 0, "Opis", "Prva izmenjena");
+                // New lines typed into the grid's empty row; the cursor left in it at saving adds none.
+                Upisi(grid, grid.NewRowIndex, "Konto", "4350");
+                Upisi(grid, grid.NewRowIndex, "Konto", "2410");
+                Upisi(grid, grid.CurrentCell.RowIndex, "Duguje", "5");
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Opis"];
 
                 ToolStripButton snimi = Polje<ToolStripButton>(nalog, "toolStripButtonSnimi");
                 Assert.True(snimi.Enabled);
@@ -136,12 +139,16 @@ namespace RMPCSharpMySql.Tests
                 nalog.Close();
             }
             DataTable stavke = Stavke("100001");
-            Assert.Equal(3, stavke.Rows.Count);
+            Assert.Equal(4, stavke.Rows.Count);
+            Assert.Equal(4L, Convert.ToInt64(Baza.Skalar("SELECT COUNT(*) FROM " + Demo("Promene"))));
             Assert.Equal("Prva izmenjena", stavke.Rows[0]["Opis"]);
             Assert.Equal("4350", stavke.Rows[2]["Konto"]);
             Assert.Equal(0.00m, stavke.Rows[2]["Duguje"]);
             Assert.Equal(70.00m, stavke.Rows[2]["Potrazuje"]);
             Assert.Equal("Druga", stavke.Rows[2]["Opis"]); // copied from the line above
+            Assert.Equal("2410", stavke.Rows[3]["Konto"]);
+            Assert.Equal(5.00m, stavke.Rows[3]["Duguje"]);
+            Assert.Equal(0.00m, stavke.Rows[3]["Potrazuje"]);
         }
 
         private static string HalcomRed(string racun, string sifra, string datum, string valuta, long iznosUParama, string naziv, string svrha)
