@@ -224,7 +224,8 @@ namespace RMPCSharpMySql
             {
                 IzostaviNovuStavku();
             }
-            if (e.RowIndex != dataGridViewNalog.NewRowIndex || dataGridViewNalog.DataSource == null || dataGridViewNalog.Rows[e.RowIndex].Cells["brNaloga"].Value != null)
+            // While the grid is bound, Mono enters its last line before the empty row is there.
+            if (e.RowIndex != dataGridViewNalog.NewRowIndex || e.RowIndex != PovezivanjeTabelePregledNaloga.Count || dataGridViewNalog.DataSource == null)
             {
                 return;
             }
@@ -235,6 +236,7 @@ namespace RMPCSharpMySql
                 TabelaPregledNaloga.Rows.Add(nova);
                 dataGridView2_DefaultValuesNeeded(dataGridViewNalog, new DataGridViewRowEventArgs(dataGridViewNalog.Rows[e.RowIndex]));
             }
+            // Bound afresh, the grid passes the cursor over the other lines, so the line is kept after.
             PovezivanjeTabelePregledNaloga.ResetBindings(false);
             dataGridViewNalog.CurrentCell = dataGridViewNalog.Rows[dataGridViewNalog.NewRowIndex - 1].Cells[e.ColumnIndex];
             _nova_stavka = nova;

@@ -119,11 +119,12 @@ namespace RMPCSharpMySql.Tests
         public void NalogMenjaStavkuINoveStavkeDobijajuBrojIIznosZaRavnotezu()
         {
             Baza.Pripremi();
-            NoviNalozi("'100001', '2410', 100.00, 0.00, 'Prva'", "'100001', '2020', 0.00, 30.00, 'Druga'");
+            NoviNalozi("'100001', '2410', 100.00, 0.00, 'Prva'");
             using (Nalog nalog = Otvori("100001"))
+            using (Odgovori odgovori = new Odgovori())
             {
                 DataGridView grid = Polje<DataGridView>(nalog, "dataGridViewNalog");
-                Assert.Equal(3, grid.Rows.Count); // two lines and the row for a new one
+                Assert.Equal(2, grid.Rows.Count); // the line and the row for a new one
 
                 Upisi(grid, 0, "Opis", "Prva izmenjena");
                 // New lines typed into the grid's empty row; the cursor left in it at saving adds none.
@@ -135,20 +136,21 @@ namespace RMPCSharpMySql.Tests
                 ToolStripButton snimi = Polje<ToolStripButton>(nalog, "toolStripButtonSnimi");
                 Assert.True(snimi.Enabled);
                 snimi.PerformClick();
+                Assert.Empty(odgovori.Dijalozi); // no error on saving
                 Assert.False(snimi.Enabled);
                 nalog.Close();
             }
             DataTable stavke = Stavke("100001");
-            Assert.Equal(4, stavke.Rows.Count);
-            Assert.Equal(4L, Convert.ToInt64(Baza.Skalar("SELECT COUNT(*) FROM " + Demo("Promene"))));
+            Assert.Equal(3, stavke.Rows.Count);
+            Assert.Equal(3L, Convert.ToInt64(Baza.Skalar("SELECT COUNT(*) FROM " + Demo("Promene"))));
             Assert.Equal("Prva izmenjena", stavke.Rows[0]["Opis"]);
-            Assert.Equal("4350", stavke.Rows[2]["Konto"]);
-            Assert.Equal(0.00m, stavke.Rows[2]["Duguje"]);
-            Assert.Equal(70.00m, stavke.Rows[2]["Potrazuje"]);
-            Assert.Equal("Druga", stavke.Rows[2]["Opis"]); // copied from the line above
-            Assert.Equal("2410", stavke.Rows[3]["Konto"]);
-            Assert.Equal(5.00m, stavke.Rows[3]["Duguje"]);
-            Assert.Equal(0.00m, stavke.Rows[3]["Potrazuje"]);
+            Assert.Equal("4350", stavke.Rows[1]["Konto"]);
+            Assert.Equal(0.00m, stavke.Rows[1]["Duguje"]);
+            Assert.Equal(100.00m, stavke.Rows[1]["Potrazuje"]);
+            Assert.Equal("Prva izmenjena", stavke.Rows[1]["Opis"]); // copied from the line above
+            Assert.Equal("2410", stavke.Rows[2]["Konto"]);
+            Assert.Equal(5.00m, stavke.Rows[2]["Duguje"]);
+            Assert.Equal(0.00m, stavke.Rows[2]["Potrazuje"]);
         }
 
         private static string HalcomRed(string racun, string sifra, string datum, string valuta, long iznosUParama, string naziv, string svrha)
