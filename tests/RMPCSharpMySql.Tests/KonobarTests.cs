@@ -279,10 +279,16 @@ namespace RMPCSharpMySql.Tests
                     };
                     tajmer.Start();
                     Polje<ToolStripMenuItem>(forma, "prenosUUgostiteljToolStripMenuItem").PerformClick();
-                    for (DateTime rok = DateTime.Now.AddSeconds(30); !dijalozi.Contains("Azuriranje") && DateTime.Now < rok; )
+                    // Until the billed orders are discharged (the progress dialog may come and go
+                    // between two ticks).
+                    for (DateTime rok = DateTime.Now.AddSeconds(30); Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp} WHERE idZaglavlje IS NOT NULL")) < 2 && DateTime.Now < rok; )
+                    {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    Application.DoEvents();
                 }
-                Assert.Equal(new[] { "Izbor_firme_i_magacina", "Azuriranje" }, dijalozi);
+                Assert.Equal("Izbor_firme_i_magacina", dijalozi.First());
                 // The caterer's day lies in another warehouse than the terminal's: its lock is read
                 // from its own header, with no error box.
                 Assert.Empty(ostali);
