@@ -170,6 +170,8 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Kalkulacije", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kalkulacija()));
             DodajStavku("Promene", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Faktura()));
             DodajStavku("Promene", "Otpremnice", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Otpremnica()));
+            DodajStavku("Promene", "Fiskalni računi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Fiskalni_racuni()));
+            DodajStavku("Promene", "Otpremnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new OtpremniceMaloprodaja()));
         }
 
         /// <summary>

@@ -8,10 +8,6 @@ using System.Data;
 using RMPCSharpMySql.Maloprodaja;
 using System.Drawing.Printing;
 using RMPCSharpMySql.Veleprodaja;
-using Istovar_robe.Istovar;
-using Microsoft.Office.Interop.Excel;
-using iTextSharp.text.pdf;
-using iTextSharp.text;
 
 namespace RMPCSharpMySql
 {
@@ -71,14 +67,15 @@ namespace RMPCSharpMySql
         }
 
         /// <summary>
-        /// Only acts on a committed edit of the item-code cell in a row the user has changed;
-        /// programmatic changes to other cells in this handler do not re-enter the lookup.
+        /// Only acts on a committed edit of the item-code cell in the current row (Mono's grid
+        /// no longer counts the row as changed when it reports the edit); programmatic changes to
+        /// other cells in this handler do not re-enter the lookup.
         /// </summary>
         protected override void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (dataGridView2.CurrentRow != null &&
                 dataGridView2.Columns["idRoba"] != null &&
-                dataGridView2.IsCurrentRowDirty &&
+                dataGridView2.CurrentRow.Index == e.RowIndex &&
                 e.ColumnIndex == dataGridView2.Columns["idRoba"].Index)
             {
                 try

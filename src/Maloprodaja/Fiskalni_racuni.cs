@@ -2,16 +2,9 @@ using System;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using RMPCSharpMySql.BazeKlasa;
 using System.ComponentModel;
-using RMPCSharpMySql.Classes.Stampa;
 using CrystalDecisions.CrystalReports.Engine;
-using RMPCSharpMySql.Classes.Utilities;
-using RMPCSharpMySql.Classes.Database;
-using RMPCSharpMySql.Robno;
-using RMPCSharpMySql.Clanarine;
-using Microsoft.Office.Interop.Excel;
-using RMPCSharpMySql.Maloplodaja;
+using RMPCSharpMySql.Veleprodaja;
 
 namespace RMPCSharpMySql.Maloprodaja
 {

@@ -120,7 +120,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             AdapterStavkiIzlaznihFaktura.DeleteCommand = Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
             AdapterStavkiIzlaznihFaktura.DeleteCommand.Parameters[0].SourceVersion = DataRowVersion.Original;
 
-            AdapterTabelePoslovnihPartnera = new MySqlDataAdapter("SELECT * FROM poslovnipartner WHERE Prikazi = 1 ORDER BY Naziv", conn);
+            // Each partner with the name the list shows (NazivKupca), which a customer picked takes.
+            AdapterTabelePoslovnihPartnera = new MySqlDataAdapter("SELECT p.*, " + Polje_naziva_posovnog_partnera + " AS NazivKupca FROM poslovnipartner p WHERE Prikazi = 1 ORDER BY Naziv", conn);
             AdapterTabeleVezaAvansa = new MySqlDataAdapter("SELECT * FROM vezaavansa", conn);
             // The lines of the advances tied to each final invoice, with their signs turned.
             AdapterTabeleStornoStavkiAvansa = new MySqlDataAdapter(@"SELECT sa.idZaglavlje2 AS idZaglavlje, sa.ProcenatPDV, -sa.IznosStavkeBezPDV AS Osnovica, -sa.IznosPDV AS PDV,
@@ -158,7 +159,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             bindingNavigator1.BindingSource = PovezivanjeIzlaznihFaktura;
 
             KupacComboBox.DataSource = PovezivanjeTabelePoslovnihPartnera;
-            KupacComboBox.DisplayMember = "Naziv";
+            KupacComboBox.DisplayMember = "NazivKupca";
             brojFaktureTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "BrojKalkulacijeFakture");
             OsnovZaFakturisanjeTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "OsnovZaFakturisanje");
             NapomenaOPoreskomOslobadjanjuTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "NapomenaPDV");
@@ -301,7 +302,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             if (faktura["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
                 return;
             faktura["idPoslovniPartner"] = partner["idPoslovniPartner"];
-            faktura["Kupac"] = partner["Naziv"];
+            faktura["Kupac"] = partner["NazivKupca"];
         }
 
         private void TabelaIzlaznihFaktura_ColumnChanged(object sender, DataColumnChangeEventArgs e)
@@ -392,7 +393,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         }
 
         /// <summary>
-        /// A new invoice with the next number, dated the booking date, for no customer yet.
+        /// A new invoice with the next number, dated the booking date, for partner 4 (no customer
+        /// yet; the daily takings where the list names it).
         /// </summary>
         private void NovaFaktura()
         {
@@ -405,7 +407,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             // 0 until the invoice is stored (IDZaglavlje reads it as "none").
             faktura["idZaglavlje"] = 0u;
             faktura["idPoslovniPartner"] = 4u;
-            faktura["Kupac"] = string.Empty;
+            DataRow[] bezKupca = TabelaPoslovnihPartnera.Select("idPoslovniPartner = 4");
+            faktura["Kupac"] = bezKupca.Length > 0 ? bezKupca[0]["NazivKupca"] : string.Empty;
             faktura["DatumDokumenta"] = faktura["DatumKnjizenja"] = faktura["DatumPrometaDobara"] = faktura["DatumValute"] = Program.DatumKnjizenja;
             faktura["BrojDokumenta"] = faktura["OsnovZaFakturisanje"] = faktura["NapomenaDole"] = faktura["NapomenaGore"] = faktura["NapomenaPDV"] = string.Empty;
             faktura["Iznos"] = faktura["SaRabatom"] = 0.00M;

@@ -22,7 +22,7 @@ namespace RMPCSharpMySql.Tests
     [Collection("Baza")]
     public class VeleprodajaTests
     {
-        private static string Baza_ { get { return "`" + Baza.DemoBaza + "`."; } }
+        internal static string Baza_ { get { return "`" + Baza.DemoBaza + "`."; } }
 
         private static void Sesija()
         {
@@ -35,7 +35,7 @@ namespace RMPCSharpMySql.Tests
             GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
         }
 
-        private static T Polje<T>(object forma, string ime)
+        internal static T Polje<T>(object forma, string ime)
         {
             for (Type t = forma.GetType(); t != null; t = t.BaseType)
             {
@@ -46,13 +46,13 @@ namespace RMPCSharpMySql.Tests
             throw new MissingFieldException(ime);
         }
 
-        private static void Klik(object forma, string ime)
+        internal static void Klik(object forma, string ime)
         {
             Polje<ToolStripItem>(forma, ime).PerformClick();
             Application.DoEvents();
         }
 
-        private static T Otvori<T>(T forma) where T : Form
+        internal static T Otvori<T>(T forma) where T : Form
         {
             forma.Show();
             Application.DoEvents();
@@ -62,7 +62,7 @@ namespace RMPCSharpMySql.Tests
         /// <summary>
         /// Types a value into a cell, as the user does, and leaves it.
         /// </summary>
-        private static void Unesi(DataGridView grid, int red, string kolona, object vrednost)
+        internal static void Unesi(DataGridView grid, int red, string kolona, object vrednost)
         {
             grid.Focus();
             grid.CurrentCell = grid.Rows[red].Cells[kolona];
@@ -76,7 +76,7 @@ namespace RMPCSharpMySql.Tests
         /// <summary>
         /// A new line (the form's "Nova stavka" command) with goods code and the given cells.
         /// </summary>
-        private static void Stavka(Form forma, string grid, string novaStavka, params object[] vrednosti)
+        internal static void Stavka(Form forma, string grid, string novaStavka, params object[] vrednosti)
         {
             Klik(forma, novaStavka);
             DataGridView stavke = Polje<DataGridView>(forma, grid);
@@ -85,13 +85,13 @@ namespace RMPCSharpMySql.Tests
                 Unesi(stavke, red, (string)vrednosti[i], vrednosti[i + 1]);
         }
 
-        private static void Kupac(ComboBox kupac, string naziv)
+        internal static void Kupac(ComboBox kupac, string naziv)
         {
             kupac.SelectedIndex = kupac.FindStringExact(naziv);
             Application.DoEvents();
         }
 
-        private static decimal Zaliha(uint idRoba)
+        internal static decimal Zaliha(uint idRoba)
         {
             return Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = " + idRoba));
         }
@@ -101,7 +101,7 @@ namespace RMPCSharpMySql.Tests
             Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; " + Program.kolicinaNaZalihamaUpdate(1));
         }
 
-        private static object Zaglavlje(string kolona, uint id)
+        internal static object Zaglavlje(string kolona, uint id)
         {
             return Baza.Skalar("SELECT " + kolona + " FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id);
         }
@@ -110,7 +110,7 @@ namespace RMPCSharpMySql.Tests
         /// The print preview a job shows: its report's parameters and the rows of its table
         /// Tabela, taken by Odgovor (an answer for Odgovori) before it closes the preview.
         /// </summary>
-        private sealed class Pregled
+        internal sealed class Pregled
         {
             public string Tabela;
             public IDictionary<string, object> Parametri;
