@@ -170,8 +170,11 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Kalkulacije", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kalkulacija()));
             DodajStavku("Promene", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Faktura()));
             DodajStavku("Promene", "Otpremnice", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Otpremnica()));
+            DodajStavku("Promene", "Predračuni", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Predracun()));
             DodajStavku("Promene", "Fiskalni računi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Fiskalni_racuni()));
+            DodajStavku("Promene", "Predračuni", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Predracun()));
             DodajStavku("Promene", "Otpremnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new OtpremniceMaloprodaja()));
+            DodajStavku("Promene", "Prijemnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Prijemnica()));
         }
 
         /// <summary>

@@ -41,10 +41,10 @@ namespace RMPCSharpMySql.Maloprodaja {
 
 
         protected override void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
-            // This reacts only to edits of the current row while it is dirty, which skips changes
-            // made by loading or by the binding itself.
+            // This reacts only to edits of the current row (Mono's grid no longer counts the row
+            // as changed when it reports the edit), which skips changes made by loading.
             if (dataGridViewStavke.CurrentRow != null && dataGridViewStavke.Columns["idRoba"] != null &&
-                    dataGridViewStavke.IsCurrentRowDirty) {
+                    dataGridViewStavke.CurrentRow.Index == e.RowIndex) {
                 if (e.ColumnIndex == dataGridViewStavke.Columns["idRoba"].Index) {
                     // Items are looked up either by idRoba or by the old code. Both queries are
                     // limited to the current warehouse, and only the first returned row is used.

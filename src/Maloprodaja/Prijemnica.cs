@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using RMPCSharpMySql.NorrevexUtil;
-using System.Index_Db;
 
 
 namespace RMPCSharpMySql.Maloprodaja

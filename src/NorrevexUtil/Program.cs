@@ -30,6 +30,15 @@ namespace RMPCSharpMySql.NorrevexUtil
         public static Podesavanja.Podesavanja_programa podaciNovo { get { return RMPCSharpMySql.Program.podaciNovo; } }
 
         /// <summary>
+        /// The ways goods are coded (RMPCSharpMySql.Program.TipSifriranja): by the goods' id
+        /// (SifraArtikala), else by their old code (StaraSifra).
+        /// </summary>
+        public static class TipoviSifriranja
+        {
+            public const long SifraArtikala = 0;
+        }
+
+        /// <summary>
         /// The next free number of kolona in tabela that starts with prefiks: prefiks and a
         /// four-digit sequence after the highest one there, prefiks0001 for the first;
         /// "-prekoracenje-" when the sequence is used up.
@@ -167,6 +176,30 @@ namespace RMPCSharpMySql.NorrevexUtil
             if (desetica >= 11 && desetica <= 14)
                 return reci + ostalo;
             return reci + (jedinica == 1 ? jedan : jedinica >= 2 && jedinica <= 4 ? dvaDoCetiri : ostalo);
+        }
+        #endregion
+
+        #region Maloprodaja
+
+        /// <summary>
+        /// A retail line's values (its price with VAT) after its column kolona was edited: the
+        /// value as typed, or the value without VAT as typed with its VAT added, else the
+        /// quantity at the price; the VAT is its rate's share of the value.
+        /// </summary>
+        public static void RacunajProdajneIznoseMP(System.Windows.Forms.DataGridView grid, int red, string kolona)
+        {
+            System.Data.DataRowView stavka = grid.Rows[red].DataBoundItem as System.Data.DataRowView;
+            if (stavka == null)
+                return;
+            decimal procenat = RMPCSharpMySql.Program.BezbedanDecimal(stavka["Procenat"]);
+            decimal bezPDV = RMPCSharpMySql.Program.BezbedanDecimal(stavka["ProdajnaVrednostBezPDV"]);
+            decimal vrednost = kolona == "ProdajnaVrednostBezPDV" ? Math.Round(bezPDV * (100 + procenat) / 100, 2)
+                : kolona == "ProdajnaVrednost" ? RMPCSharpMySql.Program.BezbedanDecimal(stavka["ProdajnaVrednost"])
+                : Math.Round(RMPCSharpMySql.Program.BezbedanDecimal(stavka["Kolicina"]) * RMPCSharpMySql.Program.BezbedanDecimal(stavka["ProdajnaCena"]), 2);
+            decimal pdv = kolona == "ProdajnaVrednostBezPDV" ? vrednost - bezPDV : Math.Round(vrednost * procenat / (100 + procenat), 2);
+            stavka["ProdajnaVrednost"] = vrednost;
+            stavka["IznosPDV"] = pdv;
+            stavka["ProdajnaVrednostBezPDV"] = vrednost - pdv;
         }
         #endregion
 

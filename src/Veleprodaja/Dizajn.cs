@@ -154,6 +154,76 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// A command with a parameter ?kolona taken from each given column of the row saved.
+        /// </summary>
+        public static MySql.Data.MySqlClient.MySqlCommand Komanda(string upit, MySql.Data.MySqlClient.MySqlConnection veza, params string[] kolone)
+        {
+            MySql.Data.MySqlClient.MySqlCommand komanda = new MySql.Data.MySqlClient.MySqlCommand(upit, veza);
+            foreach (string kolona in kolone)
+                komanda.Parameters.Add(new MySql.Data.MySqlClient.MySqlParameter("?" + kolona, null) { SourceColumn = kolona });
+            return komanda;
+        }
+
+        /// <summary>
+        /// A cell of the grid with an error (e.g. an unknown goods code) is shown, and the user
+        /// told that nothing is saved.
+        /// </summary>
+        public static bool ImaGresaka(DataGridView grid)
+        {
+            foreach (DataGridViewRow red in grid.Rows)
+                foreach (DataGridViewCell celija in red.Cells)
+                    if (!string.IsNullOrEmpty(celija.ErrorText))
+                    {
+                        MessageBox.Show("Ne mogu snimiti promene, imate greške u tabeli!", "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        grid.CurrentCell = celija;
+                        return true;
+                    }
+            return false;
+        }
+
+        /// <summary>
+        /// Saves a document's header row and its lines in one transaction, the lines added taking
+        /// the header's id, and runs posle (e.g. the stock update) in it where given. False, with
+        /// the user told, when it fails.
+        /// </summary>
+        public static bool SnimiDokument(MySql.Data.MySqlClient.MySqlConnection conn, MySql.Data.MySqlClient.MySqlDataAdapter dokumenti, DataRow dokument,
+            MySql.Data.MySqlClient.MySqlDataAdapter stavke, DataTable tabelaStavki, string posle)
+        {
+            conn.Open();
+            MySql.Data.MySqlClient.MySqlTransaction transakcija = conn.BeginTransaction();
+            try
+            {
+                foreach (MySql.Data.MySqlClient.MySqlDataAdapter adapter in new[] { dokumenti, stavke })
+                {
+                    adapter.InsertCommand.Transaction = adapter.UpdateCommand.Transaction = adapter.DeleteCommand.Transaction = transakcija;
+                    adapter.AcceptChangesDuringUpdate = false;
+                }
+                dokumenti.Update(new[] { dokument });
+                foreach (DataRow stavka in tabelaStavki.Select(string.Empty, string.Empty, DataViewRowState.Added))
+                    stavka["idZaglavlje"] = dokument["idZaglavlje"];
+                stavke.Update(tabelaStavki);
+                if (posle != null)
+                    new MySql.Data.MySqlClient.MySqlCommand(posle, conn, transakcija).ExecuteNonQuery();
+                transakcija.Commit();
+                dokument.AcceptChanges();
+                tabelaStavki.AcceptChanges();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                transakcija.Rollback();
+                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
+                MessageBox.Show("Ne mogu snimiti promene!" + Environment.NewLine + ex.Message, "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            finally
+            {
+                dokumenti.AcceptChangesDuringUpdate = stavke.AcceptChangesDuringUpdate = true;
+                conn.Close();
+            }
+        }
+
+        /// <summary>
         /// A navigator that only moves through the list: documents are added and deleted by the
         /// form's own commands.
         /// </summary>
@@ -254,7 +324,7 @@ namespace RMPCSharpMySql.Veleprodaja
             try
             {
                 MySql.Data.MySqlClient.MySqlDataAdapter upit = new MySql.Data.MySqlClient.MySqlDataAdapter(string.Format(@"SELECT r.idRoba, r.NazivRobe, r.StaraSifra, r.idPDV,
-    j.JedinicaMere, {0} AS Procenat, r.ProdajnaCena, coalesce(r.idTipRobe, 1) = 4 AS Usluga FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere)
+    j.JedinicaMere, {0} AS Procenat, r.ProdajnaCena, r.MaloprodajnaCena, coalesce(r.idTipRobe, 1) = 4 AS Usluga FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere)
 WHERE r.Magacin = @magacin AND {1} LIMIT 1", procenat, Program.TipSifriranja == 0 ? "r.idRoba = @sifra" : "r.StaraSifra LIKE @sifra"), Program.ConnectionString);
                 upit.SelectCommand.Parameters.AddWithValue("@magacin", magacin);
                 upit.SelectCommand.Parameters.AddWithValue("@sifra", Program.BezbedanString(red.Cells["idRoba"].Value).Trim());

@@ -71,14 +71,6 @@ namespace RMPCSharpMySql.Veleprodaja
             base.Dispose(disposing);
         }
 
-        private static MySqlCommand Komanda(string upit, MySqlConnection veza, params string[] kolone)
-        {
-            MySqlCommand komanda = new MySqlCommand(upit, veza);
-            foreach (string kolona in kolone)
-                komanda.Parameters.Add(new MySqlParameter("?" + kolona, null) { SourceColumn = kolona });
-            return komanda;
-        }
-
         private static readonly string[] KoloneZaglavlja = { "idPoslovniPartner", "DatumDokumenta", "DatumKnjizenja", "DatumPrometaDobara", "BrojDokumenta", "BrojKalkulacijeFakture",
             "Iznos", "SaRabatom", "OsnovZaFakturisanje", "NapomenaDole", "NapomenaGore", "NapomenaPDV", "DatumValute", "Status", "idMagacin", "idTipPrometa", "Privatno" };
         private static readonly string[] KoloneStavki = { "idZaglavlje", "idRoba", "Kolicina", "NabavnaCena", "ProdajnaCena", "CenaSaRabatom", "Vrednost", "VrednostPDV", "ProdajnaVrednostBezPDV" };
@@ -102,22 +94,22 @@ namespace RMPCSharpMySql.Veleprodaja
 FROM zaglavlje z JOIN poslovnipartner p USING(idPoslovniPartner) JOIN magacin m USING(idMagacin)
 {1} ORDER BY BrojZaSortiranje, z.BrojKalkulacijeFakture, z.idZaglavlje", Polje_naziva_posovnog_partnera, Uslov_za_zaglavlje), conn);
             List<string> zaUpis = new List<string>(KoloneZaglavlja);
-            AdapterIzlaznihFaktura.InsertCommand = Komanda("INSERT INTO zaglavlje (Opis, idMagacin2, " + string.Join(", ", zaUpis) + ") VALUES (?Opis, ?idMagacin, ?"
+            AdapterIzlaznihFaktura.InsertCommand = Dizajn.Komanda("INSERT INTO zaglavlje (Opis, idMagacin2, " + string.Join(", ", zaUpis) + ") VALUES (?Opis, ?idMagacin, ?"
                 + string.Join(", ?", zaUpis) + "); SELECT LAST_INSERT_ID() AS idZaglavlje", conn, KoloneZaglavlja);
             AdapterIzlaznihFaktura.InsertCommand.Parameters.AddWithValue("?Opis", OZNAKA_U_ZAGLAVLJU);
-            AdapterIzlaznihFaktura.UpdateCommand = Komanda("UPDATE zaglavlje SET " + string.Join(", ", zaUpis.ConvertAll(k => k + " = ?" + k)) + " WHERE idZaglavlje = ?idZaglavlje",
+            AdapterIzlaznihFaktura.UpdateCommand = Dizajn.Komanda("UPDATE zaglavlje SET " + string.Join(", ", zaUpis.ConvertAll(k => k + " = ?" + k)) + " WHERE idZaglavlje = ?idZaglavlje",
                 conn, KoloneZaglavlja);
             AdapterIzlaznihFaktura.UpdateCommand.Parameters.Add(new MySqlParameter("?idZaglavlje", null) { SourceColumn = "idZaglavlje", SourceVersion = DataRowVersion.Original });
-            AdapterIzlaznihFaktura.DeleteCommand = Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
+            AdapterIzlaznihFaktura.DeleteCommand = Dizajn.Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
 
             AdapterStavkiIzlaznihFaktura = new MySqlDataAdapter(stavkeAdapterCommand + "0", conn);
-            AdapterStavkiIzlaznihFaktura.InsertCommand = Komanda(@"INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV, ProdajnaVrednostBezPDV)
+            AdapterStavkiIzlaznihFaktura.InsertCommand = Dizajn.Komanda(@"INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV, ProdajnaVrednostBezPDV)
 VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, COALESCE(?NabavnaCena, 0), ?ProdajnaCena, ?CenaSaRabatom, ?Vrednost, ?VrednostPDV, ?ProdajnaVrednostBezPDV);
 SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
-            AdapterStavkiIzlaznihFaktura.UpdateCommand = Komanda(@"UPDATE stavke SET idRoba = ?idRoba, idRoba2 = ?idRoba, Kolicina = ?Kolicina, ProdajnaCena = ?ProdajnaCena,
+            AdapterStavkiIzlaznihFaktura.UpdateCommand = Dizajn.Komanda(@"UPDATE stavke SET idRoba = ?idRoba, idRoba2 = ?idRoba, Kolicina = ?Kolicina, ProdajnaCena = ?ProdajnaCena,
     CenaSaRabatom = ?CenaSaRabatom, ProdajnaVrednost = ?Vrednost, IznosPDV = ?VrednostPDV, ProdajnaVrednostBezPDV = ?ProdajnaVrednostBezPDV WHERE idStavke = ?idStavke",
                 conn, "idRoba", "Kolicina", "ProdajnaCena", "CenaSaRabatom", "Vrednost", "VrednostPDV", "ProdajnaVrednostBezPDV", "idStavke");
-            AdapterStavkiIzlaznihFaktura.DeleteCommand = Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
+            AdapterStavkiIzlaznihFaktura.DeleteCommand = Dizajn.Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
             AdapterStavkiIzlaznihFaktura.DeleteCommand.Parameters[0].SourceVersion = DataRowVersion.Original;
 
             // Each partner with the name the list shows (NazivKupca), which a customer picked takes.
@@ -444,14 +436,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
                 MessageBox.Show("Izaberite kupca!", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            foreach (DataGridViewRow red in dataGridView2.Rows)
-                foreach (DataGridViewCell celija in red.Cells)
-                    if (!string.IsNullOrEmpty(celija.ErrorText))
-                    {
-                        MessageBox.Show("Ne mogu snimiti promene, imate greške u tabeli!", "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        dataGridView2.CurrentCell = celija;
-                        return false;
-                    }
+            if (Dizajn.ImaGresaka(dataGridView2))
+                return false;
             UkloniPrazneStavke();
             IzracunajSume();
             decimal vrednost = Program.BezbedanDecimal(TabelaStavkiIzlaznihFaktura.Compute("SUM(Vrednost)", string.Empty));
@@ -460,36 +446,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             if (Program.BezbedanDecimal(faktura["SaRabatom"]) != IznosFakture)
                 faktura["SaRabatom"] = IznosFakture;
             faktura.EndEdit();
-            DataRow zaglavlje = faktura.Row;
-            conn.Open();
-            MySqlTransaction transakcija = conn.BeginTransaction();
-            bool snimljeno = false;
-            try
-            {
-                foreach (MySqlDataAdapter adapter in new[] { AdapterIzlaznihFaktura, AdapterStavkiIzlaznihFaktura })
-                    adapter.InsertCommand.Transaction = adapter.UpdateCommand.Transaction = adapter.DeleteCommand.Transaction = transakcija;
-                AdapterIzlaznihFaktura.AcceptChangesDuringUpdate = AdapterStavkiIzlaznihFaktura.AcceptChangesDuringUpdate = false;
-                AdapterIzlaznihFaktura.Update(new[] { zaglavlje });
-                foreach (DataRow stavka in TabelaStavkiIzlaznihFaktura.Select(string.Empty, string.Empty, DataViewRowState.Added))
-                    stavka["idZaglavlje"] = zaglavlje["idZaglavlje"];
-                AdapterStavkiIzlaznihFaktura.Update(TabelaStavkiIzlaznihFaktura);
-                new MySqlCommand(Program.kolicinaNaZalihamaUpdate(SifraMagacinaZaPrikaz), conn, transakcija).ExecuteNonQuery();
-                transakcija.Commit();
-                zaglavlje.AcceptChanges();
-                TabelaStavkiIzlaznihFaktura.AcceptChanges();
-                snimljeno = true;
-            }
-            catch (Exception ex)
-            {
-                transakcija.Rollback();
-                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
-                MessageBox.Show("Ne mogu snimiti promene!" + Environment.NewLine + ex.Message, "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            finally
-            {
-                AdapterIzlaznihFaktura.AcceptChangesDuringUpdate = AdapterStavkiIzlaznihFaktura.AcceptChangesDuringUpdate = true;
-                conn.Close();
-            }
+            bool snimljeno = Dizajn.SnimiDokument(conn, AdapterIzlaznihFaktura, faktura.Row, AdapterStavkiIzlaznihFaktura, TabelaStavkiIzlaznihFaktura,
+                Program.kolicinaNaZalihamaUpdate(SifraMagacinaZaPrikaz));
             if (snimljeno)
                 OsvezavanjePrikaza();
             return snimljeno;
@@ -629,39 +587,13 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             ReportDocument izvestaj = StampaDokumenta.Izvestaj(ugradjeni, ugradjeni.GetType().Name, out privremena);
             if (izvestaj == null)
                 return;
-            DataRowView faktura = (DataRowView)PovezivanjeIzlaznihFaktura.Current;
-            dataSetCRStampe.KalkulacijaFakturaSaRabatom.Clear();
-            int redniBroj = 0;
-            decimal osnovica = 0, pdv = 0;
-            foreach (DataRow stavka in TabelaStavkiIzlaznihFaktura.Select(string.Empty, "idStavke"))
-            {
-                decimal kolicina = Program.BezbedanDecimal(stavka["Kolicina"]), cena = Program.BezbedanDecimal(stavka["ProdajnaCena"]);
-                decimal saRabatomCena = Program.BezbedanDecimal(stavka["CenaSaRabatom"]), procenat = Program.BezbedanDecimal(stavka["Procenat"]);
-                decimal vrednost = Program.BezbedanDecimal(stavka["Vrednost"]), iznosPDV = Program.BezbedanDecimal(stavka["VrednostPDV"]);
-                osnovica += vrednost;
-                pdv += iznosPDV;
-                dataSetCRStampe.KalkulacijaFakturaSaRabatom.AddKalkulacijaFakturaSaRabatomRow((++redniBroj).ToString(),
-                    Program.BezbedanString(stavka[Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra"]), Program.BezbedanString(stavka["NazivRobe"]), kolicina,
-                    Program.BezbedanString(stavka["JedinicaMere"]), cena, kolicina * cena, (cena == 0 ? 0 : 100 - 100 * saRabatomCena / cena).ToString("0.##"),
-                    Program.BezbedanDecimal(stavka["UkupnoRabata"]), saRabatomCena, vrednost, procenat.ToString("0"), iznosPDV, saRabatomCena * (1 + procenat / 100), vrednost + iznosPDV);
-            }
+            decimal osnovica, pdv;
+            StampaDokumenta.Stavke(dataSetCRStampe, TabelaStavkiIzlaznihFaktura.Select(string.Empty, "idStavke"), out osnovica, out pdv);
             izvestaj.SetDataSource(dataSetCRStampe);
-            DataRowView partner = (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current;
             decimal avans = -Program.BezbedanDecimal(TabelaStornoStavkiAvansa.Compute("SUM(Ukupno)", "idZaglavlje = " + IDZaglavlje));
-            foreach (KeyValuePair<string, object> parametar in new Dictionary<string, object> {
-                { "desnoObveznik", partner["Naziv"] }, { "desnoSediste", partner["Sediste"] }, { "desnoPIB", partner["PIB_JMBG"] }, { "desnoAdresa", partner["Adresa"] },
-                { "desnoTelefonFax", (Program.BezbedanString(partner["Telefon"]) + " " + Program.BezbedanString(partner["Fax"])).Trim() },
-                { "desnoIme", partner["OvlascenaOsoba"] }, { "desnoMaticniBroj", partner["MaticniBroj"] }, { "desnoRegistarskiBroj", " " },
-                { "brojDokumenta", "FAKTURA" }, { "brojDokumenta2", faktura["BrojKalkulacijeFakture"] }, { "brojDokumenta3", " " },
-                { "datumIzdavanjaRacuna", Convert.ToDateTime(faktura["DatumDokumenta"]).ToString("dd.MM.yyyy") },
-                { "DatumDokumenta", Convert.ToDateTime(faktura["DatumDokumenta"]).ToString("dd.MM.yyyy") },
-                { "DatumPrometa", Convert.ToDateTime(faktura["DatumPrometaDobara"]).ToString("dd.MM.yyyy") },
-                { "DatumValute", Convert.ToDateTime(faktura["DatumValute"]).ToString("dd.MM.yyyy") },
-                { "NaOsnovu", faktura["OsnovZaFakturisanje"] }, { "NapomenaPDV", faktura["NapomenaPDV"] }, { "NapomenaGore", faktura["NapomenaGore"] },
-                { "NapomenaDole", faktura["NapomenaDole"] }, { "Grad", Program.MestoMagacina }, { "vrstaPrometa", toolStripComboBox1.Text },
-                { "Visa_stopa", Visa_stopa }, { "Niza_stopa", Niza_stopa }, { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv },
-                { "ZaUplatuUkupno", osnovica + pdv - avans }, { "Avans", avans }, { "konacni", avans != 0 } })
-                StampaDokumenta.Parametar(izvestaj, parametar.Key, parametar.Value is DBNull ? " " : parametar.Value);
+            StampaDokumenta.Parametri(izvestaj, (DataRowView)PovezivanjeIzlaznihFaktura.Current, (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current, new Dictionary<string, object> {
+                { "brojDokumenta", "FAKTURA" }, { "vrstaPrometa", toolStripComboBox1.Text }, { "Visa_stopa", Visa_stopa }, { "Niza_stopa", Niza_stopa },
+                { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv }, { "ZaUplatuUkupno", osnovica + pdv - avans }, { "Avans", avans }, { "konacni", avans != 0 } });
             StampaDokumenta.Prikazi(izvestaj, privremena, Levo_podaci_korisnika_je_vlasnik, "Štampa fakture");
         }
 

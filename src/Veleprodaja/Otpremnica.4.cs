@@ -295,12 +295,15 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         }
 
         /// <summary>
-        /// After the tables are loaded (Otpremnica_Load).
+        /// After the tables are loaded (Otpremnica_Load). The window keeps room for the lines
+        /// under the header (the retail note's designer allows a smaller one, the size it opens
+        /// with at first; Mono's grid fails to add a line it has no room to show).
         /// </summary>
         private void Otpremnica_PosleUcitavanja(object sender, EventArgs e)
         {
             if (TabelaOtpremnica != null)
                 Dizajn.BezLaznihIzmena(TabelaOtpremnica, TabelaStavkiOtpremnica);
+            MinimumSize = new System.Drawing.Size(Math.Max(MinimumSize.Width, 640), Math.Max(MinimumSize.Height, 420));
         }
 
         private void novaOtpremnicaToolStripMenuItem_Click(object sender, EventArgs e)

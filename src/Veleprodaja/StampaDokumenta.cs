@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -52,6 +53,49 @@ namespace RMPCSharpMySql.Veleprodaja
             catch (ArgumentException)
             {
             }
+        }
+
+        /// <summary>
+        /// The lines of an invoice-like document (its goods, quantity, price, discounted price,
+        /// VAT rate, value and VAT) as the print's table; their value without VAT and their VAT.
+        /// </summary>
+        public static void Stavke(DataSetCRStampe podaci, DataRow[] stavke, out decimal osnovica, out decimal pdv)
+        {
+            podaci.KalkulacijaFakturaSaRabatom.Clear();
+            int redniBroj = 0;
+            osnovica = pdv = 0;
+            foreach (DataRow stavka in stavke)
+            {
+                decimal kolicina = Program.BezbedanDecimal(stavka["Kolicina"]), cena = Program.BezbedanDecimal(stavka["ProdajnaCena"]);
+                decimal saRabatomCena = Program.BezbedanDecimal(stavka["CenaSaRabatom"]), procenat = Program.BezbedanDecimal(stavka["Procenat"]);
+                decimal vrednost = Program.BezbedanDecimal(stavka["Vrednost"]), iznosPDV = Program.BezbedanDecimal(stavka["VrednostPDV"]);
+                osnovica += vrednost;
+                pdv += iznosPDV;
+                podaci.KalkulacijaFakturaSaRabatom.AddKalkulacijaFakturaSaRabatomRow((++redniBroj).ToString(),
+                    Program.BezbedanString(stavka[Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra"]), Program.BezbedanString(stavka["NazivRobe"]), kolicina,
+                    Program.BezbedanString(stavka["JedinicaMere"]), cena, kolicina * cena, (cena == 0 ? 0 : 100 - 100 * saRabatomCena / cena).ToString("0.##"),
+                    Program.BezbedanDecimal(stavka["UkupnoRabata"]), saRabatomCena, vrednost, procenat.ToString("0"), iznosPDV, saRabatomCena * (1 + procenat / 100), vrednost + iznosPDV);
+            }
+        }
+
+        /// <summary>
+        /// The parameters of an invoice-like document: its partner, number, dates and notes, and
+        /// the document's own ones (ostali).
+        /// </summary>
+        public static void Parametri(ReportDocument izvestaj, DataRowView dokument, DataRowView partner, Dictionary<string, object> ostali)
+        {
+            foreach (KeyValuePair<string, object> parametar in new Dictionary<string, object>(ostali) {
+                { "desnoObveznik", partner["Naziv"] }, { "desnoSediste", partner["Sediste"] }, { "desnoPIB", partner["PIB_JMBG"] }, { "desnoAdresa", partner["Adresa"] },
+                { "desnoTelefonFax", (Program.BezbedanString(partner["Telefon"]) + " " + Program.BezbedanString(partner["Fax"])).Trim() },
+                { "desnoIme", partner["OvlascenaOsoba"] }, { "desnoMaticniBroj", partner["MaticniBroj"] }, { "desnoRegistarskiBroj", " " },
+                { "brojDokumenta2", dokument["BrojKalkulacijeFakture"] }, { "brojDokumenta3", " " },
+                { "datumIzdavanjaRacuna", Convert.ToDateTime(dokument["DatumDokumenta"]).ToString("dd.MM.yyyy") },
+                { "DatumDokumenta", Convert.ToDateTime(dokument["DatumDokumenta"]).ToString("dd.MM.yyyy") },
+                { "DatumPrometa", Convert.ToDateTime(dokument["DatumPrometaDobara"]).ToString("dd.MM.yyyy") },
+                { "DatumValute", Convert.ToDateTime(dokument["DatumValute"]).ToString("dd.MM.yyyy") },
+                { "NaOsnovu", dokument["OsnovZaFakturisanje"] }, { "NapomenaPDV", dokument["NapomenaPDV"] }, { "NapomenaGore", dokument["NapomenaGore"] },
+                { "NapomenaDole", dokument["NapomenaDole"] }, { "Grad", Program.MestoMagacina } })
+                Parametar(izvestaj, parametar.Key, parametar.Value is DBNull ? " " : parametar.Value);
         }
 
         /// <summary>

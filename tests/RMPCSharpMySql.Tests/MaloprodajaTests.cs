@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RMPCSharpMySql.Maloprodaja;
+using RMPCSharpMySql.NorrevexUtil.Stampe;
 using Xunit;
 using static RMPCSharpMySql.Tests.VeleprodajaTests;
 
@@ -11,7 +13,7 @@ namespace RMPCSharpMySql.Tests
     /// <summary>
     /// The retail documents in the demo firm's retail warehouse (2), driven as a user does. The
     /// demo goods there: 4 "Maloprodajna roba" (VAT 20%, 100 without and 120 with VAT, old code
-    /// M1), 5 "Druga maloprodajna roba" (10%, 20 and 22, M2); partner 5 "Poslovni Partner".
+    /// M1), 5 "Druga maloprodajna roba" (10%, 50 and 55, M2); partner 5 "Poslovni Partner".
     /// </summary>
     [Collection("Baza")]
     public class MaloprodajaTests
@@ -23,16 +25,18 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
-        /// Removes a test's document, whose number another warehouse's test may take.
+        /// Removes a test's document, whose number another warehouse's test may take, and counts
+        /// the store's stock again.
         /// </summary>
         private static void Obrisi(uint id)
         {
-            Baza.Izvrsi("DELETE FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id + "; DELETE FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id);
+            Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; DELETE FROM stavke WHERE idZaglavlje = " + id + "; DELETE FROM zaglavlje WHERE idZaglavlje = " + id + "; "
+                + Program.kolicinaNaZalihamaUpdate(2));
         }
 
         private static uint Poslednji(string opis)
         {
-            return Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = '" + opis + "' AND idMagacin = 2"));
+            return Convert.ToUInt32(Baza.Skalar("SELECT COALESCE(MAX(idZaglavlje), 0) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = '" + opis + "' AND idMagacin = 2"));
         }
 
         [Fact]
@@ -45,7 +49,7 @@ namespace RMPCSharpMySql.Tests
             uint id = 0;
             try
             {
-                using (Odgovori odgovori = new Odgovori())
+                using (Odgovori odgovori = new Odgovori(URedu))
                 {
                     using (OtpremniceMaloprodaja otpremnica = Otvori(new OtpremniceMaloprodaja()))
                     {
@@ -53,22 +57,28 @@ namespace RMPCSharpMySql.Tests
                         Kupac(Polje<ComboBox>(otpremnica, "KupacComboBox"), "Poslovni Partner");
                         Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "4", "Kolicina", 2);
                         Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "5", "Kolicina", 3);
+                        Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "999");
+                        DataGridView nove = Polje<DataGridView>(otpremnica, "dataGridView2");
+                        Assert.Equal("Greska ta sifra ne postoji", nove.Rows[2].Cells["idRoba"].ErrorText);
+                        Klik(otpremnica, "toolStripButton2");
+                        nove.Focus();
+                        Klik(otpremnica, "toolStripButton3");
                         Klik(otpremnica, "toolStripButton2");
                         id = Poslednji("o");
                     }
-                    Assert.Equal("4:2.000:120.00,5:3.000:22.00", Stavke(id));
+                    Assert.Equal("4:2.000:120.00,5:3.000:55.00", Stavke(id));
                     using (OtpremniceMaloprodaja otpremnica = new OtpremniceMaloprodaja())
                     {
                         otpremnica.PostaviDokumentIRobu(id, 0);
                         Otvori(otpremnica);
                         DataGridView stavke = Polje<DataGridView>(otpremnica, "dataGridView2");
                         Assert.Equal(new object[] { "Maloprodajna roba", "Druga maloprodajna roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
-                        // Retail prices hold the VAT: 2 x 120 holds 40 of VAT at 20%, 3 x 22 holds 6 at 10%.
-                        Assert.Equal(new[] { 240m, 66m }, stavke.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDecimal(r.Cells["ProdajnaVrednost"].Value)));
-                        Assert.Equal(new[] { 40m, 6m }, stavke.Rows.Cast<DataGridViewRow>().Select(r => Math.Round(Convert.ToDecimal(r.Cells["PDV"].Value), 2)));
+                        // Retail prices hold the VAT: 2 x 120 holds 40 of VAT at 20%, 3 x 55 holds 15 at 10%.
+                        Assert.Equal(new[] { 240m, 165m }, stavke.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDecimal(r.Cells["ProdajnaVrednost"].Value)));
+                        Assert.Equal(new[] { 40m, 15m }, stavke.Rows.Cast<DataGridViewRow>().Select(r => Math.Round(Convert.ToDecimal(r.Cells["PDV"].Value), 2)));
                         Assert.False(stavke.Columns["CenaSaRabatom"].Visible);
                     }
-                    Assert.Empty(odgovori.Dijalozi);
+                    Assert.Equal(new[] { "Upozorenje" }, odgovori.Dijalozi);
                 }
             }
             finally
@@ -87,34 +97,254 @@ namespace RMPCSharpMySql.Tests
         {
             Baza.Pripremi();
             Pregled pregled = new Pregled { Tabela = "KalkulacijaFakturaSaRabatom" };
-            using (Odgovori odgovori = new Odgovori(pregled.Odgovor))
+            uint id = 0;
+            try
             {
-                uint id;
-                using (Fiskalni_racuni racuni = Otvori(new Fiskalni_racuni()))
+                using (Odgovori odgovori = new Odgovori(pregled.Odgovor))
                 {
-                    Klik(racuni, "toolStripButtonNovaF");
-                    Assert.Equal("DNEVNI PAZAR", Polje<ComboBox>(racuni, "KupacComboBox").Text);
-                    Stavka(racuni, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "4", "Kolicina", 2);
-                    Stavka(racuni, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "5", "Kolicina", 3);
-                    Klik(racuni, "toolStripButtonSnimi");
-                    id = Poslednji("f");
-                    Assert.Equal("Fiskalni računi     Maloprodaja", racuni.Text);
+                    using (Fiskalni_racuni racuni = Otvori(new Fiskalni_racuni()))
+                    {
+                        Klik(racuni, "toolStripButtonNovaF");
+                        Assert.Equal("DNEVNI PAZAR", Polje<ComboBox>(racuni, "KupacComboBox").Text);
+                        Stavka(racuni, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "4", "Kolicina", 2);
+                        Stavka(racuni, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "5", "Kolicina", 3);
+                        Klik(racuni, "toolStripButtonSnimi");
+                        id = Poslednji("f");
+                        Assert.Equal("Fiskalni računi     Maloprodaja", racuni.Text);
+                    }
+                    Assert.Equal(4u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                    Assert.Equal("4:2.000:100.00,5:3.000:50.00", Stavke(id));
+                    decimal zaliha = Zaliha(4);
+                    using (Fiskalni_racuni racuni = Otvori(new Fiskalni_racuni(id, 0)))
+                    {
+                        Assert.Equal("DNEVNI PAZAR", Polje<DataGridView>(racuni, "dataGridView1").CurrentRow.Cells["Kupac"].Value);
+                        Klik(racuni, "toolStripButtonRasknjizi");
+                        Assert.True((bool)Zaglavlje("Status", id));
+                        Assert.Equal(zaliha - 2, Zaliha(4));
+                        Klik(racuni, "toolStripButtonStampa");
+                    }
+                    Assert.Equal(new[] { "Štampa fakture" }, odgovori.Dijalozi);
+                    Assert.Equal(2, pregled.Redova);
+                    // 200 + 150 without VAT, 40 + 15 of VAT.
+                    Assert.Equal(405m, Convert.ToDecimal(pregled.Parametri["ZaUplatuUkupno"]));
                 }
-                Assert.Equal(4u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
-                Assert.Equal("4:2.000:100.00,5:3.000:20.00", Stavke(id));
-                decimal zaliha = Zaliha(4);
-                using (Fiskalni_racuni racuni = Otvori(new Fiskalni_racuni(id, 0)))
+            }
+            finally
+            {
+                Obrisi(id);
+            }
+        }
+
+        /// <summary>
+        /// The print a pro-forma shows: its layout and its parameters.
+        /// </summary>
+        private static Action<Form> Predracun(Pregled pregled, List<string> izvestaj)
+        {
+            return prikaz =>
+            {
+                izvestaj.Add(((crStampa)prikaz).crystalReportViewer1.ReportSource.GetType().Name);
+                pregled.Odgovor(prikaz);
+            };
+        }
+
+        /// <summary>
+        /// A retail pro-forma takes the goods' prices with VAT; an unknown goods code stops its
+        /// saving until the line is deleted; saved, it prints on the retail layout without a
+        /// discount.
+        /// </summary>
+        [Fact]
+        public void PredracunMaloprodajeSaDveStavkeSeSnimaIStampa()
+        {
+            Baza.Pripremi();
+            Pregled pregled = new Pregled { Tabela = "KalkulacijaFakturaSaRabatom" };
+            List<string> izvestaj = new List<string>();
+            uint id = 0;
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(URedu, Da, Predracun(pregled, izvestaj)))
                 {
-                    Assert.Equal("DNEVNI PAZAR", Polje<DataGridView>(racuni, "dataGridView1").CurrentRow.Cells["Kupac"].Value);
-                    Klik(racuni, "toolStripButtonRasknjizi");
-                    Assert.True((bool)Zaglavlje("Status", id));
-                    Assert.Equal(zaliha - 2, Zaliha(4));
-                    Klik(racuni, "toolStripButtonStampa");
+                    using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
+                    {
+                        Klik(predracun, "toolStripButtonNovi");
+                        Kupac(Polje<ComboBox>(predracun, "KupacComboBox"), "Poslovni Partner");
+                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "4", "Kolicina", 2);
+                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "5", "Kolicina", 3);
+                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "999");
+                        DataGridView stavke = Polje<DataGridView>(predracun, "dataGridViewStavke");
+                        Assert.Equal("Greska ta sifra ne postoji", stavke.Rows[2].Cells["idRoba"].ErrorText);
+                        Klik(predracun, "toolStripButtonSnimi");
+                        id = Poslednji("r");
+                        Assert.Equal(0u, id);
+                        stavke.Focus();
+                        Klik(predracun, "toolStripButtonBrisi");
+                        Klik(predracun, "toolStripButtonSnimi");
+                        id = Poslednji("r");
+                    }
+                    Assert.Equal("4:2.000:120.00,5:3.000:55.00", Stavke(id));
+                    using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
+                    {
+                        DataGridView stavke = Polje<DataGridView>(predracun, "dataGridViewStavke");
+                        Assert.Equal(new object[] { "Maloprodajna roba", "Druga maloprodajna roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
+                        Assert.Equal("Iznos predračuna: 405.00", Polje<ToolStripStatusLabel>(predracun, "statusBarIznos").Text);
+                        Assert.Equal("PDV: 55.00", Polje<ToolStripStatusLabel>(predracun, "sumaSaPDV").Text);
+                        Klik(predracun, "toolStripButtonStampa");
+                    }
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Štampa predračuna" }, odgovori.Dijalozi);
                 }
-                Assert.Equal(new[] { "Štampa fakture" }, odgovori.Dijalozi);
+                Assert.Equal(new[] { "StampaMaloprodajneFaktureBezRabata" }, izvestaj);
                 Assert.Equal(2, pregled.Redova);
-                // 200 + 60 without VAT, 40 + 6 of VAT.
-                Assert.Equal(306m, Convert.ToDecimal(pregled.Parametri["ZaUplatuUkupno"]));
+                Assert.Equal("PREDRAČUN", pregled.Parametri["brojDokumenta"]);
+                Assert.Equal("Poslovni Partner", pregled.Parametri["desnoObveznik"]);
+            }
+            finally
+            {
+                Obrisi(id);
+            }
+        }
+
+        /// <summary>
+        /// A wholesale pro-forma takes the goods' wholesale prices and adds the VAT; a discounted
+        /// line prints it on the layout with a discount.
+        /// </summary>
+        [Fact]
+        public void PredracunVeleprodajeSaRabatomSeSnimaIStampa()
+        {
+            Sesija();
+            Pregled pregled = new Pregled { Tabela = "KalkulacijaFakturaSaRabatom" };
+            List<string> izvestaj = new List<string>();
+            uint id = 0;
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(Predracun(pregled, izvestaj)))
+                using (Veleprodaja.Predracun predracun = Otvori(new Veleprodaja.Predracun()))
+                {
+                    Klik(predracun, "toolStripButtonNovi");
+                    Kupac(Polje<ComboBox>(predracun, "KupacComboBox"), "Poslovni Partner");
+                    Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "1", "Kolicina", 2, "CenaSaRabatom", 40);
+                    Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "2", "Kolicina", 3);
+                    Klik(predracun, "toolStripButtonSnimi");
+                    id = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = 'r' AND idMagacin = 1"));
+                    // 2 x 40 at 0% and 3 x 10 with 10% VAT.
+                    Assert.Equal(110m, Convert.ToDecimal(Zaglavlje("Iznos", id)));
+                    Assert.Equal(113m, Convert.ToDecimal(Zaglavlje("SaRabatom", id)));
+                    Klik(predracun, "toolStripButtonStampa");
+                    Assert.Equal(new[] { "Štampa predračuna" }, odgovori.Dijalozi);
+                }
+                Assert.Equal(new[] { "StampaMaloprodajneFaktureSaRabatom" }, izvestaj);
+                Assert.Equal(113m, Convert.ToDecimal(pregled.Parametri["ZaUplatuUkupno"]));
+            }
+            finally
+            {
+                Obrisi(id);
+                Zavrsi();
+            }
+        }
+
+        /// <summary>
+        /// A receipt from supplier 5 with goods 4 and 5 at their retail prices; locked and saved,
+        /// its goods come into the store's stock.
+        /// </summary>
+        [Fact]
+        public void PrijemnicaSaDveStavkeSeSnimaIZakljucanaMenjaZalihe()
+        {
+            Baza.Pripremi();
+            uint id = 0;
+            try
+            {
+                // The stock as the documents give it.
+                Obrisi(0);
+                decimal roba4 = Zaliha(4), roba5 = Zaliha(5);
+                using (Odgovori odgovori = new Odgovori())
+                {
+                    using (Prijemnica prijemnica = Otvori(new Prijemnica()))
+                    {
+                        Klik(prijemnica, "toolStripButtonNova");
+                        id = Poslednji("H");
+                        Kupac(Polje<ComboBox>(prijemnica, "comboBox1"), "Poslovni Partner");
+                        Stavka(prijemnica, "dataGridView2", "toolStripButtonNovaStavka", "idRoba", "4", "Kolicina", 10, "NabavnaCena", 80);
+                        Stavka(prijemnica, "dataGridView2", "toolStripButtonNovaStavka", "idRoba", "5", "Kolicina", 20, "NabavnaCena", 40);
+                        DataGridView stavke = Polje<DataGridView>(prijemnica, "dataGridView2");
+                        // 10 x 120 holds 200 of VAT at 20%.
+                        Assert.Equal(1200m, Convert.ToDecimal(stavke.Rows[0].Cells["ProdajnaVrednost"].Value));
+                        Assert.Equal(200m, Convert.ToDecimal(stavke.Rows[0].Cells["IznosPDV"].Value));
+                        Klik(prijemnica, "toolStripButton4");
+                        Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                        Assert.Equal(roba4, Zaliha(4));
+                        DataGridView prijemnice = Polje<DataGridView>(prijemnica, "dataGridView1");
+                        prijemnice.Focus();
+                        prijemnice.CurrentCell = prijemnice.CurrentRow.Cells["Status"];
+                        prijemnice.CurrentCell.Value = true;
+                        Application.DoEvents();
+                        Assert.True(stavke.Columns["idRoba"].ReadOnly);
+                        Klik(prijemnica, "toolStripButton4");
+                    }
+                    Assert.Equal("4:10.000:120.00,5:20.000:55.00", Stavke(id));
+                    Assert.True((bool)Zaglavlje("Status", id));
+                    Assert.Equal(roba4 + 10, Zaliha(4));
+                    Assert.Equal(roba5 + 20, Zaliha(5));
+                    using (Prijemnica prijemnica = Otvori(new Prijemnica(id, 5)))
+                    {
+                        DataGridView stavke = Polje<DataGridView>(prijemnica, "dataGridView2");
+                        Assert.Equal(new object[] { "Maloprodajna roba", "Druga maloprodajna roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
+                        Assert.Equal(1, stavke.CurrentRow.Index);
+                        Assert.Equal("Poslovni Partner", Polje<ComboBox>(prijemnica, "comboBox1").Text);
+                    }
+                    Assert.Empty(odgovori.Dijalozi);
+                }
+            }
+            finally
+            {
+                Obrisi(id);
+            }
+        }
+
+        /// <summary>
+        /// "Punjenje robom" fills the receipt's lines as chosen: the store's goods below their
+        /// minimum, up to their maximum; then, in their place, the goods marked as the supplier's
+        /// (none are).
+        /// </summary>
+        [Fact]
+        public void PrijemnicaSePuniRobomKakoJeIzabrano()
+        {
+            Baza.Pripremi();
+            uint id = 0;
+            try
+            {
+                // None in stock (at most 1 by default).
+                Baza.Izvrsi("UPDATE " + Baza_ + "roba SET KolicinaNaZalihi = 0 WHERE Magacin = 2");
+                bool mozeDaBira = false;
+                using (Odgovori odgovori = new Odgovori(f =>
+                {
+                    mozeDaBira = ((PorudzbenicaIzborNacinaPunjenjeSaRobom)f).MozeDaBiraSamoIzabranogDobavljaca;
+                    f.DialogResult = DialogResult.OK;
+                }, f =>
+                {
+                    PorudzbenicaIzborNacinaPunjenjeSaRobom izbor = (PorudzbenicaIzborNacinaPunjenjeSaRobom)f;
+                    izbor.SamoIzabraniDobavljac = true;
+                    izbor.IkadKupljeno = false;
+                    izbor.Gazi = true;
+                    f.DialogResult = DialogResult.OK;
+                }))
+                using (Prijemnica prijemnica = Otvori(new Prijemnica()))
+                {
+                    Klik(prijemnica, "toolStripButtonNova");
+                    id = Poslednji("H");
+                    Kupac(Polje<ComboBox>(prijemnica, "comboBox1"), "Poslovni Partner");
+                    Klik(prijemnica, "punjenjeRobomToolStripMenuItem");
+                    DataGridView stavke = Polje<DataGridView>(prijemnica, "dataGridView2");
+                    Assert.True(mozeDaBira);
+                    Assert.Equal(new object[] { "Druga maloprodajna roba", "Maloprodajna roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
+                    Assert.Equal(new[] { 1m, 1m }, stavke.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDecimal(r.Cells["Kolicina"].Value)));
+                    Assert.Equal(55m, Convert.ToDecimal(stavke.Rows[0].Cells["ProdajnaVrednost"].Value));
+                    Klik(prijemnica, "punjenjeRobomToolStripMenuItem");
+                    Assert.Equal(0, stavke.Rows.Count);
+                    Assert.Equal(new[] { "Izbor načina punjenje stavke", "Izbor načina punjenje stavke" }, odgovori.Dijalozi);
+                    Klik(prijemnica, "toolStripButton4");
+                }
+            }
+            finally
+            {
+                Obrisi(id);
             }
         }
     }

@@ -24,13 +24,13 @@ namespace RMPCSharpMySql.Tests
     {
         internal static string Baza_ { get { return "`" + Baza.DemoBaza + "`."; } }
 
-        private static void Sesija()
+        internal static void Sesija()
         {
             Baza.Pripremi();
             GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 1, null);
         }
 
-        private static void Zavrsi()
+        internal static void Zavrsi()
         {
             GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
         }
@@ -241,7 +241,7 @@ namespace RMPCSharpMySql.Tests
             }
         }
 
-        private static void Da(Form dijalog)
+        internal static void Da(Form dijalog)
         {
             dijalog.DialogResult = DialogResult.Yes;
         }
@@ -251,7 +251,7 @@ namespace RMPCSharpMySql.Tests
             dijalog.DialogResult = DialogResult.Cancel;
         }
 
-        private static void URedu(Form dijalog)
+        internal static void URedu(Form dijalog)
         {
             dijalog.DialogResult = DialogResult.OK;
         }

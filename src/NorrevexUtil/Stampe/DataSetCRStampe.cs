@@ -16,6 +16,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             Tables.Add(slike);
             Tables.Add(Otpremnica);
             Tables.Add(KalkulacijaFakturaSaRabatom);
+            Tables.Add(Avansi);
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
@@ -43,6 +44,10 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly slikeDataTable slike = new slikeDataTable();
         public readonly OtpremnicaDataTable Otpremnica = new OtpremnicaDataTable();
         public readonly KalkulacijaFakturaSaRabatomDataTable KalkulacijaFakturaSaRabatom = new KalkulacijaFakturaSaRabatomDataTable();
+        /// <summary>
+        /// The advances a printed invoice is settled with (their amount with VAT, Ukupno).
+        /// </summary>
+        public readonly DataTable Avansi = new DataTable("Avansi") { Columns = { { "Ukupno", typeof(decimal) } } };
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.

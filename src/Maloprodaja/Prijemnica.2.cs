@@ -1,0 +1,358 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using MySql.Data.MySqlClient;
+using RMPCSharpMySql.NorrevexUtil;
+using RMPCSharpMySql.Veleprodaja;
+
+namespace RMPCSharpMySql.Maloprodaja
+{
+    /// <summary>
+    /// What the retail goods receipt's loading and closing code calls: settling and saving, the
+    /// display of the current receipt, its lock, the lines' goods lookup and the commands.
+    /// </summary>
+    public partial class Prijemnica
+    {
+        private static readonly string[] UnosneKolone = { "idRoba", "Kolicina", "NabavnaCena", "ProdajnaCena" };
+
+        /// <summary>
+        /// Settles the pending changes before the receipt is left: saved, kept for more editing
+        /// (false) or dropped.
+        /// </summary>
+        private bool UslovOSnimanju()
+        {
+            return TabelaUlaznihFaktura == null || Dizajn.UslovOSnimanju(panelZaglavlje, dataGridView2, PovezivanjeUlaznihFaktura, TabelaUlaznihFaktura, TabelaStavkiUlazneFakture, SnimiFakturu);
+        }
+
+        /// <summary>
+        /// Saves the receipt and its lines (its amount is their value without VAT) and the store's
+        /// stock. A receipt without a supplier, or with lines in error, is refused.
+        /// </summary>
+        private bool SnimiFakturu()
+        {
+            Dizajn.UpisiPolja(panelZaglavlje);
+            dataGridView2.EndEdit();
+            PovezivanjeStavkiUlaznihFaktura.EndEdit();
+            PovezivanjeUlaznihFaktura.EndEdit();
+            if (PovezivanjeUlaznihFaktura.Current == null)
+                return true;
+            DataRowView prijemnica = (DataRowView)PovezivanjeUlaznihFaktura.Current;
+            if (Program.BezbedanString(prijemnica["Naziv"]).Trim().Length == 0)
+            {
+                MessageBox.Show("Izaberite dobavljača!", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            if (Dizajn.ImaGresaka(dataGridView2))
+                return false;
+            Dizajn.UkloniPrazneStavke(TabelaStavkiUlazneFakture);
+            decimal iznos = Program.BezbedanDecimal(TabelaStavkiUlazneFakture.Compute("SUM(ProdajnaVrednostBezPDV)", string.Empty));
+            if (Program.BezbedanDecimal(prijemnica["Iznos"]) != iznos)
+                prijemnica["Iznos"] = iznos;
+            prijemnica.EndEdit();
+            if (!Dizajn.SnimiDokument(conn, AdapterUlaznihFaktura, prijemnica.Row, AdapterStavkiUlaznihFaktura, TabelaStavkiUlazneFakture, Program.KolicinaNaZalihamaUpdate))
+                return false;
+            OsvezavanjePrikaza();
+            return true;
+        }
+
+        /// <summary>
+        /// Shows the current receipt: its supplier, its lines and totals, and its lock.
+        /// </summary>
+        private void OsvezavanjePrikaza()
+        {
+            DataRowView prijemnica = (DataRowView)PovezivanjeUlaznihFaktura.Current;
+            // The grid is bound again to the loaded lines: Mono's grid, bound while they load,
+            // loses track of its rows (and takes its columns' data names only when bound).
+            object izvor = dataGridView2.DataSource;
+            dataGridView2.DataSource = null;
+            TabelaStavkiUlazneFakture.Clear();
+            if (prijemnica != null)
+            {
+                AdapterStavkiUlaznihFaktura.SelectCommand.CommandText = AdapterStavkiUlaznihFaktura.SelectCommand.CommandText.Replace("LIMIT 0", "WHERE s.idZaglavlje = ?idZaglavlje ORDER BY s.idStavke");
+                AdapterStavkiUlaznihFaktura.SelectCommand.Parameters.Clear();
+                AdapterStavkiUlaznihFaktura.SelectCommand.Parameters.AddWithValue("?idZaglavlje", Program.BezbedanUInt32(prijemnica["idZaglavlje"]));
+                AdapterStavkiUlaznihFaktura.Fill(TabelaStavkiUlazneFakture);
+                TabelaStavkiUlazneFakture.AcceptChanges();
+                // Showing the receipt's supplier is no change of it; a supplier picked from here on is.
+                TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera = true;
+                PovezivanjePoslovnihPartnera.Position = PovezivanjePoslovnihPartnera.Find("idPoslovniPartner", prijemnica["idPoslovniPartner"]);
+                TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera = false;
+            }
+            dataGridView2.DataSource = izvor;
+            IzracunajSume();
+            if (prijemnica == null || Program.BezbedanBool(prijemnica["Status"]))
+                ZakljucavanjeForme();
+            else
+                OtkljucavanjeForme();
+            bool izmene = TabelaUlaznihFaktura.GetChanges() != null || TabelaStavkiUlazneFakture.GetChanges() != null;
+            toolStripButton4.Enabled = snimiIzmeneCtrlSToolStripMenuItem.Enabled = izmene;
+            toolStripButton6.Enabled = stampaCtrlPToolStripMenuItem.Enabled = prijemnica != null && !izmene;
+        }
+
+        /// <summary>
+        /// The receipt's purchase and sale value in the status bar.
+        /// </summary>
+        private void IzracunajSume()
+        {
+            statusBarIznos.Text = string.Format("Prodajna vrednost: {0:N2}", Program.BezbedanDecimal(TabelaStavkiUlazneFakture.Compute("SUM(ProdajnaVrednost)", string.Empty)));
+            if (TabelaStavkiUlazneFakture.Columns.Contains("Nabavna Vrednost"))
+                statusBarIznos.Text = string.Format("Nabavna vrednost: {0:N2}   ", Program.BezbedanDecimal(TabelaStavkiUlazneFakture.Compute("SUM([Nabavna Vrednost])", string.Empty))) + statusBarIznos.Text;
+        }
+
+        /// <summary>
+        /// The code column shows the goods' id, or their old code where goods are coded by it.
+        /// </summary>
+        private void PromeniKolonuIDRoba()
+        {
+            Dizajn.Povezi(dataGridView2, "idRoba", Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra");
+        }
+
+        /// <summary>
+        /// Goes to receipt idKalkulacije (the current one stays when it is not among them) and to
+        /// its first line of goods idRobe.
+        /// </summary>
+        private void PronadjiOdredjenuKalkulaciju(uint idKalkulacije, uint idRobe)
+        {
+            int pozicijaPrijemnice = PovezivanjeUlaznihFaktura.Find("idZaglavlje", idKalkulacije);
+            if (pozicijaPrijemnice >= 0)
+                PovezivanjeUlaznihFaktura.Position = pozicijaPrijemnice;
+            OsvezavanjePrikaza();
+            int pozicijaStavke = PovezivanjeStavkiUlaznihFaktura.Find("idRoba", idRobe);
+            if (pozicijaStavke >= 0)
+                PovezivanjeStavkiUlaznihFaktura.Position = pozicijaStavke;
+        }
+
+        private void ZakljucavanjeForme()
+        {
+            Dizajn.PodesiUnos(false, dataGridView2, UnosneKolone, panelZaglavlje, novaStavkaToolStripMenuItem, toolStripButtonNovaStavka, punjenjeRobomToolStripMenuItem);
+        }
+
+        private void OtkljucavanjeForme()
+        {
+            Dizajn.PodesiUnos(true, dataGridView2, UnosneKolone, panelZaglavlje, novaStavkaToolStripMenuItem, toolStripButtonNovaStavka, punjenjeRobomToolStripMenuItem);
+        }
+
+        private void PovezivanjeUlaznihFaktura_PositionChanged(object sender, EventArgs e)
+        {
+            OsvezavanjePrikaza();
+        }
+
+        /// <summary>
+        /// A supplier picked in the list becomes the current receipt's supplier.
+        /// </summary>
+        private void PovezivanjePoslovnihPartnera_PositionChanged(object sender, EventArgs e)
+        {
+            if (TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera || PovezivanjeUlaznihFaktura.Current == null || PovezivanjePoslovnihPartnera.Current == null)
+                return;
+            DataRowView partner = (DataRowView)PovezivanjePoslovnihPartnera.Current;
+            DataRowView prijemnica = (DataRowView)PovezivanjeUlaznihFaktura.Current;
+            if (prijemnica["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
+                return;
+            prijemnica["idPoslovniPartner"] = partner["idPoslovniPartner"];
+            prijemnica["Naziv"] = partner["Naziv"];
+        }
+
+        /// <summary>
+        /// A changed receipt is to be saved (and printed only then); a ticked or cleared Status
+        /// locks or unlocks it.
+        /// </summary>
+        private void TabelaUlaznihFaktura_ColumnChanged(object sender, DataColumnChangeEventArgs e)
+        {
+            Izmenjena();
+            if (e.Column.ColumnName == "Status")
+            {
+                if (Program.BezbedanBool(e.ProposedValue))
+                    ZakljucavanjeForme();
+                else
+                    OtkljucavanjeForme();
+            }
+        }
+
+        private void Izmenjena()
+        {
+            toolStripButton4.Enabled = snimiIzmeneCtrlSToolStripMenuItem.Enabled = true;
+            toolStripButton6.Enabled = stampaCtrlPToolStripMenuItem.Enabled = false;
+        }
+
+        private void dataGridView1_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            if (dataGridView1.Focused && !UslovOSnimanju())
+                e.Cancel = true;
+        }
+
+        /// <summary>
+        /// A ticked Status goes into the receipt when the list is left.
+        /// </summary>
+        private void dataGridView1_LostFocus(object sender, EventArgs e)
+        {
+            dataGridView1.EndEdit();
+        }
+
+        /// <summary>
+        /// A goods code typed into the current line fills in the goods' name, unit, VAT rate and
+        /// retail price; a changed quantity or price computes the line's values with VAT.
+        /// </summary>
+        private void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || dataGridView2.CurrentRow == null || dataGridView2.CurrentRow.Index != e.RowIndex || !(dataGridView2.Rows[e.RowIndex].DataBoundItem is DataRowView))
+                return;
+            DataRowView stavka = (DataRowView)dataGridView2.Rows[e.RowIndex].DataBoundItem;
+            string kolona = dataGridView2.Columns[e.ColumnIndex].Name;
+            if (kolona == "idRoba")
+            {
+                DataRow roba = Dizajn.PronadjiRobu(dataGridView2.Rows[e.RowIndex], Program.SifraMagacina, "p.Procenat");
+                if (roba == null)
+                    return;
+                foreach (string podatak in new[] { "idRoba", "StaraSifra", "NazivRobe", "idPDV", "JedinicaMere", "Procenat" })
+                    stavka[podatak] = roba[podatak];
+                stavka["ProdajnaCena"] = roba["MaloprodajnaCena"];
+            }
+            else if (kolona != "Kolicina" && kolona != "ProdajnaCena")
+                return;
+            NorrevexUtil.Program.RacunajProdajneIznoseMP(dataGridView2, e.RowIndex, "Kolicina");
+            IzracunajSume();
+            Izmenjena();
+        }
+
+        private void novaPrijemnica_Click(object sender, EventArgs e)
+        {
+            NovoZaglavlje();
+        }
+
+        private void novaStavka_Click(object sender, EventArgs e)
+        {
+            if (PovezivanjeUlaznihFaktura.Current != null && !dataGridView2.Columns["idRoba"].ReadOnly)
+                Dizajn.NovaStavka(dataGridView2, TabelaStavkiUlazneFakture, ((DataRowView)PovezivanjeUlaznihFaktura.Current)["idZaglavlje"]);
+        }
+
+        private void snimi_Click(object sender, EventArgs e)
+        {
+            SnimiFakturu();
+        }
+
+        /// <summary>
+        /// Deletes the current line (from the lines' grid) or, with no lines left, the unlocked
+        /// receipt.
+        /// </summary>
+        private void brisanje_Click(object sender, EventArgs e)
+        {
+            DataRowView prijemnica = (DataRowView)PovezivanjeUlaznihFaktura.Current;
+            if (prijemnica == null || Program.BezbedanBool(prijemnica["Status"]))
+                return;
+            bool stavka = dataGridView2.Focused || dataGridView2.ContainsFocus;
+            if (stavka && PovezivanjeStavkiUlaznihFaktura.Current == null)
+                return;
+            if (!stavka && TabelaStavkiUlazneFakture.Select().Length > 0)
+            {
+                MessageBox.Show("Prvo obrišite stavke prijemnice!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            using (DeleteDialog brisanje = new DeleteDialog())
+                if (brisanje.ShowDialog() != DialogResult.Yes)
+                    return;
+            if (stavka)
+            {
+                PovezivanjeStavkiUlaznihFaktura.RemoveCurrent();
+                IzracunajSume();
+                Izmenjena();
+                return;
+            }
+            prijemnica.Row.Delete();
+            AdapterUlaznihFaktura.Update(new[] { prijemnica.Row });
+            OsvezavanjePrikaza();
+        }
+
+        /// <summary>
+        /// The saved receipt, its header and lines, in the print preview of the receipt layout
+        /// (with or without VAT), or the user's own layout of that name.
+        /// </summary>
+        private void stampa_Click(object sender, EventArgs e)
+        {
+            if (PovezivanjeUlaznihFaktura.Current == null || TabelaUlaznihFaktura.GetChanges() != null || TabelaStavkiUlazneFakture.GetChanges() != null)
+                return;
+            ReportDocument ugradjeni = Program.PDVObveznik ? (ReportDocument)new Repromaterijal.Ulaz.Prijemnica_stampa_PDV() : new Repromaterijal.Ulaz.Prijemnica_stampa_NEPDV();
+            string privremena;
+            ReportDocument izvestaj = StampaDokumenta.Izvestaj(ugradjeni, ugradjeni.GetType().Name, out privremena);
+            if (izvestaj == null)
+                return;
+            DataTable zaglavlje = TabelaUlaznihFaktura.Clone();
+            zaglavlje.ImportRow(((DataRowView)PovezivanjeUlaznihFaktura.Current).Row);
+            DataTable stavke = TabelaStavkiUlazneFakture.Copy();
+            DataSet podaci = new DataSet("Prijemnica");
+            podaci.Tables.AddRange(new[] { zaglavlje, stavke });
+            izvestaj.SetDataSource(podaci);
+            StampaDokumenta.Prikazi(izvestaj, privremena, Funkcije.Namesti_levo_podaci_korisnika_da_li_je_vlasnik(), "Prijemnica " + BrojKalukulacije.Text);
+        }
+
+        /// <summary>
+        /// Fills the receipt's lines with the store's goods as chosen in PorudzbenicaIzborNacinaPunjenjeSaRobom:
+        /// of all suppliers or of the receipt's one (goods ever received from it, or marked as
+        /// its), by their stock against their minimum or maximum, added to the lines or in their
+        /// place. Each comes with the quantity up to its maximum.
+        /// </summary>
+        private void punjenjeRobom_Click(object sender, EventArgs e)
+        {
+            DataRowView prijemnica = (DataRowView)PovezivanjeUlaznihFaktura.Current;
+            if (prijemnica == null || dataGridView2.Columns["idRoba"].ReadOnly)
+                return;
+            uint dobavljac = Program.BezbedanUInt32(prijemnica["idPoslovniPartner"]);
+            using (PorudzbenicaIzborNacinaPunjenjeSaRobom izbor = new PorudzbenicaIzborNacinaPunjenjeSaRobom())
+            {
+                izbor.MozeDaBiraSamoIzabranogDobavljaca = dobavljac > 4;
+                if (izbor.ShowDialog(this) != DialogResult.OK)
+                    return;
+                string[] zalihe = { "<", "<=", "<", "<=" };
+                string uslov = (izbor.KolicinaIMinMaks < 2 ? "r.KolicinaNaZalihi {0} r.MinimalnaKolicina" : "r.KolicinaNaZalihi {0} r.MaksimalnaKolicina");
+                uslov = izbor.KolicinaIMinMaks >= 0 && izbor.KolicinaIMinMaks < 4 ? string.Format(uslov, zalihe[izbor.KolicinaIMinMaks]) : "TRUE";
+                if (izbor.SamoIzabraniDobavljac)
+                    uslov += izbor.IkadKupljeno ? " AND r.idRoba IN (SELECT s.idRoba FROM stavke s JOIN zaglavlje z USING(idZaglavlje) WHERE z.idPoslovniPartner = ?dobavljac AND BINARY z.Opis IN ('U', 'H'))"
+                        : " AND r.idPoslovniPartner = ?dobavljac";
+                DataTable roba = new DataTable();
+                MySqlDataAdapter upit = new MySqlDataAdapter(@"SELECT r.idRoba, r.StaraSifra, r.NazivRobe, r.idPDV, j.JedinicaMere, p.Procenat, r.MaloprodajnaCena,
+    GREATEST(r.MaksimalnaKolicina - r.KolicinaNaZalihi, 0) AS Kolicina FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere)
+WHERE r.Magacin = ?magacin AND coalesce(r.idTipRobe, 1) <> 4 AND " + uslov + " ORDER BY r.NazivRobe", conn);
+                upit.SelectCommand.Parameters.AddWithValue("?magacin", Program.SifraMagacina);
+                upit.SelectCommand.Parameters.AddWithValue("?dobavljac", dobavljac);
+                upit.Fill(roba);
+                if (izbor.Gazi)
+                    foreach (DataRow stara in TabelaStavkiUlazneFakture.Select())
+                        stara.Delete();
+                foreach (DataRow r in roba.Rows)
+                {
+                    DataRow stavka = TabelaStavkiUlazneFakture.NewRow();
+                    stavka["idZaglavlje"] = prijemnica["idZaglavlje"];
+                    foreach (string podatak in new[] { "idRoba", "StaraSifra", "NazivRobe", "idPDV", "JedinicaMere", "Procenat", "Kolicina" })
+                        stavka[podatak] = r[podatak];
+                    stavka["NabavnaCena"] = 0m;
+                    stavka["ProdajnaCena"] = r["MaloprodajnaCena"];
+                    TabelaStavkiUlazneFakture.Rows.Add(stavka);
+                }
+            }
+            object izvor = dataGridView2.DataSource;
+            dataGridView2.DataSource = null;
+            dataGridView2.DataSource = izvor;
+            for (int red = 0; red < dataGridView2.Rows.Count; red++)
+                NorrevexUtil.Program.RacunajProdajneIznoseMP(dataGridView2, red, "Kolicina");
+            IzracunajSume();
+            Izmenjena();
+        }
+
+        /// <summary>
+        /// The loading code names the lines' columns after binding the grid; Mono's grid shows
+        /// their values only once bound again. The dates' changes are followed once a receipt is
+        /// shown (binding them with no receipt changes them too).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (PovezivanjeStavkiUlaznihFaktura == null)
+                return;
+            dataGridView2.DataSource = null;
+            dataGridView2.DataSource = PovezivanjeStavkiUlaznihFaktura;
+            DatumFakture.ValueChanged += (s, a) => { if (PovezivanjeUlaznihFaktura.Current != null) DatumFakture_ValueChanged(s, a); };
+            DatumValute.ValueChanged += (s, a) => { if (PovezivanjeUlaznihFaktura.Current != null) DatumValute_ValueChanged(s, a); };
+        }
+    }
+}
