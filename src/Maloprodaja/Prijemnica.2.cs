@@ -33,6 +33,7 @@ namespace RMPCSharpMySql.Maloprodaja
         private bool SnimiFakturu()
         {
             Dizajn.UpisiPolja(panelZaglavlje);
+            dataGridView1.EndEdit();
             dataGridView2.EndEdit();
             PovezivanjeStavkiUlaznihFaktura.EndEdit();
             PovezivanjeUlaznihFaktura.EndEdit();
@@ -209,7 +210,7 @@ namespace RMPCSharpMySql.Maloprodaja
                     stavka[podatak] = roba[podatak];
                 stavka["ProdajnaCena"] = roba["MaloprodajnaCena"];
             }
-            else if (kolona != "Kolicina" && kolona != "ProdajnaCena")
+            else if (kolona != "Kolicina" && kolona != "ProdajnaCena" && kolona != "NabavnaCena")
                 return;
             NorrevexUtil.Program.RacunajProdajneIznoseMP(dataGridView2, e.RowIndex, "Kolicina");
             IzracunajSume();
@@ -341,16 +342,23 @@ WHERE r.Magacin = ?magacin AND coalesce(r.idTipRobe, 1) <> 4 AND " + uslov + " O
 
         /// <summary>
         /// The loading code names the lines' columns after binding the grid; Mono's grid shows
-        /// their values only once bound again. The dates' changes are followed once a receipt is
-        /// shown (binding them with no receipt changes them too).
+        /// their values only once bound again. Whether lines are taken into a costing (the
+        /// server's number 1 or 0, none for a receipt partly taken) shows through a column of
+        /// true and false: Mono's check box shows a number as undecided. The dates' changes are
+        /// followed once a receipt is shown (binding them with no receipt changes them too).
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             if (PovezivanjeStavkiUlaznihFaktura == null)
                 return;
+            TabelaUlaznihFaktura.Columns.Add("UKalkulaciji", typeof(bool), "ZaKalkulaciju <> 0");
+            TabelaStavkiUlazneFakture.Columns.Add("UKalkulaciji", typeof(bool), "ZaKalkulaciju <> 0");
+            Dizajn.Povezi(dataGridView1, "ZaKalkulaciju1", "UKalkulaciji");
+            dataGridView2.Columns["ZaKalkulaciju2"].DataPropertyName = "UKalkulaciji";
             dataGridView2.DataSource = null;
             dataGridView2.DataSource = PovezivanjeStavkiUlaznihFaktura;
+            IzracunajSume();
             DatumFakture.ValueChanged += (s, a) => { if (PovezivanjeUlaznihFaktura.Current != null) DatumFakture_ValueChanged(s, a); };
             DatumValute.ValueChanged += (s, a) => { if (PovezivanjeUlaznihFaktura.Current != null) DatumValute_ValueChanged(s, a); };
         }

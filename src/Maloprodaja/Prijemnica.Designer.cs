@@ -130,10 +130,12 @@ namespace RMPCSharpMySql.Maloprodaja
             DataGridViewCheckBoxColumn zaKalkulaciju = Dizajn.Kvacica("ZaKalkulaciju1", "U kalkulaciji", 60, true);
             zaKalkulaciju.ThreeState = true;
             Dizajn.Grid(this.dataGridView1, "dataGridView1", zaKalkulaciju, Dizajn.Kolona("DatumDokumenta", "Datum", 75, "dd.MM.yyyy", true),
-                Dizajn.Kolona("BrojKalkulacijeFakture", "Broj", 60, null, true), Dizajn.Kolona("Dobavljac", "Dobavljač", 150, null, true),
-                Dizajn.Kolona("BrojFaktureDobavljaca", "Broj dokumenta dobavljača", 110, null, true), Dizajn.Kvacica("Status", "Zaključena", 60, false));
+                Dizajn.Kolona("BrojKalkulacijeFakture", "Broj", 50, null, true), Dizajn.Kvacica("Status", "Zaključena", 60, false),
+                Dizajn.Kolona("Dobavljac", "Dobavljač", 150, null, true), Dizajn.Kolona("BrojFaktureDobavljaca", "Broj dokumenta dobavljača", 110, null, true));
             this.dataGridView1.MultiSelect = false;
             this.dataGridView1.RowValidating += new DataGridViewCellCancelEventHandler(this.dataGridView1_RowValidating);
+            // A ticked Status goes into the receipt at once (a check box waits for its cell to be left).
+            this.dataGridView1.CellContentClick += (s, e) => this.dataGridView1.EndEdit();
             // 
             // dataGridView2: the receipt's lines
             // 

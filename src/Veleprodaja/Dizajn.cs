@@ -389,7 +389,13 @@ WHERE r.Magacin = @magacin AND {1} LIMIT 1", procenat, Program.TipSifriranja == 
                     stavka[kolona] = 0.00M;
             stavke.Rows.Add(stavka);
             if (dokumenti != null)
+            {
                 dokumenti.CurrencyManager.Refresh();
+                // Mono's grid shows the lines it had before as empty: it is bound again.
+                object izvor = grid.DataSource;
+                grid.DataSource = null;
+                grid.DataSource = izvor;
+            }
             grid.Select();
             foreach (DataGridViewRow red in grid.Rows)
                 if (red.DataBoundItem is DataRowView && ((DataRowView)red.DataBoundItem).Row == stavka)

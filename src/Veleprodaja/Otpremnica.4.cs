@@ -205,7 +205,9 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
                     vrednost += Program.BezbedanDecimal(stavka["Vrednost"]);
                     pdv += Program.BezbedanDecimal(stavka["VrednostPDV"]);
                 }
-            statusBarIznos.Text = string.Format("Vrednost: {0:###,###,##0.00}   PDV: {1:###,###,##0.00}   Ukupno: {2:###,###,##0.00}", vrednost, pdv, vrednost + pdv);
+            // A retail note's values hold their VAT.
+            statusBarIznos.Text = string.Format("Vrednost: {0:###,###,##0.00}   PDV: {1:###,###,##0.00}   Ukupno: {2:###,###,##0.00}", vrednost, pdv,
+                vrednost + (DaLijeModul.Maloprodaja() ? 0 : pdv));
             if (PovezivanjeOtpremnica.Current == null)
                 return;
             if (Program.BezbedanBool(((DataRowView)PovezivanjeOtpremnica.Current)["Status"]))

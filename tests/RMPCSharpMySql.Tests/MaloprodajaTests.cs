@@ -60,6 +60,7 @@ namespace RMPCSharpMySql.Tests
                         Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "999");
                         DataGridView nove = Polje<DataGridView>(otpremnica, "dataGridView2");
                         Assert.Equal("Greska ta sifra ne postoji", nove.Rows[2].Cells["idRoba"].ErrorText);
+                        Assert.Equal("Maloprodajna roba", nove.Rows[0].Cells["Naziv"].Value);
                         Klik(otpremnica, "toolStripButton2");
                         nove.Focus();
                         Klik(otpremnica, "toolStripButton3");
@@ -77,6 +78,7 @@ namespace RMPCSharpMySql.Tests
                         Assert.Equal(new[] { 240m, 165m }, stavke.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDecimal(r.Cells["ProdajnaVrednost"].Value)));
                         Assert.Equal(new[] { 40m, 15m }, stavke.Rows.Cast<DataGridViewRow>().Select(r => Math.Round(Convert.ToDecimal(r.Cells["PDV"].Value), 2)));
                         Assert.False(stavke.Columns["CenaSaRabatom"].Visible);
+                        Assert.EndsWith("Ukupno: 405.00", Polje<ToolStripStatusLabel>(otpremnica, "statusBarIznos").Text);
                     }
                     Assert.Equal(new[] { "Upozorenje" }, odgovori.Dijalozi);
                 }
@@ -269,6 +271,7 @@ namespace RMPCSharpMySql.Tests
                         Assert.Equal(200m, Convert.ToDecimal(stavke.Rows[0].Cells["IznosPDV"].Value));
                         Klik(prijemnica, "toolStripButton4");
                         Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                        Assert.True(Polje<ToolStripButton>(prijemnica, "toolStripButton6").Enabled);
                         Assert.Equal(roba4, Zaliha(4));
                         DataGridView prijemnice = Polje<DataGridView>(prijemnica, "dataGridView1");
                         prijemnice.Focus();
