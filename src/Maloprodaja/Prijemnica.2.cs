@@ -240,26 +240,15 @@ namespace RMPCSharpMySql.Maloprodaja
         private void brisanje_Click(object sender, EventArgs e)
         {
             DataRowView prijemnica = (DataRowView)PovezivanjeUlaznihFaktura.Current;
-            if (prijemnica == null || Program.BezbedanBool(prijemnica["Status"]))
-                return;
-            bool stavka = dataGridView2.Focused || dataGridView2.ContainsFocus;
-            if (stavka && PovezivanjeStavkiUlaznihFaktura.Current == null)
-                return;
-            if (!stavka && TabelaStavkiUlazneFakture.Select().Length > 0)
+            bool? stavka = prijemnica == null || Program.BezbedanBool(prijemnica["Status"]) ? null
+                : Dizajn.StavkaIliDokument(dataGridView2, PovezivanjeStavkiUlaznihFaktura, TabelaStavkiUlazneFakture, "Prvo obrišite stavke prijemnice!");
+            if (stavka == true)
             {
-                MessageBox.Show("Prvo obrišite stavke prijemnice!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-            using (DeleteDialog brisanje = new DeleteDialog())
-                if (brisanje.ShowDialog() != DialogResult.Yes)
-                    return;
-            if (stavka)
-            {
-                PovezivanjeStavkiUlaznihFaktura.RemoveCurrent();
                 IzracunajSume();
                 Izmenjena();
-                return;
             }
+            if (stavka != false)
+                return;
             prijemnica.Row.Delete();
             AdapterUlaznihFaktura.Update(new[] { prijemnica.Row });
             OsvezavanjePrikaza();

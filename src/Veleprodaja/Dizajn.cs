@@ -165,6 +165,29 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// What the delete command deletes, once the user confirms: the current line (removed
+        /// here, true) where the lines' grid has the focus, else the document (false), but only
+        /// once it has no lines (the user is told so, poruka). Null where nothing is deleted.
+        /// </summary>
+        public static bool? StavkaIliDokument(DataGridView grid, BindingSource stavke, DataTable tabelaStavki, string poruka)
+        {
+            bool stavka = grid.Focused || grid.ContainsFocus;
+            if (stavka && stavke.Current == null)
+                return null;
+            if (!stavka && tabelaStavki.Select().Length > 0)
+            {
+                MessageBox.Show(poruka, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return null;
+            }
+            using (NorrevexUtil.DeleteDialog brisanje = new NorrevexUtil.DeleteDialog())
+                if (brisanje.ShowDialog() != DialogResult.Yes)
+                    return null;
+            if (stavka)
+                stavke.RemoveCurrent();
+            return stavka;
+        }
+
+        /// <summary>
         /// A cell of the grid with an error (e.g. an unknown goods code) is shown, and the user
         /// told that nothing is saved.
         /// </summary>
@@ -417,6 +440,37 @@ WHERE r.Magacin = @magacin AND {1} LIMIT 1", procenat, Program.TipSifriranja == 
             roditelj.Controls.Add(labela);
             roditelj.Controls.Add(polje);
             return polje;
+        }
+
+        /// <summary>
+        /// The notes of an invoice-like document's header, two a row under the first row of
+        /// fields: basis of invoicing, tax exemption note, note above and below.
+        /// </summary>
+        public static TextBox[] Napomene(Control zaglavlje, int sirina)
+        {
+            TextBox[] napomene = {
+                Polje(zaglavlje, new TextBox(), "OsnovZaFakturisanjeTextBox", "Osnov za fakturisanje", 6, 46, sirina),
+                Polje(zaglavlje, new TextBox(), "NapomenaOPoreskomOslobadjanjuTextBox", "Napomena o poreskom oslobađanju", sirina + 18, 46, sirina),
+                Polje(zaglavlje, new TextBox(), "NapomenaGoreTextBox", "Napomena gore", 6, 88, sirina),
+                Polje(zaglavlje, new TextBox(), "NapomenaDoleTextBox", "Napomena dole", sirina + 18, 88, sirina) };
+            foreach (TextBox napomena in napomene)
+                napomena.MaxLength = 120;
+            return napomene;
+        }
+
+        /// <summary>
+        /// Binds an invoice-like document's header fields to the current document: its number,
+        /// its dates of issue, supply and payment (an empty one shows today) and its notes (as
+        /// Napomene gives them).
+        /// </summary>
+        public static void PoveziZaglavlje(BindingSource dokumenti, TextBox broj, DateTimePicker[] datumi, TextBox[] napomene)
+        {
+            broj.DataBindings.Add("Text", dokumenti, "BrojKalkulacijeFakture");
+            string[] kolone = { "DatumDokumenta", "DatumPrometaDobara", "DatumValute", "OsnovZaFakturisanje", "NapomenaPDV", "NapomenaGore", "NapomenaDole" };
+            for (int i = 0; i < datumi.Length; i++)
+                datumi[i].DataBindings.Add("Value", dokumenti, kolone[i], true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
+            for (int i = 0; i < napomene.Length; i++)
+                napomene[i].DataBindings.Add("Text", dokumenti, kolone[i + 3]);
         }
 
         /// <summary>

@@ -152,14 +152,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
 
             KupacComboBox.DataSource = PovezivanjeTabelePoslovnihPartnera;
             KupacComboBox.DisplayMember = "NazivKupca";
-            brojFaktureTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "BrojKalkulacijeFakture");
-            OsnovZaFakturisanjeTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "OsnovZaFakturisanje");
-            NapomenaOPoreskomOslobadjanjuTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "NapomenaPDV");
-            NapomenaGoreTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "NapomenaGore");
-            NapomenaDoleTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "NapomenaDole");
-            dateTimeFakture.DataBindings.Add("Value", PovezivanjeIzlaznihFaktura, "DatumDokumenta", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
-            dateTimePrometa.DataBindings.Add("Value", PovezivanjeIzlaznihFaktura, "DatumPrometaDobara", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
-            dateTimeValute.DataBindings.Add("Value", PovezivanjeIzlaznihFaktura, "DatumValute", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
+            Dizajn.PoveziZaglavlje(PovezivanjeIzlaznihFaktura, brojFaktureTextBox, new[] { dateTimeFakture, dateTimePrometa, dateTimeValute },
+                new[] { OsnovZaFakturisanjeTextBox, NapomenaOPoreskomOslobadjanjuTextBox, NapomenaGoreTextBox, NapomenaDoleTextBox });
             privatnoCheckBox.DataBindings.Add("Checked", PovezivanjeIzlaznihFaktura, "Privatno", true, DataSourceUpdateMode.OnPropertyChanged, false);
 
             Prava = new Privilegije(Program.ConnectionString, Program.Korisnik).IscitajPrava();
@@ -568,9 +562,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         /// </summary>
         protected virtual ReportDocument Dokument_stampe(bool saRabatom)
         {
-            if (Program.PDVObveznik)
-                return saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatom() : new Stampe.StampaMaloprodajneFaktureBezRabata();
-            return saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatomNEPDV() : new Stampe.StampaMaloprodajneFaktureBezRabataNEPDV();
+            return StampaDokumenta.Faktura(saRabatom);
         }
 
         /// <summary>
@@ -582,19 +574,12 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             if (PovezivanjeIzlaznihFaktura.Current == null || TabelaIzlaznihFaktura.GetChanges() != null || TabelaStavkiIzlaznihFaktura.GetChanges() != null)
                 return;
             bool saRabatom = Program.BezbedanDecimal(TabelaStavkiIzlaznihFaktura.Compute("SUM(UkupnoRabata)", string.Empty)) != 0;
-            ReportDocument ugradjeni = Dokument_stampe(saRabatom);
-            string privremena;
-            ReportDocument izvestaj = StampaDokumenta.Izvestaj(ugradjeni, ugradjeni.GetType().Name, out privremena);
-            if (izvestaj == null)
-                return;
-            decimal osnovica, pdv;
-            StampaDokumenta.Stavke(dataSetCRStampe, TabelaStavkiIzlaznihFaktura.Select(string.Empty, "idStavke"), out osnovica, out pdv);
-            izvestaj.SetDataSource(dataSetCRStampe);
             decimal avans = -Program.BezbedanDecimal(TabelaStornoStavkiAvansa.Compute("SUM(Ukupno)", "idZaglavlje = " + IDZaglavlje));
-            StampaDokumenta.Parametri(izvestaj, (DataRowView)PovezivanjeIzlaznihFaktura.Current, (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current, new Dictionary<string, object> {
+            StampaDokumenta.StampajFakturu(Dokument_stampe(saRabatom), dataSetCRStampe, TabelaStavkiIzlaznihFaktura.Select(string.Empty, "idStavke"),
+                (DataRowView)PovezivanjeIzlaznihFaktura.Current, (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current, (osnovica, pdv) => new Dictionary<string, object> {
                 { "brojDokumenta", "FAKTURA" }, { "vrstaPrometa", toolStripComboBox1.Text }, { "Visa_stopa", Visa_stopa }, { "Niza_stopa", Niza_stopa },
-                { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv }, { "ZaUplatuUkupno", osnovica + pdv - avans }, { "Avans", avans }, { "konacni", avans != 0 } });
-            StampaDokumenta.Prikazi(izvestaj, privremena, Levo_podaci_korisnika_je_vlasnik, "Štampa fakture");
+                { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv }, { "ZaUplatuUkupno", osnovica + pdv - avans }, { "Avans", avans }, { "konacni", avans != 0 } },
+                Levo_podaci_korisnika_je_vlasnik, "Štampa fakture");
         }
 
         /// <summary>

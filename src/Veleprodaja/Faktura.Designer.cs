@@ -176,12 +176,11 @@ namespace RMPCSharpMySql.Veleprodaja
             this.dateTimeValute = Dizajn.Polje(this.panelZaglavlje, new DateTimePicker(), "dateTimeValute", "Datum valute", 688, 4, 110);
             foreach (DateTimePicker datum in new[] { this.dateTimeFakture, this.dateTimePrometa, this.dateTimeValute })
                 datum.Format = DateTimePickerFormat.Short;
-            this.OsnovZaFakturisanjeTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "OsnovZaFakturisanjeTextBox", "Osnov za fakturisanje", 6, 46, 390);
-            this.NapomenaOPoreskomOslobadjanjuTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaOPoreskomOslobadjanjuTextBox", "Napomena o poreskom oslobađanju", 408, 46, 390);
-            this.NapomenaGoreTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaGoreTextBox", "Napomena gore", 6, 88, 390);
-            this.NapomenaDoleTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaDoleTextBox", "Napomena dole", 408, 88, 390);
-            foreach (TextBox napomena in new[] { this.OsnovZaFakturisanjeTextBox, this.NapomenaOPoreskomOslobadjanjuTextBox, this.NapomenaGoreTextBox, this.NapomenaDoleTextBox })
-                napomena.MaxLength = 120;
+            TextBox[] napomene = Dizajn.Napomene(this.panelZaglavlje, 390);
+            this.OsnovZaFakturisanjeTextBox = napomene[0];
+            this.NapomenaOPoreskomOslobadjanjuTextBox = napomene[1];
+            this.NapomenaGoreTextBox = napomene[2];
+            this.NapomenaDoleTextBox = napomene[3];
             // 
             // groupBox4: the invoice's advances
             // 

@@ -182,13 +182,13 @@ namespace RMPCSharpMySql.Veleprodaja
             this.dateTimePicker3 = Dizajn.Polje(this.panelZaglavlje, new DateTimePicker(), "dateTimePicker3", "Datum valute", 628, 4, 110);
             foreach (DateTimePicker datum in new[] { this.dateTimePicker1, this.dateTimePicker2, this.dateTimePicker3 })
                 datum.Format = DateTimePickerFormat.Short;
-            this.OsnovZaFakturisanjeTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "OsnovZaFakturisanjeTextBox", "Osnov za fakturisanje", 6, 46, 360);
-            this.NapomenaOPoreskomOslobadjanjuTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaOPoreskomOslobadjanjuTextBox", "Napomena o poreskom oslobađanju", 378, 46, 360);
-            this.NapomenaGoreTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaGoreTextBox", "Napomena gore", 6, 88, 360);
-            this.NapomenaDoleTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaDoleTextBox", "Napomena dole", 378, 88, 360);
-            foreach (TextBox napomena in new[] { this.OsnovZaFakturisanjeTextBox, this.NapomenaOPoreskomOslobadjanjuTextBox, this.NapomenaGoreTextBox, this.NapomenaDoleTextBox })
+            TextBox[] napomene = Dizajn.Napomene(this.panelZaglavlje, 360);
+            this.OsnovZaFakturisanjeTextBox = napomene[0];
+            this.NapomenaOPoreskomOslobadjanjuTextBox = napomene[1];
+            this.NapomenaGoreTextBox = napomene[2];
+            this.NapomenaDoleTextBox = napomene[3];
+            foreach (TextBox napomena in napomene)
             {
-                napomena.MaxLength = 120;
                 napomena.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
                 napomena.AutoCompleteSource = AutoCompleteSource.CustomSource;
             }

@@ -20,7 +20,8 @@ namespace RMPCSharpMySql.Veleprodaja
         private Panel panelZaglavlje;
         protected DataGridView dataGridViewZaglavlje;
         protected DataGridView dataGridViewStavke;
-        private TextBox brojTextBox, OsnovZaFakturisanjeTextBox, NapomenaPDVTextBox, NapomenaGoreTextBox, NapomenaDoleTextBox;
+        private TextBox brojTextBox;
+        private TextBox[] napomene;
         private ComboBox KupacComboBox;
         private DateTimePicker dateTimeDokumenta, dateTimePrometa, dateTimeValute;
         private ToolStripMenuItem noviPredracunToolStripMenuItem, novaStavkaToolStripMenuItem, snimiToolStripMenuItem, brisanjeToolStripMenuItem, stampaToolStripMenuItem;
@@ -112,12 +113,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.dateTimeValute = Dizajn.Polje(this.panelZaglavlje, new DateTimePicker(), "dateTimeValute", "Datum valute", 648, 4, 110);
             foreach (DateTimePicker datum in new[] { this.dateTimeDokumenta, this.dateTimePrometa, this.dateTimeValute })
                 datum.Format = DateTimePickerFormat.Short;
-            this.OsnovZaFakturisanjeTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "OsnovZaFakturisanjeTextBox", "Osnov za fakturisanje", 6, 46, 370);
-            this.NapomenaPDVTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaPDVTextBox", "Napomena o poreskom oslobađanju", 388, 46, 370);
-            this.NapomenaGoreTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaGoreTextBox", "Napomena gore", 6, 88, 370);
-            this.NapomenaDoleTextBox = Dizajn.Polje(this.panelZaglavlje, new TextBox(), "NapomenaDoleTextBox", "Napomena dole", 388, 88, 370);
-            foreach (TextBox napomena in new[] { this.OsnovZaFakturisanjeTextBox, this.NapomenaPDVTextBox, this.NapomenaGoreTextBox, this.NapomenaDoleTextBox })
-                napomena.MaxLength = 120;
+            this.napomene = Dizajn.Napomene(this.panelZaglavlje, 370);
             // 
             // splitContainer1: the list on the left, the pro-forma on the right
             // 

@@ -152,14 +152,7 @@ VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, 0, ?ProdajnaCena, ?CenaSaRaba
             bindingNavigator1.BindingSource = PovezivanjePredracuna;
             KupacComboBox.DataSource = PovezivanjeTabelePoslovnihPartnera;
             KupacComboBox.DisplayMember = "Naziv";
-            brojTextBox.DataBindings.Add("Text", PovezivanjePredracuna, "BrojKalkulacijeFakture");
-            OsnovZaFakturisanjeTextBox.DataBindings.Add("Text", PovezivanjePredracuna, "OsnovZaFakturisanje");
-            NapomenaPDVTextBox.DataBindings.Add("Text", PovezivanjePredracuna, "NapomenaPDV");
-            NapomenaGoreTextBox.DataBindings.Add("Text", PovezivanjePredracuna, "NapomenaGore");
-            NapomenaDoleTextBox.DataBindings.Add("Text", PovezivanjePredracuna, "NapomenaDole");
-            dateTimeDokumenta.DataBindings.Add("Value", PovezivanjePredracuna, "DatumDokumenta", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
-            dateTimePrometa.DataBindings.Add("Value", PovezivanjePredracuna, "DatumPrometaDobara", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
-            dateTimeValute.DataBindings.Add("Value", PovezivanjePredracuna, "DatumValute", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
+            Dizajn.PoveziZaglavlje(PovezivanjePredracuna, brojTextBox, new[] { dateTimeDokumenta, dateTimePrometa, dateTimeValute }, napomene);
             Text = "Predračuni     " + Program.ImeMagacina;
 
             PovezivanjePredracuna.PositionChanged += (s, a) => { if (!ucitavanje) OsvezavanjePrikaza(); };
@@ -383,25 +376,11 @@ VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, 0, ?ProdajnaCena, ?CenaSaRaba
         /// </summary>
         private void brisanje_Click(object sender, EventArgs e)
         {
-            if (Tekuci == null)
-                return;
-            bool stavka = dataGridViewStavke.Focused || dataGridViewStavke.ContainsFocus;
-            if (stavka && PovezivanjeStavkiPredracuna.Current == null)
-                return;
-            if (!stavka && TabelaStavkiPredracuna.Select().Length > 0)
-            {
-                MessageBox.Show("Prvo obrišite stavke predračuna!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-            using (DeleteDialog brisanje = new DeleteDialog())
-                if (brisanje.ShowDialog() != DialogResult.Yes)
-                    return;
-            if (stavka)
-            {
-                PovezivanjeStavkiPredracuna.RemoveCurrent();
+            bool? stavka = Tekuci == null ? null : Dizajn.StavkaIliDokument(dataGridViewStavke, PovezivanjeStavkiPredracuna, TabelaStavkiPredracuna, "Prvo obrišite stavke predračuna!");
+            if (stavka == true)
                 IzracunajSume();
+            if (stavka != false)
                 return;
-            }
             DataRow predracun = Tekuci.Row;
             ucitavanje = true;
             try
@@ -431,20 +410,11 @@ VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, 0, ?ProdajnaCena, ?CenaSaRaba
                 return;
             }
             bool saRabatom = Program.BezbedanDecimal(TabelaStavkiPredracuna.Compute("SUM(UkupnoRabata)", string.Empty)) != 0;
-            ReportDocument ugradjeni = Program.PDVObveznik
-                ? (saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatom() : new Stampe.StampaMaloprodajneFaktureBezRabata())
-                : (saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatomNEPDV() : new Stampe.StampaMaloprodajneFaktureBezRabataNEPDV());
-            string privremena;
-            ReportDocument izvestaj = StampaDokumenta.Izvestaj(ugradjeni, ugradjeni.GetType().Name, out privremena);
-            if (izvestaj == null)
-                return;
-            decimal osnovica, pdv;
-            StampaDokumenta.Stavke(dataSetCRStampe, TabelaStavkiPredracuna.Select(string.Empty, "idStavke"), out osnovica, out pdv);
-            izvestaj.SetDataSource(dataSetCRStampe);
-            StampaDokumenta.Parametri(izvestaj, Tekuci, (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current, new Dictionary<string, object> {
+            StampaDokumenta.StampajFakturu(StampaDokumenta.Faktura(saRabatom), dataSetCRStampe, TabelaStavkiPredracuna.Select(string.Empty, "idStavke"), Tekuci,
+                (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current, (osnovica, pdv) => new Dictionary<string, object> {
                 { "brojDokumenta", "PREDRAČUN" }, { "vrstaPrometa", "PRODAJA" }, { "Visa_stopa", Visa_stopa }, { "Niza_stopa", Niza_stopa },
-                { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv }, { "ZaUplatuUkupno", osnovica + pdv }, { "Avans", 0m }, { "konacni", false } });
-            StampaDokumenta.Prikazi(izvestaj, privremena, Funkcije.Namesti_levo_podaci_korisnika_da_li_je_vlasnik(), "Štampa predračuna");
+                { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv }, { "ZaUplatuUkupno", osnovica + pdv }, { "Avans", 0m }, { "konacni", false } },
+                Funkcije.Namesti_levo_podaci_korisnika_da_li_je_vlasnik(), "Štampa predračuna");
         }
     }
 }

@@ -56,10 +56,39 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// The invoice layout, with or without discount, for a VAT payer or not.
+        /// </summary>
+        public static ReportDocument Faktura(bool saRabatom)
+        {
+            if (Program.PDVObveznik)
+                return saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatom() : new Stampe.StampaMaloprodajneFaktureBezRabata();
+            return saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatomNEPDV() : new Stampe.StampaMaloprodajneFaktureBezRabataNEPDV();
+        }
+
+        /// <summary>
+        /// Prints an invoice-like document to the preview on the layout ugradjeni (or the user's
+        /// own of its name): its lines, header and partner, and the parameters ostali gives for
+        /// the lines' value without VAT and their VAT.
+        /// </summary>
+        public static void StampajFakturu(ReportDocument ugradjeni, DataSetCRStampe podaci, DataRow[] stavke, DataRowView dokument, DataRowView partner,
+            Func<decimal, decimal, Dictionary<string, object>> ostali, bool vlasnik, string naslov)
+        {
+            string privremena;
+            ReportDocument izvestaj = Izvestaj(ugradjeni, ugradjeni.GetType().Name, out privremena);
+            if (izvestaj == null)
+                return;
+            decimal osnovica, pdv;
+            Stavke(podaci, stavke, out osnovica, out pdv);
+            izvestaj.SetDataSource(podaci);
+            Parametri(izvestaj, dokument, partner, ostali(osnovica, pdv));
+            Prikazi(izvestaj, privremena, vlasnik, naslov);
+        }
+
+        /// <summary>
         /// The lines of an invoice-like document (its goods, quantity, price, discounted price,
         /// VAT rate, value and VAT) as the print's table; their value without VAT and their VAT.
         /// </summary>
-        public static void Stavke(DataSetCRStampe podaci, DataRow[] stavke, out decimal osnovica, out decimal pdv)
+        private static void Stavke(DataSetCRStampe podaci, DataRow[] stavke, out decimal osnovica, out decimal pdv)
         {
             podaci.KalkulacijaFakturaSaRabatom.Clear();
             int redniBroj = 0;
@@ -82,7 +111,7 @@ namespace RMPCSharpMySql.Veleprodaja
         /// The parameters of an invoice-like document: its partner, number, dates and notes, and
         /// the document's own ones (ostali).
         /// </summary>
-        public static void Parametri(ReportDocument izvestaj, DataRowView dokument, DataRowView partner, Dictionary<string, object> ostali)
+        private static void Parametri(ReportDocument izvestaj, DataRowView dokument, DataRowView partner, Dictionary<string, object> ostali)
         {
             foreach (KeyValuePair<string, object> parametar in new Dictionary<string, object>(ostali) {
                 { "desnoObveznik", partner["Naziv"] }, { "desnoSediste", partner["Sediste"] }, { "desnoPIB", partner["PIB_JMBG"] }, { "desnoAdresa", partner["Adresa"] },

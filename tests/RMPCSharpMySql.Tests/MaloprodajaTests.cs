@@ -39,6 +39,22 @@ namespace RMPCSharpMySql.Tests
             return Convert.ToUInt32(Baza.Skalar("SELECT COALESCE(MAX(idZaglavlje), 0) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = '" + opis + "' AND idMagacin = 2"));
         }
 
+        /// <summary>
+        /// A new document (the command nova) for customer 5 with goods 4 (2 of them) and 5 (3),
+        /// and a line of an unknown goods code, which the form marks; its lines' grid.
+        /// </summary>
+        private static DataGridView SaNepoznatomSifrom(Form forma, string nova, string stavke, string novaStavka)
+        {
+            Klik(forma, nova);
+            Kupac(Polje<ComboBox>(forma, "KupacComboBox"), "Poslovni Partner");
+            Stavka(forma, stavke, novaStavka, "idRoba", "4", "Kolicina", 2);
+            Stavka(forma, stavke, novaStavka, "idRoba", "5", "Kolicina", 3);
+            Stavka(forma, stavke, novaStavka, "idRoba", "999");
+            DataGridView grid = Polje<DataGridView>(forma, stavke);
+            Assert.Equal("Greska ta sifra ne postoji", grid.Rows[2].Cells["idRoba"].ErrorText);
+            return grid;
+        }
+
         [Fact]
         public void OtpremnicaMaloprodajeSaDveStavkeSeSnimaSaPDVomUCeni()
         {
@@ -53,13 +69,7 @@ namespace RMPCSharpMySql.Tests
                 {
                     using (OtpremniceMaloprodaja otpremnica = Otvori(new OtpremniceMaloprodaja()))
                     {
-                        Klik(otpremnica, "toolStripButtonNova");
-                        Kupac(Polje<ComboBox>(otpremnica, "KupacComboBox"), "Poslovni Partner");
-                        Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "4", "Kolicina", 2);
-                        Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "5", "Kolicina", 3);
-                        Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "999");
-                        DataGridView nove = Polje<DataGridView>(otpremnica, "dataGridView2");
-                        Assert.Equal("Greska ta sifra ne postoji", nove.Rows[2].Cells["idRoba"].ErrorText);
+                        DataGridView nove = SaNepoznatomSifrom(otpremnica, "toolStripButtonNova", "dataGridView2", "toolStripButton1");
                         Assert.Equal("Maloprodajna roba", nove.Rows[0].Cells["Naziv"].Value);
                         Klik(otpremnica, "toolStripButton2");
                         nove.Focus();
@@ -167,13 +177,7 @@ namespace RMPCSharpMySql.Tests
                 {
                     using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
                     {
-                        Klik(predracun, "toolStripButtonNovi");
-                        Kupac(Polje<ComboBox>(predracun, "KupacComboBox"), "Poslovni Partner");
-                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "4", "Kolicina", 2);
-                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "5", "Kolicina", 3);
-                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "999");
-                        DataGridView stavke = Polje<DataGridView>(predracun, "dataGridViewStavke");
-                        Assert.Equal("Greska ta sifra ne postoji", stavke.Rows[2].Cells["idRoba"].ErrorText);
+                        DataGridView stavke = SaNepoznatomSifrom(predracun, "toolStripButtonNovi", "dataGridViewStavke", "toolStripButtonNovaStavka");
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
                         Assert.Equal(0u, id);
