@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RMPCSharpMySql.Maloprodaja;
 using RMPCSharpMySql.NorrevexUtil.Stampe;
@@ -37,6 +38,23 @@ namespace RMPCSharpMySql.Tests
         private static uint Poslednji(string opis)
         {
             return Convert.ToUInt32(Baza.Skalar("SELECT COALESCE(MAX(idZaglavlje), 0) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = '" + opis + "' AND idMagacin = 2"));
+        }
+
+        [Fact]
+        public void GlavniProzorNudiDokumenteUMagacinuMaloprodaje()
+        {
+            Baza.Pripremi();
+            using (GlavnaForma glavna = new GlavnaForma(null))
+            {
+                typeof(GlavnaForma).GetMethod("PodesiMeni", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(glavna, null);
+                ToolStripMenuItem promene = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene");
+                foreach (string stavka in new[] { "Fiskalni računi", "Predračuni", "Otpremnice", "Prijemnice" })
+                    promene.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == stavka).PerformClick();
+                Assert.Equal(new[] { typeof(Fiskalni_racuni), typeof(Maloprodaja.Predracun), typeof(OtpremniceMaloprodaja), typeof(Prijemnica) },
+                    glavna.MdiChildren.Select(f => f.GetType()));
+                foreach (Form forma in glavna.MdiChildren)
+                    forma.Close();
+            }
         }
 
         /// <summary>
