@@ -190,6 +190,11 @@ namespace RMPCSharpMySql
             DodajStavku("Servis", "Importovanje iz HCP kase...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Importovanje_iz_HCP_a forma = new Servisi.Importovanje_iz_HCP_a()) forma.ShowDialog(this); });
             DodajStavku("Servis", "Prijem artikala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_artikala_iz_web_aplikacije forma = new Servisi.Prijem_artikala_iz_web_aplikacije()) forma.ShowDialog(this); });
             DodajStavku("Servis", "Prijem žurnala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_zurnala_iz_web_aplikacije forma = new Servisi.Prijem_zurnala_iz_web_aplikacije()) forma.ShowDialog(this); });
+            DodajStavku("Promene", "Predračuni", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Predracun()));
+            DodajStavku("Promene", "Fiskalni računi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Fiskalni_racuni()));
+            DodajStavku("Promene", "Predračuni", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Predracun()));
+            DodajStavku("Promene", "Otpremnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new OtpremniceMaloprodaja()));
+            DodajStavku("Promene", "Prijemnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Prijemnica()));
         }
 
         /// <summary>

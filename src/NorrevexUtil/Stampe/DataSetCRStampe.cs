@@ -18,6 +18,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             Tables.Add(KalkulacijaFakturaSaRabatom);
             Tables.AddRange(new DataTable[] { PopisRobeStavke, PPPDV });
             Tables.Add(kasa_promet);
+            Tables.Add(Avansi);
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
@@ -48,6 +49,10 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly DataTable PopisRobeStavke = new DataTable("PopisRobeStavke");
         public readonly DataTable PPPDV = new DataTable("PPPDV");
         public readonly kasa_prometDataTable kasa_promet = new kasa_prometDataTable();
+        /// <summary>
+        /// The advances a printed invoice is settled with (their amount with VAT, Ukupno).
+        /// </summary>
+        public readonly DataTable Avansi = new DataTable("Avansi") { Columns = { { "Ukupno", typeof(decimal) } } };
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
