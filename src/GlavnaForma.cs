@@ -145,6 +145,12 @@ namespace RMPCSharpMySql
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
+            foreach (System.Data.DataRow magacin in Veleprodaja.Dokumenti.DrugiMagacini(Program.SifraMagacina).Rows)
+            {
+                uint idMagacin = Convert.ToUInt32(magacin["idMagacin"]);
+                string naziv = magacin["Naziv"].ToString();
+                DodajStavku("Promene", "Interna otpremnica u " + naziv, ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Interna_otpremnica(idMagacin, naziv)));
+            }
         }
 
         /// <summary>

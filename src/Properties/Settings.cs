@@ -22,6 +22,14 @@ namespace RMPCSharpMySql.Properties
             get { return (global::System.DateTime)this["PDV_Novi_procenat_1"]; }
         }
 
+        /// <summary>
+        /// The connection of the typed table adapters: the session's.
+        /// </summary>
+        public string NorrevexRMPConnectionString
+        {
+            get { return RMPCSharpMySql.Program.ConnectionString; }
+        }
+
         [global::System.Configuration.ApplicationScopedSetting()]
         [global::System.Configuration.DefaultSettingValue("False")]
         public bool Dozvoljena_nadogradnja

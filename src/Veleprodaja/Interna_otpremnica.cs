@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using Microsoft.Office.Interop.Excel;
 using RMPCSharpMySql.NorrevexUtil;
 
 namespace RMPCSharpMySql.Veleprodaja
@@ -235,7 +234,7 @@ namespace RMPCSharpMySql.Veleprodaja
             {
                 if(TabelaStavkiIO != null)
                     TabelaStavkiIO.Clear();
-                if(PovezivanjeIO.Current != null)
+                if(PovezivanjeIO.Current == null)
                     dataGridView2.AllowUserToAddRows = false;
                 toolStripButtonNovaStaka.Enabled = false;
                 toolStripButtonZakljucaj.Enabled = false;
@@ -316,7 +315,7 @@ namespace RMPCSharpMySql.Veleprodaja
 
             // The Status column is read as sbyte. A value of 1 means locked and the form becomes
             // read-only.
-            if ((sbyte)((DataRowView)PovezivanjeIO.Current)["Status"] == 1)
+            if (Convert.ToSByte(((DataRowView)PovezivanjeIO.Current)["Status"]) == 1)
             {
                 ZakljucavanjeForme();
             }
@@ -430,7 +429,7 @@ namespace RMPCSharpMySql.Veleprodaja
                     // marks it for the next save.
                     if (!dataGridView2.CurrentRow.IsNewRow)
                     {
-                        dataGridView2.Rows.Remove(dataGridView2.CurrentRow);
+                        ((DataRowView)dataGridView2.CurrentRow.DataBoundItem).Delete();
                         toolStripButtonSnimi.Enabled = true;
                         snimiIzmeneCtrlSToolStripMenuItem.Enabled = true;
                     }
@@ -458,10 +457,10 @@ namespace RMPCSharpMySql.Veleprodaja
                     uint idBrisanogZaglavlja = Convert.ToUInt32(((DataRowView)PovezivanjeIO.Current)["idZaglavlje"]);
                     // A locked note goes straight to the catch, which shows the failure message
                     // and rejects the changes.
-                    if (dataGridView1.CurrentRow != null && (sbyte)dataGridView1.CurrentRow.Cells["Status"].Value == 1)
+                    if (dataGridView1.CurrentRow != null && Convert.ToSByte(dataGridView1.CurrentRow.Cells["Status"].Value) == 1)
                         throw new Exception();
                     if (dataGridView1.CurrentRow != null)
-                        dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+                        ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();
                     dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     PovezivanjeIO.EndEdit();
                     // Only rows in Deleted state are sent, so other pending header edits are not
@@ -817,6 +816,202 @@ namespace RMPCSharpMySql.Veleprodaja
             
         }
 
+        private MySqlConnection conn;
+        private MySqlDataAdapter AdapterIO;
+        private MySqlDataAdapter AdapterStavkiIO;
+        private MySqlDataAdapter AdapterTabelePDVa;
+        private DataTable TabelaIO;
+        private DataTable TabelaStavkiIO;
+        private DataTable TabelaPDVa;
+        private BindingSource PovezivanjeIO;
+        private BindingSource PovezivanjeStavkiIO;
+        private MySqlCommand insertIO, updateIO, deleteIO, insertStavke, updateStavke, deleteStavke;
+        private string tmpRobaIzDrugogMagacina;
+        private string tmpWhereOrder = Dokumenti.UparivanjeRobe;
+        private bool _load_je_pozvan;
+        private int Prava;
+        private PozicioniranjeProzora pozicija;
+        private FormWindowState PrethodnoStanje;
+        private uint IDKalkulacije, IDRobe;
+        private NorrevexUtil.DataSet2TableAdapters.QueriesTableAdapter dataset2_upiti = new NorrevexUtil.DataSet2TableAdapters.QueriesTableAdapter();
+        private readonly uint SifraPrijemnogMagacinaID;
+        private readonly string NazivPrijemnogMagacina;
+        private readonly uint SifraMagacinaZaPrikaz;
+        /// <summary>
+        /// The issuing warehouse (the session's) sells at retail prices, with VAT.
+        /// </summary>
+        private readonly bool maloprodaja;
+        private bool TipMagacina2JeVeleprodaja { get; set; }
+        private bool TipMagacina2JeMaloprodaja { get; set; }
+        private int TipMagacina2 { get; set; }
+        private bool TrebaPronaciOdredjenuKalkulaciju { get; set; }
 
+        /// <summary>
+        /// The internal delivery notes from the session's warehouse to warehouse
+        /// sifraPrijemnogMagacina (named nazivPrijemnogMagacina).
+        /// </summary>
+        public Interna_otpremnica(uint sifraPrijemnogMagacina, string nazivPrijemnogMagacina)
+        {
+            InitializeComponent();
+            SifraPrijemnogMagacinaID = sifraPrijemnogMagacina;
+            NazivPrijemnogMagacina = nazivPrijemnogMagacina;
+            SifraMagacinaZaPrikaz = Program.SifraMagacina;
+            maloprodaja = Dokumenti.MaloprodajniMagacin(SifraMagacinaZaPrikaz);
+            TrenutnaPozicijaPovezivanja = -1;
+        }
+
+        /// <summary>
+        /// The lines of a note; the header id follows.
+        /// </summary>
+        private string stavkeAdapterCommand { get { return Dokumenti.StavkeSvojeStrane; } }
+
+        /// <summary>
+        /// The lines of a receipt of the receiving warehouse ('C'), seen from this one.
+        /// </summary>
+        private string stavkeAdapterCommand2 { get { return string.Format(Dokumenti.StavkeDrugeStrane, maloprodaja ? 1 : 0); } }
+
+        private bool UslovOSnimanju()
+        {
+            return Dokumenti.UslovOSnimanju(SnimiIO, TabelaIO, TabelaStavkiIO);
+        }
+
+        private void ZakljucavanjeForme()
+        {
+            Zakljucaj(true);
+        }
+
+        private void OtkljucavanjeForme()
+        {
+            Zakljucaj(false);
+        }
+
+        private void Zakljucaj(bool zakljucano)
+        {
+            Dokumenti.Zakljucaj(zakljucano, dataGridView2, toolStripButton10, BrojKalukulacije, DatumFakture, DatumPrometa, toolStripButtonNovaStaka, toolStripButtonBrisi,
+                toolStripButtonZakljucaj, unosNoveStavkeToolStripMenuItem, brisanjeDeleteToolStripMenuItem);
+            rasknjiziOtkljucajToolStripMenuItem.Text = zakljucano ? Program.TextZaOtkljucavanje : Program.TextZaRasknjizavanje;
+        }
+
+        private void PromeniKolonuIDRoba()
+        {
+            Dokumenti.PromeniKolonuIDRoba(dataGridView2);
+        }
+
+        public void PronadjiOdredjenuKalkulaciju(uint idKalkulacije, uint idRobe)
+        {
+            int red = PovezivanjeIO.Find("idZaglavlje", idKalkulacije);
+            if (red >= 0)
+                PovezivanjeIO.Position = red;
+            red = PovezivanjeStavkiIO.Find("idRoba", idRobe);
+            if (red >= 0)
+                PovezivanjeStavkiIO.Position = red;
+        }
+
+        /// <summary>
+        /// The receiving warehouse menu: each other warehouse opens its own notes.
+        /// </summary>
+        private void DodajOpcijeZaPrebacivanjeUDrugiMagacin()
+        {
+            foreach (DataRow magacin in Dokumenti.DrugiMagacini(SifraMagacinaZaPrikaz).Rows)
+            {
+                uint id = Convert.ToUInt32(magacin["idMagacin"]);
+                string naziv = magacin["Naziv"].ToString();
+                ToolStripMenuItem stavka = new ToolStripMenuItem(naziv, null, (s, e) => new Interna_otpremnica(id, naziv) { MdiParent = MdiParent }.Show());
+                stavka.Checked = id == SifraPrijemnogMagacinaID;
+                prijemniMagacinToolStripMenuItem.DropDownItems.Add(stavka);
+            }
+        }
+
+        /// <summary>
+        /// The load keeps the window hidden while it fills it.
+        /// </summary>
+        private void KalkulacijaUlazRobe_Shown(object sender, EventArgs e)
+        {
+            Show();
+        }
+
+        private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            OsvezavanjePrikaza();
+        }
+
+        private void dataGridView1_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            PovezivanjeIO.EndEdit();
+        }
+
+        private void dataGridView1_LostFocus(object sender, EventArgs e)
+        {
+            PovezivanjeIO.EndEdit();
+        }
+
+        private void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (!Dokumenti.PromenaStavke(dataGridView2, e, "SifraPrijemnogMagacina", SifraMagacinaZaPrikaz, SifraPrijemnogMagacinaID, maloprodaja, TipMagacina2JeMaloprodaja, tmpRobaIzDrugogMagacina))
+                return;
+            IzracunajSume();
+            TabelaUlaznihFaktura_ColumnChanged(sender, null);
+        }
+
+        /// <summary>
+        /// Posts the note (Status 1, which locks it) and brings the stock of both warehouses up
+        /// to date.
+        /// </summary>
+        private void toolStripButtonZakljucaj_Click(object sender, EventArgs e)
+        {
+            if (PovezivanjeIO.Current == null)
+                return;
+            DataRowView zaglavlje = (DataRowView)PovezivanjeIO.Current;
+            zaglavlje["Status"] = true;
+            if (!SnimiIO())
+            {
+                zaglavlje["Status"] = false;
+                return;
+            }
+            using (MySqlConnection veza = new MySqlConnection(Program.ConnectionString))
+            {
+                veza.Open();
+                new MySqlCommand(Program.kolicinaNaZalihamaUpdate(SifraMagacinaZaPrikaz) + ";" + Program.kolicinaNaZalihamaUpdate(SifraPrijemnogMagacinaID), veza).ExecuteNonQuery();
+            }
+        }
+
+        private void rasknjiziOtkljucajToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (rasknjiziOtkljucajToolStripMenuItem.Text == Program.TextZaRasknjizavanje)
+                toolStripButtonZakljucaj_Click(sender, e);
+            else
+                toolStripButton10_Click(sender, e);
+        }
+
+        private void novaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            NovoZaglavlje();
+        }
+
+        private void brisanjeOtpremniceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (PovezivanjeIO.Current != null)
+                ObrisiIO();
+        }
+
+        private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Dokumenti.NovaStavka(dataGridView2, "idRoba");
+        }
+
+        private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SnimiIO();
+        }
+
+        private void brisanjeDeleteToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ObrisiStavkuIO();
+        }
+
+        private void osveziToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OsveziPrikazPozivIzMenija();
+        }
     }
 }

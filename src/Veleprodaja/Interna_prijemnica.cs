@@ -2,21 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using RMPCSharpMySql.Komponente;
 using MySql.Data.MySqlClient;
 using RMPCSharpMySql.NorrevexUtil;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
 using CrystalDecisions.Windows.Forms;
 using RMPCSharpMySql.NorrevexUtil.Stampe;
-using RMPCSharpMySql.NorrevexUtil.Padezi;
-using rmpc_csharp_mysql.KonektovanjeUBazu;
 namespace RMPCSharpMySql.Veleprodaja
 {
     public partial class Interna_prijemnica : Form
     {
         #region Polja klase
-        public static string OZNAKA_U_ZAGLAVLJU = "UIP";
         #endregion
         #region Funkcije
         private void SkrivanjePrikazivanjeOpcija()

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Data.SQLite;
 using System.Data.SqlClient;
-using RMPCSharpMySql.Stoka;
-using RMPCSharpMySql.NabavkaProdaja;
-using RMPCSharpMySql.NabavkaProdaja.DodatneMetode;
-using RMPCSharpMySql.DocTypes;
-using RMPCSharpMySql.DocTypes.MetodeDodatne;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.IO;

@@ -3,12 +3,10 @@ using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using CrystalDecisions.Windows.Forms;
-using System.Data.SQLite;
 using System.Data.OleDb;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Net.Mail;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace RMPCSharpMySql.Veleprodaja
 {

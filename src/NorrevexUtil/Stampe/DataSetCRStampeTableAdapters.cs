@@ -124,7 +124,11 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe.DataSetCRStampeTableAdapters
                 + " ORDER BY d.Redosled, d.idDoprinosi");
         }
     }
-    public class FirmeTableAdapter : TableAdapterOsnova { public FirmeTableAdapter() : base("SELECT * FROM norrevex_schema.baze") { } }
+    public class FirmeTableAdapter : TableAdapterOsnova
+    {
+        public FirmeTableAdapter() : base("SELECT * FROM norrevex_schema.baze") { }
+        public int Fill(DataTable tabela, string baza) { return Fill(tabela, "SELECT * FROM norrevex_schema.baze WHERE NazivBaze = ?baza", new MySqlParameter("?baza", baza)); }
+    }
     public class fkir_fkpr_tip_operacijeTableAdapter : TableAdapterOsnova { public fkir_fkpr_tip_operacijeTableAdapter() : base("SELECT * FROM norrevex_schema.fkir_fkpr_tip_operacije") { } }
     public class fkir_operacijeTableAdapter : TableAdapterOsnova { public fkir_operacijeTableAdapter() : base("SELECT * FROM fkir_operacije") { } }
     public class fkirTableAdapter : TableAdapterOsnova { public fkirTableAdapter() : base("SELECT * FROM fkir") { } }

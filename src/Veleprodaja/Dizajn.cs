@@ -1,0 +1,255 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RMPCSharpMySql.Veleprodaja
+{
+    /// <summary>
+    /// Building blocks of the wholesale documents' designer parts.
+    /// </summary>
+    internal static class Dizajn
+    {
+        /// <summary>
+        /// A text column bound to the data column of its name (Mono's grid binds a column only by
+        /// the name it has when the data source is set); a format (e.g. "N2") also right-aligns it.
+        /// </summary>
+        public static DataGridViewTextBoxColumn Kolona(string ime, string naslov, int sirina, string format, bool samoCitanje)
+        {
+            DataGridViewTextBoxColumn kolona = new DataGridViewTextBoxColumn();
+            kolona.Name = kolona.DataPropertyName = ime;
+            kolona.HeaderText = naslov;
+            kolona.Width = sirina;
+            kolona.ReadOnly = samoCitanje;
+            if (format != null)
+            {
+                kolona.DefaultCellStyle.Format = format;
+                kolona.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            }
+            return kolona;
+        }
+
+        /// <summary>
+        /// Binds the grid's columns to data columns of other names: pairs of column, data column.
+        /// </summary>
+        public static void Podaci(DataGridView grid, params string[] parovi)
+        {
+            for (int i = 0; i < parovi.Length; i += 2)
+                grid.Columns[parovi[i]].DataPropertyName = parovi[i + 1];
+        }
+
+        /// <summary>
+        /// Binds a grid column to another data column, rebinding the grid so that Mono's grid
+        /// follows the change.
+        /// </summary>
+        public static void Povezi(DataGridView grid, string kolona, string podatak)
+        {
+            if (grid.Columns[kolona].DataPropertyName == podatak)
+                return;
+            object izvor = grid.DataSource;
+            grid.DataSource = null;
+            grid.Columns[kolona].DataPropertyName = podatak;
+            grid.DataSource = izvor;
+        }
+
+        public static DataGridViewCheckBoxColumn Kvacica(string ime, string naslov, int sirina, bool samoCitanje)
+        {
+            DataGridViewCheckBoxColumn kolona = new DataGridViewCheckBoxColumn();
+            kolona.Name = kolona.DataPropertyName = ime;
+            kolona.HeaderText = naslov;
+            kolona.Width = sirina;
+            kolona.ReadOnly = samoCitanje;
+            return kolona;
+        }
+
+        /// <summary>
+        /// A grid that is bound by the form's load: no generated columns. It offers no new row:
+        /// lines are added as data rows by the form's "Nova stavka" (Mono's grid loses what is
+        /// typed into its new row of a bound list).
+        /// </summary>
+        public static void Grid(DataGridView grid, string ime, params DataGridViewColumn[] kolone)
+        {
+            grid.Width = 400;
+            grid.Name = ime;
+            grid.AutoGenerateColumns = false;
+            grid.Dock = DockStyle.Fill;
+            grid.AllowUserToDeleteRows = false;
+            grid.AllowUserToAddRows = false;
+            grid.RowHeadersWidth = 24;
+            grid.Columns.AddRange(kolone);
+        }
+
+        public static ToolStripMenuItem Stavka(string ime, string tekst, Keys precica, EventHandler klik)
+        {
+            ToolStripMenuItem stavka = new ToolStripMenuItem(tekst);
+            stavka.Name = ime;
+            stavka.ShortcutKeys = precica;
+            if (klik != null)
+                stavka.Click += klik;
+            return stavka;
+        }
+
+        public static ToolStripButton Taster(string ime, string tekst, EventHandler klik)
+        {
+            ToolStripButton taster = new ToolStripButton(tekst);
+            taster.Name = ime;
+            taster.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            if (klik != null)
+                taster.Click += klik;
+            return taster;
+        }
+
+        /// <summary>
+        /// Mono's bound text box writes its unchanged text back when it is validated, which marks
+        /// the row modified: a row whose values are all back to the stored ones is unchanged.
+        /// </summary>
+        public static void BezLaznihIzmena(params DataTable[] tabele)
+        {
+            foreach (DataTable tabela in tabele)
+                tabela.RowChanged += (s, e) =>
+                {
+                    if (e.Action != DataRowAction.Change || e.Row.RowState != DataRowState.Modified)
+                        return;
+                    foreach (DataColumn kolona in e.Row.Table.Columns)
+                        if (kolona.Expression.Length == 0 && !e.Row[kolona, DataRowVersion.Original].Equals(e.Row[kolona]))
+                            return;
+                    e.Row.AcceptChanges();
+                };
+        }
+
+        /// <summary>
+        /// Mono's grid bound through a relation keeps an edited cell's value in the cell and does
+        /// not write it into the line: this writes it there, before the grid's other handlers of
+        /// the change run, and shows the line's values again once the edit's handlers are done
+        /// (they may set it otherwise).
+        /// </summary>
+        public static void UpisujUStavke(DataGridView grid)
+        {
+            grid.CellEndEdit += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.RowIndex >= grid.Rows.Count || !(grid.Rows[e.RowIndex].DataBoundItem is DataRowView))
+                    return;
+                DataRowView stavka = (DataRowView)grid.Rows[e.RowIndex].DataBoundItem;
+                foreach (DataGridViewCell celija in grid.Rows[e.RowIndex].Cells)
+                {
+                    string podatak = celija.OwningColumn.DataPropertyName;
+                    if (podatak.Length > 0 && stavka.Row.Table.Columns.Contains(podatak) && Convert.ToString(celija.Value) != Convert.ToString(stavka[podatak]))
+                        celija.Value = stavka[podatak];
+                }
+            };
+            grid.CellValueChanged += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(grid.Rows[e.RowIndex].DataBoundItem is DataRowView))
+                    return;
+                DataRowView stavka = (DataRowView)grid.Rows[e.RowIndex].DataBoundItem;
+                string podatak = grid.Columns[e.ColumnIndex].DataPropertyName;
+                if (podatak.Length == 0 || !stavka.Row.Table.Columns.Contains(podatak) || stavka.Row.Table.Columns[podatak].ReadOnly)
+                    return;
+                object vrednost = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                vrednost = vrednost == null || vrednost is DBNull || (vrednost is string && ((string)vrednost).Length == 0) ? DBNull.Value
+                    : Convert.ChangeType(vrednost, stavka.Row.Table.Columns[podatak].DataType, System.Globalization.CultureInfo.CurrentCulture);
+                if (!stavka[podatak].Equals(vrednost))
+                    stavka[podatak] = vrednost;
+            };
+        }
+
+        /// <summary>
+        /// A navigator that only moves through the list: documents are added and deleted by the
+        /// form's own commands.
+        /// </summary>
+        public static BindingNavigator Navigator(string ime)
+        {
+            BindingNavigator navigator = new BindingNavigator(true);
+            navigator.Name = ime;
+            navigator.Items.Remove(navigator.AddNewItem);
+            navigator.Items.Remove(navigator.DeleteItem);
+            navigator.AddNewItem = null;
+            navigator.DeleteItem = null;
+            return navigator;
+        }
+
+        /// <summary>
+        /// Writes the header fields that show another value than the document's into it: Mono
+        /// writes a field's value only when the field is validated, not when the document is saved.
+        /// </summary>
+        public static void UpisiPolja(Control zaglavlje)
+        {
+            foreach (Control polje in zaglavlje.Controls)
+                foreach (Binding veza in polje.DataBindings)
+                {
+                    if (veza.BindingManagerBase == null || veza.BindingManagerBase.Position < 0)
+                        continue;
+                    object uPolju = polje.GetType().GetProperty(veza.PropertyName).GetValue(polje, null);
+                    object uDokumentu = ((DataRowView)veza.BindingManagerBase.Current)[veza.BindingMemberInfo.BindingField];
+                    if (Convert.ToString(uPolju) != Convert.ToString(uDokumentu))
+                        veza.WriteValue();
+                }
+        }
+
+        /// <summary>
+        /// Adds a line to the lines' table (with the current document's id and no goods yet) and
+        /// puts the cursor on its goods code. Lines shown through a relation of the documents'
+        /// binding (dokumenti) are shown again, as Mono's relation view misses a row added to the
+        /// table.
+        /// </summary>
+        public static void NovaStavka(DataGridView grid, DataTable stavke, object idZaglavlje, BindingSource dokumenti = null)
+        {
+            grid.EndEdit();
+            if (grid.DataSource is BindingSource)
+                ((BindingSource)grid.DataSource).EndEdit();
+            DataRow stavka = stavke.NewRow();
+            stavka["idZaglavlje"] = idZaglavlje;
+            foreach (string kolona in new[] { "Kolicina", "NabavnaCena", "ProdajnaCena", "CenaSaRabatom", "ZavisniTroskovi" })
+                if (stavke.Columns.Contains(kolona) && stavke.Columns[kolona].Expression.Length == 0 && !stavke.Columns[kolona].ReadOnly)
+                    stavka[kolona] = 0.00M;
+            stavke.Rows.Add(stavka);
+            if (dokumenti != null)
+                dokumenti.CurrencyManager.Refresh();
+            grid.Select();
+            foreach (DataGridViewRow red in grid.Rows)
+                if (red.DataBoundItem is DataRowView && ((DataRowView)red.DataBoundItem).Row == stavka)
+                    grid.CurrentCell = red.Cells["idRoba"];
+        }
+
+        /// <summary>
+        /// Puts a field with its caption above it on the header panel.
+        /// </summary>
+        public static T Polje<T>(Control roditelj, T polje, string ime, string natpis, int x, int y, int sirina) where T : Control
+        {
+            Label labela = new Label();
+            labela.AutoSize = true;
+            labela.Location = new Point(x, y);
+            labela.Text = natpis;
+            polje.Name = ime;
+            polje.Location = new Point(x, y + 16);
+            polje.Width = sirina;
+            roditelj.Controls.Add(labela);
+            roditelj.Controls.Add(polje);
+            return polje;
+        }
+
+        /// <summary>
+        /// The form's window: the list and the document's lines side by side under the menu,
+        /// the toolbars and the navigator, with the status bar at the bottom.
+        /// </summary>
+        public static void Prozor(Form forma, Control sadrzaj, StatusStrip status, params ToolStrip[] trake)
+        {
+            forma.Controls.Add(sadrzaj);
+            forma.Controls.Add(status);
+            for (int i = trake.Length - 1; i >= 0; i--)
+                forma.Controls.Add(trake[i]);
+            if (trake[0] is MenuStrip)
+                forma.MainMenuStrip = (MenuStrip)trake[0];
+            forma.ClientSize = new Size(1000, 640);
+            forma.MinimumSize = new Size(640, 420);
+            SplitContainer podela = sadrzaj as SplitContainer;
+            if (podela != null)
+            {
+                podela.Size = forma.ClientSize;
+                podela.FixedPanel = FixedPanel.Panel1;
+                podela.SplitterDistance = 340;
+            }
+            forma.StartPosition = FormStartPosition.CenterScreen;
+        }
+    }
+}

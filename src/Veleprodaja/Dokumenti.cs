@@ -1,0 +1,248 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+
+namespace RMPCSharpMySql.Veleprodaja
+{
+    /// <summary>
+    /// What the internal documents (internal delivery note and receipt, bill of materials) and
+    /// the advances do alike: their lines as either warehouse sees them, filling a line from
+    /// the typed goods code, the question before unsaved changes are left, and the lock.
+    /// </summary>
+    internal static class Dokumenti
+    {
+        /// <summary>
+        /// The goods of warehouse {0} paired with the goods r of this one: the first of the
+        /// same name.
+        /// </summary>
+        public const string UparivanjeRobe = "WHERE r2.Magacin = {0} AND r2.NazivRobe = r.NazivRobe ORDER BY r2.idRoba";
+
+        /// <summary>
+        /// Column {1} of the goods of warehouse {0} paired with the goods r.
+        /// </summary>
+        public const string RobaIzDrugogMagacina = "(SELECT {1} FROM Roba r2 " + UparivanjeRobe + " LIMIT 1)";
+
+        /// <summary>
+        /// The lines of a document as they are stored (its own warehouse's side first); the
+        /// header id follows.
+        /// </summary>
+        public const string StavkeSvojeStrane = @"SELECT p.Procenat, r.idPDV, r.NazivRobe, s.*, p.Procenat AS Procenat2, j.JedinicaMere, r.StaraSifra
+FROM stavke AS s LEFT JOIN roba r USING(idRoba) JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere)
+WHERE s.idZaglavlje=";
+
+        /// <summary>
+        /// The lines of a document of the other warehouse as this one sees them: the goods and
+        /// prices of the two sides swapped, and this side's values worked out from its price as
+        /// IzracunajStavku does ({0}: 1 when this warehouse sells at retail prices, with VAT).
+        /// The header id follows.
+        /// </summary>
+        public const string StavkeDrugeStrane = @"SELECT p.Procenat, r.idPDV, r.NazivRobe, s.idStavke, s.idZaglavlje, s.idRoba2 AS idRoba, s.idRoba AS idRoba2, s.Kolicina,
+    s.ProdajnaCena AS NabavnaCena, s.NabavnaCena AS ProdajnaCena, s.ZavisniTroskovi, s.CenaSaRabatom,
+    IF({0}, ROUND(s.Kolicina*s.NabavnaCena, 2), ROUND(s.Kolicina*s.NabavnaCena, 2) + ROUND(ROUND(s.Kolicina*s.NabavnaCena, 2)*p.Procenat/100, 2)) AS ProdajnaVrednost,
+    ROUND(ROUND(s.Kolicina*s.NabavnaCena, 2)*p.Procenat/IF({0}, 100+p.Procenat, 100), 2) AS IznosPDV,
+    IF({0}, ROUND(s.Kolicina*s.NabavnaCena, 2) - ROUND(ROUND(s.Kolicina*s.NabavnaCena, 2)*p.Procenat/(100+p.Procenat), 2), ROUND(s.Kolicina*s.NabavnaCena, 2)) AS ProdajnaVrednostBezPDV,
+    p.Procenat AS Procenat2, j.JedinicaMere, r.StaraSifra
+FROM stavke AS s LEFT JOIN roba r ON r.idRoba = s.idRoba2 JOIN pdv p ON p.idPDV = r.idPDV JOIN jedinicamere j ON j.idJedinicaMere = r.idJedinicaMere
+WHERE s.idZaglavlje=";
+
+        /// <summary>
+        /// Whether warehouse idMagacin sells at retail prices (with VAT): warehouse types 2 and 3.
+        /// </summary>
+        public static bool MaloprodajniMagacin(uint idMagacin)
+        {
+            using (MySqlConnection conn = new MySqlConnection(Program.ConnectionString))
+            {
+                MySqlCommand tip = new MySqlCommand("SELECT Tip IN (2, 3) FROM magacin WHERE idMagacin = ?idMagacin", conn);
+                tip.Parameters.AddWithValue("?idMagacin", idMagacin);
+                conn.Open();
+                return Convert.ToInt32(tip.ExecuteScalar() ?? 0) == 1;
+            }
+        }
+
+        /// <summary>
+        /// The firm's warehouses other than idMagacin (idMagacin, Naziv).
+        /// </summary>
+        public static DataTable DrugiMagacini(uint idMagacin)
+        {
+            DataTable magacini = new DataTable("magacin");
+            MySqlDataAdapter adapter = new MySqlDataAdapter("SELECT idMagacin, Naziv FROM magacin WHERE idMagacin <> ?idMagacin ORDER BY idMagacin", Program.ConnectionString);
+            adapter.SelectCommand.Parameters.AddWithValue("?idMagacin", idMagacin);
+            adapter.Fill(magacini);
+            return magacini;
+        }
+
+        /// <summary>
+        /// The goods code column shows the goods' id, or their old code when goods are coded so.
+        /// </summary>
+        public static void PromeniKolonuIDRoba(DataGridView stavke)
+        {
+            stavke.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
+        }
+
+        /// <summary>
+        /// Before unsaved changes of the tables are left: true when there are none, or when the
+        /// user saves them (snimi succeeds) or drops them; false when he goes back to them.
+        /// </summary>
+        public static bool UslovOSnimanju(Func<bool> snimi, params DataTable[] tabele)
+        {
+            if (Array.TrueForAll(tabele, t => t.GetChanges() == null))
+                return true;
+            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
+            {
+                switch (potvrda.ShowDialog())
+                {
+                    case DialogResult.OK:
+                        return snimi();
+                    case DialogResult.Retry:
+                        return false;
+                }
+            }
+            foreach (DataTable t in tabele)
+                t.RejectChanges();
+            return true;
+        }
+
+        /// <summary>
+        /// Locks the document for editing (zakljucano) or unlocks it: the lines become read-only
+        /// and the header fields and editing commands (izmene) disabled; otkljucavanje, the
+        /// command that unlocks, is enabled only on a locked document.
+        /// </summary>
+        public static void Zakljucaj(bool zakljucano, DataGridView stavke, ToolStripItem otkljucavanje, params object[] izmene)
+        {
+            stavke.ReadOnly = zakljucano;
+            stavke.AllowUserToAddRows = !zakljucano;
+            foreach (object izmena in izmene)
+            {
+                if (izmena is Control)
+                    ((Control)izmena).Enabled = !zakljucano;
+                else
+                    ((ToolStripItem)izmena).Enabled = !zakljucano;
+            }
+            if (otkljucavanje != null)
+                otkljucavanje.Enabled = zakljucano;
+        }
+
+        /// <summary>
+        /// Puts the cursor into the code column of the grid's new row.
+        /// </summary>
+        public static void NovaStavka(DataGridView stavke, string kolona)
+        {
+            if (!stavke.AllowUserToAddRows || stavke.Rows.Count == 0)
+                return;
+            stavke.Focus();
+            stavke.CurrentCell = stavke.Rows[stavke.Rows.Count - 1].Cells[kolona];
+            stavke.BeginEdit(true);
+        }
+
+        /// <summary>
+        /// A line's values on this warehouse's side from its quantity, price and VAT: a retail
+        /// price holds the VAT (120 at 20% is 100 and VAT 20), a wholesale price does not
+        /// (100 at 20% is 100 and VAT 20, 120 in all).
+        /// </summary>
+        public static void IzracunajStavku(DataRowView red, bool maloprodaja)
+        {
+            if (red["Kolicina"] is DBNull || red["ProdajnaCena"] is DBNull || red["Procenat"] is DBNull)
+                return;
+            decimal vrednost = Math.Round(Convert.ToDecimal(red["Kolicina"]) * Convert.ToDecimal(red["ProdajnaCena"]), 2);
+            decimal procenat = Convert.ToDecimal(red["Procenat"]);
+            decimal pdv = Math.Round(vrednost * procenat / (maloprodaja ? 100 + procenat : 100), 2);
+            red["ProdajnaVrednost"] = maloprodaja ? vrednost : vrednost + pdv;
+            red["IznosPDV"] = pdv;
+            red["ProdajnaVrednostBezPDV"] = maloprodaja ? vrednost - pdv : vrednost;
+        }
+
+        private static bool popunjavanjeStavke;
+
+        /// <summary>
+        /// A changed cell of a line: a goods code (in "idRoba", or in kolonaSifre2 for the goods
+        /// of magacin2) fills the line as PopuniStavku does and gets its error; a changed quantity
+        /// or price works out the line's values again. False when the cell is none of these.
+        /// </summary>
+        public static bool PromenaStavke(DataGridView stavke, DataGridViewCellEventArgs e, string kolonaSifre2, uint magacin, uint magacin2, bool maloprodaja, bool maloprodaja2, string robaIzDrugogMagacina)
+        {
+            if (popunjavanjeStavke || e.RowIndex < 0 || !(stavke.Rows[e.RowIndex].DataBoundItem is DataRowView))
+                return false;
+            string kolona = stavke.Columns[e.ColumnIndex].Name;
+            DataRowView red = (DataRowView)stavke.Rows[e.RowIndex].DataBoundItem;
+            popunjavanjeStavke = true;
+            try
+            {
+                // Mono's grid tells of the change before it gives the value to the row.
+                object vrednost = stavke.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ?? DBNull.Value;
+                string svojstvo = stavke.Columns[e.ColumnIndex].DataPropertyName;
+                if (!Equals(red[svojstvo].ToString(), vrednost.ToString()))
+                    red[svojstvo] = vrednost;
+                if (kolona == "idRoba" || kolona == kolonaSifre2)
+                    stavke.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = PopuniStavku(red, kolona == kolonaSifre2, magacin, magacin2, maloprodaja, maloprodaja2, robaIzDrugogMagacina);
+                else if (kolona == "Kolicina" || kolona == "ProdajnaCena")
+                    IzracunajStavku(red, maloprodaja);
+                else
+                    return false;
+                stavke.InvalidateRow(e.RowIndex);
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
+                stavke.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = "Greška u šifri robe!";
+            }
+            finally
+            {
+                popunjavanjeStavke = false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Fills a line from a typed goods code. In the code column ("idRoba": the goods' id, or
+        /// the old code when goods are coded so) come the goods of this warehouse, with their
+        /// name, unit, VAT and price, and the paired goods of magacin2 (robaIzDrugogMagacina,
+        /// {0} the warehouse, {1} the column) with their price as NabavnaCena; in the paired code
+        /// column (sifraDrugogMagacina) come the goods of magacin2 and their price. A price is a
+        /// retail one in a retail warehouse. Returns the error for the code cell, empty when
+        /// there is none.
+        /// </summary>
+        public static string PopuniStavku(DataRowView red, bool sifraDrugogMagacina, uint magacin, uint magacin2, bool maloprodaja, bool maloprodaja2, string robaIzDrugogMagacina)
+        {
+            object sifra = red[sifraDrugogMagacina ? "idRoba2" : Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra"];
+            if (sifra is DBNull)
+                return string.Empty;
+            using (MySqlConnection conn = new MySqlConnection(Program.ConnectionString))
+            {
+                string cena2 = "IF(@maloprodaja2, r2.MaloprodajnaCena, r2.ProdajnaCena)";
+                MySqlCommand upit = new MySqlCommand(sifraDrugogMagacina
+                    ? "SELECT " + cena2 + " FROM roba r2 WHERE r2.Magacin = @magacin2 AND r2.idRoba = @sifra"
+                    : "SELECT r.idRoba, r.NazivRobe, j.JedinicaMere, p.Procenat, r.StaraSifra, IF(@maloprodaja, r.MaloprodajnaCena, r.ProdajnaCena), "
+                        + string.Format(robaIzDrugogMagacina, "@magacin2", "r2.idRoba") + ", " + string.Format(robaIzDrugogMagacina, "@magacin2", cena2)
+                        + " FROM roba r JOIN pdv p USING(idPDV) JOIN jedinicamere j USING(idJedinicaMere) WHERE r.Magacin = @magacin AND r."
+                        + (Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra") + " = @sifra", conn);
+                upit.Parameters.AddWithValue("@sifra", sifra);
+                upit.Parameters.AddWithValue("@magacin", magacin);
+                upit.Parameters.AddWithValue("@magacin2", magacin2);
+                upit.Parameters.AddWithValue("@maloprodaja", maloprodaja);
+                upit.Parameters.AddWithValue("@maloprodaja2", maloprodaja2);
+                conn.Open();
+                using (MySqlDataReader roba = upit.ExecuteReader())
+                {
+                    if (!roba.Read())
+                        return "Ta šifra ne postoji.";
+                    if (sifraDrugogMagacina)
+                    {
+                        red["NabavnaCena"] = roba[0];
+                        return string.Empty;
+                    }
+                    red["idRoba"] = roba[0];
+                    red["NazivRobe"] = roba[1];
+                    red["JedinicaMere"] = roba[2];
+                    red["Procenat"] = red["Procenat2"] = roba[3];
+                    red["StaraSifra"] = roba[4];
+                    red["ProdajnaCena"] = roba[5];
+                    red["idRoba2"] = roba[6];
+                    red["NabavnaCena"] = roba[7];
+                }
+            }
+            IzracunajStavku(red, maloprodaja);
+            return string.Empty;
+        }
+    }
+}
