@@ -150,6 +150,7 @@ namespace RMPCSharpMySql
                 uint idMagacin = Convert.ToUInt32(magacin["idMagacin"]);
                 string naziv = magacin["Naziv"].ToString();
                 DodajStavku("Promene", "Interna otpremnica u " + naziv, ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Interna_otpremnica(idMagacin, naziv)));
+                DodajStavku("Promene", "Interna prijemnica iz " + naziv, Program.TipMagacina, null, () => Otvori(new Veleprodaja.Interna_prijemnica(idMagacin, naziv)));
             }
         }
 

@@ -47,17 +47,33 @@ FROM stavke AS s LEFT JOIN roba r ON r.idRoba = s.idRoba2 JOIN pdv p ON p.idPDV 
 WHERE s.idZaglavlje=";
 
         /// <summary>
-        /// Whether warehouse idMagacin sells at retail prices (with VAT): warehouse types 2 and 3.
+        /// The type of warehouse idMagacin (magacin.Tip), 0 when there is none.
         /// </summary>
-        public static bool MaloprodajniMagacin(uint idMagacin)
+        public static int TipMagacina(uint idMagacin)
         {
             using (MySqlConnection conn = new MySqlConnection(Program.ConnectionString))
             {
-                MySqlCommand tip = new MySqlCommand("SELECT Tip IN (2, 3) FROM magacin WHERE idMagacin = ?idMagacin", conn);
+                MySqlCommand tip = new MySqlCommand("SELECT Tip FROM magacin WHERE idMagacin = ?idMagacin", conn);
                 tip.Parameters.AddWithValue("?idMagacin", idMagacin);
                 conn.Open();
-                return Convert.ToInt32(tip.ExecuteScalar() ?? 0) == 1;
+                return Convert.ToInt32(tip.ExecuteScalar());
             }
+        }
+
+        /// <summary>
+        /// A warehouse of this type sells at retail prices, with VAT (types 2 and 3).
+        /// </summary>
+        public static bool Maloprodajni(int tip)
+        {
+            return tip == 2 || tip == 3;
+        }
+
+        /// <summary>
+        /// A warehouse of this type sells at wholesale prices (types 1, 6 and 7).
+        /// </summary>
+        public static bool Veleprodajni(int tip)
+        {
+            return tip == 1 || tip == 6 || tip == 7;
         }
 
         /// <summary>
@@ -101,6 +117,128 @@ WHERE s.idZaglavlje=";
             foreach (DataTable t in tabele)
                 t.RejectChanges();
             return true;
+        }
+
+        /// <summary>
+        /// The position of the documents' binding moved from the accepted one (trenutna): with
+        /// unsaved changes of the tables the binding goes back to the edited document for
+        /// uslovOSnimanju and moves on only when that allows it; then osvezi shows the document.
+        /// </summary>
+        public static void PromenaPozicije(BindingSource zaglavlja, ref int trenutna, Func<bool> uslovOSnimanju, Action osvezi, params DataTable[] tabele)
+        {
+            int nova = zaglavlja.Position;
+            if (trenutna == nova)
+                return;
+            if (trenutna != -1 && !Array.TrueForAll(tabele, t => t.GetChanges() == null))
+            {
+                zaglavlja.Position = trenutna;
+                if (!uslovOSnimanju())
+                    return;
+            }
+            trenutna = nova;
+            zaglavlja.Position = nova;
+            osvezi();
+        }
+
+        /// <summary>
+        /// Posts the current document (Status 1, which locks it) by saving it with snimi, and
+        /// brings the stock of the warehouses up to date.
+        /// </summary>
+        public static void Rasknjizi(BindingSource zaglavlja, Func<bool> snimi, params uint[] magacini)
+        {
+            if (zaglavlja.Current == null)
+                return;
+            DataRowView zaglavlje = (DataRowView)zaglavlja.Current;
+            zaglavlje["Status"] = true;
+            if (!snimi())
+            {
+                zaglavlje["Status"] = false;
+                return;
+            }
+            using (MySqlConnection conn = new MySqlConnection(Program.ConnectionString))
+            {
+                conn.Open();
+                foreach (uint magacin in magacini)
+                    new MySqlCommand(Program.kolicinaNaZalihamaUpdate(magacin), conn).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The adapters of the internal receipts of warehouse ovaj from warehouse drugi: the
+        /// receipts ('C'), with drugi's internal delivery notes to ovaj ('v') whose two
+        /// warehouses are swapped (idMagacin is always ovaj, Naziv names drugi); and their lines,
+        /// whose insert and update texts the saving sets by the document's side.
+        /// </summary>
+        public static void AdapteriPrijema(MySqlConnection conn, uint ovaj, uint drugi, out MySqlDataAdapter zaglavlja, out MySqlDataAdapter stavke)
+        {
+            string upit = @"SELECT z.idZaglavlje, z.idPoslovniPartner, z.DatumDokumenta, z.DatumKnjizenja, z.DatumPrometaDobara, z.BrojDokumenta,
+    z.BrojKalkulacijeFakture, z.Opis, z.PDV, z.Iznos, z.Kepu, z.SaRabatom, z.OsnovZaFakturisanje, z.NapomenaDole, z.NapomenaGore, z.NapomenaPDV,
+    z.UplataNaRacun, z.DatumValute, z.Status, z.{0} AS idMagacin, z.{1} AS idMagacin2, CONVERT(z.BrojKalkulacijeFakture, SIGNED) AS BrojKalkulacijeFakturePoKojojSortiraGrid, m.Naziv
+FROM zaglavlje z JOIN poslovnipartner p USING(idPoslovniPartner) JOIN magacin m ON m.idMagacin = z.{1}
+WHERE p.Prikazi = 1 AND z.Opis = '{2}' AND z.{0} = ?ovaj AND z.{1} = ?drugi";
+            zaglavlja = new MySqlDataAdapter(string.Format(upit, "idMagacin", "idMagacin2", Interna_prijemnica.OZNAKA_U_ZAGLAVLJU) + " UNION "
+                + string.Format(upit, "idMagacin2", "idMagacin", Interna_otpremnica.OZNAKA_U_ZAGLAVLJU), conn);
+            zaglavlja.SelectCommand.Parameters.AddWithValue("?ovaj", ovaj);
+            zaglavlja.SelectCommand.Parameters.AddWithValue("?drugi", drugi);
+            zaglavlja.InsertCommand = Komanda(@"INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumKnjizenja, DatumPrometaDobara, BrojKalkulacijeFakture,
+    Opis, SaRabatom, BrojDokumenta, Status, idMagacin, DatumValute, idMagacin2, NapomenaPDV)
+VALUES (?idPoslovniPartner, ?DatumDokumenta, ?DatumKnjizenja, ?DatumPrometaDobara, ?BrojKalkulacijeFakture,
+    ?Opis, ?SaRabatom, ?BrojDokumenta, ?Status, ?idMagacin, ?DatumValute, ?idMagacin2, ?NapomenaPDV);
+SELECT LAST_INSERT_ID() AS idZaglavlje", conn, "idPoslovniPartner", "DatumDokumenta", "DatumKnjizenja", "DatumPrometaDobara", "BrojKalkulacijeFakture",
+                "Opis", "SaRabatom", "BrojDokumenta", "Status", "idMagacin", "DatumValute", "idMagacin2", "NapomenaPDV");
+            zaglavlja.UpdateCommand = Komanda(@"UPDATE zaglavlje SET Status = ?Status, BrojDokumenta = ?BrojDokumenta, idPoslovniPartner = ?idPoslovniPartner,
+    DatumDokumenta = ?DatumDokumenta, DatumKnjizenja = ?DatumKnjizenja, Iznos = ?Iznos, DatumPrometaDobara = ?DatumPrometaDobara, DatumValute = ?DatumValute,
+    BrojKalkulacijeFakture = ?BrojKalkulacijeFakture, NapomenaPDV = ?NapomenaPDV
+WHERE idZaglavlje = ?idZaglavlje", conn, "Status", "BrojDokumenta", "idPoslovniPartner", "DatumDokumenta", "DatumKnjizenja", "Iznos", "DatumPrometaDobara",
+                "DatumValute", "BrojKalkulacijeFakture", "NapomenaPDV", "idZaglavlje");
+            zaglavlja.DeleteCommand = Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
+            stavke = new MySqlDataAdapter(StavkeSvojeStrane + "0", conn);
+            string[] kolone = { "idZaglavlje", "idRoba", "idRoba2", "Kolicina", "NabavnaCena", "ProdajnaCena", "ZavisniTroskovi", "CenaSaRabatom", "ProdajnaVrednost", "IznosPDV",
+                "ProdajnaVrednostBezPDV", "idStavke" };
+            stavke.InsertCommand = Komanda(string.Empty, conn, kolone);
+            stavke.UpdateCommand = Komanda(string.Empty, conn, kolone);
+            stavke.UpdateCommand.Parameters["?idStavke"].SourceVersion = DataRowVersion.Original;
+            stavke.DeleteCommand = Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
+            stavke.DeleteCommand.Parameters["?idStavke"].SourceVersion = DataRowVersion.Original;
+            UpisStavki(stavke);
+        }
+
+        /// <summary>
+        /// How the lines' adapter writes a line. A line's values on the other warehouse's side
+        /// (ProdajnaVrednost2, IznosPDV2, ProdajnaVrednostBezPDV2) are computed columns, which an
+        /// adapter does not take as a parameter's source (Mono refuses them): they go into their
+        /// parameters as the line is written. A new line with neither goods, quantity nor price
+        /// is one of Mono's grid (GridDokumenta), not the user's: it is not written.
+        /// </summary>
+        public static void UpisStavki(MySqlDataAdapter stavke)
+        {
+            stavke.RowUpdating += (s, e) =>
+            {
+                if (e.Row.RowState == DataRowState.Deleted)
+                    return;
+                if (e.StatementType == StatementType.Insert && Array.TrueForAll(new[] { "idRoba", "idRoba2", "Kolicina", "ProdajnaCena", "NabavnaCena" }, k => e.Row[k] is DBNull))
+                {
+                    e.Status = UpdateStatus.SkipCurrentRow;
+                    return;
+                }
+                foreach (string kolona in new[] { "ProdajnaVrednost2", "IznosPDV2", "ProdajnaVrednostBezPDV2" })
+                {
+                    if (!e.Command.Parameters.Contains("?" + kolona))
+                        e.Command.Parameters.Add(new MySqlParameter("?" + kolona, null));
+                    e.Command.Parameters["?" + kolona].Value = e.Row[kolona];
+                }
+            };
+        }
+
+        /// <summary>
+        /// A command of the adapter with a parameter ?kolona for each column.
+        /// </summary>
+        public static MySqlCommand Komanda(string upit, MySqlConnection conn, params string[] kolone)
+        {
+            MySqlCommand komanda = new MySqlCommand(upit, conn);
+            foreach (string kolona in kolone)
+                komanda.Parameters.Add(new MySqlParameter("?" + kolona, null) { SourceColumn = kolona });
+            return komanda;
         }
 
         /// <summary>

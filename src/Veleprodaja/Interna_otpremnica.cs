@@ -856,7 +856,7 @@ namespace RMPCSharpMySql.Veleprodaja
             SifraPrijemnogMagacinaID = sifraPrijemnogMagacina;
             NazivPrijemnogMagacina = nazivPrijemnogMagacina;
             SifraMagacinaZaPrikaz = Program.SifraMagacina;
-            maloprodaja = Dokumenti.MaloprodajniMagacin(SifraMagacinaZaPrikaz);
+            maloprodaja = Dokumenti.Maloprodajni(Dokumenti.TipMagacina(SifraMagacinaZaPrikaz));
             TrenutnaPozicijaPovezivanja = -1;
         }
 
@@ -923,10 +923,12 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
-        /// The load keeps the window hidden while it fills it.
+        /// The end of the load: the lines' adapter is readied (Dokumenti.UpisStavki), and the
+        /// window, hidden while the load fills it, shows.
         /// </summary>
         private void KalkulacijaUlazRobe_Shown(object sender, EventArgs e)
         {
+            Dokumenti.UpisStavki(AdapterStavkiIO);
             Show();
         }
 
@@ -954,25 +956,11 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
-        /// Posts the note (Status 1, which locks it) and brings the stock of both warehouses up
-        /// to date.
+        /// Posts the note; the stock of both warehouses follows.
         /// </summary>
         private void toolStripButtonZakljucaj_Click(object sender, EventArgs e)
         {
-            if (PovezivanjeIO.Current == null)
-                return;
-            DataRowView zaglavlje = (DataRowView)PovezivanjeIO.Current;
-            zaglavlje["Status"] = true;
-            if (!SnimiIO())
-            {
-                zaglavlje["Status"] = false;
-                return;
-            }
-            using (MySqlConnection veza = new MySqlConnection(Program.ConnectionString))
-            {
-                veza.Open();
-                new MySqlCommand(Program.kolicinaNaZalihamaUpdate(SifraMagacinaZaPrikaz) + ";" + Program.kolicinaNaZalihamaUpdate(SifraPrijemnogMagacinaID), veza).ExecuteNonQuery();
-            }
+            Dokumenti.Rasknjizi(PovezivanjeIO, SnimiIO, SifraMagacinaZaPrikaz, SifraPrijemnogMagacinaID);
         }
 
         private void rasknjiziOtkljucajToolStripMenuItem_Click(object sender, EventArgs e)
