@@ -145,6 +145,7 @@ namespace RMPCSharpMySql
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
+            DodajStavku("Promene", "Sastavnica", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Sastavnica()));
             foreach (System.Data.DataRow magacin in Veleprodaja.Dokumenti.DrugiMagacini(Program.SifraMagacina).Rows)
             {
                 uint idMagacin = Convert.ToUInt32(magacin["idMagacin"]);

@@ -28,11 +28,16 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
 
         /// <summary>
-        /// Lines of a print of goods, as the internal delivery note's print has them.
+        /// Lines of a print of goods, as the internal delivery note's print has them (the
+        /// composition part of the bill of materials' print).
         /// </summary>
         public class InternaSastavnicaDataTable : DataTable
         {
-            public InternaSastavnicaDataTable() : base("InternaSastavnica")
+            public InternaSastavnicaDataTable() : this("InternaSastavnica")
+            {
+            }
+
+            protected InternaSastavnicaDataTable(string ime) : base(ime)
             {
                 foreach (string kolona in new[] { "SifraRobe", "NazivRobe", "SifraRobe2", "JedinicaMere" })
                     Columns.Add(kolona, typeof(string));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;
@@ -177,6 +178,130 @@ namespace RMPCSharpMySql.Veleprodaja
                     MessageBox.Show(@"Samo rasknjižena sastavnica može da se štampa.", @"Obaveštenje...");
                 }
             }
+
+        private DataTable roba_TabelaStavkiIP;
+        private BindingSource roba_PovezivanjeStavkiIP;
+        private MySqlDataAdapter AdapterSastava;
+        /// <summary>
+        /// The print takes the VAT out of the lines' values (they are without it here).
+        /// </summary>
+        private bool PDVIzbiti;
+        private string NazivOtpremnogMagacina = string.Empty;
+        /// <summary>
+        /// The receiving warehouse (the session's) sells at retail prices, with VAT.
+        /// </summary>
+        private bool maloprodaja;
+        private int TrenutnaPozicijaPovezivanja = -1;
+
+        /// <summary>
+        /// The bills of materials of the session's warehouse: the internal receipts from the
+        /// production warehouse and its internal delivery notes to this one, with what their goods
+        /// are made of.
+        /// </summary>
+        public Sastavnica()
+        {
+            InitializeComponent();
+        }
+
+        private void Sastavnica_Load(object sender, EventArgs e)
+        {
+            DataTable magacini = new DataTable("magacin");
+            new MySqlDataAdapter("SELECT idMagacin, Naziv, Tip, Tip IN (1, 6, 7) AS TipMagacina2JeVeleprodaja, Tip IN (2, 3) AS TipMagacina2JeMaloprodaja FROM magacin",
+                Program.ConnectionString).Fill(magacini);
+            Povezivanje_tabela_magacina = new BindingSource(magacini, null);
+            int otpremni = Povezivanje_tabela_magacina.Find("idMagacin", SifraOtpremnogMagacina);
+            if (otpremni >= 0)
+                NazivOtpremnogMagacina = ((DataRowView)Povezivanje_tabela_magacina[otpremni])["Naziv"].ToString();
+            maloprodaja = Dokumenti.Maloprodajni(Dokumenti.TipMagacina(Program.SifraMagacina));
+            conn = new MySqlConnection(Program.ConnectionString);
+            Dokumenti.AdapteriPrijema(conn, Program.SifraMagacina, SifraOtpremnogMagacina, out AdapterIP, out AdapterStavkiIP);
+            // The goods that the goods of this warehouse on the document are made of, their
+            // quantities for the document's quantities; the price of an ingredient is a retail one
+            // in a retail warehouse, and its purchase price the last posted costing's.
+            AdapterSastava = new MySqlDataAdapter(@"SELECT *, ROUND(roba_prodajnaVrednost * roba_procenatPDV / (100 + roba_procenatPDV), 2) AS roba_iznosPDV FROM (
+    SELECT r2.idRoba AS roba_sifraRobe, r2.NazivRobe AS roba_nazivRobe, j.JedinicaMere AS roba_jedinicaMere, SUM(s.Kolicina * rs.Kolicina) AS roba_kolicina,
+        IF(m2.Tip IN (2, 3), r2.MaloprodajnaCena, r2.ProdajnaCena) AS roba_prodajnaCena,
+        COALESCE((SELECT s3.NabavnaCena FROM stavke s3 JOIN zaglavlje z3 USING(idZaglavlje) WHERE s3.idRoba = r2.idRoba AND z3.Opis = 'U' AND z3.Status = 1
+            ORDER BY z3.DatumDokumenta DESC, s3.idStavke DESC LIMIT 1), 0) AS roba_nabavnaCena,
+        ROUND(SUM(s.Kolicina * rs.Kolicina) * IF(m2.Tip IN (2, 3), r2.MaloprodajnaCena, r2.ProdajnaCena * (1 + p.Procenat / 100)), 2) AS roba_prodajnaVrednost,
+        p.Procenat AS roba_procenatPDV
+    FROM stavke s
+    JOIN roba_sastoji_se_od rs ON rs.idRoba = IF(?svoja, s.idRoba, s.idRoba2)
+    JOIN roba r2 ON r2.idRoba = rs.idRoba2
+    JOIN magacin m2 ON m2.idMagacin = r2.Magacin
+    JOIN jedinicamere j ON j.idJedinicaMere = r2.idJedinicaMere
+    JOIN pdv p ON p.idPDV = r2.idPDV
+    WHERE s.idZaglavlje = ?idZaglavlje
+    GROUP BY r2.idRoba) AS sastav
+ORDER BY roba_nazivRobe", conn);
+            AdapterSastava.SelectCommand.Parameters.AddWithValue("?svoja", true);
+            AdapterSastava.SelectCommand.Parameters.AddWithValue("?idZaglavlje", 0);
+            TabelaIP = new DataTable("zaglavlje");
+            TabelaStavkiIP = new DataTable("stavke");
+            roba_TabelaStavkiIP = new DataTable("sastav");
+            AdapterIP.Fill(TabelaIP);
+            AdapterStavkiIP.Fill(TabelaStavkiIP);
+            AdapterSastava.Fill(roba_TabelaStavkiIP);
+            foreach (string kolona in new[] { "ProdajnaVrednost2", "IznosPDV2", "ProdajnaVrednostBezPDV2" })
+                TabelaStavkiIP.Columns.Add(kolona, typeof(decimal));
+            Postavi_formule_TabelaStavkiIP();
+            PovezivanjeIP = new BindingSource(TabelaIP, null);
+            PovezivanjeStavkiIP = new BindingSource(TabelaStavkiIP, null);
+            roba_PovezivanjeStavkiIP = new BindingSource(roba_TabelaStavkiIP, null);
+            Dokumenti.PromeniKolonuIDRoba(dataGridView2);
+            dataGridView1.DataSource = PovezivanjeIP;
+            dataGridView2.DataSource = PovezivanjeStavkiIP;
+            dataGridView3.DataSource = roba_PovezivanjeStavkiIP;
+            bindingNavigator1.BindingSource = PovezivanjeIP;
+            BrojKalukulacije.DataBindings.Add(new Binding("Text", PovezivanjeIP, "BrojKalkulacijeFakture"));
+            DatumFakture.DataBindings.Add(new Binding("Value", PovezivanjeIP, "DatumDokumenta", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
+            DatumPrometa.DataBindings.Add(new Binding("Value", PovezivanjeIP, "DatumPrometaDobara", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
+            dataGridView2.Columns["SifraRobeOtpremnogMagacina"].HeaderText = "Šifra robe: " + NazivOtpremnogMagacina;
+            dataGridView2.Columns["ProdajnaCena2"].HeaderText = "Prodajna cena: " + NazivOtpremnogMagacina;
+            dataGridView2.Columns["ProdajnaVrednostBezPDV2"].HeaderText = "Prodajna vrednost: " + NazivOtpremnogMagacina;
+            Text = "Sastavnica    " + Program.ImeMagacina + " <- " + NazivOtpremnogMagacina;
+            TrenutnaPozicijaPovezivanja = PovezivanjeIP.Position;
+            OsvezavanjePrikaza();
+            PovezivanjeIP.PositionChanged += (s, a) => Dokumenti.PromenaPozicije(PovezivanjeIP, ref TrenutnaPozicijaPovezivanja,
+                () => Dokumenti.UslovOSnimanju(SnimiIP, TabelaIP, TabelaStavkiIP), OsvezavanjePrikaza, TabelaIP, TabelaStavkiIP);
+        }
+
+        /// <summary>
+        /// Shows the current document: its goods (a note of the production warehouse with the
+        /// sides swapped), their composition and totals; a posted one cannot be changed, and only
+        /// a posted one prints.
+        /// </summary>
+        private void OsvezavanjePrikaza()
+        {
+            TabelaStavkiIP.Clear();
+            roba_TabelaStavkiIP.Clear();
+            DataRowView zaglavlje = PovezivanjeIP.Current as DataRowView;
+            if (zaglavlje != null)
+            {
+                bool svoja = zaglavlje["Opis"].ToString() == Interna_prijemnica.OZNAKA_U_ZAGLAVLJU;
+                AdapterStavkiIP.SelectCommand.CommandText = (svoja ? Dokumenti.StavkeSvojeStrane : string.Format(Dokumenti.StavkeDrugeStrane, maloprodaja ? 1 : 0))
+                    + zaglavlje["idZaglavlje"] + " ORDER BY idStavke ASC";
+                AdapterStavkiIP.Fill(TabelaStavkiIP);
+                AdapterSastava.SelectCommand.Parameters["?svoja"].Value = svoja;
+                AdapterSastava.SelectCommand.Parameters["?idZaglavlje"].Value = zaglavlje["idZaglavlje"];
+                AdapterSastava.Fill(roba_TabelaStavkiIP);
+            }
+            IzracunajSume();
+            bool izmene = zaglavlje != null && Convert.ToInt32(zaglavlje["Status"]) != 1;
+            BrojKalukulacije.Enabled = DatumFakture.Enabled = DatumPrometa.Enabled = izmene;
+            toolStripButtonSnimi.Enabled = snimiIzmeneCtrlSToolStripMenuItem.Enabled = izmene && TabelaIP.GetChanges() != null;
+            toolStripButtonStampaj.Enabled = stampaCtrlPToolStripMenuItem.Enabled = zaglavlje != null;
+        }
+
+        private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SnimiIP();
+        }
+
+        private void osveziToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OsveziPrikazPozivIzMenija();
+        }
 
             protected override void Dispose(bool disposing)
             {

@@ -91,7 +91,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 }
                 if (TabelaStavkiIP.Columns.Contains("ProdajnaVrednostBezPDV2"))
                 {
-                    TabelaStavkiIP.Columns["ProdajnaVrednostBezPDV2"].Expression = "ProdajnaVrednost2-IznosPDV";
+                    TabelaStavkiIP.Columns["ProdajnaVrednostBezPDV2"].Expression = "ProdajnaVrednost2-IznosPDV2";
                 }
                 dataGridView2.Columns["ProdajnaVrednostBezPDV2"].DataPropertyName = "ProdajnaVrednost2";
             

@@ -17,6 +17,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
+            Tables.Add(InternaOtpremnica);
         }
 
         public readonly FirmeDataTable Firme = new FirmeDataTable();
