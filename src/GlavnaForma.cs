@@ -146,6 +146,8 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
             DodajStavku("Promene", "Sastavnica", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Sastavnica()));
+            DodajStavku("Promene", "Primljeni avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Avansi.Primljeni(false)));
+            DodajStavku("Promene", "Dati avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Avansi.Primljeni(true)));
             foreach (System.Data.DataRow magacin in Veleprodaja.Dokumenti.DrugiMagacini(Program.SifraMagacina).Rows)
             {
                 uint idMagacin = Convert.ToUInt32(magacin["idMagacin"]);

@@ -246,7 +246,7 @@ WHERE idZaglavlje = ?idZaglavlje", conn, "Status", "BrojDokumenta", "idPoslovniP
         /// and the header fields and editing commands (izmene) disabled; otkljucavanje, the
         /// command that unlocks, is enabled only on a locked document.
         /// </summary>
-        public static void Zakljucaj(bool zakljucano, DataGridView stavke, ToolStripItem otkljucavanje, params object[] izmene)
+        public static void Zakljucaj(bool zakljucano, GridDokumenta stavke, ToolStripItem otkljucavanje, params object[] izmene)
         {
             stavke.ReadOnly = zakljucano;
             stavke.AllowUserToAddRows = !zakljucano;
@@ -259,18 +259,6 @@ WHERE idZaglavlje = ?idZaglavlje", conn, "Status", "BrojDokumenta", "idPoslovniP
             }
             if (otkljucavanje != null)
                 otkljucavanje.Enabled = zakljucano;
-        }
-
-        /// <summary>
-        /// Puts the cursor into the code column of the grid's new row.
-        /// </summary>
-        public static void NovaStavka(DataGridView stavke, string kolona)
-        {
-            if (!stavke.AllowUserToAddRows || stavke.Rows.Count == 0)
-                return;
-            stavke.Focus();
-            stavke.CurrentCell = stavke.Rows[stavke.Rows.Count - 1].Cells[kolona];
-            stavke.BeginEdit(true);
         }
 
         /// <summary>

@@ -923,12 +923,14 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
-        /// The end of the load: the lines' adapter is readied (Dokumenti.UpisStavki), and the
-        /// window, hidden while the load fills it, shows.
+        /// The end of the load: the lines' adapter is readied (Dokumenti.UpisStavki), the tables
+        /// take no change that Mono's text boxes only seem to make, and the window, hidden while
+        /// the load fills it, shows.
         /// </summary>
         private void KalkulacijaUlazRobe_Shown(object sender, EventArgs e)
         {
             Dokumenti.UpisStavki(AdapterStavkiIO);
+            Dizajn.BezLaznihIzmena(TabelaIO, TabelaStavkiIO);
             Show();
         }
 
@@ -960,6 +962,7 @@ namespace RMPCSharpMySql.Veleprodaja
         /// </summary>
         private void toolStripButtonZakljucaj_Click(object sender, EventArgs e)
         {
+            Dizajn.UpisiPolja(panelZaglavlje);
             Dokumenti.Rasknjizi(PovezivanjeIO, SnimiIO, SifraMagacinaZaPrikaz, SifraPrijemnogMagacinaID);
         }
 
@@ -984,11 +987,12 @@ namespace RMPCSharpMySql.Veleprodaja
 
         private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Dokumenti.NovaStavka(dataGridView2, "idRoba");
+            dataGridView2.NovaStavka("idRoba");
         }
 
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            Dizajn.UpisiPolja(panelZaglavlje);
             SnimiIO();
         }
 

@@ -80,6 +80,7 @@ namespace RMPCSharpMySql.Veleprodaja
             BrojKalukulacije.DataBindings.Add(new Binding("Text", PovezivanjeIP, "BrojKalkulacijeFakture"));
             DatumFakture.DataBindings.Add(new Binding("Value", PovezivanjeIP, "DatumDokumenta", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
             DatumPrometa.DataBindings.Add(new Binding("Value", PovezivanjeIP, "DatumPrometaDobara", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
+            Dizajn.BezLaznihIzmena(TabelaIP, TabelaStavkiIP);
             Text = "Interna prijemnica    " + Program.ImeMagacina + " <- " + NazivOtpremnogMagacina;
             TrenutnaPozicijaPovezivanja = PovezivanjeIP.Position;
             OsvezavanjePrikaza();
@@ -130,6 +131,7 @@ namespace RMPCSharpMySql.Veleprodaja
         /// </summary>
         private void toolStripButtonRasknjizi_Click(object sender, EventArgs e)
         {
+            Dizajn.UpisiPolja(panelZaglavlje);
             Dokumenti.Rasknjizi(PovezivanjeIP, SnimiIP, Program.SifraMagacina, SifraOtpremnogMagacina);
         }
 
@@ -146,11 +148,12 @@ namespace RMPCSharpMySql.Veleprodaja
 
         private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Dokumenti.NovaStavka(dataGridView2, "idRoba");
+            dataGridView2.NovaStavka("idRoba");
         }
 
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            Dizajn.UpisiPolja(panelZaglavlje);
             SnimiIP();
         }
 

@@ -259,6 +259,7 @@ ORDER BY roba_nazivRobe", conn);
             dataGridView2.Columns["SifraRobeOtpremnogMagacina"].HeaderText = "Šifra robe: " + NazivOtpremnogMagacina;
             dataGridView2.Columns["ProdajnaCena2"].HeaderText = "Prodajna cena: " + NazivOtpremnogMagacina;
             dataGridView2.Columns["ProdajnaVrednostBezPDV2"].HeaderText = "Prodajna vrednost: " + NazivOtpremnogMagacina;
+            Dizajn.BezLaznihIzmena(TabelaIP, TabelaStavkiIP);
             Text = "Sastavnica    " + Program.ImeMagacina + " <- " + NazivOtpremnogMagacina;
             TrenutnaPozicijaPovezivanja = PovezivanjeIP.Position;
             OsvezavanjePrikaza();
@@ -295,6 +296,7 @@ ORDER BY roba_nazivRobe", conn);
 
         private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            Dizajn.UpisiPolja(panelZaglavlje);
             SnimiIP();
         }
 

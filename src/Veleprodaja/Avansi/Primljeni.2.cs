@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -483,6 +484,232 @@ SELECT idZaglavlje
                 return string.Empty;
             }
             set { }
+        }
+
+        private MySqlConnection conn, con2;
+        private MySqlDataAdapter AdapterTabeleAvansa, AdapterTabeleStavkiAvansa, AdapterTabelePoslovnihPartnera, AdapterTabeleVezaAvansa;
+        private DataTable TabelaAvansa, TabelaStavkiAvansa, TabelaPoslovnihPartnera;
+        private DataTable TabelaVezaAvansa = new DataTable("vezaavansa");
+        private BindingSource PovezivanjeAvansa, PovezivanjeStavkiAvansa, PovezivanjeTabelePoslovnihPartnera;
+        private MySqlCommand insertAvansa, updateAvansa, deleteAvansa, insertStavke, updateStavke, deleteStavke, PoslednjiBrojKalkulacije;
+        private bool TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera;
+        private int TrenutnaPozicijaPovezivanja = -1;
+        private int Prava;
+        private PozicioniranjeProzora pozicija;
+        private FormWindowState PrethodnoStanje;
+        private readonly bool UPitanjuSuDatiAvansi;
+        /// <summary>
+        /// zaglavlje.Opis of received advances ('a'), or of given ones ('b').
+        /// </summary>
+        private readonly string OZNAKA_U_ZAGLAVLJU;
+        private readonly string PrviDeoNatpisaProzora;
+        // Linking with a final invoice, as the invoice that opens this form asks.
+        private readonly bool pozvanIzFakture, povezivanjeSaAvansima, BrisanjeVezeSaAvansima;
+        private readonly string datumKonacne, idZaglavljeZaPovezivanje;
+        private readonly uint idKupcaZaPovezivanje;
+        private bool povezivanjeJeDozvoljeno;
+
+        /// <summary>
+        /// The received advances of the session's warehouse, or the given ones (datiAvansi).
+        /// </summary>
+        public Primljeni(bool datiAvansi)
+        {
+            InitializeComponent();
+            UPitanjuSuDatiAvansi = datiAvansi;
+            OZNAKA_U_ZAGLAVLJU = datiAvansi ? "b" : "a";
+            PrviDeoNatpisaProzora = datiAvansi ? "Dati avansi" : "Primljeni avansi";
+            poveziSaAvansom.Visible = brisiPovezanostSaAvansom.Visible = false;
+            // After the load the first advance is shown (the load attaches the position's handler
+            // last). Mono's bound text boxes mark a document changed when they are only left,
+            // and its grid keeps a typed value in the cell.
+            Load += (s, e) =>
+            {
+                PovezivanjeAvansa_PositionChanged(null, null);
+                Dizajn.BezLaznihIzmena(TabelaAvansa, TabelaStavkiAvansa);
+            };
+            Dizajn.UpisujUStavke(dataGridView2);
+        }
+
+        /// <summary>
+        /// Opened from a final invoice (or from a costing for given advances) to link advances
+        /// with it: the posted advances of the partner idKupca, of a positive amount, dated no
+        /// later than datumKonacne. "Poveži" links the chosen ones with the invoices
+        /// idKonacnihRacuna. With povezaniAvansi (ids "1, 2") the advances already linked are
+        /// shown instead, and "Briši povezanost" closes with OK: the caller removes the links of
+        /// IzabraniDokumenti.
+        /// </summary>
+        public Primljeni(bool datiAvansi, uint idKupca, DateTime datumKonacne, IEnumerable<uint> idKonacnihRacuna, string povezaniAvansi) : this(datiAvansi)
+        {
+            pozvanIzFakture = povezivanjeSaAvansima = true;
+            idKupcaZaPovezivanje = idKupca;
+            // A DataView filter takes its dates so, whatever the culture.
+            this.datumKonacne = datumKonacne.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            IzabraniIDZaglavlje = idKonacnihRacuna;
+            BrisanjeVezeSaAvansima = povezaniAvansi != null;
+            idZaglavljeZaPovezivanje = povezaniAvansi;
+            poveziSaAvansom.Visible = !BrisanjeVezeSaAvansima;
+            brisiPovezanostSaAvansom.Visible = BrisanjeVezeSaAvansima;
+        }
+
+        /// <summary>
+        /// The final invoices that the chosen advances are linked with.
+        /// </summary>
+        private IEnumerable<uint> IzabraniIDZaglavlje { get; set; }
+
+        /// <summary>
+        /// The chosen advances, as Faktura.IzabraniDokumenti gives its invoices: {idZaglavlje, 0,
+        /// Iznos, SaRabatom, false, BrojKalkulacijeFakture}.
+        /// </summary>
+        public object[][] IzabraniDokumenti
+        {
+            get { return izabraniDokumenti; }
+        }
+
+        private object[][] izabraniDokumenti
+        {
+            get
+            {
+                List<object[]> avansi = new List<object[]>();
+                foreach (DataGridViewRow red in dataGridView1.SelectedRows)
+                {
+                    DataRowView avans = (DataRowView)red.DataBoundItem;
+                    avansi.Add(new object[] { Convert.ToUInt32(avans["idZaglavlje"]), 0u, Convert.ToDecimal(avans["Iznos"]), Convert.ToDecimal(avans["SaRabatom"]), false,
+                        Convert.ToString(avans["BrojKalkulacijeFakture"]) });
+                }
+                if (avansi.Count == 0 && PovezivanjeAvansa.Current != null)
+                    avansi.Add(new object[] { Convert.ToUInt32(((DataRowView)PovezivanjeAvansa.Current)["idZaglavlje"]), 0u, 0.00M, 0.00M, false, string.Empty });
+                return avansi.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The lines of an advance; its id follows.
+        /// </summary>
+        private string stavkeAdapterCommand
+        {
+            get { return "SELECT * FROM stavkeavansa WHERE idZaglavlje="; }
+        }
+
+        private string cmdPoslednjiBrojKalkulacije
+        {
+            get { return "SELECT MAX(CONVERT(BrojKalkulacijeFakture, SIGNED)) FROM zaglavlje WHERE Opis = '" + OZNAKA_U_ZAGLAVLJU + "' AND idMagacin = " + Program.SifraMagacina; }
+        }
+
+        /// <summary>
+        /// The VAT percent of a goods' pdv row (p).
+        /// </summary>
+        private string ProcenatUZavisnostiPDVObveznistva
+        {
+            get { return "p.Procenat"; }
+        }
+
+        private static class Pomoc_na_internetu
+        {
+            public static string Draminova_prezentacija { get { return "http://" + Program.URLDramina; } }
+        }
+
+        private bool UslovOSnimanju()
+        {
+            return Dokumenti.UslovOSnimanju(SnimiFakturu, TabelaAvansa, TabelaStavkiAvansa);
+        }
+
+        private bool DaLiSuUParu(uint idAvansa, uint idKonacnog)
+        {
+            return TabelaVezaAvansa.Select(string.Format("idZaglavlje1 = {0} AND idZaglavlje2 = {1}", idAvansa, idKonacnog)).Length > 0;
+        }
+
+        /// <summary>
+        /// The lines of the chosen advances not yet linked go to the (first) final invoice.
+        /// </summary>
+        private void NapraviStavkeVezanogKonacnogRacuna()
+        {
+            foreach (uint idKonacnog in IzabraniIDZaglavlje)
+            {
+                PovezaniAvansi("UPDATE stavkeavansa SET idZaglavlje2 = ?idKonacnog WHERE idZaglavlje = ?idAvansa AND idZaglavlje2 = 0", idKonacnog);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// The chosen advances' links with final invoices are deleted, and their lines unlinked.
+        /// </summary>
+        private void IzbrisiPovezanostIzabranih()
+        {
+            PovezaniAvansi("DELETE FROM vezaavansa WHERE idZaglavlje1 = ?idAvansa; UPDATE stavkeavansa SET idZaglavlje2 = 0 WHERE idZaglavlje = ?idAvansa", 0);
+        }
+
+        private void PovezaniAvansi(string upit, uint idKonacnog)
+        {
+            using (MySqlConnection veza = new MySqlConnection(Program.ConnectionString))
+            {
+                MySqlCommand komanda = new MySqlCommand(upit, veza);
+                komanda.Parameters.AddWithValue("?idKonacnog", idKonacnog);
+                komanda.Parameters.AddWithValue("?idAvansa", 0u);
+                veza.Open();
+                foreach (object[] avans in izabraniDokumenti)
+                {
+                    komanda.Parameters["?idAvansa"].Value = avans[0];
+                    komanda.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private void dataGridView1_LostFocus(object sender, EventArgs e)
+        {
+            PovezivanjeAvansa.EndEdit();
+        }
+
+        private void noviAvansToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            NovaFaktura();
+        }
+
+        private void brisanjeAvansaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (PovezivanjeAvansa.Current != null)
+                ObrisiFakturu();
+        }
+
+        private void unosNoveStavkeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (dataGridView2.DodajStavku())
+                NovaStavka();
+        }
+
+        private void snimiIzmeneCtrlSToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Dizajn.UpisiPolja(panelZaglavlje);
+            SnimiFakturu();
+        }
+
+        private void brisanjeDeleteToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ObrisiStavkuFakture();
+        }
+
+        private void osveziToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OsvezavanjePrikaza();
+        }
+
+        private void pictureBox1_Click(object sender, EventArgs e)
+        {
+            PronadjiPoslovnogPartnera();
+        }
+
+        /// <summary>
+        /// Locks (posts) the advance, or unlocks it, and saves it.
+        /// </summary>
+        private void rasknjiziOtkljucajToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (PovezivanjeAvansa.Current == null)
+                return;
+            DataRowView avans = (DataRowView)PovezivanjeAvansa.Current;
+            bool zakljucan = (bool)avans["Status"];
+            avans["Status"] = !zakljucan;
+            Dizajn.UpisiPolja(panelZaglavlje);
+            if (!SnimiFakturu())
+                avans["Status"] = zakljucan;
         }
     }
 }

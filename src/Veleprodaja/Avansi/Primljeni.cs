@@ -98,6 +98,24 @@ namespace RMPCSharpMySql.Veleprodaja.Avansi
 
         void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // The VAT is in the amount: 120 at 20% holds 20 of VAT and 100 without it. The cells
+            // are read, as Mono's grid tells of a change before it gives the value to the row.
+            if (e.RowIndex < 0 || !(dataGridView2.Rows[e.RowIndex].DataBoundItem is DataRowView))
+                return;
+            DataGridViewRow red = dataGridView2.Rows[e.RowIndex];
+            // A value set in the cell being edited (the picked goods' name) is shown in its editor
+            // too, else Mono's grid takes the editor's text back into the cell.
+            if (dataGridView2.IsCurrentCellInEditMode && dataGridView2.CurrentCell == red.Cells[e.ColumnIndex])
+                dataGridView2.EditingControl.Text = Convert.ToString(dataGridView2.CurrentCell.Value);
+            decimal iznos, procenat;
+            if (!decimal.TryParse(Convert.ToString(red.Cells["IznosStavkeSaPDV"].Value), out iznos) || !decimal.TryParse(Convert.ToString(red.Cells["ProcenatPDV"].Value), out procenat))
+                return;
+            DataRowView stavka = (DataRowView)red.DataBoundItem;
+            stavka["IznosStavkeSaPDV"] = iznos;
+            stavka["ProcenatPDV"] = procenat;
+            stavka["IznosPDV"] = Math.Round(iznos * procenat / (100 + procenat), 2);
+            stavka["IznosStavkeBezPDV"] = iznos - (decimal)stavka["IznosPDV"];
+            IzracunajSume();
         }
 
         void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -342,7 +360,7 @@ namespace RMPCSharpMySql.Veleprodaja.Avansi
                 else
                     if (PovezivanjeAvansa.Filter != stringZaFilter) PovezivanjeAvansa.Filter = stringZaFilter;
             }
-            else PovezivanjeAvansa.Filter = null;
+            else if (PovezivanjeAvansa.Filter != null) PovezivanjeAvansa.Filter = null;
             this.TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera = false;
             // With no current document every editing control is disabled and the item grid is
             // unbound.
