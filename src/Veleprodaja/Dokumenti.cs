@@ -97,6 +97,22 @@ WHERE s.idZaglavlje=";
         }
 
         /// <summary>
+        /// Binds a documents' form: the list of documents and its navigator, the chosen one's
+        /// lines, number and dates.
+        /// </summary>
+        public static void Povezi(BindingSource zaglavlja, BindingSource stavke, DataGridView listaZaglavlja, DataGridView listaStavki, BindingNavigator navigator,
+            TextBox broj, DateTimePicker datum, DateTimePicker datumPrometa)
+        {
+            PromeniKolonuIDRoba(listaStavki);
+            listaZaglavlja.DataSource = zaglavlja;
+            listaStavki.DataSource = stavke;
+            navigator.BindingSource = zaglavlja;
+            broj.DataBindings.Add(new Binding("Text", zaglavlja, "BrojKalkulacijeFakture"));
+            datum.DataBindings.Add(new Binding("Value", zaglavlja, "DatumDokumenta", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
+            datumPrometa.DataBindings.Add(new Binding("Value", zaglavlja, "DatumPrometaDobara", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
+        }
+
+        /// <summary>
         /// Before unsaved changes of the tables are left: true when there are none, or when the
         /// user saves them (snimi succeeds) or drops them; false when he goes back to them.
         /// </summary>
@@ -117,6 +133,17 @@ WHERE s.idZaglavlje=";
             foreach (DataTable t in tabele)
                 t.RejectChanges();
             return true;
+        }
+
+        /// <summary>
+        /// The position of the row red in the binding's list; -1 when it is not listed.
+        /// </summary>
+        public static int Pozicija(BindingSource izvor, DataRow red)
+        {
+            for (int i = 0; i < izvor.Count; i++)
+                if (((DataRowView)izvor[i]).Row == red)
+                    return i;
+            return -1;
         }
 
         /// <summary>

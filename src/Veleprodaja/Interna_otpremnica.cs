@@ -688,6 +688,7 @@ namespace RMPCSharpMySql.Veleprodaja
             bool magacin2NaPrometProdaje = DaLijeModul.Veleprodaja() ? TipMagacina2JeMaloprodaja : false;
 
             String brojKalk = String.Empty;
+            DataRow novaOtpremnica = null;
             Int32 generisanID;
             String maloprodajaBrojKalk = String.Empty;
             Int32 maloprodajaGenerisanID = -1;
@@ -719,7 +720,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 this.PovezivanjeIO.PositionChanged -= new EventHandler(PovezivanjeUlaznihFaktura_PositionChanged);
                 dataGridView1.RowValidating -= new DataGridViewCellCancelEventHandler(dataGridView1_RowValidating);
                 // The order of these values must match the column order of TabelaIO.
-                TabelaIO.Rows.Add(null,
+                novaOtpremnica = TabelaIO.Rows.Add(null,
                                     4,
                                     Program.DatumKnjizenja,
                                     Program.DatumKnjizenja,
@@ -763,9 +764,8 @@ namespace RMPCSharpMySql.Veleprodaja
                 this.PovezivanjeIO.PositionChanged += new EventHandler(PovezivanjeUlaznihFaktura_PositionChanged);
                 dataGridView1.RowValidating += new DataGridViewCellCancelEventHandler(dataGridView1_RowValidating);
             }
-            // The new note is found again by its generated number, because its position in the
-            // list is not known.
-            PovezivanjeIO.Position = PovezivanjeIO.Find("BrojKalkulacijeFakture", brojKalk);
+            // The new note is found again by its row: its number may also be a listed receipt's.
+            PovezivanjeIO.Position = Dokumenti.Pozicija(PovezivanjeIO, novaOtpremnica);
             noviId = Convert.ToUInt32(((DataRowView)PovezivanjeIO.Current)["idZaglavlje"]);
             PovezivanjeIO.EndEdit();
             OsvezavanjePrikaza();

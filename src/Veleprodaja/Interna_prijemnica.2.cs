@@ -73,13 +73,7 @@ namespace RMPCSharpMySql.Veleprodaja
             TabelaStavkiIP.Columns["ProdajnaVrednostBezPDV2"].Expression = TipMagacina2JeMaloprodaja ? "ProdajnaVrednost2-IznosPDV2" : "NabavnaCena*Kolicina";
             PovezivanjeIP = new BindingSource(TabelaIP, null);
             PovezivanjeStavkiIP = new BindingSource(TabelaStavkiIP, null);
-            Dokumenti.PromeniKolonuIDRoba(dataGridView2);
-            dataGridView1.DataSource = PovezivanjeIP;
-            dataGridView2.DataSource = PovezivanjeStavkiIP;
-            bindingNavigator1.BindingSource = PovezivanjeIP;
-            BrojKalukulacije.DataBindings.Add(new Binding("Text", PovezivanjeIP, "BrojKalkulacijeFakture"));
-            DatumFakture.DataBindings.Add(new Binding("Value", PovezivanjeIP, "DatumDokumenta", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
-            DatumPrometa.DataBindings.Add(new Binding("Value", PovezivanjeIP, "DatumPrometaDobara", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, ""));
+            Dokumenti.Povezi(PovezivanjeIP, PovezivanjeStavkiIP, dataGridView1, dataGridView2, bindingNavigator1, BrojKalukulacije, DatumFakture, DatumPrometa);
             Dizajn.BezLaznihIzmena(TabelaIP, TabelaStavkiIP);
             Text = "Interna prijemnica    " + Program.ImeMagacina + " <- " + NazivOtpremnogMagacina;
             TrenutnaPozicijaPovezivanja = PovezivanjeIP.Position;

@@ -179,7 +179,7 @@ namespace RMPCSharpMySql.Veleprodaja
             {
                 if (dataGridView2.CurrentRow != null && !dataGridView2.CurrentRow.IsNewRow)
                 {
-                    this.dataGridView2.Rows.Remove(dataGridView2.CurrentRow);
+                    ((DataRowView)dataGridView2.CurrentRow.DataBoundItem).Delete();
                     toolStripButtonSnimi.Enabled = true;
                     snimiIzmeneCtrlSToolStripMenuItem.Enabled = true;
                 }
@@ -212,7 +212,7 @@ namespace RMPCSharpMySql.Veleprodaja
                     if (dataGridView1.CurrentRow != null && (sbyte)dataGridView1.CurrentRow.Cells["Status"].Value == 1)
                         throw new Exception();
                     if (dataGridView1.CurrentRow != null)
-                        this.dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+                        ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();
                     dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     PovezivanjeIP.EndEdit();
                     // Only rows in the Deleted state are sent, so no other pending header edits
@@ -459,6 +459,7 @@ namespace RMPCSharpMySql.Veleprodaja
 
             bool KreirajStavkeOtpremljenogDokumentaUMaloprodaji = (DaLijeModul.Maloprodaja() || DaLijeModul.Ugostitelj() || DaLijeModul.Repromaterijal() || DaLijeModul.Magacin()) && TipMagacina2JeVeleprodaja;
             string noviBrojKalkulacije, noviBrojKalkulacijeUMaloprodaji = string.Empty;
+            DataRow novaPrijemnica = null;
             int godina, godinaUMaloprodaji = -1;
             // The document number is generated before the row exists. In the same way, a retail
             // calculation number is only generated when the shipping warehouse is wholesale and
@@ -478,7 +479,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 // The values are positional and must match the column order of TabelaIP. The
                 // retail number is empty unless the linked retail document is created, and the
                 // year comes from the number generator's out parameter.
-                TabelaIP.Rows.Add(null, 4, Program.DatumKnjizenja, Program.DatumKnjizenja, Program.DatumKnjizenja, noviBrojKalkulacijeUMaloprodaji, noviBrojKalkulacije, OZNAKA_U_ZAGLAVLJU, 0, 0.00, 0, 0.00, "", "", "", "", 0.00, Program.DatumKnjizenja, 0, Program.SifraMagacina, this.SifraOtpremnogMagacina, godina, this.NazivOtpremnogMagacina);
+                novaPrijemnica = TabelaIP.Rows.Add(null, 4, Program.DatumKnjizenja, Program.DatumKnjizenja, Program.DatumKnjizenja, noviBrojKalkulacijeUMaloprodaji, noviBrojKalkulacije, OZNAKA_U_ZAGLAVLJU, 0, 0.00, 0, 0.00, "", "", "", "", 0.00, Program.DatumKnjizenja, 0, Program.SifraMagacina, this.SifraOtpremnogMagacina, godina, this.NazivOtpremnogMagacina);
 
                 PovezivanjeIP.EndEdit();
                 AdapterIP.Update(TabelaIP.Select("", ""));
@@ -502,9 +503,8 @@ namespace RMPCSharpMySql.Veleprodaja
                 dataGridView1.RowValidating += new DataGridViewCellCancelEventHandler(dataGridView1_RowValidating);
             }
 
-            // The new header is found by its generated number, because it does not have a known
-            // grid position after AcceptChanges.
-            PovezivanjeIP.Position = PovezivanjeIP.Find("BrojKalkulacijeFakture", noviBrojKalkulacije);
+            // The new header is found again by its row: its number may also be a listed note's.
+            PovezivanjeIP.Position = Dokumenti.Pozicija(PovezivanjeIP, novaPrijemnica);
             PovezivanjeIP.EndEdit();
             OsvezavanjePrikaza();
         }

@@ -645,7 +645,7 @@ namespace RMPCSharpMySql.Veleprodaja.Avansi
                     // The item is removed only locally; it is written to the database on the next
                     // save.
                     if (dataGridView2.CurrentRow != null && !dataGridView2.CurrentRow.IsNewRow)
-                        dataGridView2.Rows.Remove(dataGridView2.CurrentRow);
+                        ((DataRowView)dataGridView2.CurrentRow.DataBoundItem).Delete();
                     toolStripButton2.Enabled = true;
                     snimiIzmeneCtrlSToolStripMenuItem.Enabled = true;
                     toolStripButton4.Enabled = false;
@@ -678,7 +678,10 @@ namespace RMPCSharpMySql.Veleprodaja.Avansi
                             // items first.
                             if (TabelaStavkiAvansa.Rows.Count > 0)
                                 throw new Exception();
-                            this.dataGridView1.Rows.Remove(this.dataGridView1.CurrentRow);
+                            // No row was accepted while the deleted one is pending, so the move
+                            // off it asks nothing.
+                            TrenutnaPozicijaPovezivanja = -1;
+                            ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();
                             // Only the deleted header row is sent to the database, so other
                             // pending edits in the table are not written here.
                             AdapterTabeleAvansa.Update(this.TabelaAvansa.Select("", "", DataViewRowState.Deleted));
@@ -704,6 +707,7 @@ namespace RMPCSharpMySql.Veleprodaja.Avansi
                 finally
                 {
                     // The view is refreshed whether or not the delete succeeded.
+                    TrenutnaPozicijaPovezivanja = PovezivanjeAvansa.Position;
                     OsvezavanjePrikaza();
                 }
             }
