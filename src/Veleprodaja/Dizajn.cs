@@ -169,6 +169,21 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// Opens or closes a document for editing: the lines' input columns and the header's
+        /// fields (all but labels), and the given menu items and buttons.
+        /// </summary>
+        public static void PodesiUnos(bool dozvoljen, DataGridView grid, string[] kolone, Control zaglavlje, params ToolStripItem[] stavke)
+        {
+            foreach (string kolona in kolone)
+                grid.Columns[kolona].ReadOnly = !dozvoljen;
+            foreach (Control polje in zaglavlje.Controls)
+                if (!(polje is Label))
+                    polje.Enabled = dozvoljen;
+            foreach (ToolStripItem stavka in stavke)
+                stavka.Enabled = dozvoljen;
+        }
+
+        /// <summary>
         /// Writes the header fields that show another value than the document's into it: Mono
         /// writes a field's value only when the field is validated, not when the document is saved.
         /// </summary>
@@ -184,6 +199,106 @@ namespace RMPCSharpMySql.Veleprodaja
                     if (Convert.ToString(uPolju) != Convert.ToString(uDokumentu))
                         veza.WriteValue();
                 }
+        }
+
+        /// <summary>
+        /// Before the document is left: its header fields and lines' edits are taken (lines
+        /// without goods dropped) and unsaved changes are saved (snimi), kept for more editing
+        /// (false) or dropped, as the user answers.
+        /// </summary>
+        public static bool UslovOSnimanju(Control zaglavlje, DataGridView grid, BindingSource dokumenti, DataTable tabela, DataTable stavke, Func<bool> snimi)
+        {
+            UpisiPolja(zaglavlje);
+            if (grid.CurrentRow != null && grid.CurrentRow.IsNewRow)
+                grid.CancelEdit();
+            else
+                grid.EndEdit();
+            ((BindingSource)grid.DataSource).EndEdit();
+            UkloniPrazneStavke(stavke);
+            dokumenti.EndEdit();
+            if (tabela.GetChanges() == null && stavke.GetChanges() == null)
+                return true;
+            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
+            {
+                switch (potvrda.ShowDialog())
+                {
+                    case DialogResult.OK:
+                        return snimi();
+                    case DialogResult.Retry:
+                        return false;
+                }
+            }
+            stavke.RejectChanges();
+            tabela.RejectChanges();
+            return true;
+        }
+
+        /// <summary>
+        /// Drops the lines left without goods (Mono's grid adds one as soon as its new row is
+        /// current).
+        /// </summary>
+        public static void UkloniPrazneStavke(DataTable stavke)
+        {
+            foreach (DataRow prazna in stavke.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
+                prazna.Delete();
+        }
+
+        /// <summary>
+        /// The goods of the code in line red's code cell (their id, or the old code where goods
+        /// are coded by it) in warehouse magacin, with the VAT rate of the column procenat; null,
+        /// with an error on the cell, where there are none.
+        /// </summary>
+        public static DataRow PronadjiRobu(DataGridViewRow red, uint magacin, string procenat)
+        {
+            DataTable roba = new DataTable();
+            try
+            {
+                MySql.Data.MySqlClient.MySqlDataAdapter upit = new MySql.Data.MySqlClient.MySqlDataAdapter(string.Format(@"SELECT r.idRoba, r.NazivRobe, r.StaraSifra, r.idPDV,
+    j.JedinicaMere, {0} AS Procenat, r.ProdajnaCena, coalesce(r.idTipRobe, 1) = 4 AS Usluga FROM roba r JOIN pdv p USING(idPDV) JOIN JedinicaMere j USING(idJedinicaMere)
+WHERE r.Magacin = @magacin AND {1} LIMIT 1", procenat, Program.TipSifriranja == 0 ? "r.idRoba = @sifra" : "r.StaraSifra LIKE @sifra"), Program.ConnectionString);
+                upit.SelectCommand.Parameters.AddWithValue("@magacin", magacin);
+                upit.SelectCommand.Parameters.AddWithValue("@sifra", Program.BezbedanString(red.Cells["idRoba"].Value).Trim());
+                upit.Fill(roba);
+            }
+            catch (Exception ex)
+            {
+                red.Cells["idRoba"].ErrorText = "Greska u sifri robe!";
+                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
+                return null;
+            }
+            red.Cells["idRoba"].ErrorText = roba.Rows.Count == 0 ? "Greska ta sifra ne postoji" : string.Empty;
+            return roba.Rows.Count == 0 ? null : roba.Rows[0];
+        }
+
+        /// <summary>
+        /// Double click on a line's goods (code or name) of an editable document opens the goods
+        /// register of the warehouse; the goods picked go into the line's code cell, which looks
+        /// them up.
+        /// </summary>
+        public static void IzaberiRobu(DataGridView grid, DataGridViewCellEventArgs e, uint magacin)
+        {
+            if (e.RowIndex >= 0 && !grid.Columns["idRoba"].ReadOnly && !grid.Rows[e.RowIndex].ReadOnly
+                && (grid.Columns[e.ColumnIndex].Name == "idRoba" || grid.Columns[e.ColumnIndex].Name == "Naziv"))
+                IzaberiRobu(grid, e.RowIndex, magacin, null);
+        }
+
+        /// <summary>
+        /// The goods register of the warehouse, searching for predlog; the goods picked go into
+        /// the code cell of line red.
+        /// </summary>
+        public static void IzaberiRobu(DataGridView grid, int red, uint magacin, string predlog)
+        {
+            using (NorrevexUtil.Sifrarnici.Roba roba = new NorrevexUtil.Sifrarnici.Roba(Program.ConnectionString, magacin, Program.StampatiDatumStampeFuter))
+            {
+                roba.SakrijKolonuSifraRobe(Program.TipSifriranja == 1);
+                roba.PredlogImenaRobe = predlog;
+                if (roba.ShowDialog() != DialogResult.OK || roba.dataGridView1.CurrentRow == null)
+                    return;
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[red].Cells["idRoba"];
+                grid.CurrentCell.Value = Program.TipSifriranja == 0 ? roba.dataGridView1.CurrentRow.Cells["idRoba"].Value.ToString()
+                    : Program.BezbedanString(roba.dataGridView1.CurrentRow.Cells["StaraSifra"].Value);
+            }
         }
 
         /// <summary>

@@ -85,10 +85,22 @@ namespace RMPCSharpMySql.Veleprodaja
             izvor.ListChanged -= PonovoUcitana;
             izvor.ListChanged += PonovoUcitana;
             if (tabela != null)
+            {
                 tabela.Columns.CollectionChanged -= Kolone;
+                tabela.TableClearing -= Praznjenje;
+            }
             tabela = izvor.DataSource as DataTable;
             if (tabela != null)
+            {
                 tabela.Columns.CollectionChanged += Kolone;
+                tabela.TableClearing += Praznjenje;
+            }
+        }
+
+        private void Praznjenje(object sender, DataTableClearEventArgs e)
+        {
+            if (IsCurrentCellInEditMode)
+                CancelEdit();
         }
 
         private void Kolone(object sender, CollectionChangeEventArgs e)

@@ -504,6 +504,7 @@ namespace RMPCSharpMySql.Veleprodaja
             if (dataGridView2.CurrentRow != null)
                 if (dataGridView2.CurrentRow.IsNewRow)
                     dataGridView2.CancelEdit();
+            dataGridView2.EndEdit();
             PovezivanjeStavkiIO.EndEdit();
             PovezivanjeIO.EndEdit();
             

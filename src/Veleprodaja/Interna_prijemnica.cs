@@ -263,6 +263,7 @@ namespace RMPCSharpMySql.Veleprodaja
             }
             // The line binding is ended before the header binding, so pending grid edits are
             // pushed into the DataTables before GetChanges and Update read them.
+            dataGridView2.EndEdit();
             PovezivanjeStavkiIP.EndEdit();
             PovezivanjeIP.EndEdit();
             if (conn.State == ConnectionState.Closed)

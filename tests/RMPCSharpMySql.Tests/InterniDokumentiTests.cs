@@ -95,19 +95,21 @@ namespace RMPCSharpMySql.Tests
         {
             Klik(forma, novaStavka);
             Upisi(forma, kolonaSifre, sifra);
-            Upisi(forma, "Kolicina", kolicina);
+            Upisi(forma, "Kolicina", kolicina, false);
         }
 
         /// <summary>
-        /// Types the value into the last line's cell, as a user does.
+        /// Types the value into the last line's cell, as a user does, and leaves the cell (when
+        /// zavrsi; else a button is clicked next, with the typed value still in the cell).
         /// </summary>
-        private static void Upisi(object forma, string kolona, object vrednost)
+        private static void Upisi(object forma, string kolona, object vrednost, bool zavrsi = true)
         {
             DataGridView stavke = Polje<DataGridView>(forma, "dataGridView2");
             stavke.CurrentCell = stavke.Rows[stavke.Rows.Count - 1].Cells[kolona];
             stavke.BeginEdit(true);
             stavke.EditingControl.Text = Convert.ToString(vrednost);
-            stavke.EndEdit();
+            if (zavrsi)
+                stavke.EndEdit();
         }
 
         private static Action<Form> Odgovor(DialogResult odgovor)
@@ -117,13 +119,17 @@ namespace RMPCSharpMySql.Tests
 
         /// <summary>
         /// An internal note of 3 IO test goods from Veleprodaja to Maloprodaja, saved and posted
-        /// (when rasknjizi); its id.
+        /// (when rasknjizi) with no message while the quantity is still being typed; its id.
         /// </summary>
         private static uint Otpremnica(Interna_otpremnica forma, bool rasknjizi)
         {
             Klik(forma, "toolStripButtonNova");
             Stavka(forma, "toolStripButtonNovaStaka", "idRoba", roba1, 3);
-            Klik(forma, rasknjizi ? "toolStripButtonZakljucaj" : "toolStripButtonSnimi");
+            using (Odgovori odgovori = new Odgovori())
+            {
+                Klik(forma, rasknjizi ? "toolStripButtonZakljucaj" : "toolStripButtonSnimi");
+                Assert.Empty(odgovori.Dijalozi);
+            }
             return Convert.ToUInt32(Tekuci(forma, "PovezivanjeIO")["idZaglavlje"]);
         }
 
@@ -288,7 +294,11 @@ namespace RMPCSharpMySql.Tests
                     Klik(forma, "toolStripButtonNova");
                     id = Convert.ToUInt32(Tekuci(forma, "PovezivanjeIP")["idZaglavlje"]);
                     Stavka(forma, "toolStripButtonNovaStavka", "idRoba", roba2, 2);
-                    Klik(forma, "toolStripButtonRasknjizi");
+                    using (Odgovori odgovori = new Odgovori())
+                    {
+                        Klik(forma, "toolStripButtonRasknjizi");
+                        Assert.Empty(odgovori.Dijalozi);
+                    }
                     Assert.Equal("C", Vrednost("SELECT Opis FROM zaglavlje WHERE Status = 1 AND idMagacin = 2 AND idMagacin2 = 1 AND idZaglavlje = " + id));
                     Assert.Equal(roba1, Convert.ToUInt32(Vrednost("SELECT idRoba2 FROM stavke WHERE idZaglavlje = " + id)));
                     Assert.Equal(300m, Convert.ToDecimal(Vrednost("SELECT ProdajnaVrednost FROM stavke WHERE idZaglavlje = " + id)));
