@@ -195,6 +195,16 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Predračuni", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Predracun()));
             DodajStavku("Promene", "Otpremnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new OtpremniceMaloprodaja()));
             DodajStavku("Promene", "Prijemnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Prijemnica()));
+            DodajStavku("Promene", "Sastavnica", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Sastavnica()));
+            DodajStavku("Promene", "Primljeni avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Avansi.Primljeni(false)));
+            DodajStavku("Promene", "Dati avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Avansi.Primljeni(true)));
+            foreach (System.Data.DataRow magacin in Veleprodaja.Dokumenti.DrugiMagacini(Program.SifraMagacina).Rows)
+            {
+                uint idMagacin = Convert.ToUInt32(magacin["idMagacin"]);
+                string naziv = magacin["Naziv"].ToString();
+                DodajStavku("Promene", "Interna otpremnica u " + naziv, ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Interna_otpremnica(idMagacin, naziv)));
+                DodajStavku("Promene", "Interna prijemnica iz " + naziv, Program.TipMagacina, null, () => Otvori(new Veleprodaja.Interna_prijemnica(idMagacin, naziv)));
+            }
         }
 
         /// <summary>
