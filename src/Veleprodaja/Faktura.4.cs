@@ -162,7 +162,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             Levo_podaci_korisnika_je_vlasnik = Funkcije.Namesti_levo_podaci_korisnika_da_li_je_vlasnik();
             Text = kalkulisani_naslov;
             dataGridView1.MultiSelect = povezivanjeSaAvansima;
-            contextMenuStrip2.Enabled = povezivanjeSaAvansnimRacunomToolStripMenuItem.Enabled = povezivanjeSaAvansima;
+            contextMenuStrip2.Enabled = povezivanjeSaAvansnimRacunomToolStripMenuItem.Enabled = povezivanjeSaAvansima || Moze_povezivanje_sa_avansima;
             if (Program.PDVObveznik == false)
                 dataGridView2.Columns["PDV"].Visible = false;
 
@@ -592,14 +592,14 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         }
 
         /// <summary>
-        /// In linking mode the invoices to link are chosen here: with positive amounts they can be
-        /// linked, and those already linked can be unlinked.
+        /// The chosen invoices with an amount left to pay can be linked with advances, and those
+        /// already linked can be unlinked.
         /// </summary>
         protected virtual void contextMenuStrip2_Opening(object sender, CancelEventArgs e)
         {
-            poveziSaAvansom.Enabled = pozvanIzAvansa && DaLiJeZaPovezivanje;
+            poveziSaAvansom.Enabled = DaLiJeZaPovezivanje;
             brisiPovezanostSaAvansom.Enabled = dataGridView1.SelectedCells.Count > 0 && KomplementarniIzabraniIDZaglavljeString.Length > 0;
-            e.Cancel = !povezivanjeSaAvansima;
+            e.Cancel = !contextMenuStrip2.Enabled;
         }
 
         private void povezivanjeSaAvansnimRacunomToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
@@ -611,19 +611,26 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         }
 
         /// <summary>
-        /// Opened from an advance, the chosen invoices go back to it (IzabraniDokumenti).
+        /// Opened from an advance, the chosen invoices go back to it (IzabraniDokumenti). Else the
+        /// customer's received advances are opened, to link the chosen ones with these invoices.
         /// </summary>
         private void poveziSaAvansom_Click(object sender, EventArgs e)
         {
-            if (!pozvanIzAvansa)
+            if (pozvanIzAvansa)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
                 return;
-            DialogResult = DialogResult.OK;
-            Close();
+            }
+            using (Avansi.Primljeni avansi = AvansiKupca(null))
+                if (avansi != null)
+                    avansi.ShowDialog(this);
+            OsvezavanjePrikaza();
         }
 
         /// <summary>
-        /// Opened from an advance, the caller removes the links of the chosen invoices; else they
-        /// are removed here after a confirmation.
+        /// Opened from an advance, the caller removes the links of the chosen invoices. Else the
+        /// advances linked with them are opened, and the links of those chosen there removed.
         /// </summary>
         private void brisiPovezanostSaAvansom_Click(object sender, EventArgs e)
         {
@@ -633,19 +640,24 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
                 Close();
                 return;
             }
-            if (MessageBox.Show("Da li želite izbrisati povezanost izabranih faktura sa avansima?", "Obaveštenje...", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-                return;
-            using (MySqlConnection veza = new MySqlConnection(Program.ConnectionString))
-            {
-                veza.Open();
-                foreach (uint id in IzabraniIDZaglavlje)
-                {
-                    MySqlCommand brisanje = new MySqlCommand("DELETE FROM vezaavansa WHERE idZaglavlje1 = ?id OR idZaglavlje2 = ?id; UPDATE stavkeavansa SET idZaglavlje2 = 0 WHERE idZaglavlje2 = ?id", veza);
-                    brisanje.Parameters.AddWithValue("?id", id);
-                    brisanje.ExecuteNonQuery();
-                }
-            }
+            using (Avansi.Primljeni avansi = AvansiKupca(KomplementarniIzabraniIDZaglavljeString))
+                if (avansi != null && avansi.ShowDialog(this) == DialogResult.OK)
+                    foreach (uint id in IzabraniIDZaglavlje)
+                        avansi.PovezaniAvansi("DELETE FROM vezaavansa WHERE idZaglavlje1 = ?idAvansa AND idZaglavlje2 = ?idKonacnog; UPDATE stavkeavansa SET idZaglavlje2 = 0 WHERE idZaglavlje = ?idAvansa AND idZaglavlje2 = ?idKonacnog", id);
             OsvezavanjePrikaza();
+        }
+
+        /// <summary>
+        /// The received advances of the current invoice's customer for linking with the chosen
+        /// invoices (with povezaniAvansi, the advances linked with them), once the invoice is
+        /// saved; null when it is not.
+        /// </summary>
+        private Avansi.Primljeni AvansiKupca(string povezaniAvansi)
+        {
+            if (!UslovOSnimanju() || PovezivanjeIzlaznihFaktura.Current == null)
+                return null;
+            DataRowView faktura = (DataRowView)PovezivanjeIzlaznihFaktura.Current;
+            return new Avansi.Primljeni(false, Program.BezbedanUInt32(faktura["idPoslovniPartner"]), Program.BezbedanDateTime(faktura["DatumDokumenta"]), IzabraniIDZaglavlje, povezaniAvansi);
         }
 
         private void poveziSaAvansomToolStripMenuItem_Click(object sender, EventArgs e)

@@ -518,12 +518,13 @@ SELECT idZaglavlje
             UPitanjuSuDatiAvansi = datiAvansi;
             OZNAKA_U_ZAGLAVLJU = datiAvansi ? "b" : "a";
             PrviDeoNatpisaProzora = datiAvansi ? "Dati avansi" : "Primljeni avansi";
-            poveziSaAvansom.Visible = brisiPovezanostSaAvansom.Visible = false;
+            poveziSaAvansom.Visible = false;
             // After the load the first advance is shown (the load attaches the position's handler
             // last). Mono's bound text boxes mark a document changed when they are only left,
             // and its grid keeps a typed value in the cell.
             Load += (s, e) =>
             {
+                PodesiOmogucenostPovezivanjaSaAvansima();
                 PovezivanjeAvansa_PositionChanged(null, null);
                 Dizajn.BezLaznihIzmena(TabelaAvansa, TabelaStavkiAvansa);
             };
@@ -638,7 +639,10 @@ SELECT idZaglavlje
             PovezaniAvansi("DELETE FROM vezaavansa WHERE idZaglavlje1 = ?idAvansa; UPDATE stavkeavansa SET idZaglavlje2 = 0 WHERE idZaglavlje = ?idAvansa", 0);
         }
 
-        private void PovezaniAvansi(string upit, uint idKonacnog)
+        /// <summary>
+        /// Runs upit for each chosen advance (?idAvansa) and the final invoice ?idKonacnog.
+        /// </summary>
+        internal void PovezaniAvansi(string upit, uint idKonacnog)
         {
             using (MySqlConnection veza = new MySqlConnection(Program.ConnectionString))
             {
