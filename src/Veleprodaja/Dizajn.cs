@@ -468,7 +468,13 @@ WHERE r.Magacin = @magacin AND {1} LIMIT 1", procenat, Program.TipSifriranja == 
             broj.DataBindings.Add("Text", dokumenti, "BrojKalkulacijeFakture");
             string[] kolone = { "DatumDokumenta", "DatumPrometaDobara", "DatumValute", "OsnovZaFakturisanje", "NapomenaPDV", "NapomenaGore", "NapomenaDole" };
             for (int i = 0; i < datumi.Length; i++)
-                datumi[i].DataBindings.Add("Value", dokumenti, kolone[i], true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
+            {
+                Binding datum = new Binding("Value", dokumenti, kolone[i], true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
+                // The shown today of an empty date goes back as empty (Mono's binding would
+                // write it into the document, as a change).
+                datum.Parse += (s, e) => { if (e.Value.Equals(datum.NullValue)) e.Value = DBNull.Value; };
+                datumi[i].DataBindings.Add(datum);
+            }
             for (int i = 0; i < napomene.Length; i++)
                 napomene[i].DataBindings.Add("Text", dokumenti, kolone[i + 3]);
         }

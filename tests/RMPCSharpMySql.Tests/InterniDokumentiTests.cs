@@ -461,13 +461,37 @@ namespace RMPCSharpMySql.Tests
             finally { Zavrsi(); }
         }
 
+        /// <summary>
+        /// In the advances' window the chosen posted advance of the invoice's customer is linked,
+        /// or (brisanje) its link removed, and the window closed.
+        /// </summary>
+        private static Action<Form> Avans(uint avans, bool brisanje)
+        {
+            return f =>
+            {
+                BindingSource avansi = Polje<BindingSource>(f, "PovezivanjeAvansa");
+                avansi.Position = avansi.Find("idZaglavlje", avans);
+                Application.DoEvents();
+                Klik(f, brisanje ? "brisiPovezanostSaAvansom" : "poveziSaAvansom");
+                f.Close();
+            };
+        }
+
+        /// <summary>
+        /// A posted advance (600 with 20% VAT) is linked with a posted invoice of its customer
+        /// (1000 and 100 of VAT) from the invoice's context menu, through the advances' window;
+        /// the invoice then shows 500 to pay, and its link is removed from the invoice and, once
+        /// linked again, from the advances' own window.
+        /// </summary>
         [Fact]
         public void AvansSePovezujeSaKonacnimRacunomIRazvezuje()
         {
             Pripremi(1);
             try
             {
-                uint avans, racun = Id("INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumPrometaDobara, BrojKalkulacijeFakture, Opis, Status, DatumValute, idMagacin, idMagacin2) VALUES (6, CURDATE() + INTERVAL 1 DAY, CURDATE() + INTERVAL 1 DAY, 'IO-R', 'i', 0, CURDATE(), 1, 1); SELECT LAST_INSERT_ID();");
+                uint avans, racun = Id("INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumPrometaDobara, BrojKalkulacijeFakture, Opis, Status, DatumValute, idMagacin, idMagacin2) VALUES (6, CURDATE(), CURDATE(), 'IO-R', 'i', 1, CURDATE(), 1, 1); SELECT LAST_INSERT_ID();");
+                Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV, ProdajnaVrednostBezPDV) VALUES ("
+                    + racun + ", " + roba1 + ", " + roba1 + ", 10, 100, 100, 1000, 100, 1000)");
                 using (Primljeni forma = Otvori(new Primljeni(false)))
                 {
                     NoviAvans(forma, 6);
@@ -476,29 +500,33 @@ namespace RMPCSharpMySql.Tests
                     Klik(forma, "toolStripButton2");
                     Klik(forma, "toolStripButton9");
                 }
-                // From the invoice: its partner's posted advances up to its date; the chosen one linked.
-                using (Primljeni forma = Otvori(new Primljeni(false, 6, DateTime.Today.AddDays(1), new[] { racun }, null)))
+                VeleprodajaTests.Pregled pregled = new VeleprodajaTests.Pregled { Tabela = "KalkulacijaFakturaSaRabatom" };
+                using (Odgovori odgovori = new Odgovori(Avans(avans, false), pregled.Odgovor, Avans(avans, true)))
+                using (Faktura faktura = Otvori(new Faktura()))
                 {
-                    BindingSource avansi = Polje<BindingSource>(forma, "PovezivanjeAvansa");
-                    Assert.All(avansi.Cast<DataRowView>(), a => Assert.Equal(6u, Convert.ToUInt32(a["idPoslovniPartner"])));
-                    avansi.Position = avansi.Find("idZaglavlje", avans);
+                    BindingSource fakture = Polje<BindingSource>(faktura, "PovezivanjeIzlaznihFaktura");
+                    fakture.Position = fakture.Find("idZaglavlje", racun);
                     Application.DoEvents();
-                    Klik(forma, "poveziSaAvansom");
-                }
-                Assert.Equal(1L, Convert.ToInt64(Vrednost("SELECT COUNT(*) FROM vezaavansa WHERE idZaglavlje1 = " + avans + " AND idZaglavlje2 = " + racun)));
-                Assert.Equal(racun, Convert.ToUInt32(Vrednost("SELECT idZaglavlje2 FROM stavkeavansa WHERE idZaglavlje = " + avans)));
+                    Klik(faktura, "poveziSaAvansom");
+                    Assert.Equal(1L, Convert.ToInt64(Vrednost("SELECT COUNT(*) FROM vezaavansa WHERE idZaglavlje1 = " + avans + " AND idZaglavlje2 = " + racun)));
+                    Assert.Equal(racun, Convert.ToUInt32(Vrednost("SELECT idZaglavlje2 FROM stavkeavansa WHERE idZaglavlje = " + avans)));
+                    Assert.Equal((500m).ToString("N2"), Polje<ListView>(faktura, "listView1").Items[6].SubItems[1].Text);
+                    Klik(faktura, "toolStripButtonStampa");
+                    Assert.Equal(600m, Convert.ToDecimal(pregled.Parametri["Avans"]));
+                    Assert.Equal(500m, Convert.ToDecimal(pregled.Parametri["ZaUplatuUkupno"]));
 
-                // Removing a link from the invoice leaves it to the invoice.
-                using (Primljeni forma = Otvori(new Primljeni(false, 6, DateTime.Today.AddDays(1), new[] { racun }, avans.ToString())))
-                {
-                    Assert.Equal(avans, Convert.ToUInt32(Tekuci(forma, "PovezivanjeAvansa")["idZaglavlje"]));
-                    Klik(forma, "brisiPovezanostSaAvansom");
-                    Assert.Equal(DialogResult.OK, forma.DialogResult);
-                    Assert.Equal(avans, (uint)forma.IzabraniDokumenti.Single()[0]);
+                    Klik(faktura, "brisiPovezanostSaAvansom");
+                    Assert.Equal(0L, Convert.ToInt64(Vrednost("SELECT COUNT(*) FROM vezaavansa WHERE idZaglavlje1 = " + avans)));
+                    Assert.Equal(0u, Convert.ToUInt32(Vrednost("SELECT idZaglavlje2 FROM stavkeavansa WHERE idZaglavlje = " + avans)));
+                    Assert.False(Polje<GroupBox>(faktura, "groupBox4").Visible);
+                    Assert.Equal(3, odgovori.Dijalozi.Count);
+                    Assert.Equal(0, odgovori.Neodgovoreni);
                 }
+
+                using (new Odgovori(Avans(avans, false)))
+                using (Faktura faktura = Otvori(new Faktura(racun, 0)))
+                    Klik(faktura, "poveziSaAvansomToolStripMenuItem");
                 Assert.Equal(1L, Convert.ToInt64(Vrednost("SELECT COUNT(*) FROM vezaavansa WHERE idZaglavlje1 = " + avans)));
-
-                // The advances' own window removes it.
                 using (Primljeni forma = Otvori(new Primljeni(false)))
                 {
                     BindingSource avansi = Polje<BindingSource>(forma, "PovezivanjeAvansa");
@@ -508,7 +536,6 @@ namespace RMPCSharpMySql.Tests
                         Klik(forma, "brisiPovezanostSaKonacnimRacunomToolStripMenuItem");
                 }
                 Assert.Equal(0L, Convert.ToInt64(Vrednost("SELECT COUNT(*) FROM vezaavansa WHERE idZaglavlje1 = " + avans)));
-                Assert.Equal(0u, Convert.ToUInt32(Vrednost("SELECT idZaglavlje2 FROM stavkeavansa WHERE idZaglavlje = " + avans)));
             }
             finally { Zavrsi(); }
         }

@@ -452,6 +452,35 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
+        /// An invoice without a supply date shows today's, and is left as it was: closing asks
+        /// nothing.
+        /// </summary>
+        [Fact]
+        public void FakturaBezDatumaPrometaSePrikazujeBezIzmene()
+        {
+            Sesija();
+            uint id = Convert.ToUInt32(Baza.Skalar("USE `" + Baza.DemoBaza + "`; INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, BrojKalkulacijeFakture, Opis, Status, DatumValute, idMagacin, idMagacin2, OsnovZaFakturisanje, NapomenaPDV, NapomenaGore, NapomenaDole) VALUES (5, CURDATE(), 'BD', 'i', 0, CURDATE(), 1, 1, '', '', '', ''); SELECT LAST_INSERT_ID();"));
+            try
+            {
+                using (Odgovori odgovori = new Odgovori())
+                {
+                    using (Faktura faktura = Otvori(new Faktura(id, 0)))
+                    {
+                        Assert.Equal(DateTime.Today, Polje<DateTimePicker>(faktura, "dateTimePrometa").Value.Date);
+                        faktura.Close();
+                    }
+                    Assert.Empty(odgovori.Dijalozi);
+                }
+                Assert.Equal(DBNull.Value, Zaglavlje("DatumPrometaDobara", id));
+            }
+            finally
+            {
+                Baza.Izvrsi("DELETE FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id);
+                Zavrsi();
+            }
+        }
+
+        /// <summary>
         /// Opened from a received advance of customer 5 (1200 with VAT, 1000 without, tied to the
         /// demo invoice 1), the invoice screen offers the customer's posted invoices, shows the
         /// advance against the invoice, and hands the chosen one back.
