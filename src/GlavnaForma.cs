@@ -170,6 +170,14 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Kalkulacije", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Kalkulacija()));
             DodajStavku("Promene", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Faktura()));
             DodajStavku("Promene", "Otpremnice", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Otpremnica()));
+            DodajStavku("Promene", "Povraćaj od kupaca", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Povracaj_od_kupaca()));
+            DodajStavku("Promene", "Višak", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Visak()));
+            DodajStavku("Promene", "Rastur, kalo, lom", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.RasturKaloLom()));
+            DodajStavku("Izveštaji", "KEPU", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.KEPU.KEPU()));
+            DodajStavku("Promene", "Povraćaj od kupaca", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Povracaj_od_kupaca()));
+            DodajStavku("Promene", "Višak", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new VisakMaloprodaja()));
+            DodajStavku("Promene", "Rastur, kalo, lom", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new RasturKaloLomMaloprodaja()));
+            DodajStavku("Izveštaji", "KEPU", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.KEPU()));
         }
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace RMPCSharpMySql
                     // With the default coding scheme the code is matched against idRoba. With any
                     // other scheme it is matched against StaraSifra, and the row's idRoba is set
                     // from the result.
-                    if (Program.TipSifriranja==default(ISifriranje))
+                    if (Program.TipSifriranja==0)
                     {
                         // ProcenatUZavisnostiPDVObveznistva is put straight into the SQL text as
                         // the rate expression; only the warehouse and the code go in as

@@ -48,6 +48,10 @@ VALUES (1,1,2,'1234567898901','Demo roba','0.000','50.00',0,1,0.00,'X1',1,4,''),
                           (2,2,1,NULL,'Druga demo roba','-4.000','10.00',0,1,0.00,'X2',1,4,''),
                           (3,3,3,'46546545','Demo usluga','6.000','1000.00',1,1,0.00,'X3',1,4,'');
 
+INSERT INTO `roba` (idRoba, idPDV, idJedinicaMere, SifraRobe, NazivRobe, KolicinaNaZalihi, ProdajnaCena, Usluga, Magacin, MaloprodajnaCena, StaraSifra, idTipRobe, idPoslovniPartner, KataloskiBroj)
+VALUES (4,3,1,'','Maloprodajna roba','0.000','0.00',0,2,120.00,'M1',1,4,''),
+                          (5,2,2,'','Druga maloprodajna roba','0.000','0.00',0,2,55.00,'M2',1,4,'');
+
 INSERT INTO `tekuciracun` (idTekuciRacun, idPoslovniPartner, BrojTekucegRacuna, AktivniTekuciRacun)
 VALUES (1,3,'454-45646-4656',1),(2,4,'123-45678-9012',1);
 

@@ -1,4 +1,4 @@
-using RMPCSharpMySql.Maloplodaja;
+//PRIVREMENO using RMPCSharpMySql.Maloplodaja;
 using RMPCSharpMySql.Maloprodaja;
 using RMPCSharpMySql.Veleprodaja;
 using RMPCSharpMySql.Veleprodaja.KEPU;
@@ -76,7 +76,7 @@ namespace RMPCSharpMySql.Maloprodaja
                     return;
 
                 case "7PD":
-                    new Povracaj_dobavljacu(idZaglavlja, idKomitenta).ShowDialog();
+                    //PRIVREMENO new Povracaj_dobavljacu(idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 case "9LO":
@@ -122,7 +122,7 @@ namespace RMPCSharpMySql.Maloprodaja
                         idMagacin = (uint)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["idMagacin2"];
                         nazivMagacina = (string)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["Naziv"];
                     }
-                    new RMPCSharpMySql.Maloplodaja.Interna_otpremnica(idMagacin, nazivMagacina, idZaglavlja, idKomitenta).ShowDialog();
+                    //PRIVREMENO new RMPCSharpMySql.Maloplodaja.Interna_otpremnica(idMagacin, nazivMagacina, idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 default:

@@ -83,10 +83,10 @@ namespace RMPCSharpMySql.Maloprodaja
 
         protected override void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // Runs only for a user edit of the idRoba column on a dirty current row; values
-            // written programmatically into other cells of the row also raise this event and must
-            // not start another lookup.
-            if (dataGridView2.CurrentRow != null && dataGridView2.Columns["idRoba"] != null && dataGridView2.IsCurrentRowDirty && e.ColumnIndex == dataGridView2.Columns["idRoba"].Index)
+            // Runs only for an edit of the idRoba column; values written programmatically into
+            // other cells of the row also raise this event and must not start another lookup.
+            // (Mono's grid never reports a bound row dirty, so that is not asked.)
+            if (dataGridView2.CurrentRow != null && dataGridView2.Columns["idRoba"] != null && e.ColumnIndex == dataGridView2.Columns["idRoba"].Index)
             {
                 try
                 {

@@ -170,6 +170,30 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
         #endregion
 
+        #region Maloprodaja
+
+        /// <summary>
+        /// A retail line's values (its price with VAT) after its column kolona was edited: the
+        /// value as typed, or the value without VAT as typed with its VAT added, else the
+        /// quantity at the price; the VAT is its rate's share of the value.
+        /// </summary>
+        public static void RacunajProdajneIznoseMP(System.Windows.Forms.DataGridView grid, int red, string kolona)
+        {
+            System.Data.DataRowView stavka = grid.Rows[red].DataBoundItem as System.Data.DataRowView;
+            if (stavka == null)
+                return;
+            decimal procenat = RMPCSharpMySql.Program.BezbedanDecimal(stavka["Procenat"]);
+            decimal bezPDV = RMPCSharpMySql.Program.BezbedanDecimal(stavka["ProdajnaVrednostBezPDV"]);
+            decimal vrednost = kolona == "ProdajnaVrednostBezPDV" ? Math.Round(bezPDV * (100 + procenat) / 100, 2)
+                : kolona == "ProdajnaVrednost" ? RMPCSharpMySql.Program.BezbedanDecimal(stavka["ProdajnaVrednost"])
+                : Math.Round(RMPCSharpMySql.Program.BezbedanDecimal(stavka["Kolicina"]) * RMPCSharpMySql.Program.BezbedanDecimal(stavka["ProdajnaCena"]), 2);
+            decimal pdv = kolona == "ProdajnaVrednostBezPDV" ? vrednost - bezPDV : Math.Round(vrednost * procenat / (100 + procenat), 2);
+            stavka["ProdajnaVrednost"] = vrednost;
+            stavka["IznosPDV"] = pdv;
+            stavka["ProdajnaVrednostBezPDV"] = vrednost - pdv;
+        }
+        #endregion
+
         #region Licenciranje
 
         /// <summary>
