@@ -68,7 +68,7 @@ namespace RMPCSharpMySql
                     // Zero or empty quantity is skipped so a price is never divided by zero.
                     if (dataGridView2.Rows[e.RowIndex].Cells["ProdajnaVrednostBezPDV"].Value != null && dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value != null && ((decimal)dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value) != 0.000m)
                     {
-                        ((DataRowView)PovezivanjeStavkiRKL.Current)["ProdajnaCena"] = Math.Round(((decimal)dataGridView2.Rows[e.RowIndex].Cells["ProdajnaVrednostBezPDV"].Value / ((decimal)dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value * (1.0m - ((int)((DataRowView)PovezivanjeStavkiRKL.Current)["Procenat"]) / 100.0m))), 2);
+                        ((DataRowView)PovezivanjeStavkiRKL.Current)["ProdajnaCena"] = Math.Round(((decimal)dataGridView2.Rows[e.RowIndex].Cells["ProdajnaVrednostBezPDV"].Value * (1.0m + ((int)((DataRowView)PovezivanjeStavkiRKL.Current)["Procenat"]) / 100.0m) / (decimal)dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value), 2);
                     }
                 }
                 catch (Exception ex)
@@ -107,13 +107,6 @@ namespace RMPCSharpMySql
             this.dataGridView2.CommitEdit(DataGridViewDataErrorContexts.Commit);
             this.PovezivanjeStavkiRKL.EndEdit();
             IzracunajSume();
-            Decimal Suma = 0.00m;
-            // Compute returns DBNull when there are no rows, so the catch falls back to zero for
-            // an empty document.
-            try { Suma = Convert.ToDecimal(TabelaStavkiRKL.Compute("SUM(ProdajnaVrednost)", "")); }
-            catch { Suma = 0.00m; }
-            ((DataRowView)this.PovezivanjeRKL.Current)["Iznos"] = Suma;
-            this.PovezivanjeRKL.EndEdit();
 
             // Row values are not recomputed until ProcenatPDV is set, which happens once a goods
             // code has been looked up.
@@ -128,6 +121,14 @@ namespace RMPCSharpMySql
                     NorrevexUtil.Program.RacunajProdajneIznoseMP(this.dataGridView2, e.RowIndex, this.dataGridView2.CurrentCell.OwningColumn.Name);
             }
 
+            // The document's amount is taken once RacunajProdajneIznoseMP has set the row values.
+            Decimal Suma = 0.00m;
+            // Compute returns DBNull when there are no rows, so the catch falls back to zero for
+            // an empty document.
+            try { Suma = Convert.ToDecimal(TabelaStavkiRKL.Compute("SUM(ProdajnaVrednost)", "")); }
+            catch { Suma = 0.00m; }
+            ((DataRowView)this.PovezivanjeRKL.Current)["Iznos"] = Suma;
+            this.PovezivanjeRKL.EndEdit();
             // Totals are computed again because RacunajProdajneIznoseMP may have changed the row
             // values.
             IzracunajSume();

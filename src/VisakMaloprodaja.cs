@@ -210,7 +210,7 @@ namespace RMPCSharpMySql
                         // quantity.
                         if (dataGridView2.Rows[e.RowIndex].Cells["ProdajnaVrednostBezPDV"].Value != null && dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value != null && (decimal)dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value != 0.000M)
                         {
-                            ((DataRowView)PovezivanjeStavkiViska.Current)["ProdajnaCena"] = Math.Round((decimal)dataGridView2.Rows[e.RowIndex].Cells["ProdajnaVrednostBezPDV"].Value / ((decimal)dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value * (1.0M - (int)((DataRowView)PovezivanjeStavkiViska.Current)["Procenat"] / 100.0M)), 2);
+                            ((DataRowView)PovezivanjeStavkiViska.Current)["ProdajnaCena"] = Math.Round((decimal)dataGridView2.Rows[e.RowIndex].Cells["ProdajnaVrednostBezPDV"].Value * (1.0M + (int)((DataRowView)PovezivanjeStavkiViska.Current)["Procenat"] / 100.0M) / (decimal)dataGridView2.Rows[e.RowIndex].Cells["Kolicina"].Value, 2);
                         }
                     }
                     catch (Exception ex) { ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma); }
@@ -233,7 +233,7 @@ namespace RMPCSharpMySql
                     catch (Exception ex) { ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma); }
                     finally
                     {
-                        dataGridView2.Columns["ProdajnaVrednost"].DataPropertyName = "Prodajna Vrednost";
+                        dataGridView2.Columns["ProdajnaVrednost"].DataPropertyName = "ProdajnaVrednost";
                     }
                 }
 
@@ -244,19 +244,6 @@ namespace RMPCSharpMySql
 
             PovezivanjeStavkiViska.EndEdit();
             IzracunajSume();
-            decimal IznosVaz = 0.00M;
-            try
-            {
-                // Compute returns DBNull when there are no rows or all values are null. Convert
-                // then throws, and the catch turns that into a zero total.
-                IznosVaz = Convert.ToDecimal(TabelaStavkiViska.Compute("SUM(ProdajnaVrednostBezPDV)", ""));
-            }
-            catch
-            {
-                IznosVaz = 0.00M;
-            }
-            ((DataRowView)PovezivanjeViska.Current)["Iznos"] = IznosVaz;
-            PovezivanjeViska.EndEdit();
 
             if (dataGridView2.CurrentCell != null)
                 if (dataGridView2.Columns["ProdajnaVrednostBezPDV"] != null && dataGridView2.CurrentCell.OwningColumn.Name == "ProdajnaVrednostBezPDV"
@@ -271,6 +258,20 @@ namespace RMPCSharpMySql
                     NorrevexUtil.Program.RacunajProdajneIznoseMP(dataGridView2, e.RowIndex, dataGridView2.CurrentCell.OwningColumn.Name);
                 }
 
+            // The document's amount is taken once RacunajProdajneIznoseMP has set the row values.
+            decimal IznosVaz = 0.00M;
+            try
+            {
+                // Compute returns DBNull when there are no rows or all values are null. Convert
+                // then throws, and the catch turns that into a zero total.
+                IznosVaz = Convert.ToDecimal(TabelaStavkiViska.Compute("SUM(ProdajnaVrednostBezPDV)", ""));
+            }
+            catch
+            {
+                IznosVaz = 0.00M;
+            }
+            ((DataRowView)PovezivanjeViska.Current)["Iznos"] = IznosVaz;
+            PovezivanjeViska.EndEdit();
             // Sums are computed a second time so the totals reflect the amounts recalculated just
             // above. The first pass ran before that recalculation.
             IzracunajSume();

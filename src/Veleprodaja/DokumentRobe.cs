@@ -252,14 +252,14 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
                 partnerComboBox.DataBindings.Add("SelectedValue", PovezivanjeZaglavlja, "idPoslovniPartner", true, DataSourceUpdateMode.OnPropertyChanged);
             }
             Dizajn.BezLaznihIzmena(TabelaZaglavlja, TabelaStavki);
-            PovezivanjeZaglavlja.CurrentChanged += (s, a) => IzracunajSume();
+            PovezivanjeZaglavlja.CurrentChanged += (s, a) => Prikazi();
             Text = naslov + " - " + Program.ImeMagacina;
 
             if (TrebaPronaciOdredjenuKalkulaciju)
                 PronadjiOdredjenuKalkulaciju(IDKalkulacije, IDRobe);
             else
                 PovezivanjeZaglavlja.MoveLast();
-            IzracunajSume();
+            Prikazi();
         }
 
         private void PronadjiOdredjenuKalkulaciju(uint idZaglavlja, uint idRobe)
@@ -285,19 +285,22 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
         }
 
         /// <summary>
-        /// The current document's totals in the status bar, and its lock.
+        /// The current document's totals in the status bar.
         /// </summary>
         protected virtual void IzracunajSume()
         {
-            if (Zaglavlje == null)
-            {
-                SumaUStatusBar = string.Empty;
-                PodesiUnos(false);
-                return;
-            }
             decimal bezPDV = Suma("ProdajnaVrednostBezPDV"), pdv = Suma(kolonaPDV);
-            SumaUStatusBar = string.Format("Vrednost bez PDV-a: {0:###,###,##0.00}   PDV: {1:###,###,##0.00}   Ukupno: {2:###,###,##0.00}", bezPDV, pdv, bezPDV + pdv);
-            PodesiUnos(!Program.BezbedanBool(Zaglavlje["Status"]));
+            SumaUStatusBar = Zaglavlje == null ? string.Empty
+                : string.Format("Vrednost bez PDV-a: {0:###,###,##0.00}   PDV: {1:###,###,##0.00}   Ukupno: {2:###,###,##0.00}", bezPDV, pdv, bezPDV + pdv);
+        }
+
+        /// <summary>
+        /// The current document's totals and its lock.
+        /// </summary>
+        private void Prikazi()
+        {
+            IzracunajSume();
+            PodesiUnos(Zaglavlje != null && !Program.BezbedanBool(Zaglavlje["Status"]));
         }
 
         private void PodesiUnos(bool dozvoljen)
@@ -364,7 +367,7 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
             red["idMagacin"] = Program.SifraMagacina;
             TabelaZaglavlja.Rows.Add(red);
             PovezivanjeZaglavlja.Position = PovezivanjeZaglavlja.Find("idZaglavlje", 0u);
-            IzracunajSume();
+            Prikazi();
             (saPartnerom ? partnerComboBox : (Control)brojTextBox).Select();
         }
 
@@ -453,8 +456,10 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
             AdapterStavki.Fill(TabelaStavki);
             if (id != null)
                 PovezivanjeZaglavlja.Position = PovezivanjeZaglavlja.Find("idZaglavlje", id);
-            PovezivanjeZaglavlja.CurrencyManager.Refresh();
-            IzracunajSume();
+            // Mono's grid loses its columns' binding while the lines are read again.
+            dataGridView2.DataSource = null;
+            dataGridView2.DataSource = PovezivanjeStavki;
+            Prikazi();
         }
 
         /// <summary>
@@ -495,7 +500,7 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
             PovezivanjeZaglavlja.EndEdit();
             if (!Snimi())
                 TabelaZaglavlja.RejectChanges();
-            IzracunajSume();
+            Prikazi();
         }
 
         private void DokumentRobe_FormClosing(object sender, FormClosingEventArgs e)

@@ -125,5 +125,66 @@ namespace RMPCSharpMySql.Tests
                 Assert.Empty(odgovori.Dijalozi);
             }
         }
+
+        [Fact]
+        public void RasturKaloLomRacunaCenuIzVrednostiISeSnima()
+        {
+            uint id;
+            using (Odgovori odgovori = new Odgovori())
+            {
+                using (RasturKaloLomMaloprodaja rkl = Otvori(new RasturKaloLomMaloprodaja()))
+                {
+                    Klik(rkl, "toolStripButtonNovi");
+                    DataGridView stavke = Polje<DataGridView>(rkl, "dataGridView2");
+                    int red = Stavka(rkl, "idRoba", "4", "Kolicina", 2);
+                    Assert.Equal(new[] { 240m, 40m, 200m }, new[] { "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
+                    // 100 without VAT at 20% is 120 with it, 60 a piece.
+                    Unesi(stavke, red, "ProdajnaVrednostBezPDV", 100);
+                    Assert.Equal(new[] { 60m, 120m, 20m, 100m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
+                    red = Stavka(rkl, "idRoba", "5", "Kolicina", 3, "ProdajnaVrednost", 250);
+                    Assert.Equal(new[] { 83.33m, 250m, 22.73m, 227.27m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
+                    Assert.Equal("Ukupna vrednost: 370.00", Polje<StatusStrip>(rkl, "statusStrip1").Items[0].Text);
+                    Klik(rkl, "toolStripButtonSnimi");
+                    id = Poslednji("l");
+                }
+                Assert.Equal("4:2.000:60.00:120.00:20.00:100.00,5:3.000:83.33:250.00:22.73:227.27", Stavke(id));
+                Assert.Equal(370m, Convert.ToDecimal(Baza.Skalar("SELECT Iznos FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id)));
+                using (RasturKaloLomMaloprodaja rkl = Otvori(new RasturKaloLomMaloprodaja(id, 5)))
+                {
+                    DataGridView stavke = Polje<DataGridView>(rkl, "dataGridView2");
+                    Assert.Equal(new[] { "Maloprodajna roba", "Druga maloprodajna roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
+                    Assert.Equal(1, stavke.CurrentRow.Index);
+                }
+                Assert.Empty(odgovori.Dijalozi);
+            }
+        }
+
+        [Fact]
+        public void VisakSaDveStavkeSeSnimaIZakljucavaUZalihe()
+        {
+            uint id;
+            using (Odgovori odgovori = new Odgovori())
+            {
+                using (VisakMaloprodaja visak = Otvori(new VisakMaloprodaja()))
+                {
+                    Klik(visak, "toolStripButtonNovi");
+                    DataGridView stavke = Polje<DataGridView>(visak, "dataGridView2");
+                    int red = Stavka(visak, "idRoba", "4", "Kolicina", 2);
+                    Assert.Equal(new[] { 120m, 240m, 40m, 200m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
+                    red = Stavka(visak, "idRoba", "5", "Kolicina", 4, "ProdajnaVrednost", 231);
+                    Assert.Equal(new[] { 57.75m, 231m, 21m, 210m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
+                    Klik(visak, "toolStripButtonSnimi");
+                    id = Poslednji("S");
+                    Assert.Equal("4:2.000:120.00:240.00:40.00:200.00,5:4.000:57.75:231.00:21.00:210.00", Stavke(id));
+                    Assert.Equal(231m, Celija(stavke, red, "ProdajnaVrednost"));
+                    Assert.Equal(410m, Convert.ToDecimal(Baza.Skalar("SELECT Iznos FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id)));
+                    decimal zaliha = Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = 5"));
+                    Klik(visak, "toolStripButtonZakljucaj");
+                    Assert.Equal(zaliha + 4, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = 5")));
+                    Assert.True(stavke.Columns["Kolicina"].ReadOnly);
+                }
+                Assert.Empty(odgovori.Dijalozi);
+            }
+        }
     }
 }
