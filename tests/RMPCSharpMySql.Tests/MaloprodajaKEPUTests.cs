@@ -186,5 +186,169 @@ namespace RMPCSharpMySql.Tests
                 Assert.Empty(odgovori.Dijalozi);
             }
         }
+
+        /// <summary>
+        /// A document of kind opis in the retail warehouse with goods 4 (2 at 120) and 5 (1 at 55).
+        /// </summary>
+        private static uint Dokument(string opis)
+        {
+            Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; INSERT INTO zaglavlje (idPoslovniPartner, BrojKalkulacijeFakture, Opis, DatumDokumenta, DatumValute, idMagacin, idMagacin2) VALUES (5, 'T', '"
+                + opis + "', CURDATE(), CURDATE(), 2, 2); INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, ProdajnaCena) VALUES (LAST_INSERT_ID(), 4, 4, 2, 120), (LAST_INSERT_ID(), 5, 5, 1, 55)");
+            return Poslednji(opis);
+        }
+
+        [Fact]
+        public void KEPUPrikazujeDokumenteIOtvaraIhDvoklikom()
+        {
+            Baza.Pripremi();
+            uint povracaj = Dokument("k"), rkl = Dokument("l"), visak = Dokument("S");
+            List<string> otvoreni = new List<string>();
+            Action<Form> zatvori = f =>
+            {
+                otvoreni.Add(f.GetType().Name + " " + ((DataRowView)Polje<BindingSource>(f, "PovezivanjeZaglavlja").Current)["idZaglavlje"]);
+                f.Close();
+            };
+            using (Odgovori odgovori = new Odgovori(zatvori, zatvori, zatvori))
+            using (Maloprodaja.KEPU kepu = Otvori(new Maloprodaja.KEPU()))
+            {
+                DataGridView knjiga = Polje<DataGridView>(kepu, "dataGridView1");
+                Assert.False(Polje<NorrevexUtil.CheckBoxToolStripItem>(kepu, "checkBoxToolStripItemSaPDVom").Visible);
+                Assert.False(knjiga.Columns["Usaglasen"].Visible);
+                foreach (uint id in new[] { povracaj, rkl, visak })
+                {
+                    DataGridViewRow red = knjiga.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToUInt32(((DataRowView)r.DataBoundItem)["idZaglavlje"]) == id);
+                    string tip = Convert.ToString(((DataRowView)red.DataBoundItem)["Tip"]);
+                    // Sale values with VAT: 2 x 120 + 55.
+                    Assert.Equal(295m, Convert.ToDecimal(red.Cells[tip == "9LO" ? "Razduzenje" : "Zaduzenje"].Value));
+                    Assert.Equal(0m, Convert.ToDecimal(red.Cells[tip == "9LO" ? "Zaduzenje" : "Razduzenje"].Value));
+                    knjiga.CurrentCell = red.Cells["OpisKnjizenja"];
+                    typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(knjiga, new object[] { new DataGridViewCellMouseEventArgs(red.Cells["OpisKnjizenja"].ColumnIndex, red.Index, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)) });
+                    Application.DoEvents();
+                }
+                Assert.Equal(new[] { "Povracaj_od_kupaca " + povracaj, "RasturKaloLomMaloprodaja " + rkl, "VisakMaloprodaja " + visak }, otvoreni);
+                Assert.Equal(0, odgovori.Neodgovoreni);
+            }
+        }
+
+        [Fact]
+        public void NepoznataSifraSeOznacavaIDokumentSeNeSnima()
+        {
+            using (Odgovori odgovori = new Odgovori(f => f.DialogResult = DialogResult.OK, f => f.DialogResult = DialogResult.No))
+            using (VisakMaloprodaja visak = Otvori(new VisakMaloprodaja()))
+            {
+                Klik(visak, "toolStripButtonNovi");
+                DataGridView stavke = Polje<DataGridView>(visak, "dataGridView2");
+                int red = Stavka(visak, "idRoba", "999");
+                Assert.Equal("Greska, ta sifra ne postoji", stavke.Rows[red].Cells["idRoba"].ErrorText);
+                Assert.Equal(string.Empty, Convert.ToString(stavke.Rows[red].Cells["Naziv"].Value));
+                string broj = "SELECT COUNT(*) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = 'S'";
+                object pre = Baza.Skalar(broj);
+                Klik(visak, "toolStripButtonSnimi");
+                Assert.Equal(new[] { "Upozorenje" }, odgovori.Dijalozi);
+                Assert.Equal(pre, Baza.Skalar(broj));
+                Assert.True(stavke.Rows[red].Cells["ProdajnaCena"].ReadOnly);
+                // Goods with no stock may get a price.
+                object nova = Baza.Skalar("INSERT INTO " + Baza_ + "roba (idPDV, idJedinicaMere, NazivRobe, Magacin, MaloprodajnaCena) VALUES (3, 1, 'Bez zalihe', 2, 10); SELECT LAST_INSERT_ID()");
+                Unesi(stavke, red, "idRoba", nova);
+                Assert.Equal(string.Empty, stavke.Rows[red].Cells["idRoba"].ErrorText);
+                Assert.False(stavke.Rows[red].Cells["ProdajnaCena"].ReadOnly);
+                // Closing asks whether to save; not saved, the document is dropped.
+                visak.Close();
+                Assert.Equal(2, odgovori.Dijalozi.Count);
+                Assert.Equal(pre, Baza.Skalar(broj));
+            }
+        }
+
+        /// <summary>
+        /// Runs a job in the demo firm's wholesale warehouse (1): goods 1 (VAT 0%, price 50), 2
+        /// (10%, price 10).
+        /// </summary>
+        private static void UVeleprodaji(Action posao)
+        {
+            Baza.Pripremi();
+            GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 1, null);
+            try { posao(); }
+            finally { GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null); }
+        }
+
+        [Fact]
+        public void VeleprodajniPovracajIVisakRacunajuCeneBezPDVa()
+        {
+            UVeleprodaji(() =>
+            {
+                using (Odgovori odgovori = new Odgovori())
+                {
+                    using (Veleprodaja.Povracaj_od_kupaca povracaj = Otvori(new Veleprodaja.Povracaj_od_kupaca()))
+                    {
+                        Klik(povracaj, "toolStripButtonNovi");
+                        ComboBox partner = Polje<ComboBox>(povracaj, "partnerComboBox");
+                        partner.SelectedIndex = partner.FindStringExact("Poslovni Partner");
+                        Stavka(povracaj, "idRoba", "1", "Kolicina", 2);
+                        int red = Stavka(povracaj, "idRoba", "2", "Kolicina", 5, "CenaSaRabatom", 9);
+                        DataGridView stavke = Polje<DataGridView>(povracaj, "dataGridView2");
+                        Assert.Equal(new[] { 5m, 45m, 4.5m }, new[] { "UkupnoRabata", "Vrednost", "VrednostPDV" }.Select(k => Celija(stavke, red, k)));
+                        Assert.Equal("Vrednost bez PDV-a: 145.00   PDV: 4.50   Ukupno: 149.50", Polje<StatusStrip>(povracaj, "statusStrip1").Items[0].Text);
+                        Klik(povracaj, "toolStripButtonSnimi");
+                        uint id = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = 'k' AND idMagacin = 1"));
+                        Assert.Equal("1:2.000:50.00:100.00:0.00:100.00,2:5.000:10.00:45.00:4.50:45.00", Stavke(id));
+                        decimal zaliha = Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = 2"));
+                        Klik(povracaj, "toolStripButtonZakljucaj");
+                        Assert.Equal(zaliha + 5, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = 2")));
+                    }
+                    using (Veleprodaja.Visak visak = Otvori(new Veleprodaja.Visak()))
+                    {
+                        Klik(visak, "toolStripButtonNovi");
+                        int red = Stavka(visak, "idRoba", "2", "Kolicina", 3);
+                        DataGridView stavke = Polje<DataGridView>(visak, "dataGridView2");
+                        Assert.Equal(new[] { 30m, 3m, 33m }, new[] { "ProdajnaVrednostBezPDV", "IznosPDV", "ProdajnaVrednost" }.Select(k => Celija(stavke, red, k)));
+                        Assert.True(stavke.Columns["ProdajnaVrednost"].ReadOnly);
+                        Klik(visak, "toolStripButtonSnimi");
+                        uint id = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE BINARY Opis = 'S' AND idMagacin = 1"));
+                        Assert.Equal("2:3.000:10.00:33.00:3.00:30.00", Stavke(id));
+                    }
+                    Assert.Empty(odgovori.Dijalozi);
+                }
+            });
+        }
+
+        [Fact]
+        public void KEPUVeleprodajeBezIsaPDVom()
+        {
+            UVeleprodaji(() =>
+            {
+                using (Veleprodaja.KEPU.KEPU kepu = Otvori(new Veleprodaja.KEPU.KEPU()))
+                {
+                    DataGridView knjiga = Polje<DataGridView>(kepu, "dataGridView1");
+                    Func<uint, string, decimal> iznos = (id, kolona) => Convert.ToDecimal(knjiga.Rows.Cast<DataGridViewRow>()
+                        .Single(r => Convert.ToUInt32(((DataRowView)r.DataBoundItem)["idZaglavlje"]) == id).Cells[kolona].Value);
+                    // The demo costing 3 (2 services at 1000, VAT 20%), price change 8 (45 at 5
+                    // less) and bank payment 6 (1000).
+                    Assert.Equal(new[] { 2000m, -225m, 1000m }, new[] { iznos(3, "Zaduzenje"), iznos(8, "Zaduzenje"), iznos(6, "Razduzenje") });
+                    Polje<NorrevexUtil.CheckBoxToolStripItem>(kepu, "checkBoxToolStripItemSaPDVom").Stikliran = true;
+                    Application.DoEvents();
+                    Assert.Equal(new[] { 2400m, -225m, 1000m }, new[] { iznos(3, "Zaduzenje"), iznos(8, "Zaduzenje"), iznos(6, "Razduzenje") });
+                    Assert.Equal("5ZR", ((DataRowView)knjiga.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToUInt32(((DataRowView)r.DataBoundItem)["idZaglavlje"]) == 6).DataBoundItem)["Tip"]);
+                    Assert.True(knjiga.Columns["Usaglasen"].Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void GlavniProzorNudiDokumenteMaloprodaje()
+        {
+            Baza.Pripremi();
+            using (GlavnaForma glavna = new GlavnaForma(null))
+            {
+                typeof(GlavnaForma).GetMethod("PodesiMeni", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(glavna, null);
+                List<ToolStripItem> stavke = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).ToList();
+                foreach (string stavka in new[] { "Povraćaj od kupaca", "Višak", "Rastur, kalo, lom", "KEPU" })
+                    stavke.Single(s => s.Text == stavka).PerformClick();
+                Assert.Equal(new[] { typeof(Maloprodaja.Povracaj_od_kupaca), typeof(VisakMaloprodaja), typeof(RasturKaloLomMaloprodaja), typeof(Maloprodaja.KEPU) },
+                    glavna.MdiChildren.Select(f => f.GetType()));
+                foreach (Form forma in glavna.MdiChildren)
+                    forma.Close();
+            }
+        }
     }
 }

@@ -58,9 +58,10 @@ namespace RMPCSharpMySql.Veleprodaja.KEPU
         protected void Inicijalizacija()
         {
             TabelaKEPU = new DataTable("KEPU");
+            Osvezi();
+            // Bound once its columns are read (Mono's grid binds its columns only then).
             PovezivanjeTabeleKEPU.DataSource = TabelaKEPU;
             dataGridView1.DataSource = PovezivanjeTabeleKEPU;
-            Osvezi();
         }
 
         private void Osvezi()
