@@ -141,8 +141,19 @@ namespace RMPCSharpMySql
             DodajStavku("Šifrarnici", "Doprinosi na teret radnika", ModulRMP.Plate, null, () => Otvori(new Na_teret_radnika(Program.ConnectionString, false)));
             DodajStavku("Šifrarnici", "Porez na zarade", ModulRMP.Plate, null, () => Otvori(new Porez(Program.ConnectionString, false)));
             DodajStavku("Izveštaji", "Dnevnik blagajne", ModulRMP.Finansijsko, null, () => new Finansijsko.Izvestaji.Dnevnik_blagajne().Stampaj());
+            DodajStavku("Izveštaji", "Popis robe na dan", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => new Izvestaji.Stampa_popisa_na_dan(false).Stampaj());
+            DodajStavku("Izveštaji", "Popis robe na dan", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => new Izvestaji.Stampa_popisa_na_dan(false).Stampaj());
+            DodajStavku("Izveštaji", "Popis materijala na dan", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => new Izvestaji.Stampa_popisa_na_dan(true).Stampaj());
+            DodajStavku("Izveštaji", "Elektronski izvod - glavna knjiga", ModulRMP.Finansijsko, null, () => { using (Izvestaji.ElektronskiIzvodPodataka izvod = new Izvestaji.ElektronskiIzvodPodataka("Glavna knjiga", null)) izvod.ShowDialog(this); });
+            DodajStavku("Izveštaji", "Elektronski izvod - KIR", ModulRMP.Finansijsko, null, () => Izvestaji.Knjige_PDV.Izvod(true));
+            DodajStavku("Izveštaji", "Elektronski izvod - KPR", ModulRMP.Finansijsko, null, () => Izvestaji.Knjige_PDV.Izvod(false));
+            DodajStavku("Izveštaji", "Rekapitulacija KPR", ModulRMP.Finansijsko, null, Izvestaji.Knjige_PDV.RekapitulacijaKPR);
+            DodajStavku("Izveštaji", "Poreska prijava PPPDV", ModulRMP.Finansijsko, null, () => Otvori(new Finansijsko.Izvestaji.Poreska_evidencija.Poreska_prijava()));
             DodajStavku("Finansijsko", "Nalozi za knjiženje", ModulRMP.Finansijsko, null, () => Otvori(new Nalog()));
             DodajStavku("Likvidatura", "Novi tip troška...", ModulRMP.Likvidatura, null, NoviTipTroska);
+            DodajStavku("Promene", "Povraćaj dobavljaču", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Repromaterijal.Ulaz.Povracaj_dobavljacu()));
+            DodajStavku("Promene", "Povraćaj dobavljaču", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Repromaterijal.Ulaz.Povracaj_dobavljacu()));
+            DodajStavku("Promene", "Povraćaj dobavljaču", ModulRMP.Repromaterijal, DaLijeModul.Repromaterijal, () => Otvori(new Repromaterijal.Ulaz.Povracaj_dobavljacu()));
             DodajStavku("Promene", "Dnevni promet ugostitelja", ModulRMP.Ugostitelj, DaLijeModul.Ugostitelj, () => Otvori(new Ugostitelj.LDPU()));
             DodajStavku("Promene", "Konobar", ModulRMP.Konobar, DaLijeModul.Konobar, () => new Konobar.Konobar().Show());
             DodajStavku("Šema kontiranja", "Fakture", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => OtvoriDijalog(new Veleprodaja.Kontiranje.Fakture("i", Program.SifraMagacina, Program.SifraMagacina, Program.ConnectionString)));
@@ -178,6 +189,11 @@ namespace RMPCSharpMySql
             DodajStavku("Promene", "Višak", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new VisakMaloprodaja()));
             DodajStavku("Promene", "Rastur, kalo, lom", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new RasturKaloLomMaloprodaja()));
             DodajStavku("Izveštaji", "KEPU", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.KEPU()));
+            DodajStavku("Servis", "Nova firma...", Program.TipMagacina, null, () => { using (NovaFirma forma = new NovaFirma()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Korekcija salda...", Program.TipMagacina, null, () => { using (KorekcijaSalda forma = new KorekcijaSalda(false)) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prenos podataka iz druge firme...", Program.TipMagacina, null, () => { using (PrenosPodataka forma = new PrenosPodataka()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Razmena podataka - slanje...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("slanje", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Razmena podataka - prijem...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("prijem", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 //PRIVREMENO using RMPCSharpMySql.Maloplodaja;
 using RMPCSharpMySql.Maloprodaja;
+using RMPCSharpMySql.Repromaterijal.Ulaz;
 using RMPCSharpMySql.Veleprodaja;
 using RMPCSharpMySql.Veleprodaja.KEPU;
 using System;
@@ -76,7 +77,7 @@ namespace RMPCSharpMySql.Maloprodaja
                     return;
 
                 case "7PD":
-                    //PRIVREMENO new Povracaj_dobavljacu(idZaglavlja, idKomitenta).ShowDialog();
+                    new Povracaj_dobavljacu(idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 case "9LO":

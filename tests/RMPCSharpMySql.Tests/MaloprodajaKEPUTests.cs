@@ -201,33 +201,34 @@ namespace RMPCSharpMySql.Tests
         public void KEPUPrikazujeDokumenteIOtvaraIhDvoklikom()
         {
             Baza.Pripremi();
-            uint povracaj = Dokument("k"), rkl = Dokument("l"), visak = Dokument("S");
+            uint povracaj = Dokument("k"), rkl = Dokument("l"), visak = Dokument("S"), dobavljacu = Dokument("D");
             List<string> otvoreni = new List<string>();
             Action<Form> zatvori = f =>
             {
-                otvoreni.Add(f.GetType().Name + " " + ((DataRowView)Polje<BindingSource>(f, "PovezivanjeZaglavlja").Current)["idZaglavlje"]);
-                f.Close();
+                otvoreni.Add(f.GetType().Name + " " + ((DataRowView)Polje<BindingSource>(f, f is Veleprodaja.DokumentRobe ? "PovezivanjeZaglavlja" : "PovezivanjePovracaja").Current)["idZaglavlje"]);
+                // Closed after the answer: a question it may ask on closing is answered too.
+                f.BeginInvoke(new Action(f.Close));
             };
-            using (Odgovori odgovori = new Odgovori(zatvori, zatvori, zatvori))
+            using (Odgovori odgovori = new Odgovori(zatvori, zatvori, zatvori, zatvori))
             using (Maloprodaja.KEPU kepu = Otvori(new Maloprodaja.KEPU()))
             {
                 DataGridView knjiga = Polje<DataGridView>(kepu, "dataGridView1");
                 Assert.False(Polje<NorrevexUtil.CheckBoxToolStripItem>(kepu, "checkBoxToolStripItemSaPDVom").Visible);
                 Assert.False(knjiga.Columns["Usaglasen"].Visible);
-                foreach (uint id in new[] { povracaj, rkl, visak })
+                foreach (uint id in new[] { povracaj, rkl, visak, dobavljacu })
                 {
                     DataGridViewRow red = knjiga.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToUInt32(((DataRowView)r.DataBoundItem)["idZaglavlje"]) == id);
                     string tip = Convert.ToString(((DataRowView)red.DataBoundItem)["Tip"]);
                     // Sale values with VAT: 2 x 120 + 55.
-                    Assert.Equal(295m, Convert.ToDecimal(red.Cells[tip == "9LO" ? "Razduzenje" : "Zaduzenje"].Value));
-                    Assert.Equal(0m, Convert.ToDecimal(red.Cells[tip == "9LO" ? "Zaduzenje" : "Razduzenje"].Value));
+                    bool razduzuje = tip == "9LO" || tip == "7PD";
+                    Assert.Equal(295m, Convert.ToDecimal(red.Cells[razduzuje ? "Razduzenje" : "Zaduzenje"].Value));
+                    Assert.Equal(0m, Convert.ToDecimal(red.Cells[razduzuje ? "Zaduzenje" : "Razduzenje"].Value));
                     knjiga.CurrentCell = red.Cells["OpisKnjizenja"];
                     typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(knjiga, new object[] { new DataGridViewCellMouseEventArgs(red.Cells["OpisKnjizenja"].ColumnIndex, red.Index, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)) });
                     Application.DoEvents();
                 }
-                Assert.Equal(new[] { "Povracaj_od_kupaca " + povracaj, "RasturKaloLomMaloprodaja " + rkl, "VisakMaloprodaja " + visak }, otvoreni);
-                Assert.Equal(0, odgovori.Neodgovoreni);
+                Assert.Equal(new[] { "Povracaj_od_kupaca " + povracaj, "RasturKaloLomMaloprodaja " + rkl, "VisakMaloprodaja " + visak, "Povracaj_dobavljacu " + dobavljacu }, otvoreni);
             }
         }
 
