@@ -373,8 +373,22 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
 
         private void NovaStavka(object sender, EventArgs e)
         {
-            if (Zaglavlje != null && toolStripButtonNovaStavka.Enabled)
-                Dizajn.NovaStavka(dataGridView2, TabelaStavki, Zaglavlje["idZaglavlje"], PovezivanjeZaglavlja);
+            if (Zaglavlje == null || !toolStripButtonNovaStavka.Enabled)
+                return;
+            Dizajn.NovaStavka(dataGridView2, TabelaStavki, Zaglavlje["idZaglavlje"], PovezivanjeZaglavlja);
+            int red = dataGridView2.CurrentCell.RowIndex;
+            PoveziStavke();
+            dataGridView2.CurrentCell = dataGridView2.Rows[red].Cells["idRoba"];
+        }
+
+        /// <summary>
+        /// Mono's grid loses its columns' binding when lines are added or read again (it shows
+        /// them empty): the grid is bound again.
+        /// </summary>
+        private void PoveziStavke()
+        {
+            dataGridView2.DataSource = null;
+            dataGridView2.DataSource = PovezivanjeStavki;
         }
 
         private void Snimi(object sender, EventArgs e)
@@ -456,9 +470,7 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
             AdapterStavki.Fill(TabelaStavki);
             if (id != null)
                 PovezivanjeZaglavlja.Position = PovezivanjeZaglavlja.Find("idZaglavlje", id);
-            // Mono's grid loses its columns' binding while the lines are read again.
-            dataGridView2.DataSource = null;
-            dataGridView2.DataSource = PovezivanjeStavki;
+            PoveziStavke();
             Prikazi();
         }
 
@@ -472,6 +484,7 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
                 return;
             if (dataGridView2.ContainsFocus)
             {
+                dataGridView2.EndEdit();
                 if (PovezivanjeStavki.Current != null)
                     PovezivanjeStavki.RemoveCurrent();
                 return;

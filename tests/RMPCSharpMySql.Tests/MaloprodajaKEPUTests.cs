@@ -108,6 +108,7 @@ namespace RMPCSharpMySql.Tests
                     red = Stavka(povracaj, "idRoba", "5", "Kolicina", 1);
                     Assert.Equal(55m, Celija(stavke, red, "Vrednost"));
                     Assert.Equal(5m, Celija(stavke, red, "VrednostPDV"));
+                    Assert.Equal(new[] { "Maloprodajna roba", "Druga maloprodajna roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
                     Assert.Equal("Vrednost bez PDV-a: 250.00   PDV: 45.00   Ukupno: 295.00", Polje<StatusStrip>(povracaj, "statusStrip1").Items[0].Text);
                     Klik(povracaj, "toolStripButtonSnimi");
                     id = Poslednji("k");
