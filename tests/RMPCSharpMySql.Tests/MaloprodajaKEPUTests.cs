@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static RMPCSharpMySql.Tests.VeleprodajaTests;
 
 namespace RMPCSharpMySql.Tests
 {
@@ -19,43 +20,12 @@ namespace RMPCSharpMySql.Tests
     {
         private static string Baza_ { get { return "`" + Baza.DemoBaza + "`."; } }
 
-        private static T Polje<T>(object forma, string ime)
-        {
-            for (Type t = forma.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo polje = t.GetField(ime, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (polje != null)
-                    return (T)polje.GetValue(forma);
-            }
-            throw new MissingFieldException(ime);
-        }
-
-        private static void Klik(Form forma, string ime)
-        {
-            Polje<ToolStripItem>(forma, ime).PerformClick();
-            Application.DoEvents();
-        }
-
         private static T Otvori<T>(T forma) where T : Form
         {
             Baza.Pripremi();
             forma.Show();
             Application.DoEvents();
             return forma;
-        }
-
-        /// <summary>
-        /// Types a value into a cell, as the user does, and leaves it.
-        /// </summary>
-        private static void Unesi(DataGridView grid, int red, string kolona, object vrednost)
-        {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[red].Cells[kolona];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = Convert.ToString(vrednost, System.Globalization.CultureInfo.CurrentCulture);
-            grid.NotifyCurrentCellDirty(true);
-            grid.EndEdit();
-            Application.DoEvents();
         }
 
         /// <summary>

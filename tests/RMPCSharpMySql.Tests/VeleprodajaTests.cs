@@ -35,7 +35,7 @@ namespace RMPCSharpMySql.Tests
             GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
         }
 
-        private static T Polje<T>(object forma, string ime)
+        internal static T Polje<T>(object forma, string ime)
         {
             for (Type t = forma.GetType(); t != null; t = t.BaseType)
             {
@@ -46,7 +46,7 @@ namespace RMPCSharpMySql.Tests
             throw new MissingFieldException(ime);
         }
 
-        private static void Klik(object forma, string ime)
+        internal static void Klik(object forma, string ime)
         {
             Polje<ToolStripItem>(forma, ime).PerformClick();
             Application.DoEvents();
@@ -62,7 +62,7 @@ namespace RMPCSharpMySql.Tests
         /// <summary>
         /// Types a value into a cell, as the user does, and leaves it.
         /// </summary>
-        private static void Unesi(DataGridView grid, int red, string kolona, object vrednost)
+        internal static void Unesi(DataGridView grid, int red, string kolona, object vrednost)
         {
             grid.Focus();
             grid.CurrentCell = grid.Rows[red].Cells[kolona];
