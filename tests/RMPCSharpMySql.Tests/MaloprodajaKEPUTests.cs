@@ -172,34 +172,48 @@ namespace RMPCSharpMySql.Tests
         public void KEPUPrikazujeDokumenteIOtvaraIhDvoklikom()
         {
             Baza.Pripremi();
-            uint povracaj = Dokument("k"), rkl = Dokument("l"), visak = Dokument("S"), dobavljacu = Dokument("D");
-            List<string> otvoreni = new List<string>();
+            // Each type of document with its type code, the form that opens it, and whether it
+            // charges the warehouse.
+            string[,] tipovi = { { "k", "6PK", "Povracaj_od_kupaca", "+" }, { "l", "9LO", "RasturKaloLomMaloprodaja", "-" }, { "S", "9VI", "VisakMaloprodaja", "+" },
+                { "D", "7PD", "Povracaj_dobavljacu", "-" }, { "N", "1NV", "Nivelacija", "+" }, { "P", "2PS", "PocetnoStanjeMaloprodaja", "+" }, { "m", "9MA", "Manjak", "-" },
+                { "Z", "5ZR", "PromeneZiroRacun", "-" } };
+            List<string> ocekivani = new List<string>(), otvoreni = new List<string>();
+            // Each document opened is closed after the answer; a question on closing is answered
+            // by dropping the changes.
             Action<Form> zatvori = f =>
             {
+                if (f is PotvrdaSnimanjaPodataka)
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                    return;
+                }
                 otvoreni.Add(f.GetType().Name + " " + ((DataRowView)Polje<BindingSource>(f, f is Veleprodaja.DokumentRobe ? "PovezivanjeZaglavlja" : "PovezivanjePovracaja").Current)["idZaglavlje"]);
-                // Closed after the answer: a question it may ask on closing is answered too.
                 f.BeginInvoke(new Action(f.Close));
             };
-            using (Odgovori odgovori = new Odgovori(zatvori, zatvori, zatvori, zatvori))
-            using (Maloprodaja.KEPU kepu = Otvori(new Maloprodaja.KEPU()))
+            using (Odgovori odgovori = new Odgovori(Enumerable.Repeat(zatvori, 2 * tipovi.GetLength(0)).ToArray()))
             {
-                DataGridView knjiga = Polje<DataGridView>(kepu, "dataGridView1");
-                Assert.False(Polje<NorrevexUtil.CheckBoxToolStripItem>(kepu, "checkBoxToolStripItemSaPDVom").Visible);
-                Assert.False(knjiga.Columns["Usaglasen"].Visible);
-                foreach (uint id in new[] { povracaj, rkl, visak, dobavljacu })
+                uint[] id = Enumerable.Range(0, tipovi.GetLength(0)).Select(i => Dokument(tipovi[i, 0])).ToArray();
+                using (Maloprodaja.KEPU kepu = Otvori(new Maloprodaja.KEPU()))
                 {
-                    DataGridViewRow red = knjiga.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToUInt32(((DataRowView)r.DataBoundItem)["idZaglavlje"]) == id);
-                    string tip = Convert.ToString(((DataRowView)red.DataBoundItem)["Tip"]);
-                    // Sale values with VAT: 2 x 120 + 55.
-                    bool razduzuje = tip == "9LO" || tip == "7PD";
-                    Assert.Equal(295m, Convert.ToDecimal(red.Cells[razduzuje ? "Razduzenje" : "Zaduzenje"].Value));
-                    Assert.Equal(0m, Convert.ToDecimal(red.Cells[razduzuje ? "Zaduzenje" : "Razduzenje"].Value));
-                    knjiga.CurrentCell = red.Cells["OpisKnjizenja"];
-                    typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(knjiga, new object[] { new DataGridViewCellMouseEventArgs(red.Cells["OpisKnjizenja"].ColumnIndex, red.Index, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)) });
-                    Application.DoEvents();
+                    DataGridView knjiga = Polje<DataGridView>(kepu, "dataGridView1");
+                    Assert.False(Polje<NorrevexUtil.CheckBoxToolStripItem>(kepu, "checkBoxToolStripItemSaPDVom").Visible);
+                    Assert.False(knjiga.Columns["Usaglasen"].Visible);
+                    for (int i = 0; i < id.Length; i++)
+                    {
+                        DataGridViewRow red = knjiga.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToUInt32(((DataRowView)r.DataBoundItem)["idZaglavlje"]) == id[i]);
+                        Assert.Equal(tipovi[i, 1], ((DataRowView)red.DataBoundItem)["Tip"]);
+                        // Sale values with VAT: 2 x 120 + 55 (a bank payment: its amount paid, none).
+                        decimal iznos = tipovi[i, 0] == "Z" ? 0m : 295m;
+                        Assert.Equal(new[] { tipovi[i, 3] == "+" ? iznos : 0m, tipovi[i, 3] == "+" ? 0m : iznos },
+                            new[] { Convert.ToDecimal(red.Cells["Zaduzenje"].Value), Convert.ToDecimal(red.Cells["Razduzenje"].Value) });
+                        knjiga.CurrentCell = red.Cells["OpisKnjizenja"];
+                        typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(knjiga, new object[] { new DataGridViewCellMouseEventArgs(red.Cells["OpisKnjizenja"].ColumnIndex, red.Index, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)) });
+                        Application.DoEvents();
+                        ocekivani.Add(tipovi[i, 2] + " " + id[i]);
+                    }
                 }
-                Assert.Equal(new[] { "Povracaj_od_kupaca " + povracaj, "RasturKaloLomMaloprodaja " + rkl, "VisakMaloprodaja " + visak, "Povracaj_dobavljacu " + dobavljacu }, otvoreni);
+                Assert.Equal(ocekivani, otvoreni);
             }
         }
 
