@@ -194,6 +194,25 @@ namespace RMPCSharpMySql
             DodajStavku("Servis", "Prenos podataka iz druge firme...", Program.TipMagacina, null, () => { using (PrenosPodataka forma = new PrenosPodataka()) forma.ShowDialog(this); });
             DodajStavku("Servis", "Razmena podataka - slanje...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("slanje", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
             DodajStavku("Servis", "Razmena podataka - prijem...", Program.TipMagacina, null, () => { using (RazmenaPodataka forma = new RazmenaPodataka("prijem", Program.ConnectionString, Program.Korisnik, Program.TipPrograma)) forma.ShowDialog(this); });
+            DodajStavku("Promene", "Kasa", ModulRMP.Kasa, DaLijeModul.Kasa, () => Otvori(new Kasa.Kasa()));
+            DodajStavku("Servis", "Importovanje iz HCP kase...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Importovanje_iz_HCP_a forma = new Servisi.Importovanje_iz_HCP_a()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prijem artikala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_artikala_iz_web_aplikacije forma = new Servisi.Prijem_artikala_iz_web_aplikacije()) forma.ShowDialog(this); });
+            DodajStavku("Servis", "Prijem žurnala iz web aplikacije...", ModulRMP.Maloprodaja, DaLijeModul.NalikMaloprodaje, () => { using (Servisi.Prijem_zurnala_iz_web_aplikacije forma = new Servisi.Prijem_zurnala_iz_web_aplikacije()) forma.ShowDialog(this); });
+            DodajStavku("Promene", "Predračuni", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Predracun()));
+            DodajStavku("Promene", "Fiskalni računi", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Fiskalni_racuni()));
+            DodajStavku("Promene", "Predračuni", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Predracun()));
+            DodajStavku("Promene", "Otpremnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new OtpremniceMaloprodaja()));
+            DodajStavku("Promene", "Prijemnice", ModulRMP.Maloprodaja, DaLijeModul.Maloprodaja, () => Otvori(new Maloprodaja.Prijemnica()));
+            DodajStavku("Promene", "Sastavnica", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Sastavnica()));
+            DodajStavku("Promene", "Primljeni avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Avansi.Primljeni(false)));
+            DodajStavku("Promene", "Dati avansi", ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Avansi.Primljeni(true)));
+            foreach (System.Data.DataRow magacin in Veleprodaja.Dokumenti.DrugiMagacini(Program.SifraMagacina).Rows)
+            {
+                uint idMagacin = Convert.ToUInt32(magacin["idMagacin"]);
+                string naziv = magacin["Naziv"].ToString();
+                DodajStavku("Promene", "Interna otpremnica u " + naziv, ModulRMP.Veleprodaja, DaLijeModul.Veleprodaja, () => Otvori(new Veleprodaja.Interna_otpremnica(idMagacin, naziv)));
+                DodajStavku("Promene", "Interna prijemnica iz " + naziv, Program.TipMagacina, null, () => Otvori(new Veleprodaja.Interna_prijemnica(idMagacin, naziv)));
+            }
         }
 
         /// <summary>

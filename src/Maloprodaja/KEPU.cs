@@ -1,4 +1,4 @@
-//PRIVREMENO using RMPCSharpMySql.Maloplodaja;
+using RMPCSharpMySql.Maloplodaja;
 using RMPCSharpMySql.Maloprodaja;
 using RMPCSharpMySql.Repromaterijal.Ulaz;
 using RMPCSharpMySql.Veleprodaja;
@@ -52,7 +52,7 @@ namespace RMPCSharpMySql.Maloprodaja
                     return;
 
                 case "3UF":
-                    new Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
+                    new RMPCSharpMySql.Veleprodaja.Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 case "4IF":
@@ -105,7 +105,7 @@ namespace RMPCSharpMySql.Maloprodaja
                         _ = (uint)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["idMagacin2"];
                         _ = (string)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["Naziv"];
                     }
-                    new Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
+                    new RMPCSharpMySql.Veleprodaja.Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 case "9IO":
@@ -123,7 +123,7 @@ namespace RMPCSharpMySql.Maloprodaja
                         idMagacin = (uint)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["idMagacin2"];
                         nazivMagacina = (string)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["Naziv"];
                     }
-                    //PRIVREMENO new RMPCSharpMySql.Maloplodaja.Interna_otpremnica(idMagacin, nazivMagacina, idZaglavlja, idKomitenta).ShowDialog();
+                    new RMPCSharpMySql.Maloplodaja.Interna_otpremnica(idMagacin, nazivMagacina, idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 default:

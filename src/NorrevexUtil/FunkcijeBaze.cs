@@ -144,6 +144,65 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
 
         /// <summary>
+        /// The fiscal device named izabraniUredjaj, or, when that is empty, the one chosen in the
+        /// settings ("Kasa - Izabrani uredjaj"), whose name then goes back in izabraniUredjaj. Null
+        /// when none is chosen.
+        /// </summary>
+        public static Kasa.IFiskalniUredjaj InicijalizacijaFiskalnogUredjaja(ref string izabraniUredjaj)
+        {
+            System.IO.Ports.SerialPort port = null;
+            return InicijalizacijaFiskalnogUredjaja(ref izabraniUredjaj, ref port);
+        }
+
+        /// <summary>
+        /// As above, for a caller that holds a serial port. MetaLINK writes its files; every other
+        /// device is the stand-in (stubs/FiskalniUredjaji), which answers in place of the device at
+        /// the port or behind the helper program, in the device's exchange folder.
+        /// </summary>
+        public static Kasa.IFiskalniUredjaj InicijalizacijaFiskalnogUredjaja(ref string izabraniUredjaj, ref System.IO.Ports.SerialPort port)
+        {
+            if (string.IsNullOrEmpty(izabraniUredjaj))
+                izabraniUredjaj = Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Kasa - Izabrani uredjaj", string.Empty).ToString();
+            if (izabraniUredjaj.Length == 0)
+                return null;
+            if (izabraniUredjaj == "MetaLINK")
+                return new Fiskalni_uredjaj.MetaLINK.MetaLINK();
+            return new FiskalniUredjaji.classes.FiskalniStampac(izabraniUredjaj,
+                Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma(string.Format("Kasa - {0} - Putanje razmene", izabraniUredjaj), string.Empty).ToString());
+        }
+
+        /// <summary>
+        /// The tax rate (pdv.idPDV) of a device's tax group (pdv.`Tarifna grupa`); the first rate
+        /// when no rate has that group.
+        /// </summary>
+        public static uint NamestiIdPdv(uint poreskaGrupa)
+        {
+            using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(Program.ConnectionString))
+            {
+                MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand("SELECT COALESCE((SELECT MIN(idPDV) FROM pdv WHERE `Tarifna grupa` = ?grupa), (SELECT MIN(idPDV) FROM pdv))", veza);
+                com.Parameters.AddWithValue("?grupa", poreskaGrupa);
+                veza.Open();
+                return Convert.ToUInt32(com.ExecuteScalar());
+            }
+        }
+
+        /// <summary>
+        /// As PretvoriSlovaSaNaglascima(tekst); with iCirilicu the Serbian Cyrillic letters are
+        /// first written in Latin (љ as lj, џ as dž), so a device gets plain letters either way.
+        /// </summary>
+        public static string PretvoriSlovaSaNaglascima(string tekst, bool iCirilicu)
+        {
+            System.Text.StringBuilder latinica = new System.Text.StringBuilder();
+            string[] slova = { "a", "b", "v", "g", "d", "đ", "e", "ž", "z", "i", "j", "k", "l", "lj", "m", "n", "nj", "o", "p", "r", "s", "t", "ć", "u", "f", "h", "c", "č", "dž", "š" };
+            foreach (char c in tekst ?? string.Empty)
+            {
+                int i = iCirilicu ? "абвгдђежзијклљмнњопрстћуфхцчџш".IndexOf(char.ToLower(c)) : -1;
+                latinica.Append(i < 0 ? c.ToString() : char.IsUpper(c) ? char.ToUpper(slova[i][0]) + slova[i].Substring(1) : slova[i]);
+            }
+            return PretvoriSlovaSaNaglascima(latinica.ToString());
+        }
+
+        /// <summary>
         /// The text with the Serbian Latin letters written without their marks: č, ć to c, š to s,
         /// ž to z, đ to dj (upper case alike).
         /// </summary>
@@ -249,6 +308,57 @@ UNION ALL SELECT BrojDokumenta FROM zaglavlje WHERE (BINARY Opis = ?IO AND idMag
             adapter.SelectCommand.Parameters.AddWithValue("?Opis", oznaka);
             adapter.Fill(tipovi);
             return tipovi;
+        }
+
+        /// <summary>
+        /// Locks row id of tabela (zaglavlje, Prihodi, Rashodi or KasaStavke) in the retail ledger
+        /// (KEPU): zakljucan sets its Status, placeno its Placeno, and uKEPU gives it the next KEPU
+        /// number of its warehouse when it has none. A false leaves that column as it is.
+        /// </summary>
+        public static void ZakljucajUKEPU(string tabela, uint id, bool zakljucan, bool placeno, bool uKEPU)
+        {
+            string t = "`" + tabela.Replace("`", "``") + "`";
+            using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(Program.ConnectionString))
+            {
+                MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand(string.Format(
+                    "UPDATE {0} t JOIN (SELECT COALESCE(MAX(d.KEPU), 0) + 1 AS Sledeci FROM {0} d JOIN {0} r USING(idMagacin) WHERE r.`id{1}` = ?id) s"
+                    + " SET t.Status = t.Status OR ?zakljucan, t.Placeno = t.Placeno OR ?placeno, t.KEPU = IF(?uKEPU AND COALESCE(t.KEPU, 0) = 0, s.Sledeci, t.KEPU) WHERE t.`id{1}` = ?id",
+                    t, tabela.Replace("`", "``")), veza);
+                com.Parameters.AddWithValue("?id", id);
+                com.Parameters.AddWithValue("?zakljucan", zakljucan);
+                com.Parameters.AddWithValue("?placeno", placeno);
+                com.Parameters.AddWithValue("?uKEPU", uKEPU);
+                veza.Open();
+                com.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The program's packed files (a register's backup, an exchange file) are gzip streams.
+        /// </summary>
+        public static class KompresijaDatoteke
+        {
+            /// <summary>
+            /// Unpacks datoteka into a new temporary file and returns its path; the caller deletes
+            /// it. A file that is not packed so throws, and leaves nothing behind.
+            /// </summary>
+            public static string CitanjeIDekompresijaZIPa(string datoteka)
+            {
+                string raspakovana = System.IO.Path.GetTempFileName();
+                try
+                {
+                    using (System.IO.FileStream ulaz = System.IO.File.OpenRead(datoteka))
+                    using (System.IO.Compression.GZipStream gzip = new System.IO.Compression.GZipStream(ulaz, System.IO.Compression.CompressionMode.Decompress))
+                    using (System.IO.FileStream izlaz = System.IO.File.Create(raspakovana))
+                        gzip.CopyTo(izlaz);
+                    return raspakovana;
+                }
+                catch
+                {
+                    System.IO.File.Delete(raspakovana);
+                    throw;
+                }
+            }
         }
     }
 }

@@ -22,6 +22,14 @@ namespace RMPCSharpMySql.Properties
             get { return (global::System.DateTime)this["PDV_Novi_procenat_1"]; }
         }
 
+        /// <summary>
+        /// The connection of the typed table adapters: the session's.
+        /// </summary>
+        public string NorrevexRMPConnectionString
+        {
+            get { return RMPCSharpMySql.Program.ConnectionString; }
+        }
+
         [global::System.Configuration.ApplicationScopedSetting()]
         [global::System.Configuration.DefaultSettingValue("False")]
         public bool Dozvoljena_nadogradnja
@@ -42,6 +50,16 @@ namespace RMPCSharpMySql.Properties
         public bool KreirajDemoBazu
         {
             get { return (bool)this["KreirajDemoBazu"]; }
+        }
+
+        /// <summary>
+        /// The program file of the HCP register's helper, in its folder under Program Files.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("Gateway.exe")]
+        public string Kasa_Podrazumevani_HCP_pomocni_program
+        {
+            get { return (string)this["Kasa_Podrazumevani_HCP_pomocni_program"]; }
         }
 
         /// <summary>

@@ -71,14 +71,6 @@ namespace RMPCSharpMySql.Veleprodaja
             base.Dispose(disposing);
         }
 
-        private static MySqlCommand Komanda(string upit, MySqlConnection veza, params string[] kolone)
-        {
-            MySqlCommand komanda = new MySqlCommand(upit, veza);
-            foreach (string kolona in kolone)
-                komanda.Parameters.Add(new MySqlParameter("?" + kolona, null) { SourceColumn = kolona });
-            return komanda;
-        }
-
         private static readonly string[] KoloneZaglavlja = { "idPoslovniPartner", "DatumDokumenta", "DatumKnjizenja", "DatumPrometaDobara", "BrojDokumenta", "BrojKalkulacijeFakture",
             "Iznos", "SaRabatom", "OsnovZaFakturisanje", "NapomenaDole", "NapomenaGore", "NapomenaPDV", "DatumValute", "Status", "idMagacin", "idTipPrometa", "Privatno" };
         private static readonly string[] KoloneStavki = { "idZaglavlje", "idRoba", "Kolicina", "NabavnaCena", "ProdajnaCena", "CenaSaRabatom", "Vrednost", "VrednostPDV", "ProdajnaVrednostBezPDV" };
@@ -102,25 +94,26 @@ namespace RMPCSharpMySql.Veleprodaja
 FROM zaglavlje z JOIN poslovnipartner p USING(idPoslovniPartner) JOIN magacin m USING(idMagacin)
 {1} ORDER BY BrojZaSortiranje, z.BrojKalkulacijeFakture, z.idZaglavlje", Polje_naziva_posovnog_partnera, Uslov_za_zaglavlje), conn);
             List<string> zaUpis = new List<string>(KoloneZaglavlja);
-            AdapterIzlaznihFaktura.InsertCommand = Komanda("INSERT INTO zaglavlje (Opis, idMagacin2, " + string.Join(", ", zaUpis) + ") VALUES (?Opis, ?idMagacin, ?"
+            AdapterIzlaznihFaktura.InsertCommand = Dizajn.Komanda("INSERT INTO zaglavlje (Opis, idMagacin2, " + string.Join(", ", zaUpis) + ") VALUES (?Opis, ?idMagacin, ?"
                 + string.Join(", ?", zaUpis) + "); SELECT LAST_INSERT_ID() AS idZaglavlje", conn, KoloneZaglavlja);
             AdapterIzlaznihFaktura.InsertCommand.Parameters.AddWithValue("?Opis", OZNAKA_U_ZAGLAVLJU);
-            AdapterIzlaznihFaktura.UpdateCommand = Komanda("UPDATE zaglavlje SET " + string.Join(", ", zaUpis.ConvertAll(k => k + " = ?" + k)) + " WHERE idZaglavlje = ?idZaglavlje",
+            AdapterIzlaznihFaktura.UpdateCommand = Dizajn.Komanda("UPDATE zaglavlje SET " + string.Join(", ", zaUpis.ConvertAll(k => k + " = ?" + k)) + " WHERE idZaglavlje = ?idZaglavlje",
                 conn, KoloneZaglavlja);
             AdapterIzlaznihFaktura.UpdateCommand.Parameters.Add(new MySqlParameter("?idZaglavlje", null) { SourceColumn = "idZaglavlje", SourceVersion = DataRowVersion.Original });
-            AdapterIzlaznihFaktura.DeleteCommand = Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
+            AdapterIzlaznihFaktura.DeleteCommand = Dizajn.Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
 
             AdapterStavkiIzlaznihFaktura = new MySqlDataAdapter(stavkeAdapterCommand + "0", conn);
-            AdapterStavkiIzlaznihFaktura.InsertCommand = Komanda(@"INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV, ProdajnaVrednostBezPDV)
+            AdapterStavkiIzlaznihFaktura.InsertCommand = Dizajn.Komanda(@"INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV, ProdajnaVrednostBezPDV)
 VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, COALESCE(?NabavnaCena, 0), ?ProdajnaCena, ?CenaSaRabatom, ?Vrednost, ?VrednostPDV, ?ProdajnaVrednostBezPDV);
 SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
-            AdapterStavkiIzlaznihFaktura.UpdateCommand = Komanda(@"UPDATE stavke SET idRoba = ?idRoba, idRoba2 = ?idRoba, Kolicina = ?Kolicina, ProdajnaCena = ?ProdajnaCena,
+            AdapterStavkiIzlaznihFaktura.UpdateCommand = Dizajn.Komanda(@"UPDATE stavke SET idRoba = ?idRoba, idRoba2 = ?idRoba, Kolicina = ?Kolicina, ProdajnaCena = ?ProdajnaCena,
     CenaSaRabatom = ?CenaSaRabatom, ProdajnaVrednost = ?Vrednost, IznosPDV = ?VrednostPDV, ProdajnaVrednostBezPDV = ?ProdajnaVrednostBezPDV WHERE idStavke = ?idStavke",
                 conn, "idRoba", "Kolicina", "ProdajnaCena", "CenaSaRabatom", "Vrednost", "VrednostPDV", "ProdajnaVrednostBezPDV", "idStavke");
-            AdapterStavkiIzlaznihFaktura.DeleteCommand = Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
+            AdapterStavkiIzlaznihFaktura.DeleteCommand = Dizajn.Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
             AdapterStavkiIzlaznihFaktura.DeleteCommand.Parameters[0].SourceVersion = DataRowVersion.Original;
 
-            AdapterTabelePoslovnihPartnera = new MySqlDataAdapter("SELECT * FROM poslovnipartner WHERE Prikazi = 1 ORDER BY Naziv", conn);
+            // Each partner with the name the list shows (NazivKupca), which a customer picked takes.
+            AdapterTabelePoslovnihPartnera = new MySqlDataAdapter("SELECT p.*, " + Polje_naziva_posovnog_partnera + " AS NazivKupca FROM poslovnipartner p WHERE Prikazi = 1 ORDER BY Naziv", conn);
             AdapterTabeleVezaAvansa = new MySqlDataAdapter("SELECT * FROM vezaavansa", conn);
             // The lines of the advances tied to each final invoice, with their signs turned.
             AdapterTabeleStornoStavkiAvansa = new MySqlDataAdapter(@"SELECT sa.idZaglavlje2 AS idZaglavlje, sa.ProcenatPDV, -sa.IznosStavkeBezPDV AS Osnovica, -sa.IznosPDV AS PDV,
@@ -158,15 +151,9 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             bindingNavigator1.BindingSource = PovezivanjeIzlaznihFaktura;
 
             KupacComboBox.DataSource = PovezivanjeTabelePoslovnihPartnera;
-            KupacComboBox.DisplayMember = "Naziv";
-            brojFaktureTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "BrojKalkulacijeFakture");
-            OsnovZaFakturisanjeTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "OsnovZaFakturisanje");
-            NapomenaOPoreskomOslobadjanjuTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "NapomenaPDV");
-            NapomenaGoreTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "NapomenaGore");
-            NapomenaDoleTextBox.DataBindings.Add("Text", PovezivanjeIzlaznihFaktura, "NapomenaDole");
-            dateTimeFakture.DataBindings.Add("Value", PovezivanjeIzlaznihFaktura, "DatumDokumenta", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
-            dateTimePrometa.DataBindings.Add("Value", PovezivanjeIzlaznihFaktura, "DatumPrometaDobara", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
-            dateTimeValute.DataBindings.Add("Value", PovezivanjeIzlaznihFaktura, "DatumValute", true, DataSourceUpdateMode.OnPropertyChanged, DateTime.Now, "");
+            KupacComboBox.DisplayMember = "NazivKupca";
+            Dizajn.PoveziZaglavlje(PovezivanjeIzlaznihFaktura, brojFaktureTextBox, new[] { dateTimeFakture, dateTimePrometa, dateTimeValute },
+                new[] { OsnovZaFakturisanjeTextBox, NapomenaOPoreskomOslobadjanjuTextBox, NapomenaGoreTextBox, NapomenaDoleTextBox });
             privatnoCheckBox.DataBindings.Add("Checked", PovezivanjeIzlaznihFaktura, "Privatno", true, DataSourceUpdateMode.OnPropertyChanged, false);
 
             Prava = new Privilegije(Program.ConnectionString, Program.Korisnik).IscitajPrava();
@@ -301,7 +288,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             if (faktura["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
                 return;
             faktura["idPoslovniPartner"] = partner["idPoslovniPartner"];
-            faktura["Kupac"] = partner["Naziv"];
+            faktura["Kupac"] = partner["NazivKupca"];
         }
 
         private void TabelaIzlaznihFaktura_ColumnChanged(object sender, DataColumnChangeEventArgs e)
@@ -392,7 +379,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         }
 
         /// <summary>
-        /// A new invoice with the next number, dated the booking date, for no customer yet.
+        /// A new invoice with the next number, dated the booking date, for partner 4 (no customer
+        /// yet; the daily takings where the list names it).
         /// </summary>
         private void NovaFaktura()
         {
@@ -405,7 +393,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             // 0 until the invoice is stored (IDZaglavlje reads it as "none").
             faktura["idZaglavlje"] = 0u;
             faktura["idPoslovniPartner"] = 4u;
-            faktura["Kupac"] = string.Empty;
+            DataRow[] bezKupca = TabelaPoslovnihPartnera.Select("idPoslovniPartner = 4");
+            faktura["Kupac"] = bezKupca.Length > 0 ? bezKupca[0]["NazivKupca"] : string.Empty;
             faktura["DatumDokumenta"] = faktura["DatumKnjizenja"] = faktura["DatumPrometaDobara"] = faktura["DatumValute"] = Program.DatumKnjizenja;
             faktura["BrojDokumenta"] = faktura["OsnovZaFakturisanje"] = faktura["NapomenaDole"] = faktura["NapomenaGore"] = faktura["NapomenaPDV"] = string.Empty;
             faktura["Iznos"] = faktura["SaRabatom"] = 0.00M;
@@ -441,14 +430,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
                 MessageBox.Show("Izaberite kupca!", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            foreach (DataGridViewRow red in dataGridView2.Rows)
-                foreach (DataGridViewCell celija in red.Cells)
-                    if (!string.IsNullOrEmpty(celija.ErrorText))
-                    {
-                        MessageBox.Show("Ne mogu snimiti promene, imate greške u tabeli!", "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        dataGridView2.CurrentCell = celija;
-                        return false;
-                    }
+            if (Dizajn.ImaGresaka(dataGridView2))
+                return false;
             UkloniPrazneStavke();
             IzracunajSume();
             decimal vrednost = Program.BezbedanDecimal(TabelaStavkiIzlaznihFaktura.Compute("SUM(Vrednost)", string.Empty));
@@ -457,36 +440,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             if (Program.BezbedanDecimal(faktura["SaRabatom"]) != IznosFakture)
                 faktura["SaRabatom"] = IznosFakture;
             faktura.EndEdit();
-            DataRow zaglavlje = faktura.Row;
-            conn.Open();
-            MySqlTransaction transakcija = conn.BeginTransaction();
-            bool snimljeno = false;
-            try
-            {
-                foreach (MySqlDataAdapter adapter in new[] { AdapterIzlaznihFaktura, AdapterStavkiIzlaznihFaktura })
-                    adapter.InsertCommand.Transaction = adapter.UpdateCommand.Transaction = adapter.DeleteCommand.Transaction = transakcija;
-                AdapterIzlaznihFaktura.AcceptChangesDuringUpdate = AdapterStavkiIzlaznihFaktura.AcceptChangesDuringUpdate = false;
-                AdapterIzlaznihFaktura.Update(new[] { zaglavlje });
-                foreach (DataRow stavka in TabelaStavkiIzlaznihFaktura.Select(string.Empty, string.Empty, DataViewRowState.Added))
-                    stavka["idZaglavlje"] = zaglavlje["idZaglavlje"];
-                AdapterStavkiIzlaznihFaktura.Update(TabelaStavkiIzlaznihFaktura);
-                new MySqlCommand(Program.kolicinaNaZalihamaUpdate(SifraMagacinaZaPrikaz), conn, transakcija).ExecuteNonQuery();
-                transakcija.Commit();
-                zaglavlje.AcceptChanges();
-                TabelaStavkiIzlaznihFaktura.AcceptChanges();
-                snimljeno = true;
-            }
-            catch (Exception ex)
-            {
-                transakcija.Rollback();
-                ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
-                MessageBox.Show("Ne mogu snimiti promene!" + Environment.NewLine + ex.Message, "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            finally
-            {
-                AdapterIzlaznihFaktura.AcceptChangesDuringUpdate = AdapterStavkiIzlaznihFaktura.AcceptChangesDuringUpdate = true;
-                conn.Close();
-            }
+            bool snimljeno = Dizajn.SnimiDokument(conn, AdapterIzlaznihFaktura, faktura.Row, AdapterStavkiIzlaznihFaktura, TabelaStavkiIzlaznihFaktura,
+                Program.kolicinaNaZalihamaUpdate(SifraMagacinaZaPrikaz));
             if (snimljeno)
                 OsvezavanjePrikaza();
             return snimljeno;
@@ -607,9 +562,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         /// </summary>
         protected virtual ReportDocument Dokument_stampe(bool saRabatom)
         {
-            if (Program.PDVObveznik)
-                return saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatom() : new Stampe.StampaMaloprodajneFaktureBezRabata();
-            return saRabatom ? (ReportDocument)new Stampe.StampaMaloprodajneFaktureSaRabatomNEPDV() : new Stampe.StampaMaloprodajneFaktureBezRabataNEPDV();
+            return StampaDokumenta.Faktura(saRabatom);
         }
 
         /// <summary>
@@ -621,45 +574,12 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             if (PovezivanjeIzlaznihFaktura.Current == null || TabelaIzlaznihFaktura.GetChanges() != null || TabelaStavkiIzlaznihFaktura.GetChanges() != null)
                 return;
             bool saRabatom = Program.BezbedanDecimal(TabelaStavkiIzlaznihFaktura.Compute("SUM(UkupnoRabata)", string.Empty)) != 0;
-            ReportDocument ugradjeni = Dokument_stampe(saRabatom);
-            string privremena;
-            ReportDocument izvestaj = StampaDokumenta.Izvestaj(ugradjeni, ugradjeni.GetType().Name, out privremena);
-            if (izvestaj == null)
-                return;
-            DataRowView faktura = (DataRowView)PovezivanjeIzlaznihFaktura.Current;
-            dataSetCRStampe.KalkulacijaFakturaSaRabatom.Clear();
-            int redniBroj = 0;
-            decimal osnovica = 0, pdv = 0;
-            foreach (DataRow stavka in TabelaStavkiIzlaznihFaktura.Select(string.Empty, "idStavke"))
-            {
-                decimal kolicina = Program.BezbedanDecimal(stavka["Kolicina"]), cena = Program.BezbedanDecimal(stavka["ProdajnaCena"]);
-                decimal saRabatomCena = Program.BezbedanDecimal(stavka["CenaSaRabatom"]), procenat = Program.BezbedanDecimal(stavka["Procenat"]);
-                decimal vrednost = Program.BezbedanDecimal(stavka["Vrednost"]), iznosPDV = Program.BezbedanDecimal(stavka["VrednostPDV"]);
-                osnovica += vrednost;
-                pdv += iznosPDV;
-                dataSetCRStampe.KalkulacijaFakturaSaRabatom.AddKalkulacijaFakturaSaRabatomRow((++redniBroj).ToString(),
-                    Program.BezbedanString(stavka[Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra"]), Program.BezbedanString(stavka["NazivRobe"]), kolicina,
-                    Program.BezbedanString(stavka["JedinicaMere"]), cena, kolicina * cena, (cena == 0 ? 0 : 100 - 100 * saRabatomCena / cena).ToString("0.##"),
-                    Program.BezbedanDecimal(stavka["UkupnoRabata"]), saRabatomCena, vrednost, procenat.ToString("0"), iznosPDV, saRabatomCena * (1 + procenat / 100), vrednost + iznosPDV);
-            }
-            izvestaj.SetDataSource(dataSetCRStampe);
-            DataRowView partner = (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current;
             decimal avans = -Program.BezbedanDecimal(TabelaStornoStavkiAvansa.Compute("SUM(Ukupno)", "idZaglavlje = " + IDZaglavlje));
-            foreach (KeyValuePair<string, object> parametar in new Dictionary<string, object> {
-                { "desnoObveznik", partner["Naziv"] }, { "desnoSediste", partner["Sediste"] }, { "desnoPIB", partner["PIB_JMBG"] }, { "desnoAdresa", partner["Adresa"] },
-                { "desnoTelefonFax", (Program.BezbedanString(partner["Telefon"]) + " " + Program.BezbedanString(partner["Fax"])).Trim() },
-                { "desnoIme", partner["OvlascenaOsoba"] }, { "desnoMaticniBroj", partner["MaticniBroj"] }, { "desnoRegistarskiBroj", " " },
-                { "brojDokumenta", "FAKTURA" }, { "brojDokumenta2", faktura["BrojKalkulacijeFakture"] }, { "brojDokumenta3", " " },
-                { "datumIzdavanjaRacuna", Convert.ToDateTime(faktura["DatumDokumenta"]).ToString("dd.MM.yyyy") },
-                { "DatumDokumenta", Convert.ToDateTime(faktura["DatumDokumenta"]).ToString("dd.MM.yyyy") },
-                { "DatumPrometa", Convert.ToDateTime(faktura["DatumPrometaDobara"]).ToString("dd.MM.yyyy") },
-                { "DatumValute", Convert.ToDateTime(faktura["DatumValute"]).ToString("dd.MM.yyyy") },
-                { "NaOsnovu", faktura["OsnovZaFakturisanje"] }, { "NapomenaPDV", faktura["NapomenaPDV"] }, { "NapomenaGore", faktura["NapomenaGore"] },
-                { "NapomenaDole", faktura["NapomenaDole"] }, { "Grad", Program.MestoMagacina }, { "vrstaPrometa", toolStripComboBox1.Text },
-                { "Visa_stopa", Visa_stopa }, { "Niza_stopa", Niza_stopa }, { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv },
-                { "ZaUplatuUkupno", osnovica + pdv - avans }, { "Avans", avans }, { "konacni", avans != 0 } })
-                StampaDokumenta.Parametar(izvestaj, parametar.Key, parametar.Value is DBNull ? " " : parametar.Value);
-            StampaDokumenta.Prikazi(izvestaj, privremena, Levo_podaci_korisnika_je_vlasnik, "Štampa fakture");
+            StampaDokumenta.StampajFakturu(Dokument_stampe(saRabatom), dataSetCRStampe, TabelaStavkiIzlaznihFaktura.Select(string.Empty, "idStavke"),
+                (DataRowView)PovezivanjeIzlaznihFaktura.Current, (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current, (osnovica, pdv) => new Dictionary<string, object> {
+                { "brojDokumenta", "FAKTURA" }, { "vrstaPrometa", toolStripComboBox1.Text }, { "Visa_stopa", Visa_stopa }, { "Niza_stopa", Niza_stopa },
+                { "ZaUplatuOsnovica", osnovica }, { "ZaUplatuPDV", pdv }, { "ZaUplatuUkupno", osnovica + pdv - avans }, { "Avans", avans }, { "konacni", avans != 0 } },
+                Levo_podaci_korisnika_je_vlasnik, "Štampa fakture");
         }
 
         /// <summary>

@@ -205,7 +205,9 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
                     vrednost += Program.BezbedanDecimal(stavka["Vrednost"]);
                     pdv += Program.BezbedanDecimal(stavka["VrednostPDV"]);
                 }
-            statusBarIznos.Text = string.Format("Vrednost: {0:###,###,##0.00}   PDV: {1:###,###,##0.00}   Ukupno: {2:###,###,##0.00}", vrednost, pdv, vrednost + pdv);
+            // A retail note's values hold their VAT.
+            statusBarIznos.Text = string.Format("Vrednost: {0:###,###,##0.00}   PDV: {1:###,###,##0.00}   Ukupno: {2:###,###,##0.00}", vrednost, pdv,
+                vrednost + (DaLijeModul.Maloprodaja() ? 0 : pdv));
             if (PovezivanjeOtpremnica.Current == null)
                 return;
             if (Program.BezbedanBool(((DataRowView)PovezivanjeOtpremnica.Current)["Status"]))
@@ -295,12 +297,15 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         }
 
         /// <summary>
-        /// After the tables are loaded (Otpremnica_Load).
+        /// After the tables are loaded (Otpremnica_Load). The window keeps room for the lines
+        /// under the header (the retail note's designer allows a smaller one, the size it opens
+        /// with at first; Mono's grid fails to add a line it has no room to show).
         /// </summary>
         private void Otpremnica_PosleUcitavanja(object sender, EventArgs e)
         {
             if (TabelaOtpremnica != null)
                 Dizajn.BezLaznihIzmena(TabelaOtpremnica, TabelaStavkiOtpremnica);
+            MinimumSize = new System.Drawing.Size(Math.Max(MinimumSize.Width, 640), Math.Max(MinimumSize.Height, 420));
         }
 
         private void novaOtpremnicaToolStripMenuItem_Click(object sender, EventArgs e)

@@ -3,12 +3,10 @@ using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using CrystalDecisions.Windows.Forms;
-using System.Data.SQLite;
 using System.Data.OleDb;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Net.Mail;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace RMPCSharpMySql.Veleprodaja
 {
@@ -93,7 +91,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 }
                 if (TabelaStavkiIP.Columns.Contains("ProdajnaVrednostBezPDV2"))
                 {
-                    TabelaStavkiIP.Columns["ProdajnaVrednostBezPDV2"].Expression = "ProdajnaVrednost2-IznosPDV";
+                    TabelaStavkiIP.Columns["ProdajnaVrednostBezPDV2"].Expression = "ProdajnaVrednost2-IznosPDV2";
                 }
                 dataGridView2.Columns["ProdajnaVrednostBezPDV2"].DataPropertyName = "ProdajnaVrednost2";
             

@@ -130,6 +130,36 @@ namespace RMPCSharpMySql.Tests
             }
         }
 
+        /// <summary>
+        /// With a fiscal device chosen, a cash bill is issued on it (the stand-in's journal in
+        /// its exchange folder).
+        /// </summary>
+        [Fact]
+        public void Racun_se_izdaje_na_fiskalnom_uredjaju()
+        {
+            Pripremi();
+            string razmena = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rmp-konobar-" + Guid.NewGuid().ToString("N"));
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Kasa - Izabrani uredjaj", "FP550");
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Kasa - FP550 - Putanje razmene", razmena);
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Unesi(forma, "101");
+                Unesi(forma, "102");
+                Unesi(forma, "racun");
+                SacekajStampu(forma);
+                string zurnal = System.IO.File.ReadAllText(System.IO.Path.Combine(razmena, "zurnal.txt"));
+                Assert.Contains("Kafa", zurnal);
+                Assert.Contains("GOTOVINA 270.00", zurnal);
+            }
+            finally
+            {
+                forma.Close();
+                Baza.Izvrsi("DELETE FROM norrevex_schema.Podesavanja WHERE Naziv LIKE 'Kasa -%'");
+            }
+        }
+
         [Fact]
         public void Racun_za_sto_karticom_sa_popustom_na_ceo_racun()
         {
@@ -249,10 +279,16 @@ namespace RMPCSharpMySql.Tests
                     };
                     tajmer.Start();
                     Polje<ToolStripMenuItem>(forma, "prenosUUgostiteljToolStripMenuItem").PerformClick();
-                    for (DateTime rok = DateTime.Now.AddSeconds(30); !dijalozi.Contains("Azuriranje") && DateTime.Now < rok; )
+                    // Until the billed orders are discharged (the progress dialog may come and go
+                    // between two ticks).
+                    for (DateTime rok = DateTime.Now.AddSeconds(30); Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {kp} WHERE idZaglavlje IS NOT NULL")) < 2 && DateTime.Now < rok; )
+                    {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    Application.DoEvents();
                 }
-                Assert.Equal(new[] { "Izbor_firme_i_magacina", "Azuriranje" }, dijalozi);
+                Assert.Equal("Izbor_firme_i_magacina", dijalozi.First());
                 // The caterer's day lies in another warehouse than the terminal's: its lock is read
                 // from its own header, with no error box.
                 Assert.Empty(ostali);

@@ -159,12 +159,13 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
-        /// A document of kind opis in the retail warehouse with goods 4 (2 at 120) and 5 (1 at 55).
+        /// A document of kind opis in the retail warehouse with goods 4 (2 at 120) and 5 (1 at 55)
+        /// (an internal delivery note to the wholesale warehouse).
         /// </summary>
         private static uint Dokument(string opis)
         {
             Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; INSERT INTO zaglavlje (idPoslovniPartner, BrojKalkulacijeFakture, Opis, DatumDokumenta, DatumValute, idMagacin, idMagacin2) VALUES (5, 'T', '"
-                + opis + "', CURDATE(), CURDATE(), 2, 2); INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, ProdajnaCena) VALUES (LAST_INSERT_ID(), 4, 4, 2, 120), (LAST_INSERT_ID(), 5, 5, 1, 55)");
+                + opis + "', CURDATE(), CURDATE(), 2, " + (opis == "v" ? 1 : 2) + "); INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, ProdajnaCena) VALUES (LAST_INSERT_ID(), 4, 4, 2, 120), (LAST_INSERT_ID(), 5, 5, 1, 55)");
             return Poslednji(opis);
         }
 
@@ -176,7 +177,10 @@ namespace RMPCSharpMySql.Tests
             // charges the warehouse.
             string[,] tipovi = { { "k", "6PK", "Povracaj_od_kupaca", "+" }, { "l", "9LO", "RasturKaloLomMaloprodaja", "-" }, { "S", "9VI", "VisakMaloprodaja", "+" },
                 { "D", "7PD", "Povracaj_dobavljacu", "-" }, { "N", "1NV", "Nivelacija", "+" }, { "P", "2PS", "PocetnoStanjeMaloprodaja", "+" }, { "m", "9MA", "Manjak", "-" },
-                { "Z", "5ZR", "PromeneZiroRacun", "-" } };
+                { "Z", "5ZR", "PromeneZiroRacun", "-" }, { "v", "9IO", "Interna_otpremnica", "-" }, { "U", "3UF", "Kalkulacija", "+" }, { "i", "4IF", "Faktura", "-" } };
+            // The binding of each form's documents.
+            Dictionary<string, string> dokumenti = new Dictionary<string, string> { { "Povracaj_dobavljacu", "PovezivanjePovracaja" }, { "Interna_otpremnica", "PovezivanjeIO" },
+                { "Kalkulacija", "PovezivanjeKalkulacije" }, { "Faktura", "PovezivanjeIzlaznihFaktura" } };
             List<string> ocekivani = new List<string>(), otvoreni = new List<string>();
             // Each document opened is closed after the answer; a question on closing is answered
             // by dropping the changes.
@@ -187,7 +191,7 @@ namespace RMPCSharpMySql.Tests
                     f.DialogResult = DialogResult.Cancel;
                     return;
                 }
-                otvoreni.Add(f.GetType().Name + " " + ((DataRowView)Polje<BindingSource>(f, f is Veleprodaja.DokumentRobe ? "PovezivanjeZaglavlja" : "PovezivanjePovracaja").Current)["idZaglavlje"]);
+                otvoreni.Add(f.GetType().Name + " " + ((DataRowView)Polje<BindingSource>(f, f is Veleprodaja.DokumentRobe ? "PovezivanjeZaglavlja" : dokumenti[f.GetType().Name]).Current)["idZaglavlje"]);
                 f.BeginInvoke(new Action(f.Close));
             };
             using (Odgovori odgovori = new Odgovori(Enumerable.Repeat(zatvori, 2 * tipovi.GetLength(0)).ToArray()))

@@ -17,9 +17,12 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             Tables.Add(Otpremnica);
             Tables.Add(KalkulacijaFakturaSaRabatom);
             Tables.AddRange(new DataTable[] { PopisRobeStavke, PPPDV });
+            Tables.Add(kasa_promet);
+            Tables.Add(Avansi);
             // No constraint: the items of every order are loaded, their orders only as the screen
             // shows them.
             Relations.Add("Konobar_stavke_porudžbenice_ibfk_1", Konobar_porudzbenica.Columns["idKonobar porudžbenica"], Konobar_stavke_porudzbenice.Columns["idKonobar porudžbenica"], false);
+            Tables.Add(InternaOtpremnica);
         }
 
         public readonly FirmeDataTable Firme = new FirmeDataTable();
@@ -46,6 +49,11 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
         public readonly KalkulacijaFakturaSaRabatomDataTable KalkulacijaFakturaSaRabatom = new KalkulacijaFakturaSaRabatomDataTable();
         public readonly DataTable PopisRobeStavke = new DataTable("PopisRobeStavke");
         public readonly DataTable PPPDV = new DataTable("PPPDV");
+        public readonly kasa_prometDataTable kasa_promet = new kasa_prometDataTable();
+        /// <summary>
+        /// The advances a printed invoice is settled with (their amount with VAT, Ukupno).
+        /// </summary>
+        public readonly DataTable Avansi = new DataTable("Avansi") { Columns = { { "Ukupno", typeof(decimal) } } };
 
         /// <summary>
         /// Firms as norrevex_schema.baze holds them.
@@ -57,6 +65,34 @@ namespace RMPCSharpMySql.NorrevexUtil.Stampe
             }
 
             public DataRow this[int indeks] { get { return Rows[indeks]; } }
+        }
+
+        /// <summary>
+        /// The cash register's turnover: the first row for a period, the last since the last
+        /// shift handover.
+        /// </summary>
+        public class kasa_prometDataTable : DataTable
+        {
+            public kasa_prometDataTable() : base("kasa_promet")
+            {
+                foreach (string kolona in new[] { "Ukupno", "Gotovina", "Kartica", "Cek" })
+                    Columns.Add(kolona, typeof(decimal));
+            }
+        }
+
+        /// <summary>
+        /// The lines of a fiscal receipt as the devices take them: article, tax group,
+        /// description, price and quantity.
+        /// </summary>
+        public class metalink_bonDataTable : DataTable
+        {
+            public metalink_bonDataTable() : base("metalink_bon")
+            {
+                foreach (string kolona in new[] { "ART_ID", "TAX_ID", "ART_DESC" })
+                    Columns.Add(kolona, typeof(string));
+                Columns.Add("SALE_PRICE", typeof(decimal));
+                Columns.Add("SALE_QTY", typeof(decimal));
+            }
         }
 
         /// <summary>
