@@ -161,15 +161,6 @@ WHERE s.idZaglavlje IN (SELECT idZaglavlje FROM zaglavlje WHERE BINARY Opis = @o
             return adapter;
         }
 
-        private static MySqlCommand Komanda(MySqlConnection conn, string tekst, params string[] kolone)
-        {
-            MySqlCommand komanda = new MySqlCommand(tekst, conn);
-            for (int i = 0; i < kolone.Length; i += 2)
-                komanda.Parameters.Add(new MySqlParameter("@" + kolone[i], null) { SourceColumn = kolone[i + 1] });
-            komanda.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
-            return komanda;
-        }
-
         /// <summary>
         /// Reads the documents, the partners and the lines, and binds them.
         /// </summary>
@@ -178,15 +169,14 @@ WHERE s.idZaglavlje IN (SELECT idZaglavlje FROM zaglavlje WHERE BINARY Opis = @o
             conn = new MySqlConnection(Program.ConnectionString);
             AdapterZaglavlja = Adapter(@"SELECT z.idZaglavlje, z.BrojKalkulacijeFakture, z.DatumDokumenta, z.idPoslovniPartner, p.Naziv, z.Iznos, z.UplataNaRacun, z.Status, z.idMagacin
 FROM zaglavlje z JOIN poslovnipartner p USING(idPoslovniPartner) WHERE BINARY z.Opis = @opis AND z.idMagacin = @magacin ORDER BY z.idZaglavlje");
-            AdapterZaglavlja.InsertCommand = Komanda(conn, @"INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumKnjizenja, DatumPrometaDobara, DatumValute, BrojKalkulacijeFakture, Opis, Iznos, Status, idMagacin, idMagacin2)
-VALUES (@idPoslovniPartner, @DatumDokumenta, @DatumDokumenta, @DatumDokumenta, @DatumDokumenta, @BrojKalkulacijeFakture, @Opis, @Iznos, @Status, @idMagacin, @idMagacin);
-SELECT LAST_INSERT_ID() AS idZaglavlje", "idPoslovniPartner", "idPoslovniPartner", "DatumDokumenta", "DatumDokumenta", "BrojKalkulacijeFakture", "BrojKalkulacijeFakture",
-                "Iznos", "Iznos", "Status", "Status", "idMagacin", "idMagacin");
-            AdapterZaglavlja.InsertCommand.Parameters.AddWithValue("@Opis", opis);
-            AdapterZaglavlja.UpdateCommand = Komanda(conn, @"UPDATE zaglavlje SET idPoslovniPartner = @idPoslovniPartner, DatumDokumenta = @DatumDokumenta, DatumKnjizenja = @DatumDokumenta,
-    DatumPrometaDobara = @DatumDokumenta, BrojKalkulacijeFakture = @BrojKalkulacijeFakture, Iznos = @Iznos, Status = @Status WHERE idZaglavlje = @idZaglavlje",
-                "idPoslovniPartner", "idPoslovniPartner", "DatumDokumenta", "DatumDokumenta", "BrojKalkulacijeFakture", "BrojKalkulacijeFakture", "Iznos", "Iznos", "Status", "Status", "idZaglavlje", "idZaglavlje");
-            AdapterZaglavlja.DeleteCommand = Komanda(conn, "DELETE FROM zaglavlje WHERE idZaglavlje = @idZaglavlje", "idZaglavlje", "idZaglavlje");
+            AdapterZaglavlja.InsertCommand = Dizajn.Komanda(@"INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumKnjizenja, DatumPrometaDobara, DatumValute, BrojKalkulacijeFakture, Opis, Iznos,
+    Status, idMagacin, idMagacin2) VALUES (?idPoslovniPartner, ?DatumDokumenta, ?DatumDokumenta, ?DatumDokumenta, ?DatumDokumenta, ?BrojKalkulacijeFakture, ?Opis, ?Iznos, ?Status, ?idMagacin, ?idMagacin);
+SELECT LAST_INSERT_ID() AS idZaglavlje", conn, "idPoslovniPartner", "DatumDokumenta", "BrojKalkulacijeFakture", "Iznos", "Status", "idMagacin");
+            AdapterZaglavlja.InsertCommand.Parameters.AddWithValue("?Opis", opis);
+            AdapterZaglavlja.UpdateCommand = Dizajn.Komanda(@"UPDATE zaglavlje SET idPoslovniPartner = ?idPoslovniPartner, DatumDokumenta = ?DatumDokumenta, DatumKnjizenja = ?DatumDokumenta,
+    DatumPrometaDobara = ?DatumDokumenta, BrojKalkulacijeFakture = ?BrojKalkulacijeFakture, Iznos = ?Iznos, Status = ?Status WHERE idZaglavlje = ?idZaglavlje", conn,
+                "idPoslovniPartner", "DatumDokumenta", "BrojKalkulacijeFakture", "Iznos", "Status", "idZaglavlje");
+            AdapterZaglavlja.DeleteCommand = Dizajn.Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
 
             TabelaZaglavlja = new DataTable("Zaglavlja");
             TabelaStavki = new DataTable("Stavke");
@@ -202,21 +192,24 @@ SELECT LAST_INSERT_ID() AS idZaglavlje", "idPoslovniPartner", "idPoslovniPartner
                     procitane += ", s." + SacuvaneVrednosti[i];
             AdapterStavki = Adapter(UpitStavki(procitane));
             AdapterStavki.Fill(TabelaStavki);
-            AdapterStavki.InsertCommand = Komanda(conn, @"INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV, ProdajnaVrednostBezPDV)
-VALUES (@idZaglavlje, @idRoba, @idRoba, @Kolicina, @NabavnaCena, @ProdajnaCena, @CenaSaRabatom, @ProdajnaVrednost, @IznosPDV, @ProdajnaVrednostBezPDV);
-SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "idRoba", "Kolicina", "Kolicina", "NabavnaCena", "NabavnaCena", "ProdajnaCena", "ProdajnaCena",
-                "CenaSaRabatom", "CenaSaRabatom", "ProdajnaVrednost", string.Empty, "IznosPDV", string.Empty, "ProdajnaVrednostBezPDV", string.Empty);
-            AdapterStavki.UpdateCommand = Komanda(conn, @"UPDATE stavke SET idRoba = @idRoba, idRoba2 = @idRoba, Kolicina = @Kolicina, ProdajnaCena = @ProdajnaCena, CenaSaRabatom = @CenaSaRabatom,
-    ProdajnaVrednost = @ProdajnaVrednost, IznosPDV = @IznosPDV, ProdajnaVrednostBezPDV = @ProdajnaVrednostBezPDV WHERE idStavke = @idStavke", "idRoba", "idRoba", "Kolicina", "Kolicina",
-                "ProdajnaCena", "ProdajnaCena", "CenaSaRabatom", "CenaSaRabatom", "ProdajnaVrednost", string.Empty, "IznosPDV", string.Empty,
-                "ProdajnaVrednostBezPDV", string.Empty, "idStavke", "idStavke");
-            AdapterStavki.DeleteCommand = Komanda(conn, "DELETE FROM stavke WHERE idStavke = @idStavke", "idStavke", "idStavke");
+            AdapterStavki.InsertCommand = Dizajn.Komanda(@"INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina, NabavnaCena, ProdajnaCena, CenaSaRabatom, ProdajnaVrednost, IznosPDV,
+    ProdajnaVrednostBezPDV) VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, ?NabavnaCena, ?ProdajnaCena, ?CenaSaRabatom, ?ProdajnaVrednost, ?IznosPDV, ?ProdajnaVrednostBezPDV);
+SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina", "NabavnaCena", "ProdajnaCena", "CenaSaRabatom");
+            AdapterStavki.UpdateCommand = Dizajn.Komanda(@"UPDATE stavke SET idRoba = ?idRoba, idRoba2 = ?idRoba, Kolicina = ?Kolicina, ProdajnaCena = ?ProdajnaCena, CenaSaRabatom = ?CenaSaRabatom,
+    ProdajnaVrednost = ?ProdajnaVrednost, IznosPDV = ?IznosPDV, ProdajnaVrednostBezPDV = ?ProdajnaVrednostBezPDV WHERE idStavke = ?idStavke", conn,
+                "idRoba", "Kolicina", "ProdajnaCena", "CenaSaRabatom", "idStavke");
+            foreach (string vrednost in SacuvaneVrednosti)
+            {
+                AdapterStavki.InsertCommand.Parameters.Add(new MySqlParameter("?" + vrednost, null));
+                AdapterStavki.UpdateCommand.Parameters.Add(new MySqlParameter("?" + vrednost, null));
+            }
+            AdapterStavki.DeleteCommand = Dizajn.Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
             // The kept values may be computed, and a computed column gives no parameter its value.
             AdapterStavki.RowUpdating += (s, a) =>
             {
                 if (a.StatementType == StatementType.Insert || a.StatementType == StatementType.Update)
                     for (int i = 0; i < SacuvaneVrednosti.Length; i++)
-                        a.Command.Parameters["@" + SacuvaneVrednosti[i]].Value = Math.Round(Program.BezbedanDecimal(a.Row[vrednostiStavke[i]]), 2);
+                        a.Command.Parameters["?" + SacuvaneVrednosti[i]].Value = Math.Round(Program.BezbedanDecimal(a.Row[vrednostiStavke[i]]), 2);
             };
 
             ds = new DataSet();
@@ -418,14 +411,8 @@ SELECT LAST_INSERT_ID() AS idStavke", "idZaglavlje", "idZaglavlje", "idRoba", "i
         private bool Snimi()
         {
             PovezivanjeZaglavlja.EndEdit();
-            foreach (DataGridViewRow red in dataGridView2.Rows)
-                foreach (DataGridViewCell celija in red.Cells)
-                    if (!string.IsNullOrEmpty(celija.ErrorText))
-                    {
-                        MessageBox.Show("Ne mogu snimiti promene, imate greške u tabeli!", "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        dataGridView2.CurrentCell = celija;
-                        return false;
-                    }
+            if (Dizajn.ImaGresaka(dataGridView2))
+                return false;
             if (saPartnerom && TabelaZaglavlja.Select("idPoslovniPartner = 4", string.Empty, DataViewRowState.Added | DataViewRowState.ModifiedCurrent).Length > 0)
             {
                 MessageBox.Show("Promenite poslovnog partnera!", "Greska", MessageBoxButtons.OK, MessageBoxIcon.Error);
