@@ -1,5 +1,6 @@
 using RMPCSharpMySql.Maloplodaja;
 using RMPCSharpMySql.Maloprodaja;
+using RMPCSharpMySql.Repromaterijal.Ulaz;
 using RMPCSharpMySql.Veleprodaja;
 using RMPCSharpMySql.Veleprodaja.KEPU;
 using System;
@@ -51,7 +52,7 @@ namespace RMPCSharpMySql.Maloprodaja
                     return;
 
                 case "3UF":
-                    new Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
+                    new RMPCSharpMySql.Veleprodaja.Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 case "4IF":
@@ -104,7 +105,7 @@ namespace RMPCSharpMySql.Maloprodaja
                         _ = (uint)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["idMagacin2"];
                         _ = (string)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["Naziv"];
                     }
-                    new Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
+                    new RMPCSharpMySql.Veleprodaja.Kalkulacija(idZaglavlja, idKomitenta).ShowDialog();
                     return;
 
                 case "9IO":
