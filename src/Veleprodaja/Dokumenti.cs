@@ -207,25 +207,25 @@ WHERE p.Prikazi = 1 AND z.Opis = '{2}' AND z.{0} = ?ovaj AND z.{1} = ?drugi";
                 + string.Format(upit, "idMagacin2", "idMagacin", Interna_otpremnica.OZNAKA_U_ZAGLAVLJU), conn);
             zaglavlja.SelectCommand.Parameters.AddWithValue("?ovaj", ovaj);
             zaglavlja.SelectCommand.Parameters.AddWithValue("?drugi", drugi);
-            zaglavlja.InsertCommand = Komanda(@"INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumKnjizenja, DatumPrometaDobara, BrojKalkulacijeFakture,
+            zaglavlja.InsertCommand = Dizajn.Komanda(@"INSERT INTO zaglavlje (idPoslovniPartner, DatumDokumenta, DatumKnjizenja, DatumPrometaDobara, BrojKalkulacijeFakture,
     Opis, SaRabatom, BrojDokumenta, Status, idMagacin, DatumValute, idMagacin2, NapomenaPDV)
 VALUES (?idPoslovniPartner, ?DatumDokumenta, ?DatumKnjizenja, ?DatumPrometaDobara, ?BrojKalkulacijeFakture,
     ?Opis, ?SaRabatom, ?BrojDokumenta, ?Status, ?idMagacin, ?DatumValute, ?idMagacin2, ?NapomenaPDV);
 SELECT LAST_INSERT_ID() AS idZaglavlje", conn, "idPoslovniPartner", "DatumDokumenta", "DatumKnjizenja", "DatumPrometaDobara", "BrojKalkulacijeFakture",
                 "Opis", "SaRabatom", "BrojDokumenta", "Status", "idMagacin", "DatumValute", "idMagacin2", "NapomenaPDV");
-            zaglavlja.UpdateCommand = Komanda(@"UPDATE zaglavlje SET Status = ?Status, BrojDokumenta = ?BrojDokumenta, idPoslovniPartner = ?idPoslovniPartner,
+            zaglavlja.UpdateCommand = Dizajn.Komanda(@"UPDATE zaglavlje SET Status = ?Status, BrojDokumenta = ?BrojDokumenta, idPoslovniPartner = ?idPoslovniPartner,
     DatumDokumenta = ?DatumDokumenta, DatumKnjizenja = ?DatumKnjizenja, Iznos = ?Iznos, DatumPrometaDobara = ?DatumPrometaDobara, DatumValute = ?DatumValute,
     BrojKalkulacijeFakture = ?BrojKalkulacijeFakture, NapomenaPDV = ?NapomenaPDV
 WHERE idZaglavlje = ?idZaglavlje", conn, "Status", "BrojDokumenta", "idPoslovniPartner", "DatumDokumenta", "DatumKnjizenja", "Iznos", "DatumPrometaDobara",
                 "DatumValute", "BrojKalkulacijeFakture", "NapomenaPDV", "idZaglavlje");
-            zaglavlja.DeleteCommand = Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
+            zaglavlja.DeleteCommand = Dizajn.Komanda("DELETE FROM zaglavlje WHERE idZaglavlje = ?idZaglavlje", conn, "idZaglavlje");
             stavke = new MySqlDataAdapter(StavkeSvojeStrane + "0", conn);
             string[] kolone = { "idZaglavlje", "idRoba", "idRoba2", "Kolicina", "NabavnaCena", "ProdajnaCena", "ZavisniTroskovi", "CenaSaRabatom", "ProdajnaVrednost", "IznosPDV",
                 "ProdajnaVrednostBezPDV", "idStavke" };
-            stavke.InsertCommand = Komanda(string.Empty, conn, kolone);
-            stavke.UpdateCommand = Komanda(string.Empty, conn, kolone);
+            stavke.InsertCommand = Dizajn.Komanda(string.Empty, conn, kolone);
+            stavke.UpdateCommand = Dizajn.Komanda(string.Empty, conn, kolone);
             stavke.UpdateCommand.Parameters["?idStavke"].SourceVersion = DataRowVersion.Original;
-            stavke.DeleteCommand = Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
+            stavke.DeleteCommand = Dizajn.Komanda("DELETE FROM stavke WHERE idStavke = ?idStavke", conn, "idStavke");
             stavke.DeleteCommand.Parameters["?idStavke"].SourceVersion = DataRowVersion.Original;
             UpisStavki(stavke);
         }
@@ -255,17 +255,6 @@ WHERE idZaglavlje = ?idZaglavlje", conn, "Status", "BrojDokumenta", "idPoslovniP
                     e.Command.Parameters["?" + kolona].Value = e.Row[kolona];
                 }
             };
-        }
-
-        /// <summary>
-        /// A command of the adapter with a parameter ?kolona for each column.
-        /// </summary>
-        public static MySqlCommand Komanda(string upit, MySqlConnection conn, params string[] kolone)
-        {
-            MySqlCommand komanda = new MySqlCommand(upit, conn);
-            foreach (string kolona in kolone)
-                komanda.Parameters.Add(new MySqlParameter("?" + kolona, null) { SourceColumn = kolona });
-            return komanda;
         }
 
         /// <summary>
