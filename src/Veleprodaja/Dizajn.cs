@@ -309,21 +309,7 @@ namespace RMPCSharpMySql.Veleprodaja
             ((BindingSource)grid.DataSource).EndEdit();
             UkloniPrazneStavke(stavke);
             dokumenti.EndEdit();
-            if (tabela.GetChanges() == null && stavke.GetChanges() == null)
-                return true;
-            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
-            {
-                switch (potvrda.ShowDialog())
-                {
-                    case DialogResult.OK:
-                        return snimi();
-                    case DialogResult.Retry:
-                        return false;
-                }
-            }
-            stavke.RejectChanges();
-            tabela.RejectChanges();
-            return true;
+            return Dokumenti.UslovOSnimanju(snimi, stavke, tabela);
         }
 
         /// <summary>

@@ -51,19 +51,7 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
         private bool UslovOSnimanju()
         {
             ZavrsiIzmene(null, null);
-            if (TabelaPovracaja.GetChanges() == null && TabelaStavkiPovracaja.GetChanges() == null)
-                return true;
-            using (PotvrdaSnimanjaPodataka potvrda = new PotvrdaSnimanjaPodataka())
-            {
-                DialogResult odgovor = potvrda.ShowDialog();
-                if (odgovor == DialogResult.OK)
-                    return SnimiPovracaj();
-                if (odgovor == DialogResult.Retry)
-                    return false;
-            }
-            TabelaPovracaja.RejectChanges();
-            TabelaStavkiPovracaja.RejectChanges();
-            return true;
+            return Veleprodaja.Dokumenti.UslovOSnimanju(SnimiPovracaj, TabelaPovracaja, TabelaStavkiPovracaja);
         }
 
         /// <summary>
