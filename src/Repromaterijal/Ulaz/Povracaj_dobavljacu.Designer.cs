@@ -208,8 +208,7 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
                         else
                             red.CancelEdit();
                     }
-            foreach (DataRow stavka in TabelaStavkiPovracaja.Select("idRoba IS NULL", string.Empty, DataViewRowState.Added))
-                TabelaStavkiPovracaja.Rows.Remove(stavka);
+            Veleprodaja.Dizajn.UkloniPrazneStavke(TabelaStavkiPovracaja);
         }
 
         /// <summary>
