@@ -116,13 +116,7 @@ namespace RMPCSharpMySql.Maloprodaja
         /// </summary>
         private void PronadjiOdredjenuKalkulaciju(uint idKalkulacije, uint idRobe)
         {
-            int pozicijaPrijemnice = PovezivanjeUlaznihFaktura.Find("idZaglavlje", idKalkulacije);
-            if (pozicijaPrijemnice >= 0)
-                PovezivanjeUlaznihFaktura.Position = pozicijaPrijemnice;
-            OsvezavanjePrikaza();
-            int pozicijaStavke = PovezivanjeStavkiUlaznihFaktura.Find("idRoba", idRobe);
-            if (pozicijaStavke >= 0)
-                PovezivanjeStavkiUlaznihFaktura.Position = pozicijaStavke;
+            Dizajn.Pronadji(PovezivanjeUlaznihFaktura, PovezivanjeStavkiUlaznihFaktura, idKalkulacije, idRobe, OsvezavanjePrikaza);
         }
 
         private void ZakljucavanjeForme()

@@ -323,6 +323,22 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// Goes to document idDokumenta (the current one stays when it is not listed), shown by
+        /// osvezi where given, and to its first line of goods idRobe (none for 0).
+        /// </summary>
+        public static void Pronadji(BindingSource dokumenti, BindingSource stavke, uint idDokumenta, uint idRobe, Action osvezi)
+        {
+            int pozicija = dokumenti.Find("idZaglavlje", idDokumenta);
+            if (pozicija >= 0)
+                dokumenti.Position = pozicija;
+            if (osvezi != null)
+                osvezi();
+            pozicija = idRobe > 0 ? stavke.Find("idRoba", idRobe) : -1;
+            if (pozicija >= 0)
+                stavke.Position = pozicija;
+        }
+
+        /// <summary>
         /// The goods of the code in line red's code cell (their id, or the old code where goods
         /// are coded by it) in warehouse magacin, with the VAT rate of the column procenat; null,
         /// with an error on the cell, where there are none.

@@ -257,11 +257,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
 
         private void PronadjiOdredjenuKalkulaciju(uint idZaglavlja, uint idRobe)
         {
-            int pozicija = PovezivanjeZaglavlja.Find("idZaglavlje", idZaglavlja);
-            if (pozicija >= 0)
-                PovezivanjeZaglavlja.Position = pozicija;
-            if (idRobe > 0 && PovezivanjeStavki.Find("idRoba", idRobe) >= 0)
-                PovezivanjeStavki.Position = PovezivanjeStavki.Find("idRoba", idRobe);
+            Dizajn.Pronadji(PovezivanjeZaglavlja, PovezivanjeStavki, idZaglavlja, idRobe, null);
         }
 
         private DataRowView Zaglavlje

@@ -900,12 +900,7 @@ namespace RMPCSharpMySql.Veleprodaja
 
         public void PronadjiOdredjenuKalkulaciju(uint idKalkulacije, uint idRobe)
         {
-            int red = PovezivanjeIO.Find("idZaglavlje", idKalkulacije);
-            if (red >= 0)
-                PovezivanjeIO.Position = red;
-            red = PovezivanjeStavkiIO.Find("idRoba", idRobe);
-            if (red >= 0)
-                PovezivanjeStavkiIO.Position = red;
+            Dizajn.Pronadji(PovezivanjeIO, PovezivanjeStavkiIO, idKalkulacije, idRobe, null);
         }
 
         /// <summary>

@@ -160,12 +160,7 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
         /// </summary>
         private void PronadjiOdredjenuKalkulaciju(uint idKalkulacije, uint idRobe)
         {
-            int pozicijaKalkulacije = PovezivanjeKalkulacije.Find("idZaglavlje", idKalkulacije);
-            if (pozicijaKalkulacije >= 0)
-                PovezivanjeKalkulacije.Position = pozicijaKalkulacije;
-            int pozicijaStavke = PovezivanjeStavkiUlaznihFaktura.Find("idRoba", idRobe);
-            if (pozicijaStavke >= 0)
-                PovezivanjeStavkiUlaznihFaktura.Position = pozicijaStavke;
+            Dizajn.Pronadji(PovezivanjeKalkulacije, PovezivanjeStavkiUlaznihFaktura, idKalkulacije, idRobe, null);
         }
 
         private void PovezivanjeUlaznihFaktura_PositionChanged(object sender, EventArgs e)

@@ -106,13 +106,7 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
         /// </summary>
         private void PronadjiOdredjenuKalkulaciju(uint idKalkulacije, uint idRobe)
         {
-            int pozicijaPovracaja = PovezivanjePovracaja.Find("idZaglavlje", idKalkulacije);
-            if (pozicijaPovracaja >= 0)
-                PovezivanjePovracaja.Position = pozicijaPovracaja;
-            OsvezavanjePrikaza();
-            int pozicijaStavke = PovezivanjeStavkiPovracaja.Find("idRoba", idRobe);
-            if (pozicijaStavke >= 0)
-                PovezivanjeStavkiPovracaja.Position = pozicijaStavke;
+            Veleprodaja.Dizajn.Pronadji(PovezivanjePovracaja, PovezivanjeStavkiPovracaja, idKalkulacije, idRobe, OsvezavanjePrikaza);
         }
 
         private void PovezivanjeUlaznihFaktura_PositionChanged(object sender, EventArgs e)
