@@ -139,14 +139,8 @@ namespace RMPCSharpMySql.Maloprodaja
         /// </summary>
         private void PovezivanjePoslovnihPartnera_PositionChanged(object sender, EventArgs e)
         {
-            if (TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera || PovezivanjeUlaznihFaktura.Current == null || PovezivanjePoslovnihPartnera.Current == null)
-                return;
-            DataRowView partner = (DataRowView)PovezivanjePoslovnihPartnera.Current;
-            DataRowView prijemnica = (DataRowView)PovezivanjeUlaznihFaktura.Current;
-            if (prijemnica["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
-                return;
-            prijemnica["idPoslovniPartner"] = partner["idPoslovniPartner"];
-            prijemnica["Naziv"] = partner["Naziv"];
+            if (!TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera)
+                Dizajn.PreuzmiPartnera(PovezivanjeUlaznihFaktura, PovezivanjePoslovnihPartnera, "Naziv", "Naziv");
         }
 
         /// <summary>

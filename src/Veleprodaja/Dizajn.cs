@@ -323,6 +323,24 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// A partner picked in the list (partneri) becomes the current document's partner, his
+        /// name (the partners' column nazivPartnera) going into the document's column
+        /// kolonaNaziva. False where there is no document or partner, or he is its partner already.
+        /// </summary>
+        public static bool PreuzmiPartnera(BindingSource dokumenti, BindingSource partneri, string kolonaNaziva, string nazivPartnera)
+        {
+            if (dokumenti.Current == null || partneri.Current == null)
+                return false;
+            DataRowView dokument = (DataRowView)dokumenti.Current;
+            DataRowView partner = (DataRowView)partneri.Current;
+            if (dokument["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
+                return false;
+            dokument["idPoslovniPartner"] = partner["idPoslovniPartner"];
+            dokument[kolonaNaziva] = partner[nazivPartnera];
+            return true;
+        }
+
+        /// <summary>
         /// Goes to document idDokumenta (the current one stays when it is not listed), shown by
         /// osvezi where given, and to its first line of goods idRobe (none for 0).
         /// </summary>

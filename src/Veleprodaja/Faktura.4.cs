@@ -281,14 +281,8 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
         /// </summary>
         private void PovezivanjeTabelePoslovnihPartnera_PositionChanged(object sender, EventArgs e)
         {
-            if (ucitavanje || PovezivanjeIzlaznihFaktura.Current == null || PovezivanjeTabelePoslovnihPartnera.Current == null)
-                return;
-            DataRowView faktura = (DataRowView)PovezivanjeIzlaznihFaktura.Current;
-            DataRowView partner = (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current;
-            if (faktura["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
-                return;
-            faktura["idPoslovniPartner"] = partner["idPoslovniPartner"];
-            faktura["Kupac"] = partner["NazivKupca"];
+            if (!ucitavanje)
+                Dizajn.PreuzmiPartnera(PovezivanjeIzlaznihFaktura, PovezivanjeTabelePoslovnihPartnera, "Kupac", "NazivKupca");
         }
 
         private void TabelaIzlaznihFaktura_ColumnChanged(object sender, DataColumnChangeEventArgs e)

@@ -173,14 +173,8 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
         /// </summary>
         private void PovezivanjePoslovnihPartnera_PositionChanged(object sender, EventArgs e)
         {
-            if (TrenutnoMenjaDokumenatINeTrebaRegistrovatiPromenuPoslovnogPartnera || PovezivanjeKalkulacije.Current == null || PovezivanjePoslovnihPartnera.Current == null)
-                return;
-            DataRowView kalkulacija = (DataRowView)PovezivanjeKalkulacije.Current;
-            object partner = ((DataRowView)PovezivanjePoslovnihPartnera.Current)["idPoslovniPartner"];
-            if (kalkulacija["idPoslovniPartner"].Equals(partner))
-                return;
-            kalkulacija["idPoslovniPartner"] = partner;
-            kalkulacija["Naziv"] = ((DataRowView)PovezivanjePoslovnihPartnera.Current)["Naziv"];
+            if (!TrenutnoMenjaDokumenatINeTrebaRegistrovatiPromenuPoslovnogPartnera)
+                Dizajn.PreuzmiPartnera(PovezivanjeKalkulacije, PovezivanjePoslovnihPartnera, "Naziv", "Naziv");
         }
 
         /// <summary>

@@ -290,14 +290,8 @@ VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, 0, ?ProdajnaCena, ?CenaSaRaba
         /// </summary>
         private void PovezivanjeTabelePoslovnihPartnera_PositionChanged(object sender, EventArgs e)
         {
-            if (ucitavanje || Tekuci == null || PovezivanjeTabelePoslovnihPartnera.Current == null)
-                return;
-            DataRowView partner = (DataRowView)PovezivanjeTabelePoslovnihPartnera.Current;
-            if (!Tekuci["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
-            {
-                Tekuci["idPoslovniPartner"] = partner["idPoslovniPartner"];
-                Tekuci["Kupac"] = partner["Naziv"];
-            }
+            if (!ucitavanje)
+                Dizajn.PreuzmiPartnera(PovezivanjePredracuna, PovezivanjeTabelePoslovnihPartnera, "Kupac", "Naziv");
         }
 
         /// <summary>

@@ -119,15 +119,8 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
         /// </summary>
         private void PovezivanjePoslovnihPartnera_PositionChanged(object sender, EventArgs e)
         {
-            if (TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera || PovezivanjePovracaja.Current == null || PovezivanjePoslovnihPartnera.Current == null)
-                return;
-            DataRowView partner = (DataRowView)PovezivanjePoslovnihPartnera.Current;
-            DataRowView povracaj = (DataRowView)PovezivanjePovracaja.Current;
-            if (povracaj["idPoslovniPartner"].Equals(partner["idPoslovniPartner"]))
-                return;
-            povracaj["idPoslovniPartner"] = partner["idPoslovniPartner"];
-            povracaj["Naziv"] = partner["Naziv"];
-            PovezivanjePovracaja.EndEdit();
+            if (!TrenutnoMenjaFakturuINeTrebaRegistrovatiPromenuPoslovnogPartnera && Veleprodaja.Dizajn.PreuzmiPartnera(PovezivanjePovracaja, PovezivanjePoslovnihPartnera, "Naziv", "Naziv"))
+                PovezivanjePovracaja.EndEdit();
         }
 
         private void TabelaUlaznihFaktura_ColumnChanged(object sender, DataColumnChangeEventArgs e)
