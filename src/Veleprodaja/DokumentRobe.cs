@@ -229,7 +229,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
             PovezivanjePoslovnihPartnera.DataSource = TabelaPoslovnihPartnera;
 
             // The code column shows the id, or the old code where goods are coded by it.
-            dataGridView2.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
+            Dokumenti.PromeniKolonuIDRoba(dataGridView2);
             // A computed column is not typed into.
             unosneKolone = unosneKolone.Where(k => TabelaStavki.Columns[dataGridView2.Columns[k].DataPropertyName].Expression.Length == 0).ToArray();
             dataGridView1.DataSource = PovezivanjeZaglavlja;

@@ -144,7 +144,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             PovezivanjeTabelePoslovnihPartnera = new BindingSource(TabelaPoslovnihPartnera, null);
 
             dataGridView1.DataSource = PovezivanjeIzlaznihFaktura;
-            dataGridView2.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
+            Dokumenti.PromeniKolonuIDRoba(dataGridView2);
             dataGridView2.DataSource = PovezivanjeStavkiIzlaznihFaktura;
             if (!Program.PDVObveznik)
                 dataGridView2.Columns["PDV"].Visible = dataGridView2.Columns["ProcenatPDV"].Visible = false;

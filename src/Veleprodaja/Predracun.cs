@@ -146,7 +146,7 @@ VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, 0, ?ProdajnaCena, ?CenaSaRaba
             PovezivanjeStavkiPredracuna = new BindingSource(TabelaStavkiPredracuna, null);
             PovezivanjeTabelePoslovnihPartnera = new BindingSource(TabelaPoslovnihPartnera, null);
             dataGridViewZaglavlje.DataSource = PovezivanjePredracuna;
-            dataGridViewStavke.Columns["idRoba"].DataPropertyName = Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra";
+            Dokumenti.PromeniKolonuIDRoba(dataGridViewStavke);
             dataGridViewStavke.DataSource = PovezivanjeStavkiPredracuna;
             dataGridViewStavke.Columns["PDV"].Visible = dataGridViewStavke.Columns["ProcenatPDV"].Visible = Program.PDVObveznik;
             bindingNavigator1.BindingSource = PovezivanjePredracuna;
