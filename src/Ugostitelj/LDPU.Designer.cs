@@ -307,25 +307,6 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
             return kolona;
         }
 
-        private static ToolStripMenuItem Stavka(string ime, string tekst, Keys precica, EventHandler klik)
-        {
-            ToolStripMenuItem stavka = new ToolStripMenuItem(tekst);
-            stavka.Name = ime;
-            stavka.ShortcutKeys = precica;
-            if (klik != null)
-                stavka.Click += klik;
-            return stavka;
-        }
-
-        private static ToolStripButton Taster(string ime, string tekst, EventHandler klik)
-        {
-            ToolStripButton taster = new ToolStripButton(tekst);
-            taster.Name = ime;
-            taster.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            taster.Click += klik;
-            return taster;
-        }
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -354,19 +335,19 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
             // 
             // menuStrip1
             // 
-            this.novoZaglavljeToolStripMenuItem = Stavka("novoZaglavljeToolStripMenuItem", "Novi &dan...", Keys.Control | Keys.D, this.novoZaglavljeToolStripMenuItem_Click);
-            this.novaStavkaToolStripMenuItem = Stavka("novaStavkaToolStripMenuItem", "&Nova stavka...", Keys.Control | Keys.N, this.novaStavkaToolStripMenuItem_Click);
-            this.snimiToolStripMenuItem = Stavka("snimiToolStripMenuItem", "&Snimi", Keys.Control | Keys.S, this.snimiToolStripMenuItem_Click);
+            this.novoZaglavljeToolStripMenuItem = Veleprodaja.Dizajn.Stavka("novoZaglavljeToolStripMenuItem", "Novi &dan...", Keys.Control | Keys.D, this.novoZaglavljeToolStripMenuItem_Click);
+            this.novaStavkaToolStripMenuItem = Veleprodaja.Dizajn.Stavka("novaStavkaToolStripMenuItem", "&Nova stavka...", Keys.Control | Keys.N, this.novaStavkaToolStripMenuItem_Click);
+            this.snimiToolStripMenuItem = Veleprodaja.Dizajn.Stavka("snimiToolStripMenuItem", "&Snimi", Keys.Control | Keys.S, this.snimiToolStripMenuItem_Click);
             this.snimiToolStripMenuItem.Enabled = false;
             this.snimiToolStripMenuItem.EnabledChanged += new EventHandler(this.snimiToolStripMenuItem_EnabledChanged);
-            this.brisiToolStripMenuItem = Stavka("brisiToolStripMenuItem", "&Briši", Keys.Control | Keys.Delete, this.brisiToolStripMenuItem_Click);
-            this.prenesiZaliheToolStripMenuItem = Stavka("prenesiZaliheToolStripMenuItem", "&Prenos zaliha", Keys.Control | Keys.P, this.prenesiZaliheToolStripMenuItem_Click);
-            this.poKonobarimaToolStripMenuItem = Stavka("poKonobarimaToolStripMenuItem", "Po &konobarima...", Keys.None, this.poKonobarimaToolStripMenuItem_Click);
-            this.osvezavanjePrikazaToolStripMenuItem = Stavka("osvezavanjePrikazaToolStripMenuItem", "&Osvežavanje prikaza", Keys.F5, this.osvezavanjePrikazaToolStripMenuItem_Click);
-            this.rasknjiziToolStripMenuItem = Stavka("rasknjiziToolStripMenuItem", "Rasknjiži", Keys.Control | Keys.R, this.rasknjiziToolStripMenuItem_Click);
-            this.stampaToolStripMenuItem = Stavka("stampaToolStripMenuItem", "Š&tampa...", Keys.Control | Keys.T, this.stampaToolStripMenuItem_Click);
+            this.brisiToolStripMenuItem = Veleprodaja.Dizajn.Stavka("brisiToolStripMenuItem", "&Briši", Keys.Control | Keys.Delete, this.brisiToolStripMenuItem_Click);
+            this.prenesiZaliheToolStripMenuItem = Veleprodaja.Dizajn.Stavka("prenesiZaliheToolStripMenuItem", "&Prenos zaliha", Keys.Control | Keys.P, this.prenesiZaliheToolStripMenuItem_Click);
+            this.poKonobarimaToolStripMenuItem = Veleprodaja.Dizajn.Stavka("poKonobarimaToolStripMenuItem", "Po &konobarima...", Keys.None, this.poKonobarimaToolStripMenuItem_Click);
+            this.osvezavanjePrikazaToolStripMenuItem = Veleprodaja.Dizajn.Stavka("osvezavanjePrikazaToolStripMenuItem", "&Osvežavanje prikaza", Keys.F5, this.osvezavanjePrikazaToolStripMenuItem_Click);
+            this.rasknjiziToolStripMenuItem = Veleprodaja.Dizajn.Stavka("rasknjiziToolStripMenuItem", "Rasknjiži", Keys.Control | Keys.R, this.rasknjiziToolStripMenuItem_Click);
+            this.stampaToolStripMenuItem = Veleprodaja.Dizajn.Stavka("stampaToolStripMenuItem", "Š&tampa...", Keys.Control | Keys.T, this.stampaToolStripMenuItem_Click);
             this.stampaToolStripMenuItem.Enabled = false;
-            this.promenaDatumaKnjiženjaToolStripMenuItem = Stavka("promenaDatumaKnjiženjaToolStripMenuItem", "Promena datuma &knjiženja...", Keys.None, this.promenaDatumaKnjiženjaToolStripMenuItem_Click);
+            this.promenaDatumaKnjiženjaToolStripMenuItem = Veleprodaja.Dizajn.Stavka("promenaDatumaKnjiženjaToolStripMenuItem", "Promena datuma &knjiženja...", Keys.None, this.promenaDatumaKnjiženjaToolStripMenuItem_Click);
             this.ldpuToolStripMenuItem = new ToolStripMenuItem("&LDPU");
             this.ldpuToolStripMenuItem.Name = "ldpuToolStripMenuItem";
             this.ldpuToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
@@ -380,15 +361,15 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
             // 
             // toolStrip1
             // 
-            this.toolStripButton8 = Taster("toolStripButton8", "Novi dan", this.novoZaglavljeToolStripMenuItem_Click);
-            this.toolStripButton1 = Taster("toolStripButton1", "Nova stavka", this.novaStavkaToolStripMenuItem_Click);
-            this.tsBtnSnimi = Taster("tsBtnSnimi", "Snimi", this.snimiToolStripMenuItem_Click);
+            this.toolStripButton8 = Veleprodaja.Dizajn.Taster("toolStripButton8", "Novi dan", this.novoZaglavljeToolStripMenuItem_Click);
+            this.toolStripButton1 = Veleprodaja.Dizajn.Taster("toolStripButton1", "Nova stavka", this.novaStavkaToolStripMenuItem_Click);
+            this.tsBtnSnimi = Veleprodaja.Dizajn.Taster("tsBtnSnimi", "Snimi", this.snimiToolStripMenuItem_Click);
             this.tsBtnSnimi.Enabled = false;
-            this.toolStripButton2 = Taster("toolStripButton2", "Briši", this.brisiToolStripMenuItem_Click);
-            this.toolStripButton4 = Taster("toolStripButton4", "Prenos zaliha", this.prenesiZaliheToolStripMenuItem_Click);
-            this.toolStripButton6 = Taster("toolStripButton6", "Osveži", this.osvezavanjePrikazaToolStripMenuItem_Click);
-            this.toolStripButton7 = Taster("toolStripButton7", "Rasknjiži", this.toolStripButton7_Click);
-            this.toolStripButton3 = Taster("toolStripButton3", "Štampa", this.stampaToolStripMenuItem_Click);
+            this.toolStripButton2 = Veleprodaja.Dizajn.Taster("toolStripButton2", "Briši", this.brisiToolStripMenuItem_Click);
+            this.toolStripButton4 = Veleprodaja.Dizajn.Taster("toolStripButton4", "Prenos zaliha", this.prenesiZaliheToolStripMenuItem_Click);
+            this.toolStripButton6 = Veleprodaja.Dizajn.Taster("toolStripButton6", "Osveži", this.osvezavanjePrikazaToolStripMenuItem_Click);
+            this.toolStripButton7 = Veleprodaja.Dizajn.Taster("toolStripButton7", "Rasknjiži", this.toolStripButton7_Click);
+            this.toolStripButton3 = Veleprodaja.Dizajn.Taster("toolStripButton3", "Štampa", this.stampaToolStripMenuItem_Click);
             this.toolStripButton3.Enabled = false;
             this.toolStrip1.Items.AddRange(new ToolStripItem[] {
                 this.toolStripButton8, this.toolStripButton1, this.tsBtnSnimi, this.toolStripButton2, new ToolStripSeparator(),
