@@ -291,22 +291,6 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
         private DataGridViewTextBoxColumn PrometOdJela;
         private DataGridViewTextBoxColumn ProdajnaVrednost;
 
-        private static DataGridViewTextBoxColumn Kolona(string ime, string podatak, string naslov, int sirina, string format, bool samoCitanje)
-        {
-            DataGridViewTextBoxColumn kolona = new DataGridViewTextBoxColumn();
-            kolona.Name = ime;
-            kolona.DataPropertyName = podatak;
-            kolona.HeaderText = naslov;
-            kolona.Width = sirina;
-            kolona.ReadOnly = samoCitanje;
-            if (format != null)
-            {
-                kolona.DefaultCellStyle.Format = format;
-                kolona.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            }
-            return kolona;
-        }
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -387,7 +371,7 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
             // 
             // dataGridView2
             // 
-            this.DatumPrometaDobara = Kolona("DatumPrometaDobara", "DatumPrometaDobara", "Dan", 80, "dd.MM.yyyy", true);
+            this.DatumPrometaDobara = Veleprodaja.Dizajn.Kolona("DatumPrometaDobara", "DatumPrometaDobara", "Dan", 80, "dd.MM.yyyy", true);
             this.Status = new DataGridViewCheckBoxColumn();
             this.Status.Name = "Status";
             this.Status.DataPropertyName = "Status";
@@ -410,21 +394,21 @@ NabavnaVrednostBezPDV = @Razlika WHERE idStavke = @idStavke", conn);
             // 
             // dataGridView1
             // 
-            this.idRoba = Kolona("idRoba", "idRoba", "Šifra", 50, null, true);
+            this.idRoba = Veleprodaja.Dizajn.Kolona("idRoba", "idRoba", "Šifra", 50, null, true);
             this.idRoba.Visible = false;
-            this.RedniBroj = Kolona("RedniBroj", null, "R. br.", 40, null, true);
-            this.NazivJelaPica = Kolona("NazivJelaPica", "NazivRobe", "Naziv jela i pića", 220, null, true);
-            this.StopaPDV = Kolona("StopaPDV", "Procenat", "Stopa PDV", 60, "N2", true);
-            this.JedinicaMere = Kolona("JedinicaMere", "JedinicaMere", "Jed. mere", 50, null, true);
-            this.PrenetaKolicina = Kolona("PrenetaKolicina", "KolicinaNaZalihi", "Preneta količina", 80, "N3", true);
-            this.NabavljenaKolicina = Kolona("NabavljenaKolicina", "NabavljenaKolicina", "Nabavljena količina", 80, "N3", true);
-            this.Ukupno = Kolona("Ukupno", "Ukupno", "Ukupno", 80, "N3", true);
-            this.ZaliheNaKrajuDana = Kolona("ZaliheNaKrajuDana", "KolicinaNaKrajuDana", "Zalihe na kraju dana", 80, "N3", false);
-            this.UtrosenaKolicina = Kolona("UtrosenaKolicina", "UtrosenaKolicina", "Utrošena količina", 80, "N3", true);
-            this.ProdajnaCenaJM = Kolona("ProdajnaCenaJM", "MaloprodajnaCena", "Prodajna cena po JM", 80, "N2", false);
-            this.PrometOdPica = Kolona("PrometOdPica", "PrometOdPica", "Promet od pića", 90, "N2", true);
-            this.PrometOdJela = Kolona("PrometOdJela", "PrometOdJela", "Promet od jela", 90, "N2", true);
-            this.ProdajnaVrednost = Kolona("ProdajnaVrednost", "ProdajnaVrednost", "Prodajna vrednost", 90, "N2", true);
+            this.RedniBroj = Veleprodaja.Dizajn.Kolona("RedniBroj", null, "R. br.", 40, null, true);
+            this.NazivJelaPica = Veleprodaja.Dizajn.Kolona("NazivJelaPica", "NazivRobe", "Naziv jela i pića", 220, null, true);
+            this.StopaPDV = Veleprodaja.Dizajn.Kolona("StopaPDV", "Procenat", "Stopa PDV", 60, "N2", true);
+            this.JedinicaMere = Veleprodaja.Dizajn.Kolona("JedinicaMere", "JedinicaMere", "Jed. mere", 50, null, true);
+            this.PrenetaKolicina = Veleprodaja.Dizajn.Kolona("PrenetaKolicina", "KolicinaNaZalihi", "Preneta količina", 80, "N3", true);
+            this.NabavljenaKolicina = Veleprodaja.Dizajn.Kolona("NabavljenaKolicina", "NabavljenaKolicina", "Nabavljena količina", 80, "N3", true);
+            this.Ukupno = Veleprodaja.Dizajn.Kolona("Ukupno", "Ukupno", "Ukupno", 80, "N3", true);
+            this.ZaliheNaKrajuDana = Veleprodaja.Dizajn.Kolona("ZaliheNaKrajuDana", "KolicinaNaKrajuDana", "Zalihe na kraju dana", 80, "N3", false);
+            this.UtrosenaKolicina = Veleprodaja.Dizajn.Kolona("UtrosenaKolicina", "UtrosenaKolicina", "Utrošena količina", 80, "N3", true);
+            this.ProdajnaCenaJM = Veleprodaja.Dizajn.Kolona("ProdajnaCenaJM", "MaloprodajnaCena", "Prodajna cena po JM", 80, "N2", false);
+            this.PrometOdPica = Veleprodaja.Dizajn.Kolona("PrometOdPica", "PrometOdPica", "Promet od pića", 90, "N2", true);
+            this.PrometOdJela = Veleprodaja.Dizajn.Kolona("PrometOdJela", "PrometOdJela", "Promet od jela", 90, "N2", true);
+            this.ProdajnaVrednost = Veleprodaja.Dizajn.Kolona("ProdajnaVrednost", "ProdajnaVrednost", "Prodajna vrednost", 90, "N2", true);
             this.dataGridView1.AutoGenerateColumns = false;
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.AllowUserToDeleteRows = false;

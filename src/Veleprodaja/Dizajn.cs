@@ -16,8 +16,17 @@ namespace RMPCSharpMySql.Veleprodaja
         /// </summary>
         public static DataGridViewTextBoxColumn Kolona(string ime, string naslov, int sirina, string format, bool samoCitanje)
         {
+            return Kolona(ime, ime, naslov, sirina, format, samoCitanje);
+        }
+
+        /// <summary>
+        /// A text column named ime bound to the data column podatak.
+        /// </summary>
+        public static DataGridViewTextBoxColumn Kolona(string ime, string podatak, string naslov, int sirina, string format, bool samoCitanje)
+        {
             DataGridViewTextBoxColumn kolona = new DataGridViewTextBoxColumn();
-            kolona.Name = kolona.DataPropertyName = ime;
+            kolona.Name = ime;
+            kolona.DataPropertyName = podatak;
             kolona.HeaderText = naslov;
             kolona.Width = sirina;
             kolona.ReadOnly = samoCitanje;
