@@ -482,20 +482,9 @@ namespace RMPCSharpMySql.Veleprodaja
                 PovezivanjeStavkiOtpremnica.EndEdit();
             }
 
-            foreach (DataGridViewRow dgvr in dataGridView2.Rows)
-            {
-                foreach (DataGridViewCell dgvc in dgvr.Cells)
-                {
-                    // Any cell error text blocks the whole save, and the first such cell is
-                    // selected.
-                    if (!string.IsNullOrEmpty(dgvc.ErrorText))
-                    {
-                        MessageBox.Show("Ne mogu snimiti promene, imate greške u tabeli!", "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        dataGridView2.CurrentCell = dgvc;
-                        return false;
-                    }
-                }
-            }
+            // Any cell error text blocks the whole save, and the first such cell is selected.
+            if (Dizajn.ImaGresaka(dataGridView2))
+                return false;
 
             // A note whose partner id is 4 cannot be saved until another partner is picked.
             if ((uint)((DataRowView)PovezivanjeOtpremnica.Current)["idPoslovniPartner"] == 4)
