@@ -260,7 +260,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
             Dizajn.Pronadji(PovezivanjeZaglavlja, PovezivanjeStavki, idZaglavlja, idRobe, null);
         }
 
-        private DataRowView Zaglavlje
+        protected DataRowView Zaglavlje
         {
             get { return PovezivanjeZaglavlja == null ? null : PovezivanjeZaglavlja.Current as DataRowView; }
         }
@@ -374,7 +374,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
         /// Mono's grid loses its columns' binding when lines are added or read again (it shows
         /// them empty): the grid is bound again.
         /// </summary>
-        private void PoveziStavke()
+        protected void PoveziStavke()
         {
             dataGridView2.DataSource = null;
             dataGridView2.DataSource = PovezivanjeStavki;
@@ -497,6 +497,17 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
             if (!Snimi())
                 TabelaZaglavlja.RejectChanges();
             Prikazi();
+        }
+
+        /// <summary>
+        /// A command of the document kind, in the menu and on the toolbar (enabled as "Snimi").
+        /// </summary>
+        protected void DodajKomandu(string ime, string tekst, Keys precica, EventHandler klik)
+        {
+            ((ToolStripMenuItem)menuStrip1.Items[0]).DropDownItems.Add(Dizajn.Stavka(ime + "ToolStripMenuItem", tekst, precica, klik));
+            ToolStripButton taster = Dizajn.Taster("toolStripButton" + ime, tekst, klik);
+            toolStripButtonSnimi.EnabledChanged += (s, e) => taster.Enabled = toolStripButtonSnimi.Enabled;
+            toolStrip1.Items.Add(taster);
         }
 
         private void DokumentRobe_FormClosing(object sender, FormClosingEventArgs e)

@@ -48,9 +48,9 @@ namespace RMPCSharpMySql.Tests
             {
                 typeof(GlavnaForma).GetMethod("PodesiMeni", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(glavna, null);
                 ToolStripMenuItem promene = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene");
-                foreach (string stavka in new[] { "Fiskalni računi", "Predračuni", "Otpremnice", "Prijemnice" })
+                foreach (string stavka in new[] { "Fiskalni računi", "Predračuni", "Otpremnice", "Prijemnice", "Porudžbenice" })
                     promene.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == stavka).PerformClick();
-                Assert.Equal(new[] { typeof(Fiskalni_racuni), typeof(Maloprodaja.Predracun), typeof(OtpremniceMaloprodaja), typeof(Prijemnica) },
+                Assert.Equal(new[] { typeof(Fiskalni_racuni), typeof(Maloprodaja.Predracun), typeof(OtpremniceMaloprodaja), typeof(Prijemnica), typeof(Porudzbenica) },
                     glavna.MdiChildren.Select(f => f.GetType()));
                 foreach (Form forma in glavna.MdiChildren)
                     forma.Close();
@@ -320,6 +320,69 @@ namespace RMPCSharpMySql.Tests
             finally
             {
                 Obrisi(id);
+            }
+        }
+
+        private static Action<Form> Punjenje(bool samoDobavljac, bool ikad, int kolicina, bool gazi)
+        {
+            return f =>
+            {
+                PorudzbenicaIzborNacinaPunjenjeSaRobom izbor = (PorudzbenicaIzborNacinaPunjenjeSaRobom)f;
+                izbor.SamoIzabraniDobavljac = samoDobavljac;
+                izbor.IkadKupljeno = ikad;
+                izbor.KolicinaIMinMaks = kolicina;
+                izbor.Gazi = gazi;
+                izbor.DialogResult = DialogResult.OK;
+            };
+        }
+
+        /// <summary>
+        /// An order to partner 5 filled with the goods marked for him below their maximal quantity
+        /// (goods 4, 3 below it; goods 5 is not his): added again, its edited line stays; replaced,
+        /// it is back at 3. Then the goods ever bought from him (goods 5, on his receipt) whatever
+        /// their stock are added.
+        /// </summary>
+        [Fact]
+        public void PorudzbenicaSePuniRobomDobavljacaDoMaksimalneKolicine()
+        {
+            Baza.Pripremi();
+            Baza.Izvrsi("USE `" + Baza.DemoBaza + "`; UPDATE roba SET MaksimalnaKolicina = KolicinaNaZalihi + IF(idRoba = 4, 3, 2), idPoslovniPartner = IF(idRoba = 4, 5, 4) WHERE idRoba IN (4, 5); "
+                + "INSERT INTO zaglavlje (idPoslovniPartner, BrojKalkulacijeFakture, Opis, DatumDokumenta, DatumValute, idMagacin, idMagacin2) VALUES (5, 'T', 'H', CURDATE(), CURDATE(), 2, 2); "
+                + "INSERT INTO stavke (idZaglavlje, idRoba, idRoba2, Kolicina) VALUES (LAST_INSERT_ID(), 5, 5, 1)");
+            uint prijemnica = Poslednji("H"), id = 0;
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(Punjenje(true, false, 2, false), Punjenje(true, false, 2, false), Punjenje(true, false, 2, true), Punjenje(true, true, 4, false)))
+                {
+                    using (Porudzbenica porudzbenica = Otvori(new Porudzbenica()))
+                    {
+                        Klik(porudzbenica, "toolStripButtonNovi");
+                        Kupac(Polje<ComboBox>(porudzbenica, "partnerComboBox"), "Poslovni Partner");
+                        DataGridView stavke = Polje<DataGridView>(porudzbenica, "dataGridView2");
+                        Action punjenje = () => { Polje<ToolStrip>(porudzbenica, "toolStrip1").Items["toolStripButtonPunjenjeRobom"].PerformClick(); Application.DoEvents(); };
+                        Func<string> redovi = () => string.Join(",", stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["idRoba"].Value + ":" + Convert.ToDecimal(r.Cells["Kolicina"].Value)));
+                        punjenje();
+                        Assert.Equal("4:3.000", redovi());
+                        Unesi(stavke, 0, "Kolicina", 7);
+                        punjenje();
+                        Assert.Equal("4:7", redovi());
+                        punjenje();
+                        Assert.Equal("4:3.000", redovi());
+                        punjenje();
+                        Klik(porudzbenica, "toolStripButtonSnimi");
+                        id = Poslednji("E");
+                        Assert.EndsWith("Ukupno: 470.00", Polje<ToolStripStatusLabel>(porudzbenica, "statusBarIznos").Text);
+                    }
+                    Assert.Equal("4:3.000:100.00,5:2.000:50.00", Stavke(id));
+                    Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
+                    Assert.Equal(0, odgovori.Neodgovoreni);
+                }
+            }
+            finally
+            {
+                Baza.Izvrsi("UPDATE " + Baza_ + "roba SET MaksimalnaKolicina = 1, idPoslovniPartner = 4 WHERE idRoba IN (4, 5)");
+                Obrisi(id);
+                Obrisi(prijemnica);
             }
         }
     }
