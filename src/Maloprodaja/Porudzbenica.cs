@@ -33,8 +33,6 @@ namespace RMPCSharpMySql.Maloprodaja
         /// </summary>
         private void PunjenjeRobom(object sender, EventArgs e)
         {
-            if (Zaglavlje == null || Program.BezbedanBool(Zaglavlje["Status"]))
-                return;
             uint dobavljac = Convert.ToUInt32(Zaglavlje["idPoslovniPartner"]);
             DataTable roba = new DataTable();
             using (PorudzbenicaIzborNacinaPunjenjeSaRobom izbor = new PorudzbenicaIzborNacinaPunjenjeSaRobom())

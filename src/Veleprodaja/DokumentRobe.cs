@@ -500,13 +500,16 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
         }
 
         /// <summary>
-        /// A command of the document kind, in the menu and on the toolbar (enabled as "Snimi").
+        /// A command of the document kind, in the menu and on the toolbar, run while the current
+        /// document is edited (as "Snimi").
         /// </summary>
         protected void DodajKomandu(string ime, string tekst, Keys precica, EventHandler klik)
         {
-            ((ToolStripMenuItem)menuStrip1.Items[0]).DropDownItems.Add(Dizajn.Stavka(ime + "ToolStripMenuItem", tekst, precica, klik));
-            ToolStripButton taster = Dizajn.Taster("toolStripButton" + ime, tekst, klik);
+            ToolStripButton taster = Dizajn.Taster("toolStripButton" + ime, tekst, null);
+            EventHandler akcija = (s, e) => { if (taster.Enabled) klik(s, e); };
+            taster.Click += akcija;
             toolStripButtonSnimi.EnabledChanged += (s, e) => taster.Enabled = toolStripButtonSnimi.Enabled;
+            ((ToolStripMenuItem)menuStrip1.Items[0]).DropDownItems.Add(Dizajn.Stavka(ime + "ToolStripMenuItem", tekst, precica, akcija));
             toolStrip1.Items.Add(taster);
         }
 
