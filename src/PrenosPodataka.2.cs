@@ -205,7 +205,8 @@ namespace RMPCSharpMySql
 
         /// <summary>
         /// The firm's accounts and their analytics; a partner's analytic account (analitike.Tabela
-        /// 1: the account's first digits and the partner's id) gets the target partner's id.
+        /// 1: the account's first digits and the partner's id) gets the target partner's id, in the
+        /// plan too.
         /// </summary>
         private void PrenesiKontniPlan()
         {
@@ -219,7 +220,14 @@ namespace RMPCSharpMySql
             }
             // An account of the firm's plan is one of its analytics (kontniplan.Konto refers to
             // analitike), so the analytics go first.
-            PrenesiSifrarnik("kontniplan", "idKontniPlan", "Konto", kontni_plan_razlikuj_slova_radioButton.Checked, new Dictionary<uint, uint>());
+            foreach (DataRow red in Citaj(connOdakle, "SELECT k.*, a.Tabela FROM kontniplan k JOIN analitike a USING(Konto)").Rows)
+            {
+                string konto = KontoUCilju(red["Konto"].ToString(), Convert.ToInt32(red["Tabela"]) == 1);
+                if (konto != null && Nadji("kontniplan", "idKontniPlan", "Konto", konto, kontni_plan_razlikuj_slova_radioButton.Checked, string.Empty) == null)
+                {
+                    Ubaci("kontniplan", red, new Dictionary<string, object> { { "Konto", konto } });
+                }
+            }
         }
 
         /// <summary>

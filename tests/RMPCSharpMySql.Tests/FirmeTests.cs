@@ -261,8 +261,8 @@ namespace RMPCSharpMySql.Tests
 
         /// <summary>
         /// In a finance warehouse: the chart of accounts with the partners' analytic accounts,
-        /// whose partner part becomes the target partner's id, and the balances as the opening
-        /// balance order; the VAT book's operations; the document catalogue by code.
+        /// whose partner part becomes the target partner's id (in the plan too), and the balances
+        /// as the opening balance order; the VAT book's operations; the document catalogue by code.
         /// </summary>
         [Fact]
         public void Prenos_finansijskog_kontnog_plana_i_pocetnog_stanja()
@@ -271,7 +271,7 @@ namespace RMPCSharpMySql.Tests
             int sinteticki = Program.DuzinaAnalitikePoslovnihPartnera;
             string kontoPartnera = "2020".PadRight(sinteticki, '0') + "0005";
             Izvora("INSERT INTO poslovnipartner (idPoslovniPartner, PIB_JMBG, Naziv) VALUES (5, '111', 'Kupac');"
-                + "INSERT INTO analitike (Konto, Tabela) VALUES ('2411', 2), ('" + kontoPartnera + "', 1); INSERT INTO kontniplan (Konto, Opis) VALUES ('2411', 'Racun u banci');"
+                + "INSERT INTO analitike (Konto, Tabela) VALUES ('2411', 2), ('" + kontoPartnera + "', 1); INSERT INTO kontniplan (Konto, Opis) VALUES ('2411', 'Racun u banci'), ('" + kontoPartnera + "', 'Kupac');"
                 + "INSERT INTO promene (Konto, BrojNaloga, Duguje, Potrazuje) VALUES ('2411', '100001', 500, 0), ('" + kontoPartnera + "', '100001', 0, 300), ('" + kontoPartnera + "', '100002', 100, 0), ('4350', '100001', 0, 300);"
                 + "INSERT INTO sifrarnikdokumenta (Sifra, Naziv) VALUES ('PS', 'Prenos stanja');"
                 + "UPDATE fkpr SET Konto = '4350' WHERE idFKPR = 3; INSERT INTO fkpr_operacije (idFKPR, Konto, idFKIR_FKPR_tip_operacije) VALUES (3, '4350', 1)");
@@ -282,7 +282,7 @@ namespace RMPCSharpMySql.Tests
             string kontoUCilju = kontoPartnera.Substring(0, sinteticki) + Cilja("SELECT idPoslovniPartner FROM poslovnipartner WHERE Naziv = 'Kupac'").ToString().PadLeft(4, '0');
             Assert.NotEqual(kontoPartnera, kontoUCilju);
             Assert.Equal("2411 2," + kontoUCilju + " 1", Cilja("SELECT GROUP_CONCAT(Konto, ' ', Tabela ORDER BY Tabela DESC) FROM analitike"));
-            Assert.Equal("Racun u banci", Cilja("SELECT Opis FROM kontniplan WHERE Konto = '2411'"));
+            Assert.Equal(kontoUCilju + " Kupac,2411 Racun u banci", Cilja("SELECT GROUP_CONCAT(Konto, ' ', Opis ORDER BY Konto) FROM kontniplan"));
             Assert.Equal(kontoUCilju + " 0.00 200.00,2411 500.00 0.00,4350 0.00 300.00",
                 Cilja("SELECT GROUP_CONCAT(Konto, ' ', Duguje, ' ', Potrazuje ORDER BY Konto) FROM promene WHERE BrojNaloga = '600001' AND DatumKnjizenja = '" + DateTime.Now.Year + "-01-01'"));
             Assert.Equal("Prenos stanja", Cilja("SELECT Naziv FROM sifrarnikdokumenta WHERE Sifra = 'PS'"));
