@@ -60,11 +60,13 @@ namespace RMPCSharpMySql
         }
 
         /// <summary>
-        /// Saves the corrected charges and discharges and shows the balances they give.
+        /// Saves the corrected charges and discharges and shows the balances they give. The edit of
+        /// the grid's current row is ended first, or a value typed into it stays out of the table.
         /// </summary>
         private void buttonSnimi_Click(object sender, EventArgs e)
         {
             Validate();
+            BindingContext[TabelaPartnera].EndCurrentEdit();
             try
             {
                 AdapterPartnera.Update(TabelaPartnera);

@@ -311,25 +311,31 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
-        /// The partners' balances: a corrected charge is saved and lowers the balance by as much.
+        /// The partners' balances: a charge typed into the grid's current row (the cursor then moved
+        /// on with Tab) is saved and lowers the balance by as much.
         /// </summary>
         [Fact]
         public void Korekcija_salda_snima_zaduzenje()
         {
             Baza.Pripremi();
-            Demo("UPDATE poslovnipartner SET Zaduzenje = 0, Razduzenje = 0 WHERE idPoslovniPartner = 5");
+            Demo("UPDATE poslovnipartner SET Zaduzenje = 0, Razduzenje = 0 WHERE idPoslovniPartner > 4");
             using (KorekcijaSalda forma = new KorekcijaSalda(false))
             {
                 forma.Show();
                 Application.DoEvents();
-                DataTable partneri = (DataTable)Polje<DataGridView>(forma, "dataGridViewPartneri").DataSource;
-                decimal saldo = (decimal)partneri.Select("idPoslovniPartner = 5")[0]["Saldo"];
-                partneri.Select("idPoslovniPartner = 5")[0]["Zaduzenje"] = 150m;
+                DataGridView grid = Polje<DataGridView>(forma, "dataGridViewPartneri");
+                DataGridViewRow red = grid.CurrentRow;
+                object id = red.Cells["idPoslovniPartner"].Value;
+                decimal saldo = (decimal)red.Cells["Saldo"].Value;
+                grid.CurrentCell = red.Cells["Zaduzenje"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "150";
+                grid.CurrentCell = red.Cells["Razduzenje"];
                 Assert.Empty(SaPorukama(() => Polje<Button>(forma, "buttonSnimi").PerformClick()));
-                Assert.Equal(150m, Demo("SELECT Zaduzenje FROM poslovnipartner WHERE idPoslovniPartner = 5"));
-                Assert.Equal(saldo - 150m, (decimal)partneri.Select("idPoslovniPartner = 5")[0]["Saldo"]);
+                Assert.Equal(150m, Demo("SELECT Zaduzenje FROM poslovnipartner WHERE idPoslovniPartner = " + id));
+                Assert.Equal(saldo - 150m, (decimal)((DataTable)grid.DataSource).Select("idPoslovniPartner = " + id)[0]["Saldo"]);
             }
-            Demo("UPDATE poslovnipartner SET Zaduzenje = 0 WHERE idPoslovniPartner = 5");
+            Demo("UPDATE poslovnipartner SET Zaduzenje = 0 WHERE idPoslovniPartner > 4");
         }
 
         private static string PosaljiDemo()
