@@ -48,8 +48,10 @@ namespace RMPCSharpMySql
         {
             try
             {
-                // The grid's empty row for a new line is left out, as leaving it would.
-                if (dataGridViewNalog.CurrentRow != null && dataGridViewNalog.CurrentRow.IsNewRow)
+                // The grid's empty row for a new line is left out, as leaving it would; so is the one
+                // Mono's grid adds (AddNew) as lines are added in code to an empty order, which leaves
+                // it with no current row.
+                if (dataGridViewNalog.CurrentRow == null || dataGridViewNalog.CurrentRow.IsNewRow)
                 {
                     PovezivanjeTabelePregledNaloga.CancelEdit();
                 }

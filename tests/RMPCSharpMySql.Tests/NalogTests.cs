@@ -205,6 +205,32 @@ namespace RMPCSharpMySql.Tests
             Assert.Equal("Izvod broj 17", stavke.Rows[4]["Opis"]);
         }
 
+        /// <summary>
+        /// A statement imported into a new order: saved at once, with only its lines.
+        /// </summary>
+        [Fact]
+        public void NalogUvoziIzvodUNoviNalogBezPrazneStavke()
+        {
+            Baza.Pripremi();
+            NoviNalozi("'100001', '2410', 1.00, 1.00, 'Postojeca'");
+            string izvod = Datoteka("18.txt",
+                HalcomRed("160000000001234567", "20", "05.03.24", "060324", 123456, "Kupac", "Uplata") + "\r\n" +
+                HalcomRed("205000000000999999", "10", "05.03.24", "070324", 10000, "Dobavljac", "Placanje") + "\r\n");
+
+            using (Nalog nalog = Otvori("100001"))
+            using (Odgovori odgovori = new Odgovori(Unesi("2411")))
+            {
+                Polje<ToolStripButton>(nalog, "toolStripButtonNovNalog").PerformClick();
+                Application.DoEvents();
+                Pozovi(nalog, "Uvoz_izvoda", new List<string> { izvod });
+                Application.DoEvents();
+                Assert.Equal(new[] { "Promena konta" }, odgovori.Dijalozi); // no error on saving
+                Assert.Equal(5, Polje<DataGridView>(nalog, "dataGridViewNalog").Rows.Count); // its lines and the empty row
+                nalog.Close();
+            }
+            Assert.Equal(4, Stavke("100002").Rows.Count);
+        }
+
         [Fact]
         public void NalogUvoziFXClientIzvodIPostuNaKontoPoste()
         {
