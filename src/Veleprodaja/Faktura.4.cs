@@ -331,7 +331,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             string kolona = dataGridView2.Columns[e.ColumnIndex].Name;
             if (kolona == "idRoba")
                 PronadjiRobu(dataGridView2.Rows[e.RowIndex], stavka);
-            else if (kolona == "ProdajnaCena" && Program.BezbedanDecimal(stavka["CenaSaRabatom"]) == 0)
+            else if (kolona == "ProdajnaCena")
                 stavka["CenaSaRabatom"] = stavka["ProdajnaCena"];
             else if (kolona != "Kolicina" && kolona != "CenaSaRabatom" && kolona != "ProdajnaCena")
                 return;

@@ -420,6 +420,31 @@ namespace RMPCSharpMySql.Tests
             finally { Zavrsi(); }
         }
 
+        /// <summary>
+        /// A price typed over the goods' 50 is the line's price: 4 x 200, and a 10% discount
+        /// off 200.
+        /// </summary>
+        [Fact]
+        public void UpisanaCenaStavkeSeNaplacujeIRabatSeRacunaOdNje()
+        {
+            Sesija();
+            try
+            {
+                using (new Odgovori(Rabat(10)))
+                using (Faktura faktura = Otvori(new Faktura()))
+                {
+                    Klik(faktura, "toolStripButtonNovaF");
+                    Stavka(faktura, "dataGridView2", "toolStripButtonNovaSt", "idRoba", "1", "Kolicina", 4, "ProdajnaCena", 200);
+                    DataGridViewRow red = faktura.dataGridView2.Rows[0];
+                    Assert.Equal(800m, Convert.ToDecimal(red.Cells["ProdajnaVrednost"].Value));
+                    Assert.Equal(0m, Convert.ToDecimal(red.Cells["IznosRabata"].Value));
+                    Klik(faktura, "toolStripButton8");
+                    Assert.Equal(720m, Convert.ToDecimal(red.Cells["ProdajnaVrednost"].Value));
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
         [Fact]
         public void FakturaBezKupcaIRasknjizenaBrisanjeIOtkljucavanjeSeOdbijaju()
         {
