@@ -313,8 +313,8 @@ namespace RMPCSharpMySql.Veleprodaja
                 snimiIzmeneCtrlSToolStripMenuItem.Enabled = false;
             }
 
-            // The Status column is read as sbyte. A value of 1 means locked and the form becomes
-            // read-only.
+            // The Status column is read as a number. A value of 1 (true) means locked and the
+            // form becomes read-only.
             if (Convert.ToSByte(((DataRowView)PovezivanjeIO.Current)["Status"]) == 1)
             {
                 ZakljucavanjeForme();

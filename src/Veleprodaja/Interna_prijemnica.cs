@@ -94,7 +94,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 snimiIzmeneCtrlSToolStripMenuItem.Enabled = false;
             }
             // Status 1 marks a posted receipt, which locks the form. Any other status unlocks it.
-            if ((sbyte)((DataRowView)PovezivanjeIP.Current)["Status"] == 1)
+            if (Convert.ToSByte(((DataRowView)PovezivanjeIP.Current)["Status"]) == 1)
             {
                 ZakljucavanjeForme();
             }
@@ -209,7 +209,7 @@ namespace RMPCSharpMySql.Veleprodaja
                     uint idZaglavlja = Convert.ToUInt32(((DataRowView)PovezivanjeIP.Current)["idZaglavlje"]);
                     // A posted receipt (Status 1) throws, which sends the delete into the catch
                     // branch. That branch rejects changes and shows the failure message.
-                    if (dataGridView1.CurrentRow != null && (sbyte)dataGridView1.CurrentRow.Cells["Status"].Value == 1)
+                    if (dataGridView1.CurrentRow != null && Convert.ToSByte(dataGridView1.CurrentRow.Cells["Status"].Value) == 1)
                         throw new Exception();
                     if (dataGridView1.CurrentRow != null)
                         ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();

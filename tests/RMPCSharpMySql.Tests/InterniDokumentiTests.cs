@@ -199,6 +199,32 @@ namespace RMPCSharpMySql.Tests
             finally { Zavrsi(); }
         }
 
+        /// <summary>
+        /// What the list's "Rasknjižena" box of the document id shows.
+        /// </summary>
+        private static object Rasknjizena(Form forma, string povezivanje, uint id)
+        {
+            return Polje<DataGridView>(forma, "dataGridView1").Rows[Polje<BindingSource>(forma, povezivanje).Find("idZaglavlje", id)].Cells["Status"].FormattedValue;
+        }
+
+        [Fact]
+        public void RasknjizenaOtpremnicaJeOznacenaUObaSpiska()
+        {
+            Pripremi(1);
+            try
+            {
+                uint id;
+                using (Interna_otpremnica forma = Otvori(new Interna_otpremnica(2, "Maloprodaja")))
+                    id = Otpremnica(forma, true);
+                using (Interna_otpremnica forma = Otvori(new Interna_otpremnica(2, "Maloprodaja")))
+                    Assert.Equal(true, Rasknjizena(forma, "PovezivanjeIO", id));
+                Pripremi(2);
+                using (Interna_prijemnica forma = Otvori(new Interna_prijemnica(1, "Veleprodaja")))
+                    Assert.Equal(true, Rasknjizena(forma, "PovezivanjeIP", id));
+            }
+            finally { Zavrsi(); }
+        }
+
         [Fact]
         public void RasknjizavanjeOtpremniceTraziPravaISifru()
         {
