@@ -73,9 +73,8 @@ namespace RMPCSharpMySql.Veleprodaja {
             this.brisanjeDeleteToolStripMenuItem = Dizajn.Stavka("brisanjeDeleteToolStripMenuItem", "&Brisanje stavke", Keys.Control | Keys.Delete, this.brisanjeDeleteToolStripMenuItem_Click);
             this.rasknjiziOtkljucajToolStripMenuItem = Dizajn.Stavka("rasknjiziOtkljucajToolStripMenuItem", Program.TextZaRasknjizavanje, Keys.Control | Keys.K, this.rasknjiziOtkljucajToolStripMenuItem_Click);
             this.osveziToolStripMenuItem = Dizajn.Stavka("osveziToolStripMenuItem", "Osve&ži", Keys.F5, this.osveziToolStripMenuItem_Click);
-            // No print and no price transfer: the items are kept for the code that enables them.
-            this.stampaCtrlPToolStripMenuItem = Dizajn.Stavka("stampaCtrlPToolStripMenuItem", "Š&tampa", Keys.None, null);
-            this.stampaCtrlPToolStripMenuItem.Visible = false;
+            this.stampaCtrlPToolStripMenuItem = Dizajn.Stavka("stampaCtrlPToolStripMenuItem", "Š&tampa", Keys.None, this.stampaCtrlPToolStripMenuItem_Click);
+            // No price transfer: the item is kept for the code that enables it.
             this.prenesiProdajnuCenuUMagacin2ToolStripMenuItem = Dizajn.Stavka("prenesiProdajnuCenuUMagacin2ToolStripMenuItem", "Prenesi prodajnu cenu", Keys.None, null);
             this.prenesiProdajnuCenuUMagacin2ToolStripMenuItem.Visible = false;
             this.otpremnicaToolStripMenuItem = new ToolStripMenuItem("&Otpremnica");
@@ -97,8 +96,7 @@ namespace RMPCSharpMySql.Veleprodaja {
             this.toolStripButtonZakljucaj = Dizajn.Taster("toolStripButtonZakljucaj", Program.TextZaRasknjizavanje, this.toolStripButtonZakljucaj_Click);
             this.toolStripButton10 = Dizajn.Taster("toolStripButton10", Program.TextZaOtkljucavanje, this.toolStripButton10_Click);
             this.toolStripButton10.ToolTipText = "Otključava rasknjiženu otpremnicu i vraća robu na zalihe (uz šifru korisnika)";
-            this.toolStripButtonStampaj = Dizajn.Taster("toolStripButtonStampaj", "Štampa", null);
-            this.toolStripButtonStampaj.Visible = false;
+            this.toolStripButtonStampaj = Dizajn.Taster("toolStripButtonStampaj", "Štampa", this.stampaCtrlPToolStripMenuItem_Click);
             this.bindingNavigator1 = Dizajn.Navigator("bindingNavigator1");
             this.bindingNavigator1.Items.AddRange(new ToolStripItem[] { new ToolStripSeparator(), this.toolStripButtonNova, this.toolStripButtonNovaStaka,
                 this.toolStripButtonSnimi, this.toolStripButtonBrisi, new ToolStripSeparator(), this.toolStripButtonZakljucaj, this.toolStripButton10, this.toolStripButtonStampaj });

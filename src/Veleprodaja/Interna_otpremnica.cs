@@ -1001,5 +1001,11 @@ namespace RMPCSharpMySql.Veleprodaja
         {
             OsveziPrikazPozivIzMenija();
         }
+
+        private void stampaCtrlPToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            StampaDokumenta.StampajInterni(dataSetCRStampe, PovezivanjeStavkiIO, "INTERNA OTPREMNICA", BrojKalukulacije.Text, DatumPrometa.Value, Program.ImeMagacina,
+                NazivPrijemnogMagacina, "Štampa interne otpremnice");
+        }
     }
 }

@@ -164,5 +164,11 @@ namespace RMPCSharpMySql.Veleprodaja
         {
             OsveziPrikazPozivIzMenija();
         }
+
+        private void stampaCtrlPToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            StampaDokumenta.StampajInterni(dataSetCRStampe, PovezivanjeStavkiIP, "INTERNA PRIJEMNICA", BrojKalukulacije.Text, DatumPrometa.Value, NazivOtpremnogMagacina,
+                Program.ImeMagacina, "Štampa interne prijemnice");
+        }
     }
 }

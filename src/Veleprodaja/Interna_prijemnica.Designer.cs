@@ -58,9 +58,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.brisanjeDeleteToolStripMenuItem = Dizajn.Stavka("brisanjeDeleteToolStripMenuItem", "&Brisanje stavke", Keys.Control | Keys.Delete, this.brisanjeDeleteToolStripMenuItem_Click);
             this.rasknjiziOtkljucajToolStripMenuItem = Dizajn.Stavka("rasknjiziOtkljucajToolStripMenuItem", Program.TextZaRasknjizavanje, Keys.Control | Keys.K, this.toolStripButtonRasknjizi_Click);
             this.osveziToolStripMenuItem = Dizajn.Stavka("osveziToolStripMenuItem", "Osve&ži", Keys.F5, this.osveziToolStripMenuItem_Click);
-            // No print: the item is kept for the code that enables it.
-            this.stampaCtrlPToolStripMenuItem = Dizajn.Stavka("stampaCtrlPToolStripMenuItem", "Š&tampa", Keys.None, null);
-            this.stampaCtrlPToolStripMenuItem.Visible = false;
+            this.stampaCtrlPToolStripMenuItem = Dizajn.Stavka("stampaCtrlPToolStripMenuItem", "Š&tampa", Keys.None, this.stampaCtrlPToolStripMenuItem_Click);
             this.prijemnicaToolStripMenuItem = new ToolStripMenuItem("&Prijemnica");
             this.prijemnicaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.novaToolStripMenuItem, this.unosNoveStavkeToolStripMenuItem,
                 this.snimiIzmeneCtrlSToolStripMenuItem, this.brisanjeDeleteToolStripMenuItem, this.brisanjePrijemniceToolStripMenuItem, new ToolStripSeparator(),
@@ -76,8 +74,7 @@ namespace RMPCSharpMySql.Veleprodaja
             this.toolStripButtonSnimi = Dizajn.Taster("toolStripButtonSnimi", "Snimi", this.snimiIzmeneCtrlSToolStripMenuItem_Click);
             this.toolStripButtonBrisi = Dizajn.Taster("toolStripButtonBrisi", "Briši stavku", this.brisanjeDeleteToolStripMenuItem_Click);
             this.toolStripButtonRasknjizi = Dizajn.Taster("toolStripButtonRasknjizi", Program.TextZaRasknjizavanje, this.toolStripButtonRasknjizi_Click);
-            this.toolStripButtonStampaj = Dizajn.Taster("toolStripButtonStampaj", "Štampa", null);
-            this.toolStripButtonStampaj.Visible = false;
+            this.toolStripButtonStampaj = Dizajn.Taster("toolStripButtonStampaj", "Štampa", this.stampaCtrlPToolStripMenuItem_Click);
             this.bindingNavigator1 = Dizajn.Navigator("bindingNavigator1");
             this.bindingNavigator1.Items.AddRange(new ToolStripItem[] { new ToolStripSeparator(), this.toolStripButtonNova, this.toolStripButtonNovaStavka,
                 this.toolStripButtonSnimi, this.toolStripButtonBrisi, new ToolStripSeparator(), this.toolStripButtonRasknjizi, this.toolStripButtonStampaj });

@@ -128,6 +128,32 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// Prints an internal delivery note or receipt (dokument, e.g. "INTERNA OTPREMNICA") to
+        /// the preview on the internal note's layout (or the user's own of its name), as the bill
+        /// of materials prints: its lines, both warehouses' goods and prices, its number, date of
+        /// supply and the warehouses it goes from and to.
+        /// </summary>
+        public static void StampajInterni(DataSetCRStampe podaci, BindingSource stavke, string dokument, string broj, DateTime datumPrometa, string iz, string u, string naslov)
+        {
+            string privremena;
+            ReportDocument izvestaj = Izvestaj(new Stampe.StampaInternaOtpremnicaNEPDV(), "StampaInternaOtpremnicaNEPDV", out privremena);
+            if (izvestaj == null)
+                return;
+            podaci.InternaOtpremnica.Clear();
+            foreach (DataRowView stavka in stavke)
+                podaci.InternaOtpremnica.AddInternaOtpremnicaRow(Program.BezbedanString(stavka[Program.TipSifriranja == 0 ? "idRoba" : "StaraSifra"]),
+                    Program.BezbedanString(stavka["NazivRobe"]), Program.BezbedanString(stavka["idRoba2"]), Program.BezbedanString(stavka["JedinicaMere"]),
+                    Program.BezbedanDecimal(stavka["Kolicina"]), Program.BezbedanDecimal(stavka["ProdajnaCena"]), Program.BezbedanDecimal(stavka["NabavnaCena"]),
+                    Program.BezbedanDecimal(stavka["ProdajnaVrednostBezPDV"]), Program.BezbedanDecimal(stavka["IznosPDV"]), Program.BezbedanDecimal(stavka["ProdajnaVrednost"]),
+                    Program.BezbedanString(stavka["Procenat"]));
+            izvestaj.SetDataSource(podaci);
+            Parametar(izvestaj, "brojDokumenta", dokument + " BROJ : " + broj.Trim());
+            Parametar(izvestaj, "NaslovStampe2", "Datum prometa: " + datumPrometa.ToString("dd.MM.yyyy"));
+            Parametar(izvestaj, "NaslovStampe3", "Iz magacina: " + iz.Trim() + "    u magacin: " + u.Trim());
+            Prikazi(izvestaj, privremena, true, naslov);
+        }
+
+        /// <summary>
         /// Shows the report with the firm's header and logo, then releases it.
         /// </summary>
         public static void Prikazi(ReportDocument izvestaj, string privremena, bool vlasnik, string naslov)

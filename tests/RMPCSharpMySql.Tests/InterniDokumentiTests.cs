@@ -200,6 +200,53 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
+        /// The report that "Štampa" of the form shows in the print preview.
+        /// </summary>
+        private static ReportDocument Stampa(Form forma)
+        {
+            ReportDocument stampa = null;
+            using (new Odgovori(f => { stampa = (ReportDocument)((crStampa)f).crystalReportViewer1.ReportSource; f.Close(); }))
+                Klik(forma, "toolStripButtonStampaj");
+            return stampa;
+        }
+
+        [Fact]
+        public void InternaOtpremnicaIPrijemnicaSeStampajuSaStavkama()
+        {
+            Pripremi(1);
+            try
+            {
+                uint id;
+                ReportDocument stampa;
+                using (Interna_otpremnica forma = Otvori(new Interna_otpremnica(2, "Maloprodaja")))
+                {
+                    id = Otpremnica(forma, false);
+                    stampa = Stampa(forma);
+                    Assert.Equal("INTERNA OTPREMNICA BROJ : " + Polje<TextBox>(forma, "BrojKalukulacije").Text, stampa.ParameterValues["brojDokumenta"]);
+                }
+                Assert.IsType<Stampe.StampaInternaOtpremnicaNEPDV>(stampa);
+                DataRow red = Assert.Single(stampa.DataSource.Tables["InternaOtpremnica"].Rows.Cast<DataRow>());
+                Assert.Equal(3m, red["Kolicina"]);
+                Assert.Equal(roba2.ToString(), red["SifraRobe2"]);
+                Assert.Equal("Iz magacina: Veleprodaja    u magacin: Maloprodaja", stampa.ParameterValues["NaslovStampe3"]);
+
+                Pripremi(2);
+                using (Interna_prijemnica forma = Otvori(new Interna_prijemnica(1, "Veleprodaja")))
+                {
+                    BindingSource prijemnice = Polje<BindingSource>(forma, "PovezivanjeIP");
+                    prijemnice.Position = prijemnice.Find("idZaglavlje", id);
+                    Application.DoEvents();
+                    stampa = Stampa(forma);
+                }
+                red = Assert.Single(stampa.DataSource.Tables["InternaOtpremnica"].Rows.Cast<DataRow>());
+                Assert.Equal(roba2.ToString(), red["SifraRobe"]);
+                Assert.Equal(450m, red["ProdajnaVrednost"]);
+                Assert.Equal("Iz magacina: Veleprodaja    u magacin: Maloprodaja", stampa.ParameterValues["NaslovStampe3"]);
+            }
+            finally { Zavrsi(); }
+        }
+
+        /// <summary>
         /// What the list's "Rasknjižena" box of the document id shows.
         /// </summary>
         private static object Rasknjizena(Form forma, string povezivanje, uint id)
