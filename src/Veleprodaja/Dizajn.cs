@@ -174,13 +174,27 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// The user was in the grid before a toolbar or menu click: the grid (or its cell's editor)
+        /// is the form's active control. Under Mono the grid keeps that place but may be left
+        /// without the focus (a dialog closed, a click on the toolbar), so its focus alone does
+        /// not tell.
+        /// </summary>
+        public static bool UGridu(DataGridView grid)
+        {
+            Control aktivna = grid.FindForm();
+            while (aktivna is ContainerControl && ((ContainerControl)aktivna).ActiveControl != null)
+                aktivna = ((ContainerControl)aktivna).ActiveControl;
+            return grid.ContainsFocus || grid == aktivna || grid.Contains(aktivna);
+        }
+
+        /// <summary>
         /// What the delete command deletes, once the user confirms: the current line (removed
-        /// here, true) where the lines' grid has the focus, else the document (false), but only
+        /// here, true) where the user is in the lines' grid, else the document (false), but only
         /// once it has no lines (the user is told so, poruka). Null where nothing is deleted.
         /// </summary>
         public static bool? StavkaIliDokument(DataGridView grid, BindingSource stavke, DataTable tabelaStavki, string poruka)
         {
-            bool stavka = grid.Focused || grid.ContainsFocus;
+            bool stavka = UGridu(grid);
             if (stavka && stavke.Current == null)
                 return null;
             if (!stavka && tabelaStavki.Select().Length > 0)

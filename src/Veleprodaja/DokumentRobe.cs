@@ -465,7 +465,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
         {
             if (Zaglavlje == null || !toolStripButtonBrisi.Enabled)
                 return;
-            if (dataGridView2.ContainsFocus)
+            if (Dizajn.UGridu(dataGridView2))
             {
                 dataGridView2.EndEdit();
                 if (PovezivanjeStavki.Current != null)

@@ -457,7 +457,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             using (DeleteDialog brisanje = new DeleteDialog())
                 if (brisanje.ShowDialog() != DialogResult.Yes)
                     return;
-            if (dataGridView2.Focused || dataGridView2.ContainsFocus)
+            if (Dizajn.UGridu(dataGridView2))
             {
                 if (PovezivanjeStavkiIzlaznihFaktura.Current != null && dataGridView2.CurrentRow != null && !dataGridView2.CurrentRow.IsNewRow)
                 {

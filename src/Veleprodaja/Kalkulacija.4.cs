@@ -279,7 +279,7 @@ WHERE s.idZaglavlje = {0} ORDER BY s.idStavke", ID_Zaglavlje);
         /// </summary>
         private void brisanjeDeleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dataGridViewStavke.Focused || dataGridViewStavke.ContainsFocus)
+            if (Dizajn.UGridu(dataGridViewStavke))
                 ObrisiStavkuFakture();
             else
                 ObrisiFakturu();

@@ -333,7 +333,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         /// </summary>
         private void brisanjeDeleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dataGridView2.Focused || dataGridView2.ContainsFocus)
+            if (Dizajn.UGridu(dataGridView2))
                 ObrisiStavkuOtpremnice();
             else
                 ObrisiOtpremnicu();

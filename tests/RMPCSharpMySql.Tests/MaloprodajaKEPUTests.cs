@@ -134,7 +134,7 @@ namespace RMPCSharpMySql.Tests
         public void VisakSaDveStavkeSeSnimaIZakljucavaUZalihe()
         {
             uint id;
-            using (Odgovori odgovori = new Odgovori())
+            using (Odgovori odgovori = new Odgovori(URedu))
             {
                 using (VisakMaloprodaja visak = Otvori(new VisakMaloprodaja()))
                 {
@@ -144,6 +144,10 @@ namespace RMPCSharpMySql.Tests
                     Assert.Equal(new[] { 120m, 240m, 40m, 200m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
                     red = Stavka(visak, "idRoba", "5", "Kolicina", 4, "ProdajnaVrednost", 231);
                     Assert.Equal(new[] { 57.75m, 231m, 21m, 210m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
+                    // A line of an unknown goods code stops the save until "Briši" deletes it.
+                    Stavka(visak, "idRoba", "999");
+                    Klik(visak, "toolStripButtonSnimi");
+                    Klik(visak, "toolStripButtonBrisi");
                     Klik(visak, "toolStripButtonSnimi");
                     id = Poslednji("S");
                     Assert.Equal("4:2.000:120.00:240.00:40.00:200.00,5:4.000:57.75:231.00:21.00:210.00", Stavke(id));
@@ -154,7 +158,7 @@ namespace RMPCSharpMySql.Tests
                     Assert.Equal(zaliha + 4, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = 5")));
                     Assert.True(stavke.Columns["Kolicina"].ReadOnly);
                 }
-                Assert.Empty(odgovori.Dijalozi);
+                Assert.Equal(new[] { "Upozorenje" }, odgovori.Dijalozi);
             }
         }
 

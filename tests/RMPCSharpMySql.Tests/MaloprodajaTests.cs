@@ -166,6 +166,38 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
+        /// A bill that is not saved for a line of an unknown goods code is saved once "Briši"
+        /// deletes that line, which the save shows (the form's dialogs take the grid's focus
+        /// under Mono).
+        /// </summary>
+        [Fact]
+        public void FiskalniRacunSeSnimaKadBrisiStavkuNepoznateSifre()
+        {
+            Baza.Pripremi();
+            uint id = 0;
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(URedu, Da))
+                {
+                    using (Fiskalni_racuni racuni = Otvori(new Fiskalni_racuni()))
+                    {
+                        SaNepoznatomSifrom(racuni, "toolStripButtonNovaF", "dataGridView2", "toolStripButtonNovaSt");
+                        Klik(racuni, "toolStripButtonSnimi");
+                        Klik(racuni, "toolStripButtonBrisi");
+                        Klik(racuni, "toolStripButtonSnimi");
+                        id = Poslednji("f");
+                    }
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje" }, odgovori.Dijalozi);
+                }
+                Assert.Equal("4:2.000:100.00,5:3.000:50.00", Stavke(id));
+            }
+            finally
+            {
+                Obrisi(id);
+            }
+        }
+
+        /// <summary>
         /// The print a pro-forma shows: its layout and its parameters.
         /// </summary>
         private static Action<Form> Predracun(Pregled pregled, List<string> izvestaj)
@@ -195,11 +227,10 @@ namespace RMPCSharpMySql.Tests
                 {
                     using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
                     {
-                        DataGridView stavke = SaNepoznatomSifrom(predracun, "toolStripButtonNovi", "dataGridViewStavke", "toolStripButtonNovaStavka");
+                        SaNepoznatomSifrom(predracun, "toolStripButtonNovi", "dataGridViewStavke", "toolStripButtonNovaStavka");
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
                         Assert.Equal(0u, id);
-                        stavke.Focus();
                         Klik(predracun, "toolStripButtonBrisi");
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
