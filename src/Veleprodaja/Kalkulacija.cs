@@ -51,13 +51,14 @@ namespace RMPCSharpMySql.Veleprodaja
 					// other document type gets every option switched off.
 					if (((DataRowView)this.PovezivanjeKalkulacije.Current)["Opis"].Equals(OZNAKA_U_ZAGLAVLJU))
 					{
-						// Line editing, delete and print follow the header status column. The grid offers
+						// Line editing and print follow the header status column; delete is offered as its
+						// menu item is (it refuses a locked costing itself). The grid offers
 						// no new row: lines are added by "Nova stavka" (Mono's grid loses what is typed
 						// into the new row of a bound list).
 						this.dataGridViewStavke.AllowUserToAddRows = false;
 						this.toolStripButtonNovaStavka.Enabled = Convert.ToBoolean(((DataRowView)this.PovezivanjeKalkulacije.Current)["status"]);
 						this.toolStripButtonRasknjizi.Enabled = true;
-						this.toolStripButtonBrisi.Enabled = Convert.ToBoolean(((DataRowView)this.PovezivanjeKalkulacije.Current)["status"]);
+						this.toolStripButtonBrisi.Enabled = true;
 						this.toolStripButtonStampa.Enabled = Convert.ToBoolean(((DataRowView)this.PovezivanjeKalkulacije.Current)["status"]);
 						//meni
 						this.unosNoveStavkeToolStripMenuItem.Enabled = Convert.ToBoolean(((DataRowView)this.PovezivanjeKalkulacije.Current)["status"]);

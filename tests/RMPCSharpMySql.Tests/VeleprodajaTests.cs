@@ -286,6 +286,35 @@ namespace RMPCSharpMySql.Tests
             finally { Zavrsi(); }
         }
 
+        /// <summary>
+        /// A costing that is not saved for a line of an unknown goods code is saved once "Briši",
+        /// offered on the open costing, deletes that line.
+        /// </summary>
+        [Fact]
+        public void KalkulacijaSeSnimaKadBrisiStavkuNepoznateSifre()
+        {
+            Sesija();
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(URedu, Da))
+                using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                {
+                    Klik(kalkulacija, "toolStripButtonNova");
+                    Kupac(Polje<ComboBox>(kalkulacija, "comboBoxDobavljac"), "Poslovni Partner");
+                    Stavka(kalkulacija, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "1", "Kolicina", 10, "NabavnaCena", 40, "ProdajnaCena", 50);
+                    Stavka(kalkulacija, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "999");
+                    Klik(kalkulacija, "toolStripButton4");
+                    Assert.True(Polje<ToolStripButton>(kalkulacija, "toolStripButtonBrisi").Enabled);
+                    Klik(kalkulacija, "toolStripButtonBrisi");
+                    Klik(kalkulacija, "toolStripButton4");
+                    uint id = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'U'"));
+                    Assert.Equal("1:10.000", Baza.Skalar("SELECT GROUP_CONCAT(CONCAT_WS(':', idRoba, Kolicina)) FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id));
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje" }, odgovori.Dijalozi);
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
         [Fact]
         public void KalkulacijaIzXMLFaktureDobavljaca()
         {
