@@ -206,7 +206,10 @@ namespace RMPCSharpMySql.Veleprodaja
                 if (brisanje.ShowDialog() != DialogResult.Yes)
                     return null;
             if (stavka)
+            {
+                grid.EndEdit();
                 stavke.RemoveCurrent();
+            }
             return stavka;
         }
 

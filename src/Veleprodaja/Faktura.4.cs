@@ -461,6 +461,7 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, KoloneStavki);
             {
                 if (PovezivanjeStavkiIzlaznihFaktura.Current != null && dataGridView2.CurrentRow != null && !dataGridView2.CurrentRow.IsNewRow)
                 {
+                    dataGridView2.EndEdit();
                     PovezivanjeStavkiIzlaznihFaktura.RemoveCurrent();
                     TabelaIzlaznihFaktura_ColumnChanged(null, null);
                     IzracunajSume();

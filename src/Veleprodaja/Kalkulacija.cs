@@ -310,6 +310,7 @@ namespace RMPCSharpMySql.Veleprodaja
 			DeleteDialog dd = new DeleteDialog();
 			if ((dd.ShowDialog() == DialogResult.Yes) && (this.dataGridViewStavke.CurrentRow != null) && !(this.dataGridViewStavke.CurrentRow.IsNewRow))
 			{
+				this.dataGridViewStavke.EndEdit();
 				this.PovezivanjeStavkiUlaznihFaktura.RemoveCurrent();
 				this.toolStripButton4.Enabled = true;
 				this.snimiIzmeneCtrlSToolStripMenuItem.Enabled = true;

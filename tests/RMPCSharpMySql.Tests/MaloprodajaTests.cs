@@ -181,9 +181,13 @@ namespace RMPCSharpMySql.Tests
                 {
                     using (Fiskalni_racuni racuni = Otvori(new Fiskalni_racuni()))
                     {
-                        SaNepoznatomSifrom(racuni, "toolStripButtonNovaF", "dataGridView2", "toolStripButtonNovaSt");
+                        DataGridView stavke = SaNepoznatomSifrom(racuni, "toolStripButtonNovaF", "dataGridView2", "toolStripButtonNovaSt");
                         Klik(racuni, "toolStripButtonSnimi");
+                        // A click on the line's code, which Mono's grid opens for editing.
+                        stavke.CurrentCell = stavke.Rows[2].Cells["idRoba"];
+                        stavke.BeginEdit(true);
                         Klik(racuni, "toolStripButtonBrisi");
+                        Assert.Null(stavke.EditingControl);
                         Klik(racuni, "toolStripButtonSnimi");
                         id = Poslednji("f");
                     }
@@ -223,15 +227,20 @@ namespace RMPCSharpMySql.Tests
             uint id = 0;
             try
             {
-                using (Odgovori odgovori = new Odgovori(URedu, Da, Predracun(pregled, izvestaj)))
+                using (Odgovori odgovori = new Odgovori(URedu, Da, Da, Predracun(pregled, izvestaj)))
                 {
                     using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
                     {
-                        SaNepoznatomSifrom(predracun, "toolStripButtonNovi", "dataGridViewStavke", "toolStripButtonNovaStavka");
+                        DataGridView stavke = SaNepoznatomSifrom(predracun, "toolStripButtonNovi", "dataGridViewStavke", "toolStripButtonNovaStavka");
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
                         Assert.Equal(0u, id);
                         Klik(predracun, "toolStripButtonBrisi");
+                        // Another such line, whose code is being edited.
+                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "999");
+                        stavke.BeginEdit(true);
+                        Klik(predracun, "toolStripButtonBrisi");
+                        Assert.Null(stavke.EditingControl);
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
                     }
@@ -244,7 +253,7 @@ namespace RMPCSharpMySql.Tests
                         Assert.Equal("PDV: 55.00", Polje<ToolStripStatusLabel>(predracun, "sumaSaPDV").Text);
                         Klik(predracun, "toolStripButtonStampa");
                     }
-                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Štampa predračuna" }, odgovori.Dijalozi);
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Brisanje", "Štampa predračuna" }, odgovori.Dijalozi);
                 }
                 Assert.Equal(new[] { "StampaMaloprodajneFaktureBezRabata" }, izvestaj);
                 Assert.Equal(2, pregled.Redova);

@@ -296,7 +296,7 @@ namespace RMPCSharpMySql.Tests
             Sesija();
             try
             {
-                using (Odgovori odgovori = new Odgovori(URedu, Da))
+                using (Odgovori odgovori = new Odgovori(URedu, Da, Da))
                 using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
                 {
                     Klik(kalkulacija, "toolStripButtonNova");
@@ -306,10 +306,15 @@ namespace RMPCSharpMySql.Tests
                     Klik(kalkulacija, "toolStripButton4");
                     Assert.True(Polje<ToolStripButton>(kalkulacija, "toolStripButtonBrisi").Enabled);
                     Klik(kalkulacija, "toolStripButtonBrisi");
+                    // Another such line, whose code is being edited.
+                    Stavka(kalkulacija, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "999");
+                    Polje<DataGridView>(kalkulacija, "dataGridViewStavke").BeginEdit(true);
+                    Klik(kalkulacija, "toolStripButtonBrisi");
+                    Assert.Null(Polje<DataGridView>(kalkulacija, "dataGridViewStavke").EditingControl);
                     Klik(kalkulacija, "toolStripButton4");
                     uint id = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'U'"));
                     Assert.Equal("1:10.000", Baza.Skalar("SELECT GROUP_CONCAT(CONCAT_WS(':', idRoba, Kolicina)) FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id));
-                    Assert.Equal(new[] { "Upozorenje", "Brisanje" }, odgovori.Dijalozi);
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Brisanje" }, odgovori.Dijalozi);
                 }
             }
             finally { Zavrsi(); }
