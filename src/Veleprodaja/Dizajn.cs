@@ -175,9 +175,9 @@ namespace RMPCSharpMySql.Veleprodaja
 
         /// <summary>
         /// The user was in the grid before a toolbar or menu click: the grid (or its cell's editor)
-        /// is the form's active control. Under Mono the grid keeps that place but may be left
-        /// without the focus (a dialog closed, a click on the toolbar), so its focus alone does
-        /// not tell.
+        /// is the form's active control. Under Mono the grid keeps that place but is left without
+        /// the focus once a dialog has closed (the save's warning, the delete's question), so its
+        /// focus alone does not tell.
         /// </summary>
         public static bool UGridu(DataGridView grid)
         {
