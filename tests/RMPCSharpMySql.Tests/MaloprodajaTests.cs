@@ -166,6 +166,42 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
+        /// A bill that is not saved for a line of an unknown goods code is saved once "Briši"
+        /// deletes that line, which the save shows (the form's dialogs take the grid's focus
+        /// under Mono).
+        /// </summary>
+        [Fact]
+        public void FiskalniRacunSeSnimaKadBrisiStavkuNepoznateSifre()
+        {
+            Baza.Pripremi();
+            uint id = 0;
+            try
+            {
+                using (Odgovori odgovori = new Odgovori(URedu, Da))
+                {
+                    using (Fiskalni_racuni racuni = Otvori(new Fiskalni_racuni()))
+                    {
+                        DataGridView stavke = SaNepoznatomSifrom(racuni, "toolStripButtonNovaF", "dataGridView2", "toolStripButtonNovaSt");
+                        Klik(racuni, "toolStripButtonSnimi");
+                        // A click on the line's code, which Mono's grid opens for editing.
+                        stavke.CurrentCell = stavke.Rows[2].Cells["idRoba"];
+                        stavke.BeginEdit(true);
+                        Klik(racuni, "toolStripButtonBrisi");
+                        Assert.Null(stavke.EditingControl);
+                        Klik(racuni, "toolStripButtonSnimi");
+                        id = Poslednji("f");
+                    }
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje" }, odgovori.Dijalozi);
+                }
+                Assert.Equal("4:2.000:100.00,5:3.000:50.00", Stavke(id));
+            }
+            finally
+            {
+                Obrisi(id);
+            }
+        }
+
+        /// <summary>
         /// The print a pro-forma shows: its layout and its parameters.
         /// </summary>
         private static Action<Form> Predracun(Pregled pregled, List<string> izvestaj)
@@ -191,7 +227,7 @@ namespace RMPCSharpMySql.Tests
             uint id = 0;
             try
             {
-                using (Odgovori odgovori = new Odgovori(URedu, Da, Predracun(pregled, izvestaj)))
+                using (Odgovori odgovori = new Odgovori(URedu, Da, Da, Predracun(pregled, izvestaj)))
                 {
                     using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
                     {
@@ -199,8 +235,12 @@ namespace RMPCSharpMySql.Tests
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
                         Assert.Equal(0u, id);
-                        stavke.Focus();
                         Klik(predracun, "toolStripButtonBrisi");
+                        // Another such line, whose code is being edited.
+                        Stavka(predracun, "dataGridViewStavke", "toolStripButtonNovaStavka", "idRoba", "999");
+                        stavke.BeginEdit(true);
+                        Klik(predracun, "toolStripButtonBrisi");
+                        Assert.Null(stavke.EditingControl);
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
                     }
@@ -213,7 +253,7 @@ namespace RMPCSharpMySql.Tests
                         Assert.Equal("PDV: 55.00", Polje<ToolStripStatusLabel>(predracun, "sumaSaPDV").Text);
                         Klik(predracun, "toolStripButtonStampa");
                     }
-                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Štampa predračuna" }, odgovori.Dijalozi);
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Brisanje", "Štampa predračuna" }, odgovori.Dijalozi);
                 }
                 Assert.Equal(new[] { "StampaMaloprodajneFaktureBezRabata" }, izvestaj);
                 Assert.Equal(2, pregled.Redova);
