@@ -499,9 +499,9 @@ namespace RMPCSharpMySql.Ugostitelj {
         }
 
         private void Brisanje() {
-            // Focus decides the target: the date grid deletes the day header, anything else
-            // deletes an item.
-            if (dataGridView2.Focused) {
+            // Where the user is decides the target: the date grid deletes the day header, anything
+            // else deletes an item.
+            if (Veleprodaja.Dizajn.UGridu(dataGridView2)) {
                 IzbrisiZaglavlje();
             } else {
                 IzbrisiStavku();

@@ -300,9 +300,13 @@ namespace RMPCSharpMySql.Tests
                 using (LDPU forma = SnimljenDan())
                 {
                     Polje<DataGridView>(forma, "dataGridView2").Focus();
-                    // "Delete the document with all its lines?" Yes; "Give up deleting them?" No.
-                    using (new Odgovori(d => d.DialogResult = DialogResult.Yes, d => d.DialogResult = DialogResult.No))
+                    // "Delete the document with all its lines?" No, then again (the question closed
+                    // leaves Mono's grid without the focus): Yes; "Give up deleting them?" No.
+                    using (new Odgovori(d => d.DialogResult = DialogResult.No, d => d.DialogResult = DialogResult.Yes, d => d.DialogResult = DialogResult.No))
+                    {
                         Polje<ToolStripButton>(forma, "toolStripButton2").PerformClick();
+                        Polje<ToolStripButton>(forma, "toolStripButton2").PerformClick();
+                    }
                 }
                 Assert.Equal(0L, Convert.ToInt64(Baza.Skalar("SELECT COUNT(*) FROM `" + Baza.DemoBaza + "`.stavke s JOIN `" + Baza.DemoBaza + "`.zaglavlje z USING(idZaglavlje) WHERE z.Opis = 'i' AND z.idMagacin = " + magacin)));
                 Assert.Null(UDanu("idZaglavlje"));
