@@ -548,7 +548,7 @@ namespace RMPCSharpMySql.Veleprodaja
                     NapomenaDoleTextBox.AutoCompleteCustomSource.Add(NapomenaDoleTextBox.Text);
                 }
 
-                omoguciMenije(2, 0, 1, 2, 2);
+                omoguciMenije(2, 0, 1, 2, 1);
                 snimljeno = true;
             }
             catch (Exception e)

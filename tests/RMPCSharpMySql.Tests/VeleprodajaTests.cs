@@ -592,6 +592,35 @@ namespace RMPCSharpMySql.Tests
             }
         }
 
+        [Fact]
+        public void NovaOtpremnicaSeStampaPosleSnimanja()
+        {
+            Sesija();
+            ProdajneCeneKolicine kolicine = Program.ReagovanjaNaPromeneKolicine;
+            Program.ReagovanjaNaPromeneKolicine = ProdajneCeneKolicine.Nista;
+            uint id = 0;
+            try
+            {
+                Pregled pregled = new Pregled { Tabela = "Otpremnica" };
+                using (Odgovori odgovori = new Odgovori(pregled.Odgovor))
+                using (Otpremnica otpremnica = Otvori(new Otpremnica()))
+                {
+                    id = NovaOtpremnica(otpremnica);
+                    Assert.True(Polje<ToolStripMenuItem>(otpremnica, "stampaCtrlPToolStripMenuItem").Enabled);
+                    Klik(otpremnica, "toolStripButton4");
+                    Assert.Equal(2, pregled.Redova);
+                    Assert.Equal(new[] { "Stampa otpremnice" }, odgovori.Dijalozi);
+                }
+            }
+            finally
+            {
+                // The note is dropped again: the later tests open the notes as they left them.
+                Baza.Izvrsi("DELETE FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id + "; DELETE FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id);
+                Program.ReagovanjaNaPromeneKolicine = kolicine;
+                Zavrsi();
+            }
+        }
+
         /// <summary>
         /// Where a changed price or a quantity over the stock is not allowed, the catalogue price
         /// comes back and the quantity becomes 0; a note without a customer is not saved; a note
