@@ -448,7 +448,11 @@ WHERE p.Prikazi=1 AND opis='{0}' AND m.idMagacin={1} ORDER BY CAST(BrojKalkulaci
                 this.comboBoxDobavljac.DataSource = this.PovezivanjePoslovnihPartnera;
                 this.comboBoxDobavljac.DisplayMember = "Naziv";
 
-                this.dobavljac_2TextBox.DataBindings.Add(new Binding("Text", this.PovezivanjeKalkulacije, "OsnovZaFakturisanje"));
+                Binding osnov = new Binding("Text", this.PovezivanjeKalkulacije, "OsnovZaFakturisanje");
+                // An empty basis goes back as empty (Mono's binding writes the empty text it
+                // shows into the costing when the window closes, as a change).
+                osnov.Parse += (s, a) => { if (string.Empty.Equals(a.Value)) a.Value = DBNull.Value; };
+                this.dobavljac_2TextBox.DataBindings.Add(osnov);
 
 
                 // Handlers are attached only after all tables are filled and bound, so the setup

@@ -257,6 +257,28 @@ namespace RMPCSharpMySql.Tests
         }
 
         [Fact]
+        public void NeizmenjenaKalkulacijaSeZatvaraBezPitanja()
+        {
+            Sesija();
+            try
+            {
+                using (Odgovori odgovori = new Odgovori())
+                {
+                    // The demo costing 1 (posted, with no basis of invoicing), opened and closed.
+                    using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                        kalkulacija.Close();
+                    using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                    {
+                        NovaKalkulacija(kalkulacija);
+                        kalkulacija.Close();
+                    }
+                    Assert.Empty(odgovori.Dijalozi);
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
+        [Fact]
         public void KalkulacijaSeBriseSamoPraznaIOtkljucana()
         {
             Sesija();
