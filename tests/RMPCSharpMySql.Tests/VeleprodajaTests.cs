@@ -257,6 +257,28 @@ namespace RMPCSharpMySql.Tests
         }
 
         [Fact]
+        public void NeizmenjenaKalkulacijaSeZatvaraBezPitanja()
+        {
+            Sesija();
+            try
+            {
+                using (Odgovori odgovori = new Odgovori())
+                {
+                    // The demo costing 1 (posted, with no basis of invoicing), opened and closed.
+                    using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                        kalkulacija.Close();
+                    using (Kalkulacija kalkulacija = Otvori(new Kalkulacija()))
+                    {
+                        NovaKalkulacija(kalkulacija);
+                        kalkulacija.Close();
+                    }
+                    Assert.Empty(odgovori.Dijalozi);
+                }
+            }
+            finally { Zavrsi(); }
+        }
+
+        [Fact]
         public void KalkulacijaSeBriseSamoPraznaIOtkljucana()
         {
             Sesija();
@@ -646,6 +668,35 @@ namespace RMPCSharpMySql.Tests
             }
             finally
             {
+                Program.ReagovanjaNaPromeneKolicine = kolicine;
+                Zavrsi();
+            }
+        }
+
+        [Fact]
+        public void NovaOtpremnicaSeStampaPosleSnimanja()
+        {
+            Sesija();
+            ProdajneCeneKolicine kolicine = Program.ReagovanjaNaPromeneKolicine;
+            Program.ReagovanjaNaPromeneKolicine = ProdajneCeneKolicine.Nista;
+            uint id = 0;
+            try
+            {
+                Pregled pregled = new Pregled { Tabela = "Otpremnica" };
+                using (Odgovori odgovori = new Odgovori(pregled.Odgovor))
+                using (Otpremnica otpremnica = Otvori(new Otpremnica()))
+                {
+                    id = NovaOtpremnica(otpremnica);
+                    Assert.True(Polje<ToolStripMenuItem>(otpremnica, "stampaCtrlPToolStripMenuItem").Enabled);
+                    Klik(otpremnica, "toolStripButton4");
+                    Assert.Equal(2, pregled.Redova);
+                    Assert.Equal(new[] { "Stampa otpremnice" }, odgovori.Dijalozi);
+                }
+            }
+            finally
+            {
+                // The note is dropped again: the later tests open the notes as they left them.
+                Baza.Izvrsi("DELETE FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id + "; DELETE FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id);
                 Program.ReagovanjaNaPromeneKolicine = kolicine;
                 Zavrsi();
             }
