@@ -111,6 +111,9 @@ namespace RMPCSharpMySql
             using (PodesavanjaX podesavanja = new PodesavanjaX(Program.ConnectionString, Program.Korisnik, Program.ImeRadnogPrograma, Program.TipPrograma))
                 podesavanja.PrenesiPodesavanjaRMP(ref Program.BojaOtkljucanihFaktura, ref Program.BojaZakljucanihFaktura, ref Program.BojaPredracuna, ref Program.TipSifriranja, ref Program.TipNabavnihCena, ref Program.BojaKontaSaKnjizenjem
                     , ref Program.StampatiDatumStampeFuter, ref Program.ReagovanjaNaPromeneProdajneCene, ref Program.ReagovanjaNaPromeneProdajneCeneUsluga, ref Program.ReagovanjaNaPromeneKolicine, ref Program.DuzinaAnalitikePoslovnihPartnera);
+            // The waiter terminal's options of the program-level settings, off when not set.
+            NorrevexUtil.Promenljive.Konobar.Popust_pri_naplati_faktura = Convert.ToBoolean(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Konobar - Popust pri naplati", false));
+            NorrevexUtil.Promenljive.Konobar.Prikaz_zaduzene_stolove_konobara = Convert.ToBoolean(Program.podaciNovo.CitajZaSveKorisnikeNaNivouPrograma("Konobar - Prikaz zaduzenih stolova konobara", false));
         }
 
         private void GlavnaForma_Load(object sender, EventArgs e)

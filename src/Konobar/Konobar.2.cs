@@ -438,7 +438,7 @@ namespace RMPCSharpMySql.Konobar
                     return;
                 }
             }
-            else if (MozeDaSeMenja && !unos_toolStripTextBox.BackColor.Equals(Color.Coral))
+            else if (MozeDaSeMenja && !unos_toolStripTextBox.BackColor.Equals(Color.Coral) && cenovnikBindingSource.Find("Šifra", podatak) >= 0)
             {
 
                 Dodaj_stavku();

@@ -160,33 +160,57 @@ namespace RMPCSharpMySql.Tests
             }
         }
 
+        /// <summary>
+        /// The discount on a table's bill, switched on in the program-level settings as the
+        /// README says; the session reads it at sign-in.
+        /// </summary>
         [Fact]
         public void Racun_za_sto_karticom_sa_popustom_na_ceo_racun()
         {
             Pripremi();
-            NorrevexUtil.Promenljive.Konobar.Popust_pri_naplati_faktura = true;
-            // The default discount as the settings' "Prodajne cene i količine" page saves it.
-            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Podrazumevani rabat", 20m);
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Konobar - Popust pri naplati", true);
+            GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
             Konobar.Konobar forma = Otvori();
             try
             {
                 Unesi(forma, "4711");
-                Unesi(forma, "102");
+                Unesi(forma, "101");
+                Unesi(forma, "k 10");
                 Unesi(forma, "s 7");
                 Assert.Equal("7", Skalar("SELECT Sto FROM {kp}"));
+                // The settings' default discount, 10 %.
                 using (Odgovori odgovori = new Odgovori(f => f.DialogResult = DialogResult.OK))
                 {
                     Unesi(forma, "kartica za sto");
                     SacekajStampu(forma);
                     Assert.Equal(new[] { "Rabat na račun" }, odgovori.Dijalozi);
                 }
-                Assert.Equal(120.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp} WHERE Sto = '7' AND Nacin_placanja = 2 AND `Datum racuna` IS NOT NULL")));
-                Assert.Equal(120.00m, Convert.ToDecimal(Skalar("SELECT SUM(Vrednost) FROM {ks}")));
+                Assert.Equal(1080.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp} WHERE Sto = '7' AND Nacin_placanja = 2 AND `Datum racuna` IS NOT NULL")));
+                Assert.Equal(1080.00m, Convert.ToDecimal(Skalar("SELECT SUM(Vrednost) FROM {ks}")));
             }
             finally
             {
-                Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Podrazumevani rabat", 10m);
-                NorrevexUtil.Promenljive.Konobar.Popust_pri_naplati_faktura = false;
+                Baza.Izvrsi("DELETE FROM norrevex_schema.Podesavanja WHERE Naziv LIKE 'Konobar -%'");
+                GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
+                forma.Close();
+            }
+        }
+
+        [Fact]
+        public void Nepoznata_sifra_ne_dodaje_nista()
+        {
+            Pripremi();
+            Konobar.Konobar forma = Otvori();
+            try
+            {
+                Unesi(forma, "4711");
+                Unesi(forma, "101");
+                Unesi(forma, "999");
+                Assert.Equal(1L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM {ks}")));
+                Assert.Equal(120.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp}")));
+            }
+            finally
+            {
                 forma.Close();
             }
         }
