@@ -114,6 +114,8 @@ ORDER BY s.idRoba";
             pozicija = new PozicioniranjeProzora(Program.ImeRadnogPrograma, "LDPU");
             pozicija.ProcitajStanjeProzora(this);
             PrethodnoStanje = this.WindowState;
+            // Closed maximized, it opens maximized again.
+            FormClosed += (s, e) => pozicija.SnimiStanjeProzora(this);
             this.Text = "List dnevnog prometa ugostitelja    " + Program.ImeMagacina;
 
             OsveziPrikaz();

@@ -152,6 +152,53 @@ namespace RMPCSharpMySql.Tests
             }
         }
 
+        /// <summary>
+        /// The ledger, opened from the main window's menu (after the login) and maximized, opens
+        /// maximized again after the program is left; under Mono setting its stored size raised SizeChanged again
+        /// on the maximized window, over and over, until the stack overflowed.
+        /// </summary>
+        [Fact]
+        public void ProzorZatvorenMaksimizovanSeOtvaraMaksimizovan()
+        {
+            Pripremi();
+            Func<Form> otvori = () =>
+            {
+                GlavnaForma glavna = new GlavnaForma(null);
+                using (new Odgovori(f =>
+                {
+                    NorrevexUtil.Login login = (NorrevexUtil.Login)f;
+                    login.ServerTextBox.Text = Baza.Prijava.Server;
+                    login.KorisnikTextBox.Text = Baza.Prijava.UserID;
+                    login.button3.PerformClick();
+                    ((ComboBox)login.Controls.Find("comboBoxMagacin", true)[0]).SelectedValue = magacin;
+                    login.button1.PerformClick();
+                }))
+                {
+                    glavna.Show();
+                    for (DateTime rok = DateTime.Now.AddSeconds(20); glavna.MainMenuStrip.Items.Count < 3 && DateTime.Now < rok; )
+                        Application.DoEvents();
+                }
+                glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene").DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == "Dnevni promet ugostitelja").PerformClick();
+                Application.DoEvents();
+                return glavna.MdiChildren.Single();
+            };
+            try
+            {
+                Form forma = otvori();
+                forma.WindowState = FormWindowState.Maximized;
+                Application.DoEvents();
+                forma.MdiParent.Close();
+                forma = otvori();
+                Assert.Equal(FormWindowState.Maximized, forma.WindowState);
+                forma.MdiParent.Close();
+            }
+            finally
+            {
+                Baza.Izvrsi("DELETE FROM norrevex_schema.Podesavanja WHERE Naziv LIKE 'LDPU.%'");
+                GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
+            }
+        }
+
         [Fact]
         public void NoviDanPraviZaglavljeDana()
         {

@@ -317,6 +317,8 @@ SELECT idZaglavlje
                 // PrethodnoStanje takes the state as read.
                 pozicija.ProcitajStanjeProzora(this);
                 PrethodnoStanje = this.WindowState;
+                // Closed maximized, it opens maximized again.
+                FormClosed += (s, e) => pozicija.SnimiStanjeProzora(this);
                 dataGridView1.LostFocus += dataGridView1_LostFocus;
                 PostaviNatpisProzora();
                 PostaviNatpiseUMenijimaINaOstalimMestima();
