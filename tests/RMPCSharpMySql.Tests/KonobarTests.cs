@@ -162,13 +162,15 @@ namespace RMPCSharpMySql.Tests
 
         /// <summary>
         /// The discount on a table's bill, switched on in the program-level settings as the
-        /// README says; the session reads it at sign-in.
+        /// README says; the program reads it at its login.
         /// </summary>
         [Fact]
         public void Racun_za_sto_karticom_sa_popustom_na_ceo_racun()
         {
             Pripremi();
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Konobar - Popust pri naplati", true);
+            // The default discount as the settings' "Prodajne cene i količine" page saves it.
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Podrazumevani rabat", 10m);
             GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
             Konobar.Konobar forma = Otvori();
             try
@@ -178,7 +180,6 @@ namespace RMPCSharpMySql.Tests
                 Unesi(forma, "k 10");
                 Unesi(forma, "s 7");
                 Assert.Equal("7", Skalar("SELECT Sto FROM {kp}"));
-                // The settings' default discount, 10 %.
                 using (Odgovori odgovori = new Odgovori(f => f.DialogResult = DialogResult.OK))
                 {
                     Unesi(forma, "kartica za sto");
