@@ -66,7 +66,7 @@ namespace RMPCSharpMySql
             // ali da pri povratku na manji prozor prozor dobije poslednji upamćen oblik a ne full ekran
             // Only on leaving maximized: under Mono setting Width and Height of a window still maximized
             // raises SizeChanged again, which would come back here without end.
-            if (!tretirajPrethodnoStanje || this.prethodnoStanje.Equals(FormWindowState.Maximized) && forma.WindowState != FormWindowState.Maximized)
+            if (!tretirajPrethodnoStanje || (this.prethodnoStanje.Equals(FormWindowState.Maximized) && forma.WindowState != FormWindowState.Maximized))
             {
                 // The default of -10 fails both coordinate checks, so a form with no stored
                 // position keeps its current Left and Top.

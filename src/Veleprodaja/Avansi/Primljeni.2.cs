@@ -331,7 +331,6 @@ SELECT idZaglavlje
                         col.HeaderText = col.HeaderText.Replace("uplate", "isplate");
                     }
                 }
-                Show();
             }
         }
 
