@@ -312,11 +312,9 @@ namespace RMPCSharpMySql.Veleprodaja
 				// Levo_podaci_korisnika_je_vlasnik, which then picks the title suffix.
 				this.Text=$"Otpremnice {Program.ImeMagacina} - štampa u ime {((Levo_podaci_korisnika_je_vlasnik = Funkcije.Namesti_levo_podaci_korisnika_da_li_je_vlasnik()) ? "vlasnika programa" : "firme")}";
 
-                Show();
 				this.Cursor=Cursors.Default;
 
-                // The background work starts only after the form is visible and the cursor has
-                // been reset.
+                // The background work starts only after the cursor has been reset.
                 backgroundWorker1.RunWorkerAsync();
             }
 			// This runs in design mode as well. At runtime it runs a second time, after the one
