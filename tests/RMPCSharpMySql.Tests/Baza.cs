@@ -50,6 +50,30 @@ namespace RMPCSharpMySql.Tests
             pripremljena = true;
         }
 
+        /// <summary>
+        /// The main window as the program starts it: shown, with its login answered (the test
+        /// server, root, the demo firm's warehouse magacin) and its menus built.
+        /// </summary>
+        public static GlavnaForma GlavniProzor(uint magacin)
+        {
+            GlavnaForma glavna = new GlavnaForma(null);
+            using (new Odgovori(f =>
+            {
+                NorrevexUtil.Login login = (NorrevexUtil.Login)f;
+                login.ServerTextBox.Text = Prijava.Server;
+                login.KorisnikTextBox.Text = Prijava.UserID;
+                login.button3.PerformClick();
+                ((System.Windows.Forms.ComboBox)login.Controls.Find("comboBoxMagacin", true)[0]).SelectedValue = magacin;
+                login.button1.PerformClick();
+            }))
+            {
+                glavna.Show();
+                for (DateTime rok = DateTime.Now.AddSeconds(20); glavna.MainMenuStrip.Items.Count < 3 && DateTime.Now < rok; )
+                    System.Windows.Forms.Application.DoEvents();
+            }
+            return glavna;
+        }
+
         public static object Skalar(string upit)
         {
             using (MySqlConnection conn = new MySqlConnection(Prijava.ConnectionString))

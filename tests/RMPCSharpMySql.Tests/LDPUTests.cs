@@ -163,21 +163,7 @@ namespace RMPCSharpMySql.Tests
             Pripremi();
             Func<Form> otvori = () =>
             {
-                GlavnaForma glavna = new GlavnaForma(null);
-                using (new Odgovori(f =>
-                {
-                    NorrevexUtil.Login login = (NorrevexUtil.Login)f;
-                    login.ServerTextBox.Text = Baza.Prijava.Server;
-                    login.KorisnikTextBox.Text = Baza.Prijava.UserID;
-                    login.button3.PerformClick();
-                    ((ComboBox)login.Controls.Find("comboBoxMagacin", true)[0]).SelectedValue = magacin;
-                    login.button1.PerformClick();
-                }))
-                {
-                    glavna.Show();
-                    for (DateTime rok = DateTime.Now.AddSeconds(20); glavna.MainMenuStrip.Items.Count < 3 && DateTime.Now < rok; )
-                        Application.DoEvents();
-                }
+                GlavnaForma glavna = Baza.GlavniProzor(magacin);
                 glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene").DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == "Dnevni promet ugostitelja").PerformClick();
                 Application.DoEvents();
                 return glavna.MdiChildren.Single();

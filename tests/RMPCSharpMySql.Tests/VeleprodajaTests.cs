@@ -145,6 +145,44 @@ namespace RMPCSharpMySql.Tests
             finally { Zavrsi(); }
         }
 
+        /// <summary>
+        /// Delivery notes and received advances, maximized from the main window and closed, open
+        /// maximized again. Under Mono setting the stored size of the maximized window raised
+        /// SizeChanged over and over until the stack overflowed, and a Show() in their Load, with
+        /// the window already maximized, waited for ever.
+        /// </summary>
+        [Fact]
+        public void ProzorZatvorenMaksimizovanSeOtvaraMaksimizovan()
+        {
+            Sesija();
+            try
+            {
+                using (GlavnaForma glavna = Baza.GlavniProzor(1))
+                using (Odgovori odgovori = new Odgovori())
+                {
+                    ToolStripMenuItem promene = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene");
+                    foreach (string stavka in new[] { "Otpremnice", "Primljeni avansi" })
+                    {
+                        promene.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == stavka).PerformClick();
+                        Application.DoEvents();
+                        glavna.MdiChildren.Single().WindowState = FormWindowState.Maximized;
+                        Application.DoEvents();
+                        glavna.MdiChildren.Single().Close();
+                        promene.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == stavka).PerformClick();
+                        Application.DoEvents();
+                        Assert.Equal(FormWindowState.Maximized, glavna.MdiChildren.Single().WindowState);
+                        glavna.MdiChildren.Single().Close();
+                    }
+                    Assert.Empty(odgovori.Dijalozi);
+                }
+            }
+            finally
+            {
+                Baza.Izvrsi("DELETE FROM norrevex_schema.Podesavanja WHERE Naziv LIKE 'Otpremnice.%' OR Naziv LIKE 'Avansi.%'");
+                Zavrsi();
+            }
+        }
+
         [Fact]
         public void BrojeviDokumenataRedomIPoUzorku()
         {
