@@ -406,6 +406,11 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
         /// </summary>
         private bool Snimi()
         {
+            // A cell edit the lines' grid refuses (Mono's, an emptied quantity) is dropped: the
+            // grid would keep it over the lines read again and throw, leaving another document
+            // current.
+            if (!dataGridView2.EndEdit())
+                dataGridView2.CancelEdit();
             PovezivanjeZaglavlja.EndEdit();
             if (Dizajn.ImaGresaka(dataGridView2))
                 return false;

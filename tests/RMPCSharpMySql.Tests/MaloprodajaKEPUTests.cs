@@ -97,6 +97,35 @@ namespace RMPCSharpMySql.Tests
             }
         }
 
+        /// <summary>
+        /// A new return saved while its quantity cell is left emptied (Mono's grid refuses the
+        /// empty value and keeps editing): the saved return stays current, with its own fields,
+        /// and "Rasknjiži" posts it.
+        /// </summary>
+        [Fact]
+        public void PovracajOstajeTekuciPosleSnimanjaSaOdbijenomIzmenom()
+        {
+            using (Odgovori odgovori = new Odgovori())
+            using (Maloprodaja.Povracaj_od_kupaca povracaj = Otvori(new Maloprodaja.Povracaj_od_kupaca()))
+            {
+                Klik(povracaj, "toolStripButtonNovi");
+                Kupac(Polje<ComboBox>(povracaj, "partnerComboBox"), "Poslovni Partner");
+                int red = Stavka(povracaj, "idRoba", "4", "Kolicina", 2);
+                DataGridView stavke = Polje<DataGridView>(povracaj, "dataGridView2");
+                stavke.CurrentCell = stavke.Rows[red].Cells["Kolicina"];
+                stavke.BeginEdit(true);
+                stavke.EditingControl.Text = string.Empty;
+                stavke.NotifyCurrentCellDirty(true);
+                Klik(povracaj, "toolStripButtonSnimi");
+                uint id = Poslednji("k");
+                Assert.Equal(id, ((DataRowView)Polje<BindingSource>(povracaj, "PovezivanjeZaglavlja").Current)["idZaglavlje"]);
+                Assert.Equal(Zaglavlje("BrojKalkulacijeFakture", id), Polje<TextBox>(povracaj, "brojTextBox").Text);
+                Klik(povracaj, "toolStripButtonZakljucaj");
+                Assert.True(Convert.ToBoolean(Zaglavlje("Status", id)));
+                Assert.Empty(odgovori.Dijalozi);
+            }
+        }
+
         [Fact]
         public void RasturKaloLomRacunaCenuIzVrednostiISeSnima()
         {
