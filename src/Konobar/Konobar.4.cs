@@ -702,6 +702,10 @@ namespace RMPCSharpMySql.Konobar
             konobar_stavke_porudzbeniceTableAdapter.Fill(dataSetCRStampe.Konobar_stavke_porudzbenice);
             konobar_porudzbenicaBindingSource.MoveLast();
             _sto_je_izabran = false;
+            // The tables are read again too, as at the sign-in: the billed table shows its bill
+            // (with Konobar_zbirni_stolovi_vidljiv_naplaceni) or leaves the list.
+            if (stavkeZaglavljeSplitContainer.Visible)
+                Puni_zaglavlje_po_stolu("-1");
             UslovnoKreirajPorudzbenicu();
             PodesiOmogucenostTastera();
             PodesiOmogucenostUnosaStavke();

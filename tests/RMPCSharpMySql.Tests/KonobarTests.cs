@@ -162,13 +162,15 @@ namespace RMPCSharpMySql.Tests
 
         /// <summary>
         /// The discount on a table's bill, switched on in the program-level settings as the
-        /// README says; the program reads it at its login.
+        /// README says; the program reads it at its login. The waiter's tables, billed ones too,
+        /// show the bill.
         /// </summary>
         [Fact]
         public void Racun_za_sto_karticom_sa_popustom_na_ceo_racun()
         {
-            Pripremi();
+            Pripremi(() => Properties.Settings.Default["Konobar_zbirni_stolovi_vidljiv_naplaceni"] = true);
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Konobar - Popust pri naplati", true);
+            Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Konobar - Prikaz zaduzenih stolova konobara", true);
             // The default discount as the settings' "Prodajne cene i količine" page saves it.
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma("Podrazumevani rabat", 10m);
             GlavnaForma.PostaviSesiju(Baza.Prijava, Baza.DemoBaza, 2, null);
@@ -188,6 +190,7 @@ namespace RMPCSharpMySql.Tests
                 }
                 Assert.Equal(1080.00m, Convert.ToDecimal(Skalar("SELECT Iznos FROM {kp} WHERE Sto = '7' AND Nacin_placanja = 2 AND `Datum racuna` IS NOT NULL")));
                 Assert.Equal(1080.00m, Convert.ToDecimal(Skalar("SELECT SUM(Vrednost) FROM {ks}")));
+                Assert.Equal("1,080.00", Polje<Label>(forma, "iznos_zbirnih_stavki_label").Text);
             }
             finally
             {
