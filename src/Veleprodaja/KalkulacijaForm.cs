@@ -483,7 +483,6 @@ WHERE p.Prikazi=1 AND opis='{0}' AND m.idMagacin={1} ORDER BY CAST(BrojKalkulaci
                     PronadjiOdredjenuKalkulaciju(IDKalkulacije, IDRobe);
                 }
 
-                this.Show();
 
                 Cursor = Cursors.Default;
             }//!this.DesignMode

@@ -146,10 +146,11 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
-        /// Delivery notes and received advances, maximized from the main window and closed, open
-        /// maximized again. Under Mono setting the stored size of the maximized window raised
-        /// SizeChanged over and over until the stack overflowed, and a Show() in their Load, with
-        /// the window already maximized, waited for ever.
+        /// Delivery notes, received advances and costings, maximized from the main window and
+        /// closed, open maximized again (the costing 1 untouched, closed without a question).
+        /// Under Mono setting the stored size of the maximized window raised SizeChanged over and
+        /// over until the stack overflowed, and a Show() in their Load, with the window already
+        /// maximized, waited for ever.
         /// </summary>
         [Fact]
         public void ProzorZatvorenMaksimizovanSeOtvaraMaksimizovan()
@@ -161,7 +162,7 @@ namespace RMPCSharpMySql.Tests
                 using (Odgovori odgovori = new Odgovori())
                 {
                     ToolStripMenuItem promene = glavna.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Promene");
-                    foreach (string stavka in new[] { "Otpremnice", "Primljeni avansi" })
+                    foreach (string stavka in new[] { "Otpremnice", "Primljeni avansi", "Kalkulacije" })
                     {
                         promene.DropDownItems.Cast<ToolStripItem>().Single(s => s.Text == stavka).PerformClick();
                         Application.DoEvents();
@@ -178,7 +179,7 @@ namespace RMPCSharpMySql.Tests
             }
             finally
             {
-                Baza.Izvrsi("DELETE FROM norrevex_schema.Podesavanja WHERE Naziv LIKE 'Otpremnice.%' OR Naziv LIKE 'Avansi.%'");
+                Baza.Izvrsi("DELETE FROM norrevex_schema.Podesavanja WHERE Naziv LIKE 'Otpremnice.%' OR Naziv LIKE 'Avansi.%' OR Naziv LIKE 'KalkulacijaUlazRobe.%'");
                 Zavrsi();
             }
         }
