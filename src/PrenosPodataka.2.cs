@@ -210,22 +210,24 @@ namespace RMPCSharpMySql
         /// </summary>
         private void PrenesiKontniPlan()
         {
-            foreach (DataRow analitika in Citaj(connOdakle, "SELECT * FROM analitike").Rows)
-            {
-                string konto = KontoUCilju(analitika["Konto"].ToString(), Convert.ToInt32(analitika["Tabela"]) == 1);
-                if (konto != null && Nadji("analitike", "idAnalitike", "Konto", konto, kontni_plan_razlikuj_slova_radioButton.Checked, string.Empty) == null)
-                {
-                    Ubaci("analitike", analitika, new Dictionary<string, object> { { "Konto", konto } });
-                }
-            }
+            PrenesiKonta("analitike", "idAnalitike", "SELECT * FROM analitike");
             // An account of the firm's plan is one of its analytics (kontniplan.Konto refers to
             // analitike), so the analytics go first.
-            foreach (DataRow red in Citaj(connOdakle, "SELECT k.*, a.Tabela FROM kontniplan k JOIN analitike a USING(Konto)").Rows)
+            PrenesiKonta("kontniplan", "idKontniPlan", "SELECT k.*, a.Tabela FROM kontniplan k JOIN analitike a USING(Konto)");
+        }
+
+        /// <summary>
+        /// The rows of an accounts table (upit gives each with its analytic's Tabela) under their
+        /// account in the target (KontoUCilju), where the target has no row of it yet.
+        /// </summary>
+        private void PrenesiKonta(string tabela, string kolonaId, string upit)
+        {
+            foreach (DataRow red in Citaj(connOdakle, upit).Rows)
             {
                 string konto = KontoUCilju(red["Konto"].ToString(), Convert.ToInt32(red["Tabela"]) == 1);
-                if (konto != null && Nadji("kontniplan", "idKontniPlan", "Konto", konto, kontni_plan_razlikuj_slova_radioButton.Checked, string.Empty) == null)
+                if (konto != null && Nadji(tabela, kolonaId, "Konto", konto, kontni_plan_razlikuj_slova_radioButton.Checked, string.Empty) == null)
                 {
-                    Ubaci("kontniplan", red, new Dictionary<string, object> { { "Konto", konto } });
+                    Ubaci(tabela, red, new Dictionary<string, object> { { "Konto", konto } });
                 }
             }
         }
