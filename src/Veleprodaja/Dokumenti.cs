@@ -191,6 +191,17 @@ WHERE s.idZaglavlje=";
         }
 
         /// <summary>
+        /// Fills a list of notes or receipts with Status a bool, as the list's box shows it (their
+        /// UNION gives a number, whose box Mono's grid leaves empty), in its place before idMagacin.
+        /// </summary>
+        public static void PopuniSpisak(MySqlDataAdapter zaglavlja, DataTable tabela)
+        {
+            tabela.Columns.Add("Status", typeof(bool));
+            zaglavlja.Fill(tabela);
+            tabela.Columns["Status"].SetOrdinal(tabela.Columns["idMagacin"].Ordinal - 1);
+        }
+
+        /// <summary>
         /// The adapters of the internal receipts of warehouse ovaj from warehouse drugi: the
         /// receipts ('C'), with drugi's internal delivery notes to ovaj ('v') whose two
         /// warehouses are swapped (idMagacin is always ovaj, Naziv names drugi); and their lines,

@@ -147,11 +147,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 TabelaIO = new DataTable("zaglavlje");
                 TabelaStavkiIO = new DataTable("zaglavlje");
                 TabelaPDVa = new DataTable("pdv");
-                // Status a bool, as the list's box shows it (the UNION gives a number, whose box
-                // Mono's grid leaves empty), in its place before idMagacin.
-                TabelaIO.Columns.Add("Status", typeof(bool));
-                AdapterIO.Fill(TabelaIO);
-                TabelaIO.Columns["Status"].SetOrdinal(TabelaIO.Columns["idMagacin"].Ordinal - 1);
+                Dokumenti.PopuniSpisak(AdapterIO, TabelaIO);
                 AdapterTabelePDVa.Fill(TabelaPDVa);
                 // Filling with LIMIT 0 still creates every column, so the expressions below can
                 // reference Procenat2, NabavnaCena and the other stored columns.

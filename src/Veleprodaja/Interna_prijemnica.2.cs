@@ -62,11 +62,7 @@ namespace RMPCSharpMySql.Veleprodaja
             Dokumenti.AdapteriPrijema(conn, Program.SifraMagacina, SifraOtpremnogMagacina, out AdapterIP, out AdapterStavkiIP);
             TabelaIP = new DataTable("zaglavlje");
             TabelaStavkiIP = new DataTable("stavke");
-            // Status a bool, as the list's box shows it (the UNION gives a number, whose box
-            // Mono's grid leaves empty), in its place before idMagacin.
-            TabelaIP.Columns.Add("Status", typeof(bool));
-            AdapterIP.Fill(TabelaIP);
-            TabelaIP.Columns["Status"].SetOrdinal(TabelaIP.Columns["idMagacin"].Ordinal - 1);
+            Dokumenti.PopuniSpisak(AdapterIP, TabelaIP);
             AdapterStavkiIP.Fill(TabelaStavkiIP);
             // The issuing warehouse's side: a wholesale price is without VAT, a retail one holds it.
             TabelaStavkiIP.Columns.Add("ProdajnaVrednost2", typeof(decimal));
