@@ -114,13 +114,15 @@ namespace RMPCSharpMySql
         }
 
         /// <summary>
-        /// Where the system has no advapi32 (Mono), the log's entries are written out as text.
+        /// Where the system has no advapi32 (Mono), the log's entries are written out as text (none
+        /// while nothing has been logged yet).
         /// </summary>
         static bool KopirajDnevnik(string ImeDnevnika, string datoteka)
         {
             using (StreamWriter sw = new StreamWriter(datoteka))
-                foreach (EventLogEntry stavka in new EventLog(ImeDnevnika).Entries)
-                    sw.WriteLine("{0:yyyy-MM-dd HH:mm:ss} {1} {2}{3}{4}{3}", stavka.TimeGenerated, stavka.EntryType, stavka.Source, Environment.NewLine, stavka.Message);
+                if (EventLog.Exists(ImeDnevnika))
+                    foreach (EventLogEntry stavka in new EventLog(ImeDnevnika).Entries)
+                        sw.WriteLine("{0:yyyy-MM-dd HH:mm:ss} {1} {2}{3}{4}{3}", stavka.TimeGenerated, stavka.EntryType, stavka.Source, Environment.NewLine, stavka.Message);
             return true;
         }
 

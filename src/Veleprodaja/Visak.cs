@@ -14,9 +14,12 @@ namespace RMPCSharpMySql.Veleprodaja
         {
         }
 
+        /// <summary>
+        /// The current document's lines (TabelaStavki holds the lines of every such document).
+        /// </summary>
         protected DataTable TabelaStavkiViska
         {
-            get { return TabelaStavki; }
+            get { return ((DataView)PovezivanjeStavki.List).ToTable(); }
         }
 
         protected BindingSource PovezivanjeStavkiViska

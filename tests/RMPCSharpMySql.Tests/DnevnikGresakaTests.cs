@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 namespace RMPCSharpMySql.Tests
@@ -41,6 +42,33 @@ namespace RMPCSharpMySql.Tests
             Assert.Contains("RCPT TO:<" + Program.EventLogEMailDramina + ">", poruka);
             Assert.Contains("Subject: EventLog", poruka);
             Assert.Contains("NorrevexLog.gz", poruka);
+        }
+
+        /// <summary>
+        /// Before anything is logged (there is no log yet), "Pošalji dnevnik grešaka..." of the
+        /// main window opens the mail dialog with the log as it is, empty.
+        /// </summary>
+        [Fact]
+        public void PrazanDnevnikSeNudiZaSlanje()
+        {
+            Baza.Pripremi();
+            string ranije = Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE");
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Path.GetTempPath(), "rmp-log-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                using (Odgovori odgovori = new Odgovori())
+                using (GlavnaForma glavna = new GlavnaForma(null))
+                {
+                    ((ToolStripMenuItem)glavna.MainMenuStrip.Items["programToolStripMenuItem"]).DropDownItems["dnevnikGresakaToolStripMenuItem"].PerformClick();
+                    Assert.Equal(new[] { "Slanje maila" }, odgovori.Dijalozi);
+                }
+                using (StreamReader sr = new StreamReader(new GZipStream(File.OpenRead(Path.GetTempPath() + "NorrevexLog.gz"), CompressionMode.Decompress)))
+                    Assert.Empty(sr.ReadToEnd());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", ranije);
+            }
         }
 
         /// <summary>

@@ -192,6 +192,33 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
+        /// Two surpluses and two shrinkages with the same lines, one after the other: each stores
+        /// the amount of its own lines (without VAT for a surplus, with it for a shrinkage), and
+        /// the shrinkage's status bar shows its own total.
+        /// </summary>
+        [Fact]
+        public void VisakIRasturSabirajuSamoSvojeStavke()
+        {
+            using (Odgovori odgovori = new Odgovori())
+            {
+                foreach (Veleprodaja.DokumentRobe forma in new Veleprodaja.DokumentRobe[] { new VisakMaloprodaja(), new RasturKaloLomMaloprodaja() })
+                    using (Otvori(forma))
+                        for (int i = 0; i < 2; i++)
+                        {
+                            Klik(forma, "toolStripButtonNovi");
+                            Stavka(forma, "idRoba", "4", "Kolicina", 1);
+                            Stavka(forma, "idRoba", "5", "Kolicina", 4);
+                            Klik(forma, "toolStripButtonSnimi");
+                            bool visak = forma is VisakMaloprodaja;
+                            Assert.Equal(visak ? 300m : 340m, Convert.ToDecimal(Zaglavlje("Iznos", Poslednji(visak ? "S" : "l"))));
+                            if (!visak)
+                                Assert.Equal("Ukupna vrednost: 340.00", Polje<StatusStrip>(forma, "statusStrip1").Items[0].Text);
+                        }
+                Assert.Empty(odgovori.Dijalozi);
+            }
+        }
+
+        /// <summary>
         /// A document of kind opis in the retail warehouse with goods 4 (2 at 120) and 5 (1 at 55)
         /// (an internal delivery note to the wholesale warehouse).
         /// </summary>

@@ -215,8 +215,8 @@ namespace RMPCSharpMySql.Tests
 
         /// <summary>
         /// A retail pro-forma takes the goods' prices with VAT; an unknown goods code stops its
-        /// saving until the line is deleted; saved, it prints on the retail layout without a
-        /// discount.
+        /// saving until the line is deleted; saved, the warehouse's first pro-forma prints at once
+        /// on the retail layout without a discount, and so it does when opened again.
         /// </summary>
         [Fact]
         public void PredracunMaloprodajeSaDveStavkeSeSnimaIStampa()
@@ -227,7 +227,7 @@ namespace RMPCSharpMySql.Tests
             uint id = 0;
             try
             {
-                using (Odgovori odgovori = new Odgovori(URedu, Da, Da, Predracun(pregled, izvestaj)))
+                using (Odgovori odgovori = new Odgovori(URedu, Da, Da, Predracun(pregled, izvestaj), Predracun(pregled, izvestaj)))
                 {
                     using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
                     {
@@ -243,6 +243,7 @@ namespace RMPCSharpMySql.Tests
                         Assert.Null(stavke.EditingControl);
                         Klik(predracun, "toolStripButtonSnimi");
                         id = Poslednji("r");
+                        Klik(predracun, "toolStripButtonStampa");
                     }
                     Assert.Equal("4:2.000:120.00,5:3.000:55.00", Stavke(id));
                     using (Maloprodaja.Predracun predracun = Otvori(new Maloprodaja.Predracun()))
@@ -253,9 +254,9 @@ namespace RMPCSharpMySql.Tests
                         Assert.Equal("PDV: 55.00", Polje<ToolStripStatusLabel>(predracun, "sumaSaPDV").Text);
                         Klik(predracun, "toolStripButtonStampa");
                     }
-                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Brisanje", "Štampa predračuna" }, odgovori.Dijalozi);
+                    Assert.Equal(new[] { "Upozorenje", "Brisanje", "Brisanje", "Štampa predračuna", "Štampa predračuna" }, odgovori.Dijalozi);
                 }
-                Assert.Equal(new[] { "StampaMaloprodajneFaktureBezRabata" }, izvestaj);
+                Assert.Equal(new[] { "StampaMaloprodajneFaktureBezRabata", "StampaMaloprodajneFaktureBezRabata" }, izvestaj);
                 Assert.Equal(2, pregled.Redova);
                 Assert.Equal("PREDRAČUN", pregled.Parametri["brojDokumenta"]);
                 Assert.Equal("Poslovni Partner", pregled.Parametri["desnoObveznik"]);
