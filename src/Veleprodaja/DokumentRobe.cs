@@ -265,10 +265,19 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
             get { return PovezivanjeZaglavlja == null ? null : PovezivanjeZaglavlja.Current as DataRowView; }
         }
 
+        /// <summary>
+        /// The current document's lines, taken from its row: under Mono the lines' binding follows
+        /// a new current document only after the CurrentChanged handlers.
+        /// </summary>
+        protected DataView StavkeDokumenta
+        {
+            get { return Zaglavlje == null ? new DataView(TabelaStavki.Clone()) : Zaglavlje.CreateChildView("FK_Zaglavlje"); }
+        }
+
         private decimal Suma(string kolona)
         {
             decimal suma = 0.00M;
-            foreach (DataRowView stavka in PovezivanjeStavki)
+            foreach (DataRowView stavka in StavkeDokumenta)
                 suma += Program.BezbedanDecimal(stavka[kolona]);
             return suma;
         }

@@ -194,13 +194,15 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
         }
 
         /// <summary>
-        /// The totals of the current note in the status bar, and its lock.
+        /// The totals of the current note in the status bar, and its lock. The lines are taken from
+        /// the note's row: under Mono their binding follows a new current note only after the
+        /// CurrentChanged handlers.
         /// </summary>
         private void IzracunajSume()
         {
             decimal vrednost = 0.00M, pdv = 0.00M;
             if (PovezivanjeOtpremnica.Current != null)
-                foreach (DataRowView stavka in PovezivanjeStavkiOtpremnica)
+                foreach (DataRowView stavka in ((DataRowView)PovezivanjeOtpremnica.Current).CreateChildView("FK_Zaglavlje"))
                 {
                     vrednost += Program.BezbedanDecimal(stavka["Vrednost"]);
                     pdv += Program.BezbedanDecimal(stavka["VrednostPDV"]);

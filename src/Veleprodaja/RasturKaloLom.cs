@@ -20,7 +20,7 @@ namespace RMPCSharpMySql.Veleprodaja
         /// </summary>
         protected DataTable TabelaStavkiRKL
         {
-            get { return ((DataView)PovezivanjeStavki.List).ToTable(); }
+            get { return StavkeDokumenta.ToTable(); }
         }
 
         protected BindingSource PovezivanjeStavkiRKL

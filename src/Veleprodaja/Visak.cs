@@ -19,7 +19,7 @@ namespace RMPCSharpMySql.Veleprodaja
         /// </summary>
         protected DataTable TabelaStavkiViska
         {
-            get { return ((DataView)PovezivanjeStavki.List).ToTable(); }
+            get { return StavkeDokumenta.ToTable(); }
         }
 
         protected BindingSource PovezivanjeStavkiViska

@@ -192,9 +192,9 @@ namespace RMPCSharpMySql.Tests
         }
 
         /// <summary>
-        /// Two surpluses and two shrinkages with the same lines, one after the other: each stores
-        /// the amount of its own lines (without VAT for a surplus, with it for a shrinkage), and
-        /// the shrinkage's status bar shows its own total.
+        /// A surplus and a shrinkage, each saved after another of its kind: each stores the amount
+        /// of its own lines (without VAT for a surplus, with it for a shrinkage), and the status
+        /// bar shows the totals of the document shown, also when the user goes back to the first.
         /// </summary>
         [Fact]
         public void VisakIRasturSabirajuSamoSvojeStavke()
@@ -203,17 +203,22 @@ namespace RMPCSharpMySql.Tests
             {
                 foreach (Veleprodaja.DokumentRobe forma in new Veleprodaja.DokumentRobe[] { new VisakMaloprodaja(), new RasturKaloLomMaloprodaja() })
                     using (Otvori(forma))
-                        for (int i = 0; i < 2; i++)
-                        {
-                            Klik(forma, "toolStripButtonNovi");
-                            Stavka(forma, "idRoba", "4", "Kolicina", 1);
-                            Stavka(forma, "idRoba", "5", "Kolicina", 4);
-                            Klik(forma, "toolStripButtonSnimi");
-                            bool visak = forma is VisakMaloprodaja;
-                            Assert.Equal(visak ? 300m : 340m, Convert.ToDecimal(Zaglavlje("Iznos", Poslednji(visak ? "S" : "l"))));
-                            if (!visak)
-                                Assert.Equal("Ukupna vrednost: 340.00", Polje<StatusStrip>(forma, "statusStrip1").Items[0].Text);
-                        }
+                    {
+                        bool visak = forma is VisakMaloprodaja;
+                        ToolStripItem ukupno = Polje<StatusStrip>(forma, "statusStrip1").Items[0];
+                        Klik(forma, "toolStripButtonNovi");
+                        Stavka(forma, "idRoba", "4", "Kolicina", 1);
+                        Stavka(forma, "idRoba", "5", "Kolicina", 4);
+                        Klik(forma, "toolStripButtonSnimi");
+                        Assert.Equal(visak ? 300m : 340m, Convert.ToDecimal(Zaglavlje("Iznos", Poslednji(visak ? "S" : "l"))));
+                        Klik(forma, "toolStripButtonNovi");
+                        Stavka(forma, "idRoba", "5", "Kolicina", 2);
+                        Klik(forma, "toolStripButtonSnimi");
+                        Assert.Equal(visak ? 100m : 110m, Convert.ToDecimal(Zaglavlje("Iznos", Poslednji(visak ? "S" : "l"))));
+                        Assert.EndsWith(" 110.00", ukupno.Text);
+                        Polje<BindingSource>(forma, "PovezivanjeZaglavlja").Position--;
+                        Assert.EndsWith(" 340.00", ukupno.Text);
+                    }
                 Assert.Empty(odgovori.Dijalozi);
             }
         }

@@ -718,7 +718,7 @@ namespace RMPCSharpMySql.Tests
             Sesija();
             ProdajneCeneKolicine kolicine = Program.ReagovanjaNaPromeneKolicine;
             Program.ReagovanjaNaPromeneKolicine = ProdajneCeneKolicine.Nista;
-            uint id = 0;
+            uint id = 0, druga = 0;
             try
             {
                 Pregled pregled = new Pregled { Tabela = "Otpremnica" };
@@ -730,12 +730,24 @@ namespace RMPCSharpMySql.Tests
                     Klik(otpremnica, "toolStripButton4");
                     Assert.Equal(2, pregled.Redova);
                     Assert.Equal(new[] { "Stampa otpremnice" }, odgovori.Dijalozi);
+                    // Another note after it (5 of goods 2 at 10 with 10% VAT): the status bar shows
+                    // the totals of the note shown, also when the user goes back to the first.
+                    Klik(otpremnica, "toolStripButtonNova");
+                    Kupac(Polje<ComboBox>(otpremnica, "KupacComboBox"), "Poslovni Partner");
+                    Stavka(otpremnica, "dataGridView2", "toolStripButton1", "idRoba", "2", "Kolicina", 5);
+                    Klik(otpremnica, "toolStripButton2");
+                    druga = Convert.ToUInt32(Baza.Skalar("SELECT MAX(idZaglavlje) FROM " + Baza_ + "zaglavlje WHERE Opis = 'o'"));
+                    ToolStripStatusLabel sume = Polje<ToolStripStatusLabel>(otpremnica, "statusBarIznos");
+                    Assert.Equal("Vrednost: 50.00   PDV: 5.00   Ukupno: 55.00", sume.Text);
+                    Polje<BindingSource>(otpremnica, "PovezivanjeOtpremnica").Position--;
+                    Assert.Equal("Vrednost: 130.00   PDV: 3.00   Ukupno: 133.00", sume.Text);
                 }
             }
             finally
             {
-                // The note is dropped again: the later tests open the notes as they left them.
-                Baza.Izvrsi("DELETE FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id + "; DELETE FROM " + Baza_ + "zaglavlje WHERE idZaglavlje = " + id);
+                // The notes are dropped again: the later tests open the notes as they left them.
+                string ids = id + ", " + druga;
+                Baza.Izvrsi("DELETE FROM " + Baza_ + "stavke WHERE idZaglavlje IN (" + ids + "); DELETE FROM " + Baza_ + "zaglavlje WHERE idZaglavlje IN (" + ids + ")");
                 Program.ReagovanjaNaPromeneKolicine = kolicine;
                 Zavrsi();
             }
