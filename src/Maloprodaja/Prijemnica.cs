@@ -278,6 +278,7 @@ namespace RMPCSharpMySql.Maloprodaja
                 AdapterUlaznihFaktura.Fill(TabelaUlaznihFaktura);
                 AdapterPoslovnihPartnera.Fill(TabelaPoslovnihPartnera);
                 AdapterStavkiUlaznihFaktura.Fill(TabelaStavkiUlazneFakture);
+                Veleprodaja.Dizajn.BezLaznihIzmena(TabelaUlaznihFaktura, TabelaStavkiUlazneFakture);
                 PovezivanjeUlaznihFaktura = new BindingSource();
                 PovezivanjeStavkiUlaznihFaktura = new BindingSource();
                 PovezivanjePoslovnihPartnera = new BindingSource();

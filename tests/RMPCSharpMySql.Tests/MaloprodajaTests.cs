@@ -354,6 +354,8 @@ namespace RMPCSharpMySql.Tests
                         Assert.Equal(new object[] { "Maloprodajna roba", "Druga maloprodajna roba" }, stavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Naziv"].Value));
                         Assert.Equal(1, stavke.CurrentRow.Index);
                         Assert.Equal("Poslovni Partner", Polje<ComboBox>(prijemnica, "comboBox1").Text);
+                        // Closed untouched, it asks nothing.
+                        prijemnica.Close();
                     }
                     Assert.Empty(odgovori.Dijalozi);
                 }
