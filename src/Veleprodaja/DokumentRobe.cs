@@ -506,10 +506,15 @@ SELECT LAST_INSERT_ID() AS idStavke", conn, "idZaglavlje", "idRoba", "Kolicina",
             Dizajn.UpisiPolja(panelZaglavlja);
             PovezivanjeStavki.EndEdit();
             Dizajn.UkloniPrazneStavke(TabelaStavki);
-            Zaglavlje["Status"] = !Program.BezbedanBool(Zaglavlje["Status"]);
+            bool status = Program.BezbedanBool(Zaglavlje["Status"]);
+            Zaglavlje["Status"] = !status;
             PovezivanjeZaglavlja.EndEdit();
+            // Not saved, the document keeps its state (a new one, with its lines, stays unsaved).
             if (!Snimi())
-                TabelaZaglavlja.RejectChanges();
+            {
+                Zaglavlje["Status"] = status;
+                PovezivanjeZaglavlja.EndEdit();
+            }
             Prikazi();
         }
 

@@ -163,7 +163,7 @@ namespace RMPCSharpMySql.Tests
         public void VisakSaDveStavkeSeSnimaIZakljucavaUZalihe()
         {
             uint id;
-            using (Odgovori odgovori = new Odgovori(URedu))
+            using (Odgovori odgovori = new Odgovori(URedu, URedu))
             {
                 using (VisakMaloprodaja visak = Otvori(new VisakMaloprodaja()))
                 {
@@ -173,8 +173,11 @@ namespace RMPCSharpMySql.Tests
                     Assert.Equal(new[] { 120m, 240m, 40m, 200m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
                     red = Stavka(visak, "idRoba", "5", "Kolicina", 4, "ProdajnaVrednost", 231);
                     Assert.Equal(new[] { 57.75m, 231m, 21m, 210m }, new[] { "ProdajnaCena", "ProdajnaVrednost", "IznosPDV", "ProdajnaVrednostBezPDV" }.Select(k => Celija(stavke, red, k)));
-                    // A line of an unknown goods code stops the save until "Briši" deletes it.
+                    // A line of an unknown goods code stops the save, and the posting, until
+                    // "Briši" deletes it.
                     Stavka(visak, "idRoba", "999");
+                    Klik(visak, "toolStripButtonZakljucaj");
+                    Assert.False((bool)((DataRowView)Polje<BindingSource>(visak, "PovezivanjeZaglavlja").Current)["Status"]);
                     Klik(visak, "toolStripButtonSnimi");
                     Klik(visak, "toolStripButtonBrisi");
                     Klik(visak, "toolStripButtonSnimi");
@@ -187,7 +190,7 @@ namespace RMPCSharpMySql.Tests
                     Assert.Equal(zaliha + 4, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM " + Baza_ + "roba WHERE idRoba = 5")));
                     Assert.True(stavke.Columns["Kolicina"].ReadOnly);
                 }
-                Assert.Equal(new[] { "Upozorenje" }, odgovori.Dijalozi);
+                Assert.Equal(new[] { "Upozorenje", "Upozorenje" }, odgovori.Dijalozi);
             }
         }
 
