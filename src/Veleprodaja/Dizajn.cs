@@ -214,6 +214,16 @@ namespace RMPCSharpMySql.Veleprodaja
         }
 
         /// <summary>
+        /// The row becomes the grid's current one where the grid has none: Mono's grid takes no
+        /// current row when the first row comes into an empty list.
+        /// </summary>
+        public static void TekuciRed(DataGridView grid, int red, string kolona)
+        {
+            if (grid.CurrentRow == null)
+                grid.CurrentCell = grid.Rows[red].Cells[kolona];
+        }
+
+        /// <summary>
         /// A cell of the grid with an error (e.g. an unknown goods code) is shown, and the user
         /// told that nothing is saved.
         /// </summary>

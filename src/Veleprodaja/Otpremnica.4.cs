@@ -106,6 +106,7 @@ FROM stavke s JOIN roba r ON r.idRoba = s.idRoba AND s.idStavke = LAST_INSERT_ID
                 TabelaOtpremnica.Rows.Add(red);
                 PovezivanjeOtpremnica.Position = PovezivanjeOtpremnica.Find("BrojKalkulacijeFakture", red["BrojKalkulacijeFakture"]);
                 TrenutnaPozicijaPovezivanja = PovezivanjeOtpremnica.Position;
+                Dizajn.TekuciRed(dataGridView1, TrenutnaPozicijaPovezivanja, "BrojKalkulacijeFakture");
             }
             finally
             {

@@ -316,9 +316,7 @@ VALUES (?idZaglavlje, ?idRoba, ?idRoba, ?Kolicina, 0, ?ProdajnaCena, ?CenaSaRaba
             ucitavanje = true;
             TabelaPredracuna.Rows.Add(predracun);
             PovezivanjePredracuna.Position = PovezivanjePredracuna.IndexOf(PovezivanjePredracuna.List.Cast<DataRowView>().First(red => red.Row == predracun));
-            // Mono's grid takes no current row when the first row comes into an empty list.
-            if (dataGridViewZaglavlje.CurrentRow == null)
-                dataGridViewZaglavlje.CurrentCell = dataGridViewZaglavlje.Rows[PovezivanjePredracuna.Position].Cells["BrojKalkulacijeFakture"];
+            Dizajn.TekuciRed(dataGridViewZaglavlje, PovezivanjePredracuna.Position, "BrojKalkulacijeFakture");
             ucitavanje = false;
             OsvezavanjePrikaza();
             KupacComboBox.Select();

@@ -87,7 +87,10 @@ namespace RMPCSharpMySql.Tests
                 {
                     using (OtpremniceMaloprodaja otpremnica = Otvori(new OtpremniceMaloprodaja()))
                     {
+                        // The warehouse's first note is the current row of its list, with its customer.
+                        Assert.Equal(0u, Poslednji("o"));
                         DataGridView nove = SaNepoznatomSifrom(otpremnica, "toolStripButtonNova", "dataGridView2", "toolStripButton1");
+                        Assert.Equal("Poslovni Partner", Polje<DataGridView>(otpremnica, "dataGridView1").CurrentRow.Cells["Kupac"].Value);
                         Assert.Equal("Maloprodajna roba", nove.Rows[0].Cells["Naziv"].Value);
                         Klik(otpremnica, "toolStripButton2");
                         nove.Focus();
