@@ -116,7 +116,7 @@ namespace RMPCSharpMySql.Finansijsko.Izvestaji
                         // DataTable expressions need #M/d/yyyy# date literals. For example, a day
                         // with Ulaz 100 and Izlaz 30 sums to 70, and the next day's rows get
                         // Prethodni_saldo 70.
-                        prethodni_saldo = Convert.ToDecimal(dataSetPrint.Dnevnik_blagajne.Compute("sum(Saldo)", string.Format("DatumDokumenta>=#{0:M/d/yyyy} 00:00:00# and DatumDokumenta<=#{0:M/d/yyyy} 23:59:59#", BlagajnaDatumPracenja)));
+                        prethodni_saldo = Convert.ToDecimal(dataSetPrint.Dnevnik_blagajne.Compute("sum(Saldo)", string.Format(System.Globalization.CultureInfo.InvariantCulture, "DatumDokumenta>=#{0:M/d/yyyy} 00:00:00# and DatumDokumenta<=#{0:M/d/yyyy} 23:59:59#", BlagajnaDatumPracenja)));
                         // The balance in words is the closing balance: the carried balance plus
                         // this day's total.
                         pdatum = RMPCSharpMySql.NorrevexUtil.Program.BrojUSlovo_bez_slovima(saldo + prethodni_saldo);
