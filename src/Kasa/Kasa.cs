@@ -101,6 +101,7 @@ namespace RMPCSharpMySql.Kasa
 
         na_displej = false; // bez ispisivanja na displej
         DataRow row = null;
+        List<DataRow> prenete = new List<DataRow>();
         for (int i = 0; i < dt_konstrukcija.Rows.Count; i++ )
         {
           row = dt_konstrukcija.Rows[i];
@@ -121,16 +122,27 @@ Zatvorite (odštampajte) račun i možete nastaviti sa prodajom.
           // Display output stays off until the last row, so only the final imported item is shown
           // on the display.
           na_displej = i.Equals(dt_konstrukcija.Rows.Count - 1);
-          UbaciUGrid(
+          if (UbaciUGrid(
               row[kolonaUnosa].ToString(),
               Convert.ToDecimal(row["kolicina"]),
-              Convert.ToDecimal(row["cena"]));
+              Convert.ToDecimal(row["cena"])))
+            prenete.Add(row);
         }
         SacuvajStavke();
 
         // tek ovde se markiraju kao Preneta_u_kasu = 1 .. jer je unos nadomak uspeha
-        new MySqlScript((MySqlConnection)conn.Clone(), string.Format("update stavke s join roba r using(idRoba) set Preneta_u_kasu = 1 where s.idZaglavlje in ({0}) and s.ProdajnaCena = r.MaloprodajnaCena"
-, id_kalk_lista)).Execute();
+        using (MySqlConnection veza = (MySqlConnection)conn.Clone())
+        {
+          veza.Open();
+          MySqlCommand oznaci = new MySqlCommand(string.Format("update stavke set Preneta_u_kasu = 1 where idZaglavlje in ({0}) and coalesce(Preneta_u_kasu, 0) = 0 and idRoba = @idRoba and ProdajnaCena = @cena", id_kalk_lista), veza);
+          foreach (DataRow prenet in prenete)
+          {
+            oznaci.Parameters.Clear();
+            oznaci.Parameters.AddWithValue("@idRoba", prenet["idRoba"]);
+            oznaci.Parameters.AddWithValue("@cena", prenet["cena"]);
+            oznaci.ExecuteNonQuery();
+          }
+        }
       }
       // Reached on both OK and cancel, so the display and cursor are always restored.
       dlg.Dispose();

@@ -283,7 +283,7 @@ namespace RMPCSharpMySql.Tests
         public void PrenosPrekoGraniceUredjajaDajePoruku()
         {
             Pripremi("HCP Register");
-            Kalkulacija(Enumerable.Range(1, 101).Select(i => new object[] { hleb, 1, i }).ToArray());
+            uint kalkulacija = Kalkulacija(Enumerable.Range(1, 101).Select(i => new object[] { hleb, 1, i }).ToArray());
             Kasa.Kasa forma = Otvori();
             try
             {
@@ -293,6 +293,7 @@ namespace RMPCSharpMySql.Tests
                     Assert.Equal(2, odgovori.Dijalozi.Count);
                 }
                 Assert.Equal(100L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM KasaStavke WHERE Status = 0 AND idMagacin = {kasa}")));
+                Assert.Equal(100L, Convert.ToInt64(Skalar("SELECT COUNT(*) FROM stavke WHERE Preneta_u_kasu = 1 AND idZaglavlje = " + kalkulacija)));
             }
             finally
             {
