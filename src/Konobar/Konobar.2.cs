@@ -537,6 +537,11 @@ namespace RMPCSharpMySql.Konobar
             {
                 s0 = cenovnikBindingSource.Find("Šifra", delovi[1]);
 
+                if (s0 < 0)
+                {
+                    return;
+                }
+
                 int s1 = konobar_stavke_porudzbeniceBindingSource.
                 Find(konobar_stavke_porudzbeniceBindingSource.CurrencyManager.GetItemProperties()["idCenovnik"], ((DataRowView)cenovnikBindingSource[s0])["idCenovnik"]);
 
@@ -586,6 +591,10 @@ namespace RMPCSharpMySql.Konobar
             if (delovi.GetLength(0) > 1)
             {
                 s = cenovnikBindingSource.Find("Šifra", delovi[1]);
+                if (s < 0)
+                {
+                    return;
+                }
                 int s1 = konobar_stavke_porudzbeniceBindingSource.
                 Find(konobar_stavke_porudzbeniceBindingSource.CurrencyManager.GetItemProperties()["idCenovnik"], ((DataRowView)cenovnikBindingSource[s])["idCenovnik"]);
 
@@ -630,6 +639,10 @@ namespace RMPCSharpMySql.Konobar
             if (delovi.GetLength(0) > 1)
             {
                 s = cenovnikBindingSource.Find("Šifra", delovi[1]);
+                if (s < 0)
+                {
+                    return;
+                }
                 int s1 = konobar_stavke_porudzbeniceBindingSource.
                 Find(konobar_stavke_porudzbeniceBindingSource.CurrencyManager.GetItemProperties()["idCenovnik"], ((DataRowView)cenovnikBindingSource[s])["idCenovnik"]);
 
@@ -673,6 +686,10 @@ namespace RMPCSharpMySql.Konobar
             if (delovi.GetLength(0) > 1)
             {
                 s0 = cenovnikBindingSource.Find("Šifra", delovi[1]);
+                if (s0 < 0)
+                {
+                    return;
+                }
                 int s1 = konobar_stavke_porudzbeniceBindingSource.
                 Find(konobar_stavke_porudzbeniceBindingSource.CurrencyManager.GetItemProperties()["idCenovnik"], ((DataRowView)cenovnikBindingSource[s0])["idCenovnik"]);
 
@@ -858,6 +875,10 @@ namespace RMPCSharpMySql.Konobar
             if (delovi.GetLength(0) > 1)
             {
                 s0 = cenovnikBindingSource.Find("Šifra", delovi[1]);
+                if (s0 < 0)
+                {
+                    return;
+                }
                 int s1 = konobar_stavke_porudzbeniceBindingSource.
                 Find(konobar_stavke_porudzbeniceBindingSource.CurrencyManager.GetItemProperties()["idCenovnik"], ((DataRowView)cenovnikBindingSource[s0])["idCenovnik"]);
 
@@ -874,7 +895,7 @@ namespace RMPCSharpMySql.Konobar
             decimal stara_kolicina = pretvori_u_decimal(((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Količina"]);
             decimal staro_vrednost = pretvori_u_decimal(((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Vrednost"]);
 
-            if (stara_kolicina / l >= 0.001M)
+            if (l != decimal.Zero && stara_kolicina / l >= 0.001M)
             {
                 ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Količina"] = stara_kolicina / l;
                 ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Vrednost"] = staro_vrednost / l;

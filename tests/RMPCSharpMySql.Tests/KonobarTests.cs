@@ -230,6 +230,9 @@ namespace RMPCSharpMySql.Tests
                 Unesi(forma, "101");
                 Unesi(forma, "k 3");
                 Assert.Equal(360.00m, Convert.ToDecimal(Skalar("SELECT Vrednost FROM {ks}")));
+                Unesi(forma, "k /0");
+                Unesi(forma, "k 2/999");
+                Assert.Equal(360.00m, Convert.ToDecimal(Skalar("SELECT Vrednost FROM {ks}")));
                 Unesi(forma, "p 10");
                 Assert.Equal(324.00m, Convert.ToDecimal(Skalar("SELECT Vrednost FROM {ks}")));
                 Unesi(forma, "102");
