@@ -96,9 +96,10 @@ namespace RMPCSharpMySql.Maloprodaja
 		protected override void contextMenuStrip2_Opening(object sender, CancelEventArgs e)
 		{
 			base.contextMenuStrip2_Opening(sender, e);
-			// No context menu opens for the daily takings row; if no row is current this line
-			// throws.
-			e.Cancel = dataGridView1.CurrentRow.Cells["Kupac"].Value.ToString().Equals("DNEVNI PAZAR");
+			// No context menu opens for the daily takings row; if no row is current the base
+			// decision is kept.
+			if (dataGridView1.CurrentRow != null)
+				e.Cancel = Convert.ToString(dataGridView1.CurrentRow.Cells["Kupac"].Value).Equals("DNEVNI PAZAR");
 		}
 
 		#endregion
