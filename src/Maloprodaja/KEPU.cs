@@ -32,8 +32,11 @@ namespace RMPCSharpMySql.Maloprodaja
 
         protected override void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // Every branch reads the currently bound row; with no current row the casts below
-            // fail.
+            // Every branch reads the currently bound row; with no current row nothing is opened.
+            if (this.PovezivanjeTabeleKEPU.Current == null)
+            {
+                return;
+            }
             uint idZaglavlja = (uint)((DataRowView)this.PovezivanjeTabeleKEPU.Current)["idZaglavlje"];
             // The partner id is always zero here, so every opened form gets no partner filter.
             uint idKomitenta = (uint)0;
