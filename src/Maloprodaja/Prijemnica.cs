@@ -378,7 +378,8 @@ namespace RMPCSharpMySql.Maloprodaja
 
                 insertStavke = new MySqlCommand();
                 // The trailing SELECT reads back the inserted row, so the adapter can fill in the
-                // generated idStavke. The row is matched by header, item and quantity.
+                // generated idStavke. The row is matched by header, item, quantity and the id just
+                // generated on this connection.
                 // CenaSaRabatom is filled from the ProdajnaCena column.
                 insertStavke.CommandText = @"INSERT INTO stavke (idZaglavlje,
                                                              idRoba,
@@ -409,7 +410,7 @@ namespace RMPCSharpMySql.Maloprodaja
                                                 s.* 
                                          FROM stavke AS s 
                                          JOIN roba r USING(idRoba)
-                                         WHERE idZaglavlje=?idZaglavlje AND r.idRoba=?idRoba AND kolicina=?Kolicina";
+                                         WHERE idZaglavlje=?idZaglavlje AND r.idRoba=?idRoba AND kolicina=?Kolicina AND s.idStavke=LAST_INSERT_ID()";
                 insertStavke.Parameters.Add("?idZaglavlje", MySqlDbType.UInt32, 10, "idZaglavlje"); 
                 insertStavke.Parameters.Add("?idRoba", MySqlDbType.UInt32, 10, "idRoba");
                 insertStavke.Parameters.Add("?Kolicina", MySqlDbType.Decimal, 18, "Kolicina");
@@ -568,14 +569,17 @@ namespace RMPCSharpMySql.Maloprodaja
 
         /// <summary>
         /// Toggling ZaKalkulaciju on an item is accepted immediately, so it is not counted as an
-        /// unsaved change. AcceptChanges applies to the whole item table, so any other pending item
-        /// edits are accepted at the same moment.
+        /// unsaved change. Only that item row is accepted, and only when it is already stored and
+        /// holds no other pending edit.
         /// </summary>
         private void TabelaStavkiUlazneFakture_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
-            if(e.Column.Caption.Equals("ZaKalkulaciju"))
+            if(e.Column.Caption.Equals("ZaKalkulaciju")
+                && (e.Row.RowState == DataRowState.Unchanged || e.Row.RowState == DataRowState.Modified)
+                && TabelaStavkiUlazneFakture.Columns.Cast<DataColumn>().All(c => c == e.Column
+                    || Equals(e.Row[c, DataRowVersion.Original], e.Row[c, DataRowVersion.Default])))
                 {
-                    TabelaStavkiUlazneFakture.AcceptChanges();
+                    e.Row.AcceptChanges();
                 }    
         }
 
