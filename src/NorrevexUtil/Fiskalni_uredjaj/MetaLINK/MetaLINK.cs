@@ -522,10 +522,12 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
             bool uspesno = true;
             // Skips every number whose file is still waiting in To_FP, so a file the register has
             // not yet picked up is not reused.
+            int pokusaji = 0;
             do
             {
                 _povecaj_brojac_bona();
-            } while (File.Exists(Bon_slanje) && brojac_bona <= max_brojac);
+                pokusaji++;
+            } while (File.Exists(Bon_slanje) && pokusaji < max_brojac);
             // The counter and today's date are saved right away, so a restart on the same day
             // continues from here.
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_Brojac_bona, brojac_bona);
@@ -543,10 +545,12 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
         private bool Namesti_brojac_komanda()
         {
             bool uspesno = true;
+            int pokusaji = 0;
             do
             {
                 _povecaj_brojac_komande();
-            } while (File.Exists(Komanda_slanje) && brojac_komande <= max_brojac);
+                pokusaji++;
+            } while (File.Exists(Komanda_slanje) && pokusaji < max_brojac);
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_Brojac_komande, brojac_komande);
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_Poslednje_povecanje_brojaca, System.DateTime.Now.ToString("dd.MM.yyyy."));
             if (File.Exists(Komanda_slanje))
@@ -561,10 +565,12 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
         private bool Namesti_brojac_tekst()
         {
             bool uspesno = true;
+            int pokusaji = 0;
             do
             {
                 _povecaj_brojac_teksta();
-            } while (File.Exists(Tekst_slanje) && brojac_teksta <= max_brojac);
+                pokusaji++;
+            } while (File.Exists(Tekst_slanje) && pokusaji < max_brojac);
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_Brojac_teksta, brojac_teksta);
             Program.podaciNovo.UbaciZaSveKorisnikeNaNivouPrograma(Podesavanja_MetaLINK_Poslednje_povecanje_brojaca, System.DateTime.Now.ToString("dd.MM.yyyy."));
             if (File.Exists(Tekst_slanje))
