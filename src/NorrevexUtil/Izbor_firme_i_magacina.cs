@@ -339,6 +339,8 @@ namespace RMPCSharpMySql.NorrevexUtil
         private void comboBoxSaServera_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboBox cbSender = ((ComboBox)sender);
+            if (cbSender.SelectedIndex < 0)
+                return;
             string strSelektovanServer = cbSender.Items[cbSender.SelectedIndex].ToString();
             if (strSelektovanServer.ToLower().Equals(Program.Server.ToLower()))
             {
@@ -401,11 +403,12 @@ namespace RMPCSharpMySql.NorrevexUtil
         }
 
         /// <summary>
-        /// OK is possible only when at least one warehouse of the requested type exists.
+        /// OK is possible only when a firm is selected and at least one warehouse of the requested
+        /// type exists.
         /// </summary>
         private void podesiOmogucenostPokretanja()
         {
-            buttonDa.Enabled = comboBoxObjekat.Items.Count > 0;
+            buttonDa.Enabled = comboBoxObjekat.Items.Count > 0 && comboBoxIzBaze.SelectedItem != null;
         }
         private void podesi_omogucenost_izbora()
         {
