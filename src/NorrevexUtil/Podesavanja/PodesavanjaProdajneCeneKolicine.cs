@@ -54,8 +54,8 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
             Privilegije pr = new Privilegije(ConnectionString, korisnik);
 
 
-            // Only rights level 1 may edit. Any other result starts the panel with Save, Apply and
-            // the three reaction groups disabled.
+            // Only rights level 1 may edit. Any other result starts the panel with Save, Apply,
+            // the three reaction groups and the rebate group disabled.
             if (pr.IscitajPrava() != 1)
             {
                 buttonSnimi.Enabled = false;
@@ -64,6 +64,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                 groupBoxKolicina.Enabled = false;
                 groupBoxRoba.Enabled = false;
                 groupBoxUsluge.Enabled = false;
+                groupBoxRabat.Enabled = false;
             }
 
         }
