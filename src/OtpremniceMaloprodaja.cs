@@ -57,12 +57,11 @@ namespace RMPCSharpMySql
             // Example: 20% rate, price 120, quantity 2 gives 240*20/120 = 40.
             TabelaStavkiOtpremnica.Columns["VrednostPDV"].Expression = "Kolicina*ProdajnaCena*(Procenat/(100.0+Procenat))";
 
-            // This deducts Procenat percent of the VAT-inclusive value rather than dividing it
-            // out. Example: 20% rate, price 120, quantity 2 gives 240*0.8 = 192, while VrednostPDV
-            // above leaves 200.
+            // This divides the VAT out of the VAT-inclusive value. Example: 20% rate, price 120,
+            // quantity 2 gives 240*100/120 = 200, what VrednostPDV above leaves.
             TabelaStavkiOtpremnica.Columns.Add("ProdajnaVrednostBezPDV", typeof(decimal));
             TabelaStavkiOtpremnica.Columns["ProdajnaVrednostBezPDV"].Expression =
-             "ProdajnaCena*Kolicina*(1.0-Procenat/100.0)";
+             "ProdajnaCena*Kolicina*(100.0/(100.0+Procenat))";
 
         }
 
