@@ -243,9 +243,9 @@ namespace RMPCSharpMySql
         private static string UslovUlazRasknjizenji = " AND Opis IN ('S','P','U','k','C','H') AND r.idRoba = stavke.idRoba AND Status=1";
         /// <summary>
         /// This variant also counts 'U' documents that are not posted, since their Status is not
-        /// checked, but it drops 'U' from the posted list so they are not counted twice.
+        /// checked.
         /// </summary>
-        private static string UslovUlazRasknjizenjiINerasknjizeneKalkulacije = " AND Opis IN ('S','P','k','C','H') AND r.idRoba = stavke.idRoba AND (Status=1 OR Opis = 'U')";
+        private static string UslovUlazRasknjizenjiINerasknjizeneKalkulacije = " AND Opis IN ('S','P','U','k','C','H') AND r.idRoba = stavke.idRoba AND (Status=1 OR Opis = 'U')";
 
         public static string KolicinaNaZalihamaINerasknjizeneKalkulacije
         {
