@@ -5,6 +5,7 @@ using System.Management;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Globalization;
 using MySql.Data.MySqlClient;
 using RMPCSharpMySql.NorrevexUtil;
 
@@ -614,13 +615,13 @@ namespace RMPCSharpMySql
                                 //da ne bi dolazilo do duplog unosa
                                 int i = trenPodaciTabele.Select(
                                     string.Format("idMagacin = {0} AND Opis = '{8}'"
-                                    + " AND DatumDokumenta = '{1}' AND DatumKnjizenja = '{2}'"
-                                    + " AND (DatumPrometaDobara = '{3}' OR Opis = 'P')"
-                                    + " AND DatumValute = '{4}' AND BrojDokumenta = '{5}'"
-                                    + " AND BrojKalkulacijeFakture = '{6}' AND idPoslovniPartner = {7}",
-                                    slovnikMag[Program.BezbedanUInt32(drZaglavlje["idMagacin"])], drZaglavlje["DatumDokumenta"],
-                                    drZaglavlje["DatumKnjizenja"], drZaglavlje["DatumPrometaDobara"], drZaglavlje["DatumValute"],
-                                    drZaglavlje["BrojDokumenta"], drZaglavlje["BrojKalkulacijeFakture"],
+                                    + " AND DatumDokumenta = {1} AND DatumKnjizenja = {2}"
+                                    + " AND (DatumPrometaDobara = {3} OR Opis = 'P')"
+                                    + " AND DatumValute = {4} AND BrojDokumenta = {5}"
+                                    + " AND BrojKalkulacijeFakture = {6} AND idPoslovniPartner = {7}",
+                                    slovnikMag[Program.BezbedanUInt32(drZaglavlje["idMagacin"])], FilterVrednost(drZaglavlje["DatumDokumenta"]),
+                                    FilterVrednost(drZaglavlje["DatumKnjizenja"]), FilterVrednost(drZaglavlje["DatumPrometaDobara"]), FilterVrednost(drZaglavlje["DatumValute"]),
+                                    FilterVrednost(drZaglavlje["BrojDokumenta"]), FilterVrednost(drZaglavlje["BrojKalkulacijeFakture"]),
                                     slovnikPoslovniPartner[Program.BezbedanUInt32(drZaglavlje["idPoslovniPartner"], 4)],
                                     drZaglavlje["Opis"]
                                     )).GetLength(0);
@@ -679,6 +680,7 @@ namespace RMPCSharpMySql
                                             Program.BezbedanDecimal(DR["NabavnaVrednostBezPDV"]), 0u, 0u
                                         });
                                     }
+                                    dataAdapterStavke.Update(trenPodaciTabeleStavke);
                                     // Set once any header is inserted, even one with no items;
                                     // this decides whether the balance correction dialog opens.
                                     poslovniPartnerDaLiPapNaMaloUpisan = true;
@@ -689,8 +691,8 @@ namespace RMPCSharpMySql
                     }
 
                     #region Update modifikovane tabele na serveru
-                    // The items are saved in one batch after all headers, so a failure in the
-                    // header loop skips the items for headers that were already saved.
+                    // The items of each header are saved right after that header; any items
+                    // still pending are saved here.
                     dataAdapterStavke.Update(trenPodaciTabeleStavke);
                     #endregion
                 }
@@ -698,6 +700,8 @@ namespace RMPCSharpMySql
                 {
                     MessageBox.Show("Došlo je do greške prilikom ubacivanja tabele Zaglavlje:" + Environment.NewLine +
                         ex.Message);
+                    ErrorLogger.WriteToLog(ex, NorrevexUtil.Program.ImeRadnogPrograma);
+                    uspesnaRazmena = false;
                 }
             }
             #endregion
@@ -833,6 +837,18 @@ namespace RMPCSharpMySql
                 uitNaziv = uitNaziv.Replace("/", "`.`");
             }
             return uitNaziv;
+        }
+        private static string FilterVrednost(object vrednost)
+        {
+            if (vrednost == null || vrednost is DBNull)
+            {
+                return "NULL";
+            }
+            if (vrednost is DateTime)
+            {
+                return "#" + ((DateTime)vrednost).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+            }
+            return "'" + vrednost.ToString().Replace("'", "''") + "'";
         }
         private void RazmenaPodataka_FormClosing(object sender, FormClosingEventArgs e)
         {
