@@ -278,7 +278,11 @@ namespace RMPCSharpMySql
                     backgroundWorker1.ReportProgress(0, "Kreiranje datoteke sa aktuelnom verzijom...");
                     
                     dsRazmena = new DataSet("Razmena");
-                    UradiRazmenuPodataka_Slanje(ConnectionString, backgroundWorker1, ref dsRazmena);
+                    if (!UradiRazmenuPodataka_Slanje(ConnectionString, backgroundWorker1, ref dsRazmena))
+                    {
+                        e.Result = false;
+                        return;
+                    }
                     backgroundWorker1.ReportProgress(0, "Učitavanje samih podataka...");
 
                 }
