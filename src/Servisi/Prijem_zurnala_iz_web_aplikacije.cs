@@ -150,7 +150,6 @@ namespace RMPCSharpMySql.Servisi
                     konekcija.Open();
                 }
                 transakcija = konekcija.BeginTransaction();
-                konekcija.Close();
                 DataTable tabela;
                 DataSet podaci = new DataSet("MySQL");
                 if (e.Cancel = this.backgroundWorkerUcitavanje.CancellationPending)
@@ -552,6 +551,11 @@ namespace RMPCSharpMySql.Servisi
                     throw new OperationCanceledException(oznakaPrekida);
                 }
                 this.backgroundWorkerUcitavanje.ReportProgress(Convert.ToInt32(ukupno * ((korak = korak + 1)) / brojKoraka), "U toku je zapisivanje podataka u bazu 2/2 (može da potraje)...");
+                // The shift handover works on its own connection and sees the imported items only
+                // once they are committed; the stock refresh runs in a new transaction.
+                transakcija.Commit();
+                transakcija = konekcija.BeginTransaction();
+                adapterRoba.SelectCommand.Transaction = transakcija;
                 try
                 {
                     // Failures here are only logged. The stock refresh and the commit below still
