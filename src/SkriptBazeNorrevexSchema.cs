@@ -1524,7 +1524,7 @@ COMMENT = 'Korisnički podešivi šabloni za štampu virmana.' ;
 -- SET foreign_key_checks = 0; 
 insert ignore into `norrevex_schema`.`sabloni_virmana` (idSabloni_virmana, Naziv, polje_01_lokacija, polje_02_lokacija, polje_03_lokacija, polje_04_lokacija, polje_05_lokacija, polje_06_lokacija, polje_07_lokacija, polje_08_lokacija, polje_09_lokacija, polje_10_lokacija, polje_11_lokacija, polje_12_lokacija, polje_13_lokacija, polje_14_lokacija, polje_15_lokacija, X_pomak, Y_pomak)
 values
-(1, 'Podrazumevani šablon', '-750 250', '-750 330', '-750 420', '-590 510', '-350 260', '-280 260', '-150 260', '-300 310', '-350 360', '-280 360', '-300 420', '-350 460', '-280 460', '-350, 510', '-200 510', '0', '0');
+(1, 'Podrazumevani šablon', '-750 250', '-750 330', '-750 420', '-590 510', '-350 260', '-280 260', '-150 260', '-300 310', '-350 360', '-280 360', '-300 420', '-350 460', '-280 460', '-350 510', '-200 510', '0', '0');
 -- SET foreign_key_checks = 1; 
 ";
 
@@ -2394,7 +2394,7 @@ VALUES
                                                         (null, 1,'47',4,'119'),
                                                         (null, 1,'48',4,'119'),
                                                         (null, 1,'481',10,'119'),
-                                                        (null, 5,'481',4,'120'),
+                                                        (null, 1,'481',4,'120'),
                                                         (null, 1,'498',4,'121'),
                                                         (null, 1,'101',1,'122'),
                                                         (null, 1,'109',1,'122'),
