@@ -117,7 +117,7 @@ alter table tiprobe auto_increment = {0};
         /// Links two zaglavlje rows. Both idZaglavlje1 and idZaglavlje2 are indexed for lookups
         /// from either side.
         /// </summary>
-        public static string strVezaAvansa = "CREATE TABLE IF NOT EXISTS {0}`vezaavansa` (\r\n  `idVezaAvansa` INT(10) UNSIGNED NOT NULL AUTO_INCREMENT PRIMARY KEY,\r\n  `idZaglavlje1` INT(10) UNSIGNED NOT NULL,\r\n  `idZaglavlje2` INT(10) UNSIGNED NOT NULL,\r\n  KEY `Zaglavlje1` (`idZaglavlje1`),\r\n  KEY `Zaglavlje2` (`idZaglavlje2`),\r\n  CONSTRAINT `vezaavansa_ibfk_Zaglavlje1` FOREIGN KEY (`idZaglavlje1`) REFERENCES `zaglavlje` (`idZaglavlje`) ON DELETE NO ACTION ON UPDATE NO ACTION,\r\n  CONSTRAINT `vezaavansa_ibfk_Zaglavlje2` FOREIGN KEY (`idZaglavlje1`) REFERENCES `zaglavlje` (`idZaglavlje`) ON DELETE NO ACTION ON UPDATE NO ACTION\r\n) ENGINE=InnoDB  DEFAULT CHARSET=utf8 COLLATE=utf8_unicode_ci ;\r\n";
+        public static string strVezaAvansa = "CREATE TABLE IF NOT EXISTS {0}`vezaavansa` (\r\n  `idVezaAvansa` INT(10) UNSIGNED NOT NULL AUTO_INCREMENT PRIMARY KEY,\r\n  `idZaglavlje1` INT(10) UNSIGNED NOT NULL,\r\n  `idZaglavlje2` INT(10) UNSIGNED NOT NULL,\r\n  KEY `Zaglavlje1` (`idZaglavlje1`),\r\n  KEY `Zaglavlje2` (`idZaglavlje2`),\r\n  CONSTRAINT `vezaavansa_ibfk_Zaglavlje1` FOREIGN KEY (`idZaglavlje1`) REFERENCES `zaglavlje` (`idZaglavlje`) ON DELETE NO ACTION ON UPDATE NO ACTION,\r\n  CONSTRAINT `vezaavansa_ibfk_Zaglavlje2` FOREIGN KEY (`idZaglavlje2`) REFERENCES `zaglavlje` (`idZaglavlje`) ON DELETE NO ACTION ON UPDATE NO ACTION\r\n) ENGINE=InnoDB  DEFAULT CHARSET=utf8 COLLATE=utf8_unicode_ci ;\r\n";
         #endregion
 
         #region strKontrolaKnjizenja
@@ -1886,7 +1886,7 @@ set @case_upita = replace(@case_upita, '_PS_' collate utf8_unicode_ci, @poljo_st
 , '  , if(max(if(Kolona = 14, COALESCE(`Rezultat operacija`, 0.00), 0.00)) > 0, max(if(Kolona = 14, COALESCE(`Rezultat operacija`, 0.00), 0.00)), min(if(Kolona = 14, COALESCE(`Rezultat operacija`, 0.00), 0.00))) AS Column14'
 , '  , if(max(if(Kolona = 15, COALESCE(`Rezultat operacija`, 0.00), 0.00)) > 0, max(if(Kolona = 15, COALESCE(`Rezultat operacija`, 0.00), 0.00)), min(if(Kolona = 15, COALESCE(`Rezultat operacija`, 0.00), 0.00))) AS Column15'
 , '  , if(max(if(Kolona = 16, COALESCE(`Rezultat operacija`, 0.00), 0.00)) > 0, max(if(Kolona = 16, COALESCE(`Rezultat operacija`, 0.00), 0.00)), min(if(Kolona = 16, COALESCE(`Rezultat operacija`, 0.00), 0.00))) AS Column16'
-, '  , if(max(if(Kolona = 16, COALESCE(`Rezultat operacija`, 0.00), 0.00)) > 0, max(if(Kolona = 17, COALESCE(`Rezultat operacija`, 0.00), 0.00)), min(if(Kolona = 16, COALESCE(`Rezultat operacija`, 0.00), 0.00))) AS Column17'
+, '  , if(max(if(Kolona = 17, COALESCE(`Rezultat operacija`, 0.00), 0.00)) > 0, max(if(Kolona = 17, COALESCE(`Rezultat operacija`, 0.00), 0.00)), min(if(Kolona = 17, COALESCE(`Rezultat operacija`, 0.00), 0.00))) AS Column17'
 , '  , if(max(if(Kolona = 18, COALESCE(`Rezultat operacija`, 0.00), 0.00)) > 0, max(if(Kolona = 18, COALESCE(`Rezultat operacija`, 0.00), 0.00)), min(if(Kolona = 18, COALESCE(`Rezultat operacija`, 0.00), 0.00))) AS Column18'
 , ''
 , '  ,   if(max(if(Kolona = 11, COALESCE(`Rezultat operacija`, 0.00), 0.00)) > 0, max(if(Kolona = 11, COALESCE(`Rezultat operacija`, 0.00), 0.00)), min(if(Kolona = 11, COALESCE(`Rezultat operacija`, 0.00), 0.00)))'
@@ -1951,10 +1951,10 @@ set @case_upita = replace(@case_upita, '_PS_' collate utf8_unicode_ci, @poljo_st
 , '     , Column17'
 , '     , Column18'
 , ''
+, '     , OsnovicaMozeSeOdbiti'
+, ''
 , '     , NULL AS BrojNaloga'
 , '     , NULL AS SifraDokumenta'
-, ''
-, '     , OsnovicaMozeSeOdbiti'
 , ''
 , ''
 , ''
