@@ -41,12 +41,15 @@ namespace RMPCSharpMySql.Ugostitelj
             // The connection is opened here and closed only in the finally block, so the DELETE
             // and the reader share one open connection.
             if (conn.State == ConnectionState.Closed) { conn.Open(); }
+            // The DELETE and the reload share one transaction, so a failed reload keeps the saved
+            // lines.
+            MySqlTransaction transakcija = conn.BeginTransaction();
             // Saved lines of this header are deleted before the reload so they are not doubled
             // when the reloaded rows are saved. This runs before the try block, so a failed DELETE
             // is not logged or caught here and leaves the connection open.
             if (((DataRowView)PovezivanjeTabeleDatuma.Current)["idZaglavlje"] != null)
             {
-                MySqlCommand DeleteStavke = new MySqlCommand("DELETE FROM stavke WHERE idZaglavlje=@idZaglavlje", conn);
+                MySqlCommand DeleteStavke = new MySqlCommand("DELETE FROM stavke WHERE idZaglavlje=@idZaglavlje", conn, transakcija);
                 DeleteStavke.Parameters.AddWithValue("@idZaglavlje", ((DataRowView)PovezivanjeTabeleDatuma.Current)["idZaglavlje"]);
                 DeleteStavke.ExecuteNonQuery();
             }
@@ -103,14 +106,14 @@ namespace RMPCSharpMySql.Ugostitelj
         + IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'C' AND r.idRoba = stavke.idRoba AND Status=1 AND (DATE(DatumPrometaDobara)<@Datum OR (CAST(DatumPrometaDobara AS DATE)=@Datum  )) AND idMagacin=@Magacin  GROUP BY idRoba), 0)
         - IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'C' AND r.idRoba = stavke.idRoba2 AND Status=1 AND (DATE(DatumPrometaDobara)<@Datum OR (CAST(DatumPrometaDobara AS DATE)=@Datum )) AND idMagacin2=@Magacin  GROUP BY idRoba), 0)
         - IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'v' AND r.idRoba = stavke.idRoba AND Status=1 AND (DATE(DatumPrometaDobara)<@Datum OR (CAST(DatumPrometaDobara AS DATE)=@Datum  )) AND idMagacin=@Magacin  GROUP BY idRoba), 0)
-        + IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'v' AND r.idRoba = stavke.idRoba2 AND Status=1 AND DATE(DatumPrometaDobara)<@Datum AND idMagacin2=@Magacin  GROUP BY idRoba), 0)
+        + IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'v' AND r.idRoba = stavke.idRoba2 AND Status=1 AND (DATE(DatumPrometaDobara)<@Datum OR (CAST(DatumPrometaDobara AS DATE)=@Datum )) AND idMagacin2=@Magacin  GROUP BY idRoba), 0)
             AS KolicinaNaKrajuDana
 
 FROM roba r
     JOIN pdv p USING(idPDV)
     JOIN jedinicamere USING(idJedinicaMere)
     WHERE (r.idTipRobe=2 OR r.idTipRobe=3) AND coalesce(r.idTipRobe, 1) <> 4 AND Magacin=@Magacin
-    ORDER BY r.idRoba", conn);
+    ORDER BY r.idRoba", conn, transakcija);
             // @Datum is sent as a "yyyy-MM-dd" string so it compares against DATE(...) and
             // CAST(... AS DATE) at day precision; the time part of DatumPrometaDobara never shifts
             // a row into another day. The cast to DateTime throws if the current header row has no
@@ -118,8 +121,8 @@ FROM roba r
             PrenosZalihaCommand.Parameters.AddWithValue("@Datum", ((DateTime)((DataRowView)PovezivanjeTabeleDatuma.Current)["DatumPrometaDobara"]).ToString("yyyy-MM-dd"));
             PrenosZalihaCommand.Parameters.AddWithValue("@Magacin", Program.SifraMagacina);
 
-            // Any failure while reading is only logged; the grid then keeps the rows added before
-            // the error and the method continues normally.
+            // Any failure while reading is logged and shown; the grid is then emptied and the
+            // DELETE is rolled back.
             try
             {
                 //intisha svake robe
@@ -149,15 +152,20 @@ FROM roba r
                 0.0M
             });
                 }
+                mysqldr.Close();
+                transakcija.Commit();
             }
 
             catch (Exception ex)
             {
                 ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma); 
+                TabelaUgostitelja.Clear();
+                MessageBox.Show(ex.Message, "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                transakcija.Rollback();
             }
             finally
             {
-                // Closing in finally also ends the open reader, which is never closed on its own.
+                // Closing in finally also ends a reader left open by a failure.
                 if (conn.State != ConnectionState.Closed) { conn.Close(); }
             }
             #endregion //SqlFormula
