@@ -37,11 +37,12 @@ namespace RMPCSharpMySql.Ugostitelj
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
 
-            // The delete is committed before the new query runs. If that query then fails, the
-            // day's stored lines stay deleted and the grid stays empty.
+            // The delete and the new query share one transaction. If that query fails, the
+            // delete is rolled back and the day's stored lines are kept.
+            MySqlTransaction transakcija = conn.BeginTransaction();
             if (((DataRowView)PovezivanjeTabeleDatuma.Current)["idZaglavlje"] != null)
             {
-                var cmdBrisanjeStavki = new MySqlCommand("DELETE FROM stavke WHERE idZaglavlje=@idZaglavlje", conn);
+                var cmdBrisanjeStavki = new MySqlCommand("DELETE FROM stavke WHERE idZaglavlje=@idZaglavlje", conn, transakcija);
                 cmdBrisanjeStavki.Parameters.AddWithValue("@idZaglavlje", ((DataRowView)PovezivanjeTabeleDatuma.Current)["idZaglavlje"]);
                 cmdBrisanjeStavki.ExecuteNonQuery();
             }
@@ -138,7 +139,7 @@ namespace RMPCSharpMySql.Ugostitelj
     + IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'C' AND r.idRoba = stavke.idRoba and r.MaloprodajnaCena = round(ks.Vrednost / ks.Kolicina / if(v.Kolicina = 0, 1.000, v.Kolicina), 2) AND Status=1 AND (DATE(DatumPrometaDobara)<date('{0}') OR (CAST(DatumPrometaDobara AS DATE)=date('{0}')  )) AND idMagacin={1}  GROUP BY idRoba), 0)
     - IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'C' AND r.idRoba = stavke.idRoba2 and r.MaloprodajnaCena = round(ks.Vrednost / ks.Kolicina / if(v.Kolicina = 0, 1.000, v.Kolicina), 2) AND Status=1 AND (DATE(DatumPrometaDobara)<date('{0}') OR (CAST(DatumPrometaDobara AS DATE)=date('{0}') )) AND idMagacin2={1}  GROUP BY idRoba), 0)
     - IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'v' AND r.idRoba = stavke.idRoba and r.MaloprodajnaCena = round(ks.Vrednost / ks.Kolicina / if(v.Kolicina = 0, 1.000, v.Kolicina), 2) AND Status=1 AND (DATE(DatumPrometaDobara)<date('{0}') OR (CAST(DatumPrometaDobara AS DATE)=date('{0}')  )) AND idMagacin={1}  GROUP BY idRoba), 0)
-    + IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'v' AND r.idRoba = stavke.idRoba2 and r.MaloprodajnaCena = round(ks.Vrednost / ks.Kolicina / if(v.Kolicina = 0, 1.000, v.Kolicina), 2) AND Status=1 AND DATE(DatumPrometaDobara)<date('{0}') AND idMagacin2={1}  GROUP BY idRoba), 0)
+    + IFNULL((SELECT SUM(Kolicina) FROM stavke JOIN zaglavlje USING(idZaglavlje) WHERE Opis = 'v' AND r.idRoba = stavke.idRoba2 and r.MaloprodajnaCena = round(ks.Vrednost / ks.Kolicina / if(v.Kolicina = 0, 1.000, v.Kolicina), 2) AND Status=1 AND (DATE(DatumPrometaDobara)<date('{0}') OR (CAST(DatumPrometaDobara AS DATE)=date('{0}') )) AND idMagacin2={1}  GROUP BY idRoba), 0)
     - sum(ks.Kolicina * v.Kolicina)
       AS KolicinaNaKrajuDana
 
@@ -169,7 +170,7 @@ namespace RMPCSharpMySql.Ugostitelj
                                    konobariParametri);
 
             var cmdUgostiteljaInicijalnoPoKonobarima =
-                   new MySqlCommand(VratiUgostiteljaPoKonobarima, conn);
+                   new MySqlCommand(VratiUgostiteljaPoKonobarima, conn, transakcija);
 
             // Parameter names must match the ones generated for konobariParametri, index for
             // index.
@@ -193,12 +194,17 @@ namespace RMPCSharpMySql.Ugostitelj
                             resultZaliha.GetValue(9),((DataRowView)PovezivanjeTabeleDatuma.Current)["idZaglavlje"],null,false,resultZaliha.GetValue(6),0.00m
                         });
 
+                resultZaliha.Close();
+                transakcija.Commit();
             }
             catch (Exception greska)
             {
-                // Failures are only logged, not shown to the user. Any rows already added before
-                // the failure stay in the table.
+                // Failures are logged and shown to the user. Rows added before the failure are
+                // removed and the stored lines are restored by the rollback.
                 ErrorLogger.WriteToLog(greska, Program.ImeRadnogPrograma);
+                TabelaUgostitelja.Clear();
+                MessageBox.Show(greska.Message, "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                transakcija.Rollback();
             }
             finally
             {
