@@ -591,7 +591,7 @@ namespace RMPCSharpMySql.Ugostitelj {
             // leaves unchanged prices alone, and all updates run as one script.
             foreach (DataRow red in TabelaUgostitelja.Rows) {
                 if (!red.RowState.Equals(DataRowState.Deleted)) {
-                    ukupanUpit.AppendFormat(updateRobaEnter, red["MaloprodajnaCena"], red["idRoba"]);
+                    ukupanUpit.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, updateRobaEnter, red["MaloprodajnaCena"], red["idRoba"]);
                 }
             }
             new MySqlScript(conn, ukupanUpit.ToString()).Execute();
