@@ -18,7 +18,7 @@ namespace RMPCSharpMySql.Ugostitelj
         {
             /// <summary>
             /// -1 means no header was created. RunWorkerCompleted reads any negative value as a day
-            /// whose changes are locked.
+            /// whose changes are locked. 0 means the items were not written.
             /// </summary>
             private int IDZaglavlje = -1;
 
@@ -86,6 +86,8 @@ namespace RMPCSharpMySql.Ugostitelj
                     this.PoZavrsetkuZatvoriFormu = false;
                     this.NaglasenNatpisNapretka = string.Format("Ne može se preneti za dan {0:dd.MM.yyyy.}, jer je promena zaključana!", Convert.ToDateTime(e.Result));
                 }
+                else if (this.IDZaglavlje == 0 && !e.Cancelled)
+                    this.PoZavrsetkuZatvoriFormu = false;
                     
 
                 base.napredakBackgroundWorker_RunWorkerCompleted(sender, e);
@@ -437,6 +439,7 @@ namespace RMPCSharpMySql.Ugostitelj
                             mySQLTransakcija.Rollback();
                         }
                         catch { }
+                    this.IDZaglavlje = 0;
                     // A user cancellation is not reported as an error.
                     if (!greska.Message.Equals(prekidanje))
                         this.napredakBackgroundWorker.ReportProgress(Convert.ToInt32(trenutno / operacija * ukupno),
