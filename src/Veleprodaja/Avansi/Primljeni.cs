@@ -730,6 +730,8 @@ namespace RMPCSharpMySql.Veleprodaja.Avansi
             if (dataGridView2.CurrentRow != null && dataGridView2.CurrentRow.IsNewRow)
             {
                 dataGridView2.CancelEdit();
+                this.dataGridView1.EndEdit();
+                this.PovezivanjeAvansa.EndEdit();
             }
             else
             {
