@@ -454,8 +454,8 @@ namespace RMPCSharpMySql.Veleprodaja
 
                 // Each id is prefixed with ", ", and Substring(2) strips the first prefix; with
                 // ids 5 and 9 the text ", 5, 9" becomes "5, 9". With no selection the string is
-                // empty and Substring(2) throws.
-                return rezultat.Substring(2);
+                // empty and is returned as it is.
+                return rezultat.Length > 2 ? rezultat.Substring(2) : rezultat;
             }
             set { ; }
         }
