@@ -309,7 +309,7 @@ namespace RMPCSharpMySql.Veleprodaja
                                                 s.* 
                                          FROM stavke as s 
                                          LEFT JOIN roba r USING(idRoba)
-                                         WHERE idZaglavlje=?idZaglavlje";
+                                         WHERE idZaglavlje=?idZaglavlje AND s.idStavke=LAST_INSERT_ID()";
                 insertStavke.Parameters.Add("?idZaglavlje", MySqlDbType.UInt32, 4, "idZaglavlje");
                 insertStavke.Parameters.Add("?idRoba", MySqlDbType.UInt32, 4, "idRoba");
                 insertStavke.Parameters.Add("?idRoba2", MySqlDbType.UInt32, 4, "idRoba2");
