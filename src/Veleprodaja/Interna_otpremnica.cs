@@ -55,7 +55,13 @@ namespace RMPCSharpMySql.Veleprodaja
                         ((DataRowView)PovezivanjeIO.Current)["status"] = false;
                         PovezivanjeIO.EndEdit();
                     }
-                    SnimiIO();
+                    // A refused save keeps the note locked, with its stock as it was.
+                    if (!SnimiIO())
+                    {
+                        TabelaIO.RejectChanges();
+                        dataGridView1_CellEnter(null, null);
+                        return;
+                    }
                     try
                     {
                         if (conn.State == ConnectionState.Closed) conn.Open();
@@ -127,28 +133,30 @@ namespace RMPCSharpMySql.Veleprodaja
                         {
                             List<object> rasknjizene = new List<object>();
 
-                            // With a known header, the quantity comes from the saved item line of
-                            // that header for the same goods, matched on idRoba. The row's own
-                            // Kolicina is used only when no such line exists. This Replace edits
+                            // With a known header, the quantity is the sum of the saved item lines of
+                            // that header for the same goods, matched on idRoba. The summed Kolicina
+                            // of the rows is used only when no such line exists. This Replace edits
                             // the SQL text once, so later iterations keep the same subquery.
-                            odrediMagacinPotrosnje.CommandText = odrediMagacinPotrosnje.CommandText.Replace("?Kolicina", "coalesce((select Kolicina from stavke where idZaglavlje = ?idZaglavlje_2 and idRoba = r.idRoba), ?Kolicina)");
+                            odrediMagacinPotrosnje.CommandText = odrediMagacinPotrosnje.CommandText.Replace("?Kolicina", "coalesce((select sum(Kolicina) from stavke where idZaglavlje = ?idZaglavlje_2 and idRoba = r.idRoba), ?Kolicina)");
                             foreach (DataRow stavkaRow in TabelaStavkiIO.Select())
                             {
                                 // Each receiving article (idRoba2) is decremented at most once per
                                 // unlock, even if several lines share it. For example, lines of 3
-                                // and 5 units of the same idRoba2 give one UPDATE, using the first
-                                // line's values.
+                                // and 5 units of the same idRoba2 give one UPDATE, using their
+                                // summed quantity.
                                 if (!rasknjizene.Contains(stavkaRow["idRoba2"]))
                                 {
                                     rasknjizene.Add(stavkaRow["idRoba2"]);
                                     idRobe = (uint)stavkaRow["idRoba"];
 
-                                    tmpVal = stavkaRow["Kolicina"];
+                                    kolicina = 0.00M;
+                                    foreach (DataRow istiRed in TabelaStavkiIO.Select())
+                                    {
+                                        tmpVal = istiRed["Kolicina"];
 
-                                    if (tmpVal is Decimal)
-                                        kolicina = (Decimal)tmpVal;
-                                    else
-                                        kolicina = 0.00M;
+                                        if (istiRed["idRoba2"].Equals(stavkaRow["idRoba2"]) && tmpVal is Decimal)
+                                            kolicina += (Decimal)tmpVal;
+                                    }
 
                                     odrediMagacinPotrosnje.Parameters["?Kolicina"].Value = kolicina;
                                     odrediMagacinPotrosnje.Parameters["?idRoba2"].Value = stavkaRow["idRoba2"];
@@ -549,7 +557,7 @@ namespace RMPCSharpMySql.Veleprodaja
                                                            IznosPDV=?IznosPDV,
                                                            ProdajnaVrednostBezPDV=?ProdajnaVrednostBezPDV
                                                        WHERE idStavke=?idStavke";
-                    // After the insert, the SELECT returns the header's lines joined with roba, so
+                    // After the insert, the SELECT returns the inserted line joined with roba, so
                     // the adapter refreshes the new row with idStavke, idPDV and NazivRobe.
                     AdapterStavkiIO.InsertCommand.CommandText = @"INSERT INTO stavke (idZaglavlje,
                                                                                                   idRoba,
@@ -579,7 +587,7 @@ namespace RMPCSharpMySql.Veleprodaja
                                                                                       s.* 
                                                                                FROM stavke as s 
                                                                                LEFT JOIN roba r USING(idRoba)
-                                                                               WHERE idZaglavlje=?idZaglavlje";
+                                                                               WHERE s.idStavke=LAST_INSERT_ID()";
                 }
                 else
                 {
@@ -630,7 +638,7 @@ namespace RMPCSharpMySql.Veleprodaja
                                                                                       s.* 
                                                                                FROM stavke as s 
                                                                                LEFT JOIN roba r USING(idRoba)
-                                                                               WHERE idZaglavlje=?idZaglavlje";
+                                                                               WHERE s.idStavke=LAST_INSERT_ID()";
                 }
                 AdapterStavkiIO.Update(TabelaStavkiIO);
                 tr.Commit();
@@ -753,6 +761,8 @@ namespace RMPCSharpMySql.Veleprodaja
             {
                 MessageBox.Show("Prvo definišite novog poslovnog partnera pre nego sto kreirate internu otpremnicu");
                 ErrorLogger.WriteToLog(except, Program.ImeRadnogPrograma);
+                TabelaIO.RejectChanges();
+                return noviId;
             }
             catch (Exception ex)
             {

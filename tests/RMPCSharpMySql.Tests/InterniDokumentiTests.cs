@@ -282,7 +282,11 @@ namespace RMPCSharpMySql.Tests
                 uint id;
                 decimal posle1, posle2;
                 using (Interna_otpremnica forma = Otvori(new Interna_otpremnica(2, "Maloprodaja")))
-                    id = Otpremnica(forma, true);
+                {
+                    id = Otpremnica(forma, false);
+                    Stavka(forma, "toolStripButtonNovaStaka", "idRoba", roba1, 2);
+                    Klik(forma, "toolStripButtonZakljucaj");
+                }
                 posle1 = Convert.ToDecimal(Vrednost("SELECT KolicinaNaZalihi FROM roba WHERE idRoba = " + roba1));
                 posle2 = Convert.ToDecimal(Vrednost("SELECT KolicinaNaZalihi FROM roba WHERE idRoba = " + roba2));
                 Func<string> status = () => Vrednost("SELECT Status FROM zaglavlje WHERE idZaglavlje = " + id).ToString();
@@ -299,8 +303,8 @@ namespace RMPCSharpMySql.Tests
                     Pozovi(forma, "toolStripButton10_Click", new[] { "root", Program.Sifra, id.ToString() }, EventArgs.Empty);
                 }
                 Assert.Equal("False", status());
-                Assert.Equal(posle1 + 3, Convert.ToDecimal(Vrednost("SELECT KolicinaNaZalihi FROM roba WHERE idRoba = " + roba1)));
-                Assert.Equal(posle2 - 3, Convert.ToDecimal(Vrednost("SELECT KolicinaNaZalihi FROM roba WHERE idRoba = " + roba2)));
+                Assert.Equal(posle1 + 5, Convert.ToDecimal(Vrednost("SELECT KolicinaNaZalihi FROM roba WHERE idRoba = " + roba1)));
+                Assert.Equal(posle2 - 5, Convert.ToDecimal(Vrednost("SELECT KolicinaNaZalihi FROM roba WHERE idRoba = " + roba2)));
             }
             finally
             {
