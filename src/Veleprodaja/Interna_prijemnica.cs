@@ -272,6 +272,8 @@ namespace RMPCSharpMySql.Veleprodaja
             MySqlTransaction transakcija;
 
             transakcija = conn.BeginTransaction();
+            bool prihvatiIP = AdapterIP.AcceptChangesDuringUpdate;
+            bool prihvatiStavkeIP = AdapterStavkiIP.AcceptChangesDuringUpdate;
             try
             {
                 ((DataRowView)PovezivanjeIP.Current)["Iznos"] = (TabelaStavkiIP.Compute("SUM(ProdajnaVrednostBezPDV)", "") is decimal) ? (decimal)TabelaStavkiIP.Compute("SUM(ProdajnaVrednostBezPDV)", "") : 0.00M;
@@ -284,6 +286,8 @@ namespace RMPCSharpMySql.Veleprodaja
                 AdapterStavkiIP.UpdateCommand.Transaction = transakcija;
                 AdapterStavkiIP.InsertCommand.Transaction = transakcija;
                 AdapterStavkiIP.DeleteCommand.Transaction = transakcija;
+                AdapterIP.AcceptChangesDuringUpdate = false;
+                AdapterStavkiIP.AcceptChangesDuringUpdate = false;
                 AdapterIP.Update(TabelaIP);
                 // Header inserts must reach the database before lines are stamped here.
                 // AdapterIP.Update runs first so a header that was just added already has its
@@ -307,7 +311,7 @@ namespace RMPCSharpMySql.Veleprodaja
                                                                              WHERE idStavke=?idStavke";
                     // After the insert, the trailing SELECT returns the joined row so the adapter
                     // can refresh the new line's idStavke, idPDV and NazivRobe. It filters
-                    // idZaglavlje by LAST_INSERT_ID(), so it depends on the INSERT and the SELECT
+                    // idStavke by LAST_INSERT_ID(), so it depends on the INSERT and the SELECT
                     // running as one batch on the same connection.
                     AdapterStavkiIP.InsertCommand.CommandText = @"INSERT INTO stavke (idZaglavlje,
                                                                                                   idRoba,
@@ -337,7 +341,7 @@ namespace RMPCSharpMySql.Veleprodaja
                                                                                     s.* 
                                                                              FROM stavke as s 
                                                                              JOIN roba r USING(idRoba)
-                                                                             WHERE idZaglavlje=LAST_INSERT_ID()";
+                                                                             WHERE idStavke=LAST_INSERT_ID()";
                 }
                 else
                 {
@@ -397,6 +401,8 @@ namespace RMPCSharpMySql.Veleprodaja
                 // before this point goes to the catch, which rolls everything back and leaves
                 // rezultat false.
                 transakcija.Commit();
+                TabelaIP.AcceptChanges();
+                TabelaStavkiIP.AcceptChanges();
                 toolStripButtonSnimi.Enabled = false;
                 toolStripButtonStampaj.Enabled = true;
                 stampaCtrlPToolStripMenuItem.Enabled = true;
@@ -412,6 +418,8 @@ namespace RMPCSharpMySql.Veleprodaja
             }
             finally
             {
+                AdapterIP.AcceptChangesDuringUpdate = prihvatiIP;
+                AdapterStavkiIP.AcceptChangesDuringUpdate = prihvatiStavkeIP;
                 // The connection is closed on every path, so callers such as the form-closing
                 // handler reopen it themselves before running further commands.
                 if (conn.State != ConnectionState.Closed)
