@@ -256,6 +256,10 @@ namespace RMPCSharpMySql.Veleprodaja
                                         idRobe = reader4.GetInt32("idRoba");
                                         reader4.Close();
                                     }
+                                    else
+                                    {
+                                        reader4.Close();
+                                    }
                                 }
 
                                 else if (barKod.Length > 0)
@@ -271,6 +275,10 @@ namespace RMPCSharpMySql.Veleprodaja
                                      {
                                         reader4.Read();
                                         idRobe = reader4.GetInt32("idRoba");
+                                        reader4.Close();
+                                    }
+                                    else
+                                    {
                                         reader4.Close();
                                     }
                                 }
