@@ -259,13 +259,13 @@ namespace RMPCSharpMySql.Veleprodaja
 				this.AdapterPoslovnihPartnera.Fill(this.TabelaPoslovnihPartnera);
 				this.PovezivanjePoslovnihPartnera.EndEdit();
 
-				for (; (k != this.PovezivanjePoslovnihPartnera.Count + 1) && (this.TabelaPoslovnihPartnera.Rows[k]["Naziv"].ToString() != nazivNadjenogPP); k++)
+				for (; (k != this.PovezivanjePoslovnihPartnera.Count) && (this.TabelaPoslovnihPartnera.Rows[k]["Naziv"].ToString() != nazivNadjenogPP); k++)
 				{ }
 				this.PovezivanjePoslovnihPartnera.Position = k;
 
-				// If no partner is positioned, partner 4 is used, the same default a new header is
-				// created with.
-				if (this.PovezivanjePoslovnihPartnera.Position.Equals(-1))
+				// If no partner is positioned or the chosen name is not found, partner 4 is used, the
+				// same default a new header is created with.
+				if (this.PovezivanjePoslovnihPartnera.Position.Equals(-1) || k == this.PovezivanjePoslovnihPartnera.Count)
 					this.PovezivanjePoslovnihPartnera.Position = this.PovezivanjePoslovnihPartnera.Find("idPoslovniPartner", 4);
 
 
