@@ -305,8 +305,8 @@ WHERE p.Prikazi=1 AND opis='{0}' AND m.idMagacin={1} ORDER BY CAST(BrojKalkulaci
                 updateStavke.Connection = conn;
 
                 insertStavke = new MySqlCommand();
-                // After the insert, the same batch selects the row back by header, goods and
-                // quantity. The adapter copies that first returned row into the DataRow, which
+                // After the insert, the same batch selects the new row back by its generated
+                // key. The adapter copies that returned row into the DataRow, which
                 // fills idStavke, NazivRobe and idPDV.
                 insertStavke.CommandText = @"INSERT INTO stavke (idZaglavlje,
                                                              idRoba,
@@ -335,7 +335,7 @@ WHERE p.Prikazi=1 AND opis='{0}' AND m.idMagacin={1} ORDER BY CAST(BrojKalkulaci
                                                 s.* 
                                          FROM stavke AS s 
                                          JOIN roba r USING(idRoba)
-                                         WHERE idZaglavlje=?idZaglavlje AND r.idRoba=?idRoba AND kolicina=?Kolicina";
+                                         WHERE s.idStavke=LAST_INSERT_ID()";
                 insertStavke.Parameters.Add("?idZaglavlje", MySqlDbType.UInt32, 4, "idZaglavlje");
                 insertStavke.Parameters.Add("?idRoba", MySqlDbType.UInt32, 4, "idRoba");
                 insertStavke.Parameters.Add("?Kolicina", MySqlDbType.Decimal, 18, "Kolicina");
