@@ -74,6 +74,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 decimal rabat;
 
                 int po = PovezivanjeStavkiOtpremnica.Position;
+                bool bezPromena = TabelaStavkiOtpremnica.GetChanges() == null;
                 // Binding is suspended while the grid cells are rewritten so the item grid does
                 // not react to every change; the position is saved so it can be restored
                 // afterwards.
@@ -104,9 +105,9 @@ namespace RMPCSharpMySql.Veleprodaja
                         }
 
                         // The discount percent is recovered from the two prices, so a price of 200
-                        // with a discounted price of 150 prints as 25. A zero ProdajnaCena throws
-                        // here, outside the try below.
-                        rabat = 100.0M - 100.0M * (decimal)dgvr.Cells["CenaSaRabatom"].Value / (decimal)dgvr.Cells["ProdajnaCena"].Value;
+                        // with a discounted price of 150 prints as 25. A zero ProdajnaCena prints
+                        // a discount of 0.
+                        rabat = ((decimal)dgvr.Cells["ProdajnaCena"].Value == decimal.Zero) ? decimal.Zero : 100.0M - 100.0M * (decimal)dgvr.Cells["CenaSaRabatom"].Value / (decimal)dgvr.Cells["ProdajnaCena"].Value;
                         try
                         {
                             ds1.Otpremnica.AddOtpremnicaRow(
@@ -133,11 +134,14 @@ namespace RMPCSharpMySql.Veleprodaja
                             Cursor = Cursors.Default;
                             return;
                         }
-                        // The cell writes above changed the bound item rows, and this discards
-                        // them so printing leaves no unsaved edits. It also discards edits the
-                        // user made before printing.
-                        TabelaStavkiOtpremnica.RejectChanges();
                     }
+                }
+                // The cell writes above changed the bound item rows, and this discards
+                // them so printing leaves no unsaved edits. It runs only when the items
+                // had no edits before printing, so the user's own edits are kept.
+                if (bezPromena)
+                {
+                    TabelaStavkiOtpremnica.RejectChanges();
                 }
                 PovezivanjeStavkiOtpremnica.ResumeBinding();
                 PovezivanjeStavkiOtpremnica.Position = po;
