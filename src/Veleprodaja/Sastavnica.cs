@@ -291,7 +291,7 @@ namespace RMPCSharpMySql.Veleprodaja
                                                                                     s.* 
                                                                              FROM stavke as s 
                                                                              JOIN roba r USING(idRoba)
-                                                                             WHERE idZaglavlje=LAST_INSERT_ID()";
+                                                                             WHERE idStavke=LAST_INSERT_ID()";
 
                 }
                 else
