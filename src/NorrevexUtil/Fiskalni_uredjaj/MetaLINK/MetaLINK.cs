@@ -80,7 +80,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
 
         #endregion
 
-        private string Bon_prirmema
+        private string Bon_priprema
         {
             get
             {
@@ -469,7 +469,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
             // A file already waiting in To_FP under this name is not overwritten.
             if (!File.Exists(Bon_slanje))
             {
-                File.Copy(Bon_prirmema, Bon_slanje);
+                File.Copy(Bon_priprema, Bon_slanje);
             }
         }
 
@@ -492,7 +492,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Fiskalni_uredjaj.MetaLINK
         private void Kreiraj_bon_pripreme()
         {
             Namesti_brojac_bon();
-            Kreiraj_datoteku_pripreme(Bon_prirmema);
+            Kreiraj_datoteku_pripreme(Bon_priprema);
         }
 
         private void Kreiraj_komandu_pripreme()
