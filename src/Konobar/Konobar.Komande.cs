@@ -527,8 +527,8 @@ namespace RMPCSharpMySql.Konobar
 
             // Whole units become separate rows of quantity 1, and the fraction becomes one extra
             // row. For example, 2.5 adds two rows of 1 and one row of 0.5.
-            int flag = Convert.ToInt32(Math.Floor(nova_kolicina));
-            decimal ostatak = nova_kolicina - (decimal.One * flag);
+            int celih = Convert.ToInt32(Math.Floor(nova_kolicina));
+            decimal ostatak = nova_kolicina - (decimal.One * celih);
 
             konobar_stavke_porudzbeniceBindingSource.MoveLast();
             int s0 = cenovnikBindingSource.Find("idCenovnik", ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["idCenovnik"]);
@@ -558,7 +558,7 @@ namespace RMPCSharpMySql.Konobar
             if (((stara_kolicina + nova_kolicina) <= 999999) && s0 >= 0)
             {
                 cenovnikBindingSource.Position = s0;
-                for (int i = 0; i < flag; i++)
+                for (int i = 0; i < celih; i++)
                 {
                     Dodaj_stavku();
                 }
@@ -582,8 +582,8 @@ namespace RMPCSharpMySql.Konobar
             string[] delovi = na_koliko.ToString().Split(new char[] { '/' });
 
             decimal nova_kolicina = pretvori_u_decimal(delovi[0]);
-            int flag = Convert.ToInt32(Math.Floor(nova_kolicina));
-            decimal ostatak = nova_kolicina - decimal.One * flag;
+            int celih = Convert.ToInt32(Math.Floor(nova_kolicina));
+            decimal ostatak = nova_kolicina - decimal.One * celih;
 
             konobar_stavke_porudzbeniceBindingSource.MoveLast();
             int s = cenovnikBindingSource.Find("idCenovnik", ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["idCenovnik"]);
@@ -890,15 +890,15 @@ namespace RMPCSharpMySql.Konobar
                 }
             }
 
-            decimal l = pretvori_u_decimal(delovi[0]);
+            decimal delilac = pretvori_u_decimal(delovi[0]);
 
             decimal stara_kolicina = pretvori_u_decimal(((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Količina"]);
             decimal staro_vrednost = pretvori_u_decimal(((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Vrednost"]);
 
-            if (l != decimal.Zero && stara_kolicina / l >= 0.001M)
+            if (delilac != decimal.Zero && stara_kolicina / delilac >= 0.001M)
             {
-                ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Količina"] = stara_kolicina / l;
-                ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Vrednost"] = staro_vrednost / l;
+                ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Količina"] = stara_kolicina / delilac;
+                ((DataRowView)konobar_stavke_porudzbeniceBindingSource.Current)["Vrednost"] = staro_vrednost / delilac;
                 konobar_stavke_porudzbeniceBindingSource.EndEdit();
 
                 ((DataRowView)konobar_porudzbenicaBindingSource.Current)["Iznos"] = IznosStavki();

@@ -272,8 +272,6 @@ namespace RMPCSharpMySql.Veleprodaja
             MySqlTransaction transakcija;
 
             transakcija = conn.BeginTransaction();
-            bool prihvatiIP = AdapterIP.AcceptChangesDuringUpdate;
-            bool prihvatiStavkeIP = AdapterStavkiIP.AcceptChangesDuringUpdate;
             try
             {
                 ((DataRowView)PovezivanjeIP.Current)["Iznos"] = (TabelaStavkiIP.Compute("SUM(ProdajnaVrednostBezPDV)", "") is decimal) ? (decimal)TabelaStavkiIP.Compute("SUM(ProdajnaVrednostBezPDV)", "") : 0.00M;
@@ -286,8 +284,7 @@ namespace RMPCSharpMySql.Veleprodaja
                 AdapterStavkiIP.UpdateCommand.Transaction = transakcija;
                 AdapterStavkiIP.InsertCommand.Transaction = transakcija;
                 AdapterStavkiIP.DeleteCommand.Transaction = transakcija;
-                AdapterIP.AcceptChangesDuringUpdate = false;
-                AdapterStavkiIP.AcceptChangesDuringUpdate = false;
+                AdapterIP.AcceptChangesDuringUpdate = AdapterStavkiIP.AcceptChangesDuringUpdate = false;
                 AdapterIP.Update(TabelaIP);
                 // Header inserts must reach the database before lines are stamped here.
                 // AdapterIP.Update runs first so a header that was just added already has its
@@ -418,8 +415,7 @@ namespace RMPCSharpMySql.Veleprodaja
             }
             finally
             {
-                AdapterIP.AcceptChangesDuringUpdate = prihvatiIP;
-                AdapterStavkiIP.AcceptChangesDuringUpdate = prihvatiStavkeIP;
+                AdapterIP.AcceptChangesDuringUpdate = AdapterStavkiIP.AcceptChangesDuringUpdate = true;
                 // The connection is closed on every path, so callers such as the form-closing
                 // handler reopen it themselves before running further commands.
                 if (conn.State != ConnectionState.Closed)
