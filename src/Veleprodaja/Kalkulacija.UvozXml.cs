@@ -254,12 +254,8 @@ namespace RMPCSharpMySql.Veleprodaja
                                      {
                                         reader4.Read();
                                         idRobe = reader4.GetInt32("idRoba");
-                                        reader4.Close();
                                     }
-                                    else
-                                    {
-                                        reader4.Close();
-                                    }
+                                    reader4.Close();
                                 }
 
                                 else if (barKod.Length > 0)
@@ -275,12 +271,8 @@ namespace RMPCSharpMySql.Veleprodaja
                                      {
                                         reader4.Read();
                                         idRobe = reader4.GetInt32("idRoba");
-                                        reader4.Close();
                                     }
-                                    else
-                                    {
-                                        reader4.Close();
-                                    }
+                                    reader4.Close();
                                 }
                                 // Written to both the grid cell and the bound row so that the
                                 // display and the data agree before the next element is read.
