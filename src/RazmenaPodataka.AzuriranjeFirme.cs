@@ -89,7 +89,7 @@ namespace RMPCSharpMySql
                             }
                             catch
                             {
-                                MessageBox.Show("Test");
+                                throw;
                             }
                         }
 
@@ -99,7 +99,7 @@ namespace RMPCSharpMySql
                         }
                         catch
                         {
-                            MessageBox.Show("Test2");
+                            throw;
                         }
                     }
                 }
@@ -112,6 +112,7 @@ namespace RMPCSharpMySql
             {
                 MessageBox.Show("Došlo je do greške: " + Environment.NewLine + exc.Message);
                 ErrorLogger.WriteToLog(exc, NorrevexUtil.Program.ImeRadnogPrograma);
+                throw;
             }
             finally
             {
@@ -134,7 +135,7 @@ namespace RMPCSharpMySql
             foreach (DataColumn kolona in Tabela.Columns)
             {
                 Kolone += "`" + kolona.ColumnName.Replace("`", "``") + "`,";
-                Vrednosti += "?" + kolona.ColumnName + ",";
+                Vrednosti += "?p" + kolona.Ordinal + ",";
             }
 
             if (Kolone.EndsWith(","))
@@ -147,11 +148,11 @@ namespace RMPCSharpMySql
                 Vrednosti = Vrednosti.Remove(Vrednosti.Length - 1);
             }
 
-            cmd.CommandText = Komanda + Kolone + ") VALUES (" + Vrednosti.Replace(" ", "_").Replace("-", "_") + ");";
+            cmd.CommandText = Komanda + Kolone + ") VALUES (" + Vrednosti + ");";
 
             foreach (DataColumn kolona in Tabela.Columns)
             {
-                cmd.Parameters.Add("?" + kolona.ColumnName.Replace(" ", "_").Replace("-", "_"), TipoviPodataka[kolona.DataType].MySqlTip, TipoviPodataka[kolona.DataType].velicina, kolona.ColumnName);
+                cmd.Parameters.Add("?p" + kolona.Ordinal, TipoviPodataka[kolona.DataType].MySqlTip, TipoviPodataka[kolona.DataType].velicina, kolona.ColumnName);
             }
 
             return cmd;

@@ -258,7 +258,10 @@ namespace RMPCSharpMySql.Kasa
             this.Cursor = Cursors.WaitCursor;
             this.Refresh();
 
-            UradiUcitavanje(textBoxOdPLU.Text, textBoxDoPLU.Text, IzracunajProcenjenoVreme());
+            if (!UradiUcitavanje(textBoxOdPLU.Text, textBoxDoPLU.Text, IzracunajProcenjenoVreme()))
+            {
+                DialogResult = DialogResult.Cancel;
+            }
 
             this.Cursor = Cursors.Default;
 
@@ -364,8 +367,8 @@ namespace RMPCSharpMySql.Kasa
                 catch (Exception ex)
                 {
                     Success = false;
-                    // The error is only logged, and the caller sees false.
                     ErrorLogger.WriteToLog(ex, Program.ImeRadnogPrograma);
+                    MessageBox.Show("Došlo je do greške:" + Environment.NewLine + Environment.NewLine + ex.Message, "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {

@@ -216,14 +216,16 @@ namespace RMPCSharpMySql.NorrevexUtil
         /// The next number of the documents of type oznaka (zaglavlje.Opis) in warehouse
         /// sifraMagacina. The numbers are plain (1, 2, ...) unless poUzorku: then the new number
         /// takes the form of uzorak, whose first run of digits counts ("HCP0/24" gives "HCP57/24"
-        /// after "HCP56/24"). redniBroj gets the count (57).
+        /// after "HCP56/24"). redniBroj gets the count (57). Within transakcija it counts the
+        /// documents written in it too.
         /// </summary>
-        public static string NoviBrojFakture(string conn, string oznaka, string uzorak, bool poUzorku, uint sifraMagacina, out int redniBroj)
+        public static string NoviBrojFakture(string conn, string oznaka, string uzorak, bool poUzorku, uint sifraMagacina, out int redniBroj,
+            MySql.Data.MySqlClient.MySqlTransaction transakcija = null)
         {
             MySql.Data.MySqlClient.MySqlCommand upit = new MySql.Data.MySqlClient.MySqlCommand("SELECT BrojKalkulacijeFakture FROM zaglavlje WHERE BINARY Opis = ?Opis AND idMagacin = ?Magacin");
             upit.Parameters.AddWithValue("?Opis", oznaka);
             upit.Parameters.AddWithValue("?Magacin", sifraMagacina);
-            return SledeciBroj(conn, upit, poUzorku ? uzorak : string.Empty, out redniBroj);
+            return SledeciBroj(conn, upit, poUzorku ? uzorak : string.Empty, out redniBroj, transakcija);
         }
 
         /// <summary>
@@ -252,14 +254,18 @@ UNION ALL SELECT BrojDokumenta FROM zaglavlje WHERE (BINARY Opis = ?IO AND idMag
         /// <summary>
         /// One past the highest count among the numbers upit reads that have the form of uzorak.
         /// </summary>
-        private static string SledeciBroj(string conn, MySql.Data.MySqlClient.MySqlCommand upit, string uzorak, out int redniBroj)
+        private static string SledeciBroj(string conn, MySql.Data.MySqlClient.MySqlCommand upit, string uzorak, out int redniBroj,
+            MySql.Data.MySqlClient.MySqlTransaction transakcija = null)
         {
             System.Text.RegularExpressions.Match delovi = System.Text.RegularExpressions.Regex.Match(uzorak ?? string.Empty, @"^(\D*)(\d*)(.*)$");
             string ispred = delovi.Groups[1].Value, iza = delovi.Groups[3].Value;
             redniBroj = 0;
-            using (upit.Connection = new MySql.Data.MySqlClient.MySqlConnection(conn))
+            using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(conn))
             {
-                upit.Connection.Open();
+                upit.Connection = transakcija == null ? veza : transakcija.Connection;
+                upit.Transaction = transakcija;
+                if (transakcija == null)
+                    veza.Open();
                 using (MySql.Data.MySqlClient.MySqlDataReader brojevi = upit.ExecuteReader())
                 {
                     while (brojevi.Read())
@@ -313,9 +319,10 @@ UNION ALL SELECT BrojDokumenta FROM zaglavlje WHERE (BINARY Opis = ?IO AND idMag
         /// <summary>
         /// Locks row id of tabela (zaglavlje, Prihodi, Rashodi or KasaStavke) in the retail ledger
         /// (KEPU): zakljucan sets its Status, placeno its Placeno, and uKEPU gives it the next KEPU
-        /// number of its warehouse when it has none. A false leaves that column as it is.
+        /// number of its warehouse when it has none. A false leaves that column as it is. Within
+        /// transakcija when one is given.
         /// </summary>
-        public static void ZakljucajUKEPU(string tabela, uint id, bool zakljucan, bool placeno, bool uKEPU)
+        public static void ZakljucajUKEPU(string tabela, uint id, bool zakljucan, bool placeno, bool uKEPU, MySql.Data.MySqlClient.MySqlTransaction transakcija = null)
         {
             string t = "`" + tabela.Replace("`", "``") + "`";
             using (MySql.Data.MySqlClient.MySqlConnection veza = new MySql.Data.MySqlClient.MySqlConnection(Program.ConnectionString))
@@ -323,12 +330,13 @@ UNION ALL SELECT BrojDokumenta FROM zaglavlje WHERE (BINARY Opis = ?IO AND idMag
                 MySql.Data.MySqlClient.MySqlCommand com = new MySql.Data.MySqlClient.MySqlCommand(string.Format(
                     "UPDATE {0} t JOIN (SELECT COALESCE(MAX(d.KEPU), 0) + 1 AS Sledeci FROM {0} d JOIN {0} r USING(idMagacin) WHERE r.`id{1}` = ?id) s"
                     + " SET t.Status = t.Status OR ?zakljucan, t.Placeno = t.Placeno OR ?placeno, t.KEPU = IF(?uKEPU AND COALESCE(t.KEPU, 0) = 0, s.Sledeci, t.KEPU) WHERE t.`id{1}` = ?id",
-                    t, tabela.Replace("`", "``")), veza);
+                    t, tabela.Replace("`", "``")), transakcija == null ? veza : transakcija.Connection, transakcija);
                 com.Parameters.AddWithValue("?id", id);
                 com.Parameters.AddWithValue("?zakljucan", zakljucan);
                 com.Parameters.AddWithValue("?placeno", placeno);
                 com.Parameters.AddWithValue("?uKEPU", uKEPU);
-                veza.Open();
+                if (transakcija == null)
+                    veza.Open();
                 com.ExecuteNonQuery();
             }
         }

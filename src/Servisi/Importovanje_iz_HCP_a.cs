@@ -157,11 +157,6 @@ namespace RMPCSharpMySql.Servisi
                     MySQLConn.Open();
                 }
                 trans = MySQLConn.BeginTransaction();
-                // The transaction is begun on an open connection, which is then closed here.
-                // DataAdapter Fill and Update open a closed connection for the call and close it
-                // afterwards. Every Rollback or Commit in this method first reopens the connection
-                // when it finds it closed.
-                MySQLConn.Close();
 
                 System.Data.DataSet dsMySQL = new System.Data.DataSet("MySQL");
 
@@ -808,9 +803,8 @@ namespace RMPCSharpMySql.Servisi
                                 false, null, "RS"});
                             MySQLAdapterPoslovniPartner.Update(dsMySQL.Tables["PoslovniPartner"]);
 
-                            // The new partner is relocated by PIB_JMBG, the value it was just
-                            // stored with.
-                            povezivanjeMySQLPoslovniPartner.Position = povezivanjeMySQLPoslovniPartner.Find("PIB_JMBG", HCPRow["PIB (JMBG)"].ToString());
+                            // The new partner is the last row.
+                            povezivanjeMySQLPoslovniPartner.MoveLast();
                         }
                     }
                     HCPRow["Mapiranje"] = ((System.Data.DataRowView)povezivanjeMySQLPoslovniPartner.Current)["idPoslovniPartner"];
@@ -1086,12 +1080,11 @@ namespace RMPCSharpMySql.Servisi
                             if(trenutniMySQLRed == null)
                             {
                                 // Positional values follow the Zaglavlje column order; the inline
-                                // names mark the positions. NoviBrojFakture gets the connection
-                                // string, not trans. Its out parameter also sets
-                                // NoviBrojDokumenta.
+                                // names mark the positions. NoviBrojFakture counts within trans.
+                                // Its out parameter also sets NoviBrojDokumenta.
                                 dsMySQL.Tables["Zaglavlje"].Rows.Add(new object[] { null, /*Dobavljac*/((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"],
                                 /*DatumKnjizenja*/HCPRow1[cKlasa], /*DatumFakture*/HCPRow1[cKlasa], /*DatumPDV*/HCPRow1[cKlasa], /*BrojDokumenta*/smenaZaUbaciti,
-                                /*BrojFakture*/NorrevexUtil.FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "f", maskaIzvodjacanBroj + "/" + Program.DatumKnjizenja.ToString("yy"), true, Program.SifraMagacina, out NoviBrojDokumenta),
+                                /*BrojFakture*/NorrevexUtil.FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "f", maskaIzvodjacanBroj + "/" + Program.DatumKnjizenja.ToString("yy"), true, Program.SifraMagacina, out NoviBrojDokumenta, trans),
                                 /*Opis*/"f", /*Rabat*/0, /*Iznos*/HCPRow1["Iznos"], /*Akontacija*/0, /*Ziro*/HCPRow1["Kartica"], 
                                 /*NacinPlacanja*/String.Empty, 
                                 /*NapomenaGore*/String.Format("Broj kartice: {0}; broj SLIP: {1}", HCPRow1["BrojKartice"], HCPRow1["BrojSLIP"]),
@@ -1143,7 +1136,7 @@ namespace RMPCSharpMySql.Servisi
                                         povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Filter = String.Format("idIzlazRobe = {0} AND idRobe = {1}", 
                                             HCPRow1["idIzlazRobe"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
                                         if(povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Count.Equals(0))
-                                            povezivanjeMySQLStavke.RemoveAt(k);
+                                            povezivanjeMySQLStavke.RemoveAt(k--);
                                     }
                                     povezivanjeMySQLStavke.EndEdit();
 
@@ -1190,7 +1183,7 @@ namespace RMPCSharpMySql.Servisi
                     // Called once per day-and-cashier row whether or not a header is inserted. It
                     // runs before the payment sections in every iteration, so NoviBrojDokumenta is
                     // set when they format their numbers.
-                    NoviBroj = NorrevexUtil.FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "f", maskaIzvodjacanBroj + "/" + Program.DatumKnjizenja.ToString("yy"), true, Program.SifraMagacina, out NoviBrojDokumenta);
+                    NoviBroj = NorrevexUtil.FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "f", maskaIzvodjacanBroj + "/" + Program.DatumKnjizenja.ToString("yy"), true, Program.SifraMagacina, out NoviBrojDokumenta, trans);
                     // The source is grouped by date and cashier, so this filter leaves at most one
                     // row.
                     povezivanjeMySQLBezStavkeSStavkamaBezKupaca.Filter = String.Format(@"Datum = '{0:yyyy-MM-dd}' AND Operater = {1}", HCPRow["Datum"], HCPRow["Operater"]);
@@ -1268,7 +1261,7 @@ namespace RMPCSharpMySql.Servisi
                                     povezivanjeHCPStavkeIzlazaRobeBezKupaca.Filter = String.Format("Datum = '{0}' AND Operater = {1} AND idRobe = {2}",
                                         redBezKupaca["Datum"], redBezKupaca["Operater"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
                                     if(povezivanjeHCPStavkeIzlazaRobeBezKupaca.Count.Equals(0))
-                                        povezivanjeMySQLStavke.RemoveAt(k);
+                                        povezivanjeMySQLStavke.RemoveAt(k--);
                                 }
                                 povezivanjeMySQLStavke.EndEdit();
 
@@ -1351,7 +1344,7 @@ namespace RMPCSharpMySql.Servisi
                             // Called only for a newly inserted payment header; an updated one is
                             // not passed here. The id is converted to UInt32, so it must be
                             // non-negative and fit that range.
-                            NorrevexUtil.FunkcijeBaze.ZakljucajUKEPU("Zaglavlje", Convert.ToUInt32(dataRow["idZaglavlje"]), true, true, true);
+                            NorrevexUtil.FunkcijeBaze.ZakljucajUKEPU("Zaglavlje", Convert.ToUInt32(dataRow["idZaglavlje"]), true, true, true, trans);
                         }
                         else
                         {
@@ -1436,7 +1429,7 @@ namespace RMPCSharpMySql.Servisi
 
                             povezivanjeMySQLZaglavlje.MoveLast();
                             dataRow = (System.Data.DataRowView)povezivanjeMySQLZaglavlje.Current;
-                            NorrevexUtil.FunkcijeBaze.ZakljucajUKEPU("Zaglavlje", Convert.ToUInt32(dataRow["idZaglavlje"]), true, true, true);
+                            NorrevexUtil.FunkcijeBaze.ZakljucajUKEPU("Zaglavlje", Convert.ToUInt32(dataRow["idZaglavlje"]), true, true, true, trans);
                         }
                         else
                         {
@@ -1517,7 +1510,7 @@ namespace RMPCSharpMySql.Servisi
 
                             povezivanjeMySQLZaglavlje.MoveLast();
                             dataRow = (System.Data.DataRowView)povezivanjeMySQLZaglavlje.Current;
-                            NorrevexUtil.FunkcijeBaze.ZakljucajUKEPU("Zaglavlje", Convert.ToUInt32(dataRow["idZaglavlje"]), true, true, true);
+                            NorrevexUtil.FunkcijeBaze.ZakljucajUKEPU("Zaglavlje", Convert.ToUInt32(dataRow["idZaglavlje"]), true, true, true, trans);
                         }
                         else
                         {
@@ -1739,7 +1732,7 @@ namespace RMPCSharpMySql.Servisi
                 {
                     dsMySQL.Tables["Zaglavlje"].Rows.Add(new object[] { null, /*Dobavljac*/((System.Data.DataRowView)povezivanjeHCPKupci.Current)["Mapiranje"],
                                 /*DatumKnjizenja*/HCPRow1[cKlasa], /*DatumFakture*/HCPRow1[cKlasa], /*DatumPDV*/HCPRow1[cKlasa], /*BrojDokumenta*/smenaZaUbaciti,
-                                /*BrojFakture*/NorrevexUtil.FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "f", primerBroj + "/" + Program.DatumKnjizenja.ToString("yy"), true, Program.SifraMagacina, out NoviBrojDokumenta),
+                                /*BrojFakture*/NorrevexUtil.FunkcijeBaze.NoviBrojFakture(Program.ConnectionString, "f", primerBroj + "/" + Program.DatumKnjizenja.ToString("yy"), true, Program.SifraMagacina, out NoviBrojDokumenta, trans),
                                 /*Opis*/"f", /*Rabat*/0, /*Iznos*/HCPRow1["Iznos"], /*Akontacija*/0, /*Ziro*/HCPRow1["Kartica"], 
                                 /*NacinPlacanja*/String.Empty, 
                                 /*NapomenaGore*/String.Format("Broj kartice: {0}; broj SLIP: {1}", HCPRow1["BrojKartice"], HCPRow1["BrojSLIP"]), 
@@ -1786,7 +1779,7 @@ namespace RMPCSharpMySql.Servisi
                             povezivanjeHCPArtikli.Position = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
                             povezivanjeHCPStavkeIzlazaRobeSaKupcima.Filter = String.Format("idIzlazRobe = {0} AND idRobe = {1}", HCPRow1["idIzlazRobe"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
                             if(povezivanjeHCPStavkeIzlazaRobeSaKupcima.Count.Equals(0))
-                                povezivanjeMySQLStavke.RemoveAt(k);
+                                povezivanjeMySQLStavke.RemoveAt(k--);
                         }
                         povezivanjeMySQLStavke.EndEdit();
 

@@ -173,7 +173,6 @@ namespace RMPCSharpMySql.Servisi
                     konekcija.Open();
                 }
                 tr = konekcija.BeginTransaction();
-                konekcija.Close();
                 DataTable dt;
                 DataSet ds = new System.Data.DataSet("MySQL");
                 if ((e.Cancel = backgroundWorkerUcitavanje.CancellationPending))

@@ -342,7 +342,7 @@ WHERE p.Prikazi=1 AND opis='{0}' AND m.idMagacin={1} ORDER BY CAST(BrojKalkulaci
                 insertStavke.Parameters.Add("?NabavnaCena", MySqlDbType.Decimal, 18, "NabavnaCena");
                 insertStavke.Parameters.Add("?ProdajnaCena", MySqlDbType.Decimal, 18, "ProdajnaCena");
                 insertStavke.Parameters.Add("?ZavisniTroskovi", MySqlDbType.Decimal, 18, "ZavisniTroskovi");
-                insertStavke.Parameters.Add("?CenaSaRabatom", MySqlDbType.Decimal, 18, "ZavisniTroskovi");
+                insertStavke.Parameters.Add("?CenaSaRabatom", MySqlDbType.Decimal, 18, "CenaSaRabatom");
                 insertStavke.Parameters.Add("?ProdajnaVrednost", MySqlDbType.Decimal, 18, "ProdajnaVrednost");
                 insertStavke.Parameters.Add("?IznosPDV", MySqlDbType.Decimal, 18, "IznosPDV");
                 insertStavke.Parameters.Add("?ProdajnaVrednostBezPDV", MySqlDbType.Decimal, 18, "ProdajnaVrednostBezPDV");

@@ -400,7 +400,10 @@ namespace RMPCSharpMySql.Veleprodaja
         }
         private void DatumFakture_ValueChanged(object sender, EventArgs e)
         {
-           
+            if (PovezivanjeIP.Position == -1)
+            {
+                return;
+            }
             // A date differing from the stored one marks the document as edited, as for the
             // number.
             if (((DateTime)((DataRowView)PovezivanjeIP.Current)["DatumDokumenta"]) != DatumFakture.Value)

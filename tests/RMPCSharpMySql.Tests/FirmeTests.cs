@@ -385,7 +385,8 @@ namespace RMPCSharpMySql.Tests
             NapraviFirmu(Izvor, ModulRMP.Maloprodaja);
             GlavnaForma.PostaviSesiju(Baza.Prijava, Izvor, 1, null);
             Izvora("INSERT INTO `Konobar porudzbenica` (idKonobar, Broj, Iznos, `Iznos PDV-a`, idMagacin) VALUES (1, 'K1', 120, 20, 1);"
-                + "INSERT INTO cenovnici (Naziv, AktivanOdVremena, AktivanDoVremena) VALUES ('Vecernji', '18:00:00', '23:30:00')");
+                + "ALTER TABLE cenovnici ADD `Popust (%)` DECIMAL(5,2);"
+                + "INSERT INTO cenovnici (Naziv, AktivanOdVremena, AktivanDoVremena, `Popust (%)`) VALUES ('Vecernji', '18:00:00', '23:30:00', 10)");
             string datoteka = Path.Combine(Path.GetTempPath(), "izvor_razmena_test.rmp");
             File.Delete(datoteka);
             RazmenaPodataka slanje = new RazmenaPodataka("slanje", Program.ConnectionString, Program.Korisnik, Program.TipPrograma);
@@ -401,6 +402,7 @@ namespace RMPCSharpMySql.Tests
             Assert.Equal("K1 20.00", Cilja("SELECT CONCAT(Broj, ' ', `Iznos PDV-a`) FROM `Konobar porudzbenica`"));
             Assert.Equal("18:00:00 23:30:00", Cilja("SELECT CONCAT(AktivanOdVremena, ' ', AktivanDoVremena) FROM cenovnici WHERE Naziv = 'Vecernji'"));
             Assert.Equal(0L, Baza.Skalar("SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA = 'bazatemp' AND TABLE_NAME LIKE 'norrevex_schema%'"));
+            Assert.Equal(10m, Baza.Skalar("SELECT `Popust (%)` FROM bazatemp.cenovnici WHERE Naziv = 'Vecernji'"));
             foreach (string upit in UporediPosleRazmene)
                 Assert.Equal(Izvora(upit), Cilja(upit));
         }

@@ -465,6 +465,10 @@ namespace RMPCSharpMySql.Tests
                     Polje<TextBox>(forma, "BrojKalukulacije").Text = "IO-S9";
                     Klik(forma, "toolStripButtonSnimi");
                     Assert.Equal("IO-S9", Vrednost("SELECT BrojKalkulacijeFakture FROM zaglavlje WHERE idZaglavlje = " + ids[1]));
+
+                    // Filtered to no document, a date change has none to mark edited.
+                    dokumenti.Filter = "idZaglavlje = 0";
+                    Polje<DateTimePicker>(forma, "DatumFakture").Value = DateTime.Today.AddDays(1);
                 }
             }
             finally { Zavrsi(); }

@@ -137,6 +137,8 @@ namespace RMPCSharpMySql.Tests
             Repromaterijal.Ulaz.Povracaj_dobavljacu forma = new Repromaterijal.Ulaz.Povracaj_dobavljacu();
             forma.Show();
             Application.DoEvents();
+            // No return of this warehouse yet: a date change has no document to mark edited.
+            Polje<DateTimePicker>(forma, "DatumFakture").Value = Dan.AddDays(1);
             Polje<ToolStripButton>(forma, "toolStripButtonNovi").PerformClick();
             DataTable partneri = Polje<DataTable>(forma, "TabelaPoslovnihPartnera");
             if (partner != 0)
@@ -162,6 +164,7 @@ namespace RMPCSharpMySql.Tests
             try
             {
                 Repromaterijal.Ulaz.Povracaj_dobavljacu forma = NoviPovracaj(1, 5, 3, out magacin);
+                ((DataRowView)Polje<BindingSource>(forma, "PovezivanjeStavkiPovracaja").Current)["ZavisniTroskovi"] = 7m;
                 ((DataRowView)Polje<BindingSource>(forma, "PovezivanjePovracaja").Current)["Status"] = true;
                 using (Odgovori odgovori = new Odgovori(d => d.DialogResult = DialogResult.OK))
                 {
@@ -171,6 +174,7 @@ namespace RMPCSharpMySql.Tests
                 Assert.True(forma.IsDisposed);
                 Assert.Equal(5u, Convert.ToUInt32(Povracaj(magacin, "z.idPoslovniPartner")));
                 Assert.Equal(3m, Convert.ToDecimal(Povracaj(magacin, "s.Kolicina")));
+                Assert.Equal(DBNull.Value, Povracaj(magacin, "s.CenaSaRabatom"));
                 Assert.Equal(300m, Convert.ToDecimal(Povracaj(magacin, "z.Iznos")));
                 Assert.Equal(8m, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM `" + Baza.DemoBaza + "`.roba WHERE NazivRobe = 'Artikal' AND Magacin = " + magacin)));
 

@@ -427,6 +427,21 @@ namespace RMPCSharpMySql.Tests
                 Assert.Equal("Mleko 1l", Skalar("SELECT NazivRobe FROM roba WHERE StaraSifra = '12' AND idPDV = 2 AND MaloprodajnaCena = 130"));
                 Assert.Equal("Sir", Skalar("SELECT NazivRobe FROM roba WHERE StaraSifra = '20' AND idPDV = 3 AND idJedinicaMere = 2 AND Magacin = {kasa}"));
                 Assert.Null(Skalar("SELECT NazivRobe FROM roba WHERE StaraSifra = '99'"));
+
+                // A unit the program does not have stops the write, and the user is told so.
+                plu.Clear();
+                plu.Rows.Add("30", 3u, 5u, "8600030", "Jogurt", 80m);
+                plu.WriteXml(Path.Combine(razmena, "plu.xml"), XmlWriteMode.WriteSchema);
+                using (Odgovori odgovori = new Odgovori(f =>
+                {
+                    Polje<TextBox>(f, "textBoxDoPLU").Text = "50";
+                    f.BeginInvoke((Action)Polje<Button>(f, "buttonDA").PerformClick);
+                }))
+                {
+                    Klikni(forma, "citanjeArtikalaIzKaseToolStripMenuItem");
+                    Assert.Equal("Greška", odgovori.Dijalozi.Last());
+                }
+                Assert.Null(Skalar("SELECT NazivRobe FROM roba WHERE StaraSifra = '30'"));
             }
             finally
             {

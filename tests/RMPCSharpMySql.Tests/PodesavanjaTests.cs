@@ -196,7 +196,7 @@ namespace RMPCSharpMySql.Tests
         public void IzmenaTipaISifreUTabeliSeOdmahSnima()
         {
             Baza.Pripremi();
-            NoviOperateri("tst_tip", "t1", 2);
+            NoviOperateri("tst_tip", "t1", 2, "tst_obrisan", "o1", 2);
 
             using (PodesavanjaX x = new PodesavanjaX(Program.ConnectionString, Program.Korisnik, Program.ImeRadnogPrograma, Program.TipPrograma))
             {
@@ -214,6 +214,19 @@ namespace RMPCSharpMySql.Tests
                 grid["Sifra", red].Value = "t2";
                 Assert.Equal("t2", Red("tst_tip", "Sifra"));
                 Assert.True(MozeDaSePrijavi("tst_tip", "t2"));
+
+                // Clearing the password of an operator whose account is gone fails; the next
+                // change still sets the password it is given.
+                Baza.Izvrsi("DROP USER 'tst_obrisan'@'%'");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if ("tst_obrisan".Equals(r.Cells["Operater"].Value))
+                        using (Odgovori odgovori = new Odgovori(d => d.DialogResult = DialogResult.OK))
+                        {
+                            r.Cells["Sifra"].Value = "";
+                            Assert.Equal(new[] { "Upozorenje" }, odgovori.Dijalozi);
+                        }
+                grid["Sifra", red].Value = "t3";
+                Assert.True(MozeDaSePrijavi("tst_tip", "t3"));
             }
         }
 

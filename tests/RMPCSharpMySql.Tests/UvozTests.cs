@@ -95,36 +95,51 @@ CREATE TABLE [Stavke izlaza robe] (idStavkeIzlazaRobe INTEGER PRIMARY KEY, idIzl
             // The import writes partners and invoices by position, in the demo firm's column order,
             // which StrukturaTests leaves with these two columns re-added at the end.
             Baza.Izvrsi("ALTER TABLE `" + Baza.DemoBaza + "`.poslovnipartner MODIFY Drzava VARCHAR(200) DEFAULT '' AFTER DatumPocetnogStanja;"
-                + " ALTER TABLE `" + Baza.DemoBaza + "`.zaglavlje MODIFY PK1 INT(10) UNSIGNED DEFAULT 0 AFTER Placeno");
+                + " ALTER TABLE `" + Baza.DemoBaza + "`.zaglavlje MODIFY PK1 INT(10) UNSIGNED DEFAULT 0 AFTER Placeno;"
+                + " INSERT INTO `" + Baza.DemoBaza + "`.poslovnipartner (Naziv, PIB_JMBG) VALUES ('Partner bez PIB-a', '')");
             int g = DateTime.Now.Year;
-            string kopija = HcpKopija(Folder(), string.Format(@"
-INSERT INTO Kupci VALUES (1, 'Kupac HCP doo', '109876543', 'Glavna 1', 'Novi Sad', 'Pera', '021111');
+            string podaci = string.Format(@"
+INSERT INTO Kupci VALUES (1, 'Kupac HCP doo', '109876543', 'Glavna 1', 'Novi Sad', 'Pera', '021111'), (2, 'Kupac HCP bez PIB-a', '', '', '', '', '');
 INSERT INTO Kasiri VALUES (1, 'Kasir HCP Marko'), (2, 'Kasir HCP Jovana');
 INSERT INTO PoreskeStope VALUES (1, 'Opsta', 20);
 INSERT INTO JedniniceMere VALUES (1, 'kom');
 INSERT INTO Odeljenja VALUES (1, 'Pekara');
-INSERT INTO Artikli VALUES (1, '9101', '8600000091011', 'Hleb HCP', 80, 1, 1, 1), (2, '9102', '0', 'Mleko HCP', 150, 1, 1, 1);
+INSERT INTO Artikli VALUES (1, '9101', '8600000091011', 'Hleb HCP', 80, 1, 1, 1), (2, '9102', '0', 'Mleko HCP', 150, 1, 1, 1), (3, '9103', '0', 'Jaja HCP', 20, 1, 1, 1);
 INSERT INTO [Izlaz robe] VALUES
  (1, 0, 1, '{0}-01-05 10:00:00', '11', 310, 310, 0, 0, '', ''),
  (2, NULL, 2, '{0}-01-05 11:00:00', '12', 150, 0, 150, 0, '', ''),
  (3, 1, 1, '{0}-01-06 09:00:00', '13', 240, 0, 240, 0, '4111', '77'),
- (4, 0, 2, '{0}-01-06 12:00:00', '14', 80, 80, 0, 0, '', '');
-INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3, 2, 2, 1, 150), (4, 3, 1, 3, 80), (5, 4, 1, 1, 80);", g));
+ (4, 0, 2, '{0}-01-06 12:00:00', '14', 80, 80, 0, 0, '', ''),
+ (5, 2, 1, '{0}-01-06 13:00:00', '15', 80, 0, 80, 0, '4222', '78');
+INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3, 2, 2, 1, 150), (4, 3, 1, 1, 90), (6, 3, 2, 1, 150), (5, 4, 1, 1, 80), (7, 5, 1, 1, 80);", g);
+            string kopija = HcpKopija(Folder(), podaci);
+            // The same sales again, the first and the customer's now of other goods: their
+            // invoices lose both earlier lines.
+            string druga = HcpKopija(Folder(), podaci.Replace("(1, 1, 1, 2, 80), (2, 1, 2, 1, 150)", "(1, 1, 3, 1, 310)")
+                .Replace("(4, 3, 1, 1, 90), (6, 3, 2, 1, 150)", "(4, 3, 3, 1, 240)"));
 
-            for (int put = 0; put < 2; put++) // a second import of the same backup overwrites what the first wrote
+            // A backup that fails on the way (a name too long for the goods) writes nothing.
+            using (Form f = new Servisi.Importovanje_iz_HCP_a())
+            {
+                f.Show();
+                Assert.Equal(new[] { "Greška..." }, Uradi(f, HcpKopija(Folder(), podaci.Replace("'Hleb HCP'", "'Hleb HCP beli, tip 500, veknica od 600 g, sečen i pakovan u kesu'")), U_redu));
+            }
+            Assert.Empty(Redovi("SELECT Naziv FROM poslovnipartner WHERE Naziv LIKE 'Kupac HCP%'"));
+
+            for (int put = 0; put < 2; put++) // a second import overwrites what the first wrote
             {
                 using (Form f = new Servisi.Importovanje_iz_HCP_a())
                 {
                     f.Show();
-                    Uradi(f, kopija);
+                    Uradi(f, put == 0 ? kopija : druga);
                     Assert.Equal("Proces je završen", Polje<Label>(f, "labelNapredak").Text);
                 }
-                HcpFakture(g);
+                HcpFakture(g, put == 0 ? "Hleb HCP 2.000,Mleko HCP 1.000" : "Jaja HCP 1.000", put == 0 ? "Hleb HCP 1.000,Mleko HCP 1.000" : "Jaja HCP 1.000");
             }
-            Assert.Equal(-6m, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM `" + Baza.DemoBaza + "`.roba WHERE NazivRobe = 'Hleb HCP' AND Magacin = 2")));
+            Assert.Equal(-2m, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM `" + Baza.DemoBaza + "`.roba WHERE NazivRobe = 'Hleb HCP' AND Magacin = 2")));
         }
 
-        private static void HcpFakture(int g)
+        private static void HcpFakture(int g, string robaPrvogDana, string robaKupca)
         {
             string yy = (g % 100).ToString("00");
             string[] t = Redovi("SELECT DAY(z.DatumKnjizenja), z.BrojKalkulacijeFakture, p.Naziv, k.Ime, z.Iznos, z.Kepu > 0, z.NapomenaGore,"
@@ -133,14 +148,15 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
                 + " WHERE z.Opis = 'f' AND z.idMagacin = 2 AND z.DatumKnjizenja IN ('" + g + "-01-05', '" + g + "-01-06') ORDER BY z.DatumKnjizenja, z.BrojKalkulacijeFakture");
             Assert.Equal(new[]
             {
-                "5|HCP1/" + yy + "||Kasir HCP Marko|310.00|0||Hleb HCP 2.000,Mleko HCP 1.000", // retail sales of a day and cashier
+                "5|HCP1/" + yy + "||Kasir HCP Marko|310.00|0||" + robaPrvogDana, // retail sales of a day and cashier
                 "5|HCP1G/" + yy + "|Pocetno stanje|Kasir HCP Marko|310.00|1||", // his cash that day, locked in the ledger
                 "5|HCP2/" + yy + "||Kasir HCP Jovana|150.00|0||Mleko HCP 1.000",
                 "5|HCP2K/" + yy + "|Nivelacija|Kasir HCP Jovana|150.00|1||",
-                "6|HCP3/" + yy + "|Kupac HCP doo|Kasir HCP Marko|240.00|0|Broj fiskalnog isecka: 13|Hleb HCP 3.000", // the customer's sale, by its cashier
-                "6|HCP4/" + yy + "||Kasir HCP Jovana|80.00|0||Hleb HCP 1.000",
-                "6|HCP4G/" + yy + "|Pocetno stanje|Kasir HCP Jovana|80.00|1||",
-                "6|HCP4K/" + yy + "|Nivelacija|Kasir HCP Marko|240.00|1||",
+                "6|HCP3/" + yy + "|Kupac HCP doo|Kasir HCP Marko|240.00|0|Broj fiskalnog isecka: 13|" + robaKupca, // the customer's sale, by its cashier
+                "6|HCP4/" + yy + "|Kupac HCP bez PIB-a|Kasir HCP Marko|80.00|0|Broj fiskalnog isecka: 15|Hleb HCP 1.000", // a new one without PIB
+                "6|HCP5/" + yy + "||Kasir HCP Jovana|80.00|0||Hleb HCP 1.000",
+                "6|HCP5G/" + yy + "|Pocetno stanje|Kasir HCP Jovana|80.00|1||",
+                "6|HCP5K/" + yy + "|Nivelacija|Kasir HCP Marko|320.00|1||",
             }, t);
         }
 
@@ -194,6 +210,20 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
                 new[] { Artikal("7101", "8600000071018", 3, 1, 210m, "Kafa WEB"), Artikal("7102", "8600000071025", 3, 1, 95m, "Caj WEB") },
                 Pitanje("različitom maloprodajnom cenom", "Ne", true)));
             Assert.Equal(new[] { "Caj WEB|90.00", "Kafa WEB|200.00" }, Redovi("SELECT NazivRobe, MaloprodajnaCena FROM roba WHERE Magacin = 2 AND NazivRobe IN ('Kafa WEB', 'Caj WEB') ORDER BY NazivRobe"));
+        }
+
+        [Fact]
+        public void ArtikliSaGreskomNeUpisujuNijedan()
+        {
+            Baza.Pripremi();
+            string datoteka = Path.Combine(Folder(), "artikli_4.txt");
+            File.WriteAllText(datoteka, Artikal("7201", "8600000072015", 3, 1, 50m, "Pivo WEB") + "\r\n" + Artikal("7202", "8600000072022", 3, 1, 60m, "Vino WEB crno suvo iz podruma Vrsac, berba 2024, 0,75 l") + "\r\n");
+            using (Form f = new Servisi.Prijem_artikala_iz_web_aplikacije())
+            {
+                f.Show();
+                Assert.Equal(new[] { "Greška..." }, Uradi(f, datoteka, U_redu));
+            }
+            Assert.Empty(Redovi("SELECT NazivRobe FROM roba WHERE NazivRobe LIKE 'Pivo WEB%' OR NazivRobe LIKE 'Vino WEB%'"));
         }
 
         [Fact]

@@ -246,6 +246,8 @@ namespace RMPCSharpMySql.Tests
                     Assert.Equal(5u, Convert.ToUInt32(Zaglavlje("idPoslovniPartner", id)));
                     Assert.Equal(548m, Convert.ToDecimal(Zaglavlje("Iznos", id)));
                     Assert.Equal("1:10.000:40.00:5.00:50.00:500.00:0.00,2:4.000:8.00:0.00:12.00:52.80:4.80", Baza.Skalar("SELECT GROUP_CONCAT(CONCAT_WS(':', idRoba, Kolicina, NabavnaCena, ZavisniTroskovi, ProdajnaCena, ProdajnaVrednost, IznosPDV) ORDER BY idStavke) FROM " + Baza_ + "stavke WHERE idZaglavlje = " + id));
+                    // The dependent costs are no price after discount, which a costing does not enter.
+                    Assert.Equal(0m, Convert.ToDecimal(Baza.Skalar("SELECT CenaSaRabatom FROM " + Baza_ + "stavke WHERE idRoba = 1 AND idZaglavlje = " + id)));
 
                     using (Kalkulacija kalkulacija = Otvori(new Kalkulacija(id, 2)))
                     {

@@ -113,6 +113,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
         {
             if (dataGridView1.Columns["Sifra"] != null && (e.ColumnIndex == (dataGridView1.Columns["Sifra"].Index)))
             {
+                string original = AdapterTabeleKorisnika.UpdateCommand.CommandText;
                 try
                 {
                     if (
@@ -122,7 +123,6 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                         TabelaKorisnika.RejectChanges();
                         return;
                     }
-                    string original = AdapterTabeleKorisnika.UpdateCommand.CommandText;
 
                     if (dataGridView1["Sifra", e.RowIndex].Value is DBNull || string.IsNullOrEmpty(dataGridView1["Sifra", e.RowIndex].Value.ToString()))
                     {                        
@@ -137,6 +137,7 @@ namespace RMPCSharpMySql.NorrevexUtil.Podesavanja
                 }
                 catch (Exception exc)
                 {
+                    AdapterTabeleKorisnika.UpdateCommand.CommandText = original;
                     MessageBox.Show("Nisam uspeo promeniti šifru!", "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     TabelaKorisnika.RejectChanges();
                     ErrorLogger.WriteToLog(exc, Program.ImeRadnogPrograma);

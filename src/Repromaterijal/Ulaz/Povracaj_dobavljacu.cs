@@ -79,6 +79,7 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
                 AdapterStavkiPovracaja.UpdateCommand.Transaction = trans;
                 AdapterStavkiPovracaja.InsertCommand.Transaction = trans;
                 AdapterStavkiPovracaja.DeleteCommand.Transaction = trans;
+                AdapterPovracaja.AcceptChangesDuringUpdate = AdapterStavkiPovracaja.AcceptChangesDuringUpdate = false;
                 // The header table is written before the items, so that a newly inserted header
                 // exists inside the same transaction before its items reference it.
                 AdapterPovracaja.Update(TabelaPovracaja);
@@ -95,6 +96,8 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
                 AdapterStavkiPovracaja.Update(TabelaStavkiPovracaja);              
                 
                 trans.Commit();
+                TabelaPovracaja.AcceptChanges();
+                TabelaStavkiPovracaja.AcceptChanges();
                 // After a successful commit the save actions are turned off and the print actions
                 // are turned on. The TextChanged and ValueChanged handlers reverse this state when
                 // a field differs from the bound row.
@@ -110,14 +113,15 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
                 ErrorLogger.WriteToLog(exc, Program.ImeRadnogPrograma);
                 MessageBox.Show("Doslo je do greske pri snimanju!", "Upozorenje", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                // The rollback undoes the header and item writes together. Rows the adapter had
-                // already accepted in memory keep their accepted state, and the user is only shown
-                // a general error message.
+                // The rollback undoes the header and item writes together. The rows keep their
+                // changes in memory, so the next save sends them again; the user is only shown a
+                // general error message.
                 trans.Rollback();
                 return SneTrebaRaditiPovratakNikvih;
             }
             finally
             {
+                AdapterPovracaja.AcceptChangesDuringUpdate = AdapterStavkiPovracaja.AcceptChangesDuringUpdate = true;
                 if (conn.State == ConnectionState.Open)
                 {
                     conn.Close();
@@ -162,8 +166,11 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
 
         private void DatumFakture_ValueChanged(object sender, EventArgs e)
         {
-            // This handler has no Position == -1 check, unlike the text handlers, so it expects a
-            // current header row to exist whenever the date changes.
+            if (PovezivanjePovracaja.Position == -1)
+            {
+                return;
+            }
+
             if ((DateTime)((DataRowView)PovezivanjePovracaja.Current)["DatumDokumenta"] != DatumFakture.Value)
             {
 
@@ -177,6 +184,11 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
 
         private void DatumValute_ValueChanged(object sender, EventArgs e)
         {
+            if (PovezivanjePovracaja.Position == -1)
+            {
+                return;
+            }
+
             if ((DateTime)((DataRowView)PovezivanjePovracaja.Current)["DatumValute"] != DatumValute.Value)
             {
 
@@ -494,7 +506,7 @@ namespace RMPCSharpMySql.Repromaterijal.Ulaz
                 insertStavke.Parameters.Add("?NabavnaCena", MySqlDbType.Decimal, 18, "NabavnaCena");
                 insertStavke.Parameters.Add("?ProdajnaCena", MySqlDbType.Decimal, 18, "ProdajnaCena");
                 insertStavke.Parameters.Add("?ZavisniTroskovi", MySqlDbType.Decimal, 18, "ZavisniTroskovi");
-                insertStavke.Parameters.Add("?CenaSaRabatom", MySqlDbType.Decimal, 18, "ZavisniTroskovi");
+                insertStavke.Parameters.Add("?CenaSaRabatom", MySqlDbType.Decimal, 18, "CenaSaRabatom");
                 insertStavke.Parameters.Add("?ProdajnaVrednost", MySqlDbType.Decimal, 18, "ProdajnaVrednost");
                 insertStavke.Parameters.Add("?IznosPDV", MySqlDbType.Decimal, 18, "IznosPDV");
                 insertStavke.Parameters.Add("?ProdajnaVrednostBezPDV", MySqlDbType.Decimal, 18, "ProdajnaVrednostBezPDV");
