@@ -1135,7 +1135,7 @@ namespace RMPCSharpMySql.Servisi
                                         povezivanjeHCPArtikli.Position = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
                                         povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Filter = String.Format("idIzlazRobe = {0} AND idRobe = {1}", 
                                             HCPRow1["idIzlazRobe"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
-                                        if(povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Count.Equals(0))
+                                        if(povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]) < 0 || povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Count.Equals(0))
                                             povezivanjeMySQLStavke.RemoveAt(k--);
                                     }
                                     povezivanjeMySQLStavke.EndEdit();
@@ -1260,7 +1260,7 @@ namespace RMPCSharpMySql.Servisi
                                     povezivanjeHCPArtikli.Position = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
                                     povezivanjeHCPStavkeIzlazaRobeBezKupaca.Filter = String.Format("Datum = '{0}' AND Operater = {1} AND idRobe = {2}",
                                         redBezKupaca["Datum"], redBezKupaca["Operater"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
-                                    if(povezivanjeHCPStavkeIzlazaRobeBezKupaca.Count.Equals(0))
+                                    if(povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]) < 0 || povezivanjeHCPStavkeIzlazaRobeBezKupaca.Count.Equals(0))
                                         povezivanjeMySQLStavke.RemoveAt(k--);
                                 }
                                 povezivanjeMySQLStavke.EndEdit();
@@ -1778,7 +1778,7 @@ namespace RMPCSharpMySql.Servisi
                         {
                             povezivanjeHCPArtikli.Position = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
                             povezivanjeHCPStavkeIzlazaRobeSaKupcima.Filter = String.Format("idIzlazRobe = {0} AND idRobe = {1}", HCPRow1["idIzlazRobe"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
-                            if(povezivanjeHCPStavkeIzlazaRobeSaKupcima.Count.Equals(0))
+                            if(povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]) < 0 || povezivanjeHCPStavkeIzlazaRobeSaKupcima.Count.Equals(0))
                                 povezivanjeMySQLStavke.RemoveAt(k--);
                         }
                         povezivanjeMySQLStavke.EndEdit();

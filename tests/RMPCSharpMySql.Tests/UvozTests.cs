@@ -126,17 +126,17 @@ INSERT INTO [Stavke izlaza robe] VALUES (1, 1, 1, 2, 80), (2, 1, 2, 1, 150), (3,
             }
             Assert.Empty(Redovi("SELECT Naziv FROM poslovnipartner WHERE Naziv LIKE 'Kupac HCP%'"));
 
-            for (int put = 0; put < 2; put++) // a second import overwrites what the first wrote
+            for (int put = 0; put < 3; put++) // each import overwrites what the one before wrote; the last sells no more Jaja
             {
                 using (Form f = new Servisi.Importovanje_iz_HCP_a())
                 {
                     f.Show();
-                    Uradi(f, put == 0 ? kopija : druga);
+                    Uradi(f, put == 1 ? druga : kopija);
                     Assert.Equal("Proces je završen", Polje<Label>(f, "labelNapredak").Text);
                 }
-                HcpFakture(g, put == 0 ? "Hleb HCP 2.000,Mleko HCP 1.000" : "Jaja HCP 1.000", put == 0 ? "Hleb HCP 1.000,Mleko HCP 1.000" : "Jaja HCP 1.000");
+                HcpFakture(g, put == 1 ? "Jaja HCP 1.000" : "Hleb HCP 2.000,Mleko HCP 1.000", put == 1 ? "Jaja HCP 1.000" : "Hleb HCP 1.000,Mleko HCP 1.000");
             }
-            Assert.Equal(-2m, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM `" + Baza.DemoBaza + "`.roba WHERE NazivRobe = 'Hleb HCP' AND Magacin = 2")));
+            Assert.Equal(-5m, Convert.ToDecimal(Baza.Skalar("SELECT KolicinaNaZalihi FROM `" + Baza.DemoBaza + "`.roba WHERE NazivRobe = 'Hleb HCP' AND Magacin = 2")));
         }
 
         private static void HcpFakture(int g, string robaPrvogDana, string robaKupca)
