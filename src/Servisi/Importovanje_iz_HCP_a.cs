@@ -1132,10 +1132,11 @@ namespace RMPCSharpMySql.Servisi
 
                                     for(int k = 0; k < povezivanjeMySQLStavke.Count; k++)
                                     {
-                                        povezivanjeHCPArtikli.Position = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
+                                        int artikal = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
+                                        povezivanjeHCPArtikli.Position = artikal;
                                         povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Filter = String.Format("idIzlazRobe = {0} AND idRobe = {1}", 
                                             HCPRow1["idIzlazRobe"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
-                                        if(povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]) < 0 || povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Count.Equals(0))
+                                        if(artikal < 0 || povezivanjeHCPIzlazRobeSaStavkamaSaKupcima.Count.Equals(0))
                                             povezivanjeMySQLStavke.RemoveAt(k--);
                                     }
                                     povezivanjeMySQLStavke.EndEdit();
@@ -1257,10 +1258,11 @@ namespace RMPCSharpMySql.Servisi
 
                                 for(int k = 0; k < povezivanjeMySQLStavke.Count; k++)
                                 {
-                                    povezivanjeHCPArtikli.Position = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
+                                    int artikal = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
+                                    povezivanjeHCPArtikli.Position = artikal;
                                     povezivanjeHCPStavkeIzlazaRobeBezKupaca.Filter = String.Format("Datum = '{0}' AND Operater = {1} AND idRobe = {2}",
                                         redBezKupaca["Datum"], redBezKupaca["Operater"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
-                                    if(povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]) < 0 || povezivanjeHCPStavkeIzlazaRobeBezKupaca.Count.Equals(0))
+                                    if(artikal < 0 || povezivanjeHCPStavkeIzlazaRobeBezKupaca.Count.Equals(0))
                                         povezivanjeMySQLStavke.RemoveAt(k--);
                                 }
                                 povezivanjeMySQLStavke.EndEdit();
@@ -1776,9 +1778,10 @@ namespace RMPCSharpMySql.Servisi
                         // sale is marked Deleted and goes out with the final Stavke Update.
                         for(int k = 0; k < povezivanjeMySQLStavke.Count; k++)
                         {
-                            povezivanjeHCPArtikli.Position = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
+                            int artikal = povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]);
+                            povezivanjeHCPArtikli.Position = artikal;
                             povezivanjeHCPStavkeIzlazaRobeSaKupcima.Filter = String.Format("idIzlazRobe = {0} AND idRobe = {1}", HCPRow1["idIzlazRobe"], ((System.Data.DataRowView)povezivanjeHCPArtikli.Current)["id"]);
-                            if(povezivanjeHCPArtikli.Find("Mapiranje", ((System.Data.DataRowView)povezivanjeMySQLStavke[k])["idRoba"]) < 0 || povezivanjeHCPStavkeIzlazaRobeSaKupcima.Count.Equals(0))
+                            if(artikal < 0 || povezivanjeHCPStavkeIzlazaRobeSaKupcima.Count.Equals(0))
                                 povezivanjeMySQLStavke.RemoveAt(k--);
                         }
                         povezivanjeMySQLStavke.EndEdit();
